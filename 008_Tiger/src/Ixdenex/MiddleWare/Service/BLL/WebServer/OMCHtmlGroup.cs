@@ -1,0 +1,19 @@
+using Ixdenex.MiddleWare.Models;
+
+namespace Ixdenex.MiddleWare.Service.BLL.WebServer
+{
+    public class OMCHtmlGroup
+    {
+        public SelfPosType SelfPosType
+        {
+            get;
+            set;
+        }
+
+        public string HtmlName
+        {
+            get;
+            set;
+        }
+    }
+}

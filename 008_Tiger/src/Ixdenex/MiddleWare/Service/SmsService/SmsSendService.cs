@@ -1,0 +1,62 @@
+using Ixdenex.MiddleWare.Service.BLL;
+using Ixdenex.MiddleWare.Models;
+using Ixdenex.NewHandler;
+using System.Runtime.CompilerServices;
+
+namespace Ixdenex.MiddleWare.Service.SmsService
+{
+    /// <summary>
+    /// Chooses a gateway from the configured SmsTerrace on every call, so a change to the setting
+    /// takes effect on the next send.
+    /// </summary>
+    class SmsSendService : MiddleWareBase
+    {
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public override W82RetMsg SendSms(string branchNo, string terminalNo, string mobileNo, string sms)
+        {
+            // The terrace is read once so that both comparisons test the same value.
+            var smsSenderServiceBase = SendSmsHelper.smsSender.SmsTerrace;
+            if (smsSenderServiceBase == SmsTerrace.KLT)
+            {
+                return KLTService.SendSms((object)branchNo, (object)terminalNo, (object)mobileNo, (object)sms);
+            }
+            if (smsSenderServiceBase == SmsTerrace.QF2)
+            {
+                // For QF2, the voice flag replaces the text message with a voice call carrying the
+                // same content; KLT ignores this flag.
+                if (SendSmsHelper.smsSender.IsSendVoiceMessage)
+                {
+                    return QF2Service.SendVoiceSms((object)branchNo, (object)terminalNo, (object)mobileNo, (object)sms);
+                }
+                return QF2Service.SendSms((object)branchNo, (object)terminalNo, (object)mobileNo, (object)sms);
+            }
+            // Reached when the terrace is neither KLT nor QF2; no registration check or send
+            // happens on this path.
+            var w82RetMsg = new W82RetMsg();
+            w82RetMsg.State = false;
+            w82RetMsg.Msg = "成功";
+            return w82RetMsg;
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public override W82RetMsg SendSmsOfDate(string branchNo, string terminalNo, string mobileNo, string date, string time, string sms)
+        {
+            var smsSenderServiceBase = SendSmsHelper.smsSender.SmsTerrace;
+            if (smsSenderServiceBase == SmsTerrace.KLT)
+            {
+                // Scheduled sends have no voice variant, so IsSendVoiceMessage is not consulted
+                // here.
+                return KLTService.SendSmsOfDate((object)branchNo, (object)terminalNo, (object)mobileNo, (object)date, (object)time, (object)sms);
+            }
+            if (smsSenderServiceBase == SmsTerrace.QF2)
+            {
+                return QF2Service.SendSmsOfDate((object)branchNo, (object)terminalNo, (object)mobileNo, (object)date, (object)time, (object)sms);
+            }
+            var w82RetMsg = new W82RetMsg();
+            w82RetMsg.State = false;
+            w82RetMsg.Msg = "成功";
+            return w82RetMsg;
+        }
+    }
+
+}

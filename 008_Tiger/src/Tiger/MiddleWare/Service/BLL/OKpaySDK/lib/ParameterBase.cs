@@ -1,0 +1,249 @@
+using System;
+using System.Management;
+using System.Net;
+using System.Runtime.CompilerServices;
+namespace Tiger.MiddleWare.Service.BLL.OKpaySDK.lib
+{
+    /// <summary>
+    /// Shared request fields for the payment provider's calls. Fixed protocol values are
+    /// getter-only, and per-request values are backed by fields that stay null until they are set.
+    /// </summary>
+    public class ParameterBase
+    {
+        /// <summary>
+        /// Getter-only, so it is always sent and cannot be overridden per request.
+        /// </summary>
+        public string charset
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get
+            {
+                return "";
+            }
+        }
+
+        public string version
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get
+            {
+                return "";
+            }
+        }
+
+        public string signType
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get
+            {
+                return "";
+            }
+        }
+
+        private string wj;
+        /// <summary>
+        /// A null value is left out of the payment data built by ToPayData, so fields that are
+        /// never set are never sent.
+        /// </summary>
+        public string clientNo
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get
+            {
+                return this.wj;
+            }
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            set
+            {
+                this.wj = value;
+            }
+        }
+
+        public string clientType
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get
+            {
+                return "";
+            }
+        }
+
+        private string wk;
+        public string clientMac
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get
+            {
+                return this.wk;
+            }
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            set
+            {
+                this.wk = value;
+            }
+        }
+
+        private string wl;
+        public string clientIP
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get
+            {
+                return this.wl;
+            }
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            set
+            {
+                this.wl = value;
+            }
+        }
+
+        private string wm;
+        public string requestId
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get
+            {
+                return this.wm;
+            }
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            set
+            {
+                this.wm = value;
+            }
+        }
+
+        private string wn;
+        public string merchantId
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get
+            {
+                return this.wn;
+            }
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            set
+            {
+                this.wn = value;
+            }
+        }
+
+        private string wo;
+        public string merchantName
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get
+            {
+                return this.wo;
+            }
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            set
+            {
+                this.wo = value;
+            }
+        }
+
+        private string wp;
+        public string cashierNo
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get
+            {
+                return this.wp;
+            }
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            set
+            {
+                this.wp = value;
+            }
+        }
+
+        private string wq;
+        public string mercClientNo
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get
+            {
+                return this.wq;
+            }
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            set
+            {
+                this.wq = value;
+            }
+        }
+
+        /// <summary>
+        /// Returns the first host address that passes the filter, or an empty string when none
+        /// matches or the lookup throws. It never throws itself.
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public string getip()
+        {
+            string result = "";
+            try
+            {
+                string hostName = Dns.GetHostName();
+                // AddressList can mix IPv4 and IPv6 entries, so list order decides which one is
+                // taken.
+                IPAddress[] addressList = Dns.GetHostEntry(hostName).AddressList;
+                int num = addressList.Length - 1;
+                for (int i = 0; i <= num; i++)
+                {
+                    IPAddress iPAddress = addressList[i];
+                    // The scan stops at the first match, so later addresses are never checked.
+                    if (iPAddress.ToString().Contains(""))
+                    {
+                        result = iPAddress.ToString();
+                        break;
+                    }
+                }
+            }
+            catch (Exception)
+            {
+            }
+            return result;
+        }
+
+        /// <summary>
+        /// Returns an empty string when no instance matches or the management query fails.
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public string getmac()
+        {
+            string result = "";
+            try
+            {
+                ManagementObjectCollection.ManagementObjectEnumerator managementObjectEnumerator = new ManagementClass("").GetInstances().GetEnumerator();
+                try
+                {
+                    // There is no break, so when several instances match, the last one enumerated
+                    // wins.
+                    while (managementObjectEnumerator.MoveNext())
+                    {
+                        ManagementObject managementObject = (ManagementObject)managementObjectEnumerator.Current;
+                        // Indexing an instance with a missing property or a null value throws. The
+                        // outer catch turns that into the empty result.
+                        if (managementObject[""].ToString() == "")
+                        {
+                            result = managementObject[""].ToString();
+                        }
+                    }
+                }
+                finally
+                {
+                    // The WMI enumerator holds unmanaged resources, so it is disposed even if the
+                    // loop throws.
+                    if (managementObjectEnumerator != null)
+                    {
+                        managementObjectEnumerator.Dispose();
+                    }
+                }
+            }
+            catch (Exception)
+            {
+            }
+            return result;
+        }
+    }
+}

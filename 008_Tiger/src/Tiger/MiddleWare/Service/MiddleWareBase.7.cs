@@ -1,0 +1,355 @@
+using System;
+using System.Linq;
+using Tiger.Utility;
+using Tiger.MiddleWare.Business;
+using System.ServiceModel.Description;
+using Tiger.Alipay.Web;
+using ZaldeRix;
+using System.ServiceModel;
+using Tiger.Alipay.Mobile;
+using System.Web.Services.Protocols;
+using System.Data.SqlClient;
+using Tiger.Alipay.Code;
+using Tiger.Alipay.Trade;
+using System.ServiceModel.Channels;
+using Tiger.Middware.Model;
+using System.Security.Cryptography;
+using TigerData.Client.Model;
+using System.Runtime.CompilerServices;
+using Communication.Core.Model;
+using ObmeNia.Service;
+using Tiger.Component.Aop;
+using Tiger.MiddleWare.Models.TimingBuy;
+using Tiger.MiddleWare.Models;
+using Tiger.Model;
+using Tiger.ServerData;
+using Tiger.Database;
+using Tiger.MiddleWare.Business.LeShua;
+using Tiger.Handler;
+
+namespace Tiger.MiddleWare.Service
+{
+    /// <summary>
+    /// 中间件服务
+    /// </summary>
+    public abstract partial class MiddleWareBase : IMiddleWare
+    {
+        #region 支付插件相关
+
+        /// <summary>
+        /// Queries a payment's status from the channel code inside the trade number. When the trade
+        /// number is empty, has fewer than three '_' sections, or carries an unrecognised code, it
+        /// returns State -1 or a default result.
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public virtual W82QueryResult TigerPayQueryOrder(string tradeNo, string sheetNo, string[] otherParameters)
+        {
+            string branchNo = GlobalHelper._Global.GetValue("BranchNo", "本地参数");
+
+            string sTradeNo = string.Empty;
+
+            W82QueryResult retValue = new W82QueryResult();
+
+            if (string.IsNullOrEmpty(tradeNo))
+            {
+                retValue.State = -1;
+                retValue.Desc = "找不到支付单,票据号:" + sheetNo;
+
+                return retValue;
+            }
+            // Branch 011002 may send trade numbers with a "019&" prefix. The cut starts one
+            // character past the index of "019&", so only the leading "0" is dropped and "19&"
+            // stays at the front of the value that is split below.
+            if (branchNo == "011002")
+            {
+                if (tradeNo.Contains("019&") == true)
+                {
+                    tradeNo = tradeNo.Substring(tradeNo.IndexOf("019&") + 1);
+                }
+            }
+            // At least three sections are required. The third section is the channel trade number,
+            // and indexing it would throw if fewer sections were present.
+            string[] tradeNoSection = tradeNo.Split('_');
+
+            if (tradeNoSection.Length < 3)
+            {
+                retValue.State = -1;
+                retValue.Desc = "找不到支付单,票据号:" + sheetNo;
+
+                return retValue;
+            }
+
+            sTradeNo = tradeNoSection[2];
+
+            string type = string.Empty;
+
+            // Print-number trade numbers carry the channel code in the second section. Any other
+            // trade number takes it from the first three characters of the third section, which
+            // throws if that section is shorter than three characters.
+            if (tradeNo.Contains(TigerPlatTradeNo.PrintNo) == true)
+                type = tradeNoSection[1];
+            else
+                type = sTradeNo.Substring(0, 3);
+
+
+            #region FK_支付宝
+
+            if (type == TigerData.ServerData.AlipayTradeNo.FKAlipayNo)
+            {
+                return FKAlipayHelper.Query(tradeNo, sheetNo);
+
+            }
+            #endregion
+            #region 智能停车
+
+            else if (type == TigerData.ServerData.AlipayTradeNo.TigerAlipayNo)
+            {
+                return Tiger.MiddleWare.Service.BLL.LeShua.SubmitOrderAndPayHelper.Query(tradeNo, sheetNo, 1);
+
+            }
+            #endregion
+
+            // Reached only when no channel code matches. The result is then returned with default
+            // State and Desc.
+            return retValue;
+        }
+
+        /// <summary>
+        /// Refunds a payment on the channel chosen from the branch and the trade-number sections.
+        /// Branch 011002 never falls through to the generic refund below.
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public virtual W82RefundResult TigerPayRefundOrder(string trandNo, string sheetNo, decimal amount, string[] otherParameters)
+        {
+            string branchNo = GlobalHelper._Global.GetValue("BranchNo", "本地参数");
+
+            W82RefundResult retValue = new W82RefundResult();
+
+            if (string.IsNullOrEmpty(trandNo))//没有交易号的情况下
+            {
+                retValue.State = -1;
+                retValue.Desc = "找不到支付单,票据号:" + sheetNo;
+
+                return retValue;
+            }
+
+            // For branch 011002 the second section is read without the length check that applies
+            // to other branches. A trade number with no '_' throws here unless it contains "019&",
+            // which returns before the section is read.
+            string[] tradeNoSection = trandNo.Split('_');
+
+            if (branchNo == "011002")
+            {
+                if (trandNo.Contains("019&") == true)
+                {
+                    // "019&" trade numbers go straight to RefundHelper and are refunded by sheet
+                    // number alone.
+                    return RefundHelper.Refund(sheetNo, amount);
+                }
+
+                #region 现役
+                #region FK_支付宝
+                if (tradeNoSection[1] == TigerData.ServerData.AlipayTradeNo.FKAlipayNo)
+                {
+                    return FKAlipayHelper.Refund(sheetNo, amount);
+                }
+                #endregion
+
+                #region 智能停车
+                if (tradeNoSection[1] == TigerData.ServerData.AlipayTradeNo.TigerAlipayNo)
+                {
+                    return Tiger.MiddleWare.Service.BLL.LeShua.SubmitOrderAndPayHelper.Refund(sheetNo, amount, 1);
+                }
+                #endregion
+
+
+                // Any 011002 trade number whose code matches neither channel above is refunded
+                // through SubmitOrderAndPayHelper.
+                return SubmitOrderAndPayHelper.Refund(sheetNo, amount);
+                #endregion
+            }
+
+            if (tradeNoSection.Length < 3)
+            {
+                retValue.State = -1;
+                retValue.Desc = "找不到支付单,票据号:" + sheetNo;
+
+                return retValue;
+            }
+            // Branches other than 011002 refund on this channel using the second section as the
+            // channel code.
+            return MerryyuleHelper.Refund(sheetNo, tradeNoSection[1], "智能停车退款:" + sheetNo, amount);
+        }
+
+        /// <summary>
+        /// Queries refund status. Branch 011002 dispatches on the second section. Other branches
+        /// choose by whether the trade number contains the MerryyuleHelper marker.
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public virtual W82QueryResult TigerPayQueryRefundOrder(string trandNo, string sheetNo, string[] otherParameters)
+        {
+            string branchNo = GlobalHelper._Global.GetValue("BranchNo", "本地参数");
+
+            W82QueryResult retValue = new W82QueryResult();
+
+            if (string.IsNullOrEmpty(trandNo))//没有交易号的情况下
+            {
+                retValue.State = -1;
+                retValue.Desc = "找不到支付单,票据号:" + sheetNo;
+
+                return retValue;
+            }
+
+            if (branchNo == "011002")
+            {
+                // No length check is made here, so a trade number without '_' throws when the
+                // second section is read.
+                string[] _30sParameters = trandNo.Split('_');
+
+                string eType = _30sParameters[1];
+
+                if (eType == FKAlipayHelper.FKAlipay)
+                    return FKAlipayHelper.Query(sheetNo);
+
+                if (eType == MerryyuleHelper._30_)
+                    return YunPayHelper.Query(sheetNo);
+
+                if (eType == TigerPlatTradeNo.TigerAlipayNo)
+                    return TigerAlipayHelper.Query(sheetNo);
+
+                return retValue;
+            }
+
+            string[] tradeNoSection = trandNo.Split('_');
+
+            if (trandNo.Contains(MerryyuleHelper._30_) == true)
+            {
+                if (tradeNoSection.Length < 3)
+                {
+                    retValue.State = -1;
+                    retValue.Desc = "找不到支付单,票据号:" + sheetNo;
+
+                    return retValue;
+                }
+                // The original bill number is derived from the sheet number, not taken from the
+                // trade number.
+                return MerryyuleHelper.Query(sheetNo, MerryyuleHelper.OldBillNo(sheetNo));
+            }
+
+            if (tradeNoSection.Length < 3)
+            {
+                retValue.State = -1;
+                retValue.Desc = "找不到支付单,票据号:" + sheetNo;
+
+                return retValue;
+            }
+            return FKAlipayHelper.Query(sheetNo);
+        }
+
+
+        #endregion
+        #region 推送消息到微信
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public virtual W82RetMsg SendVipNotice1(string sendType, string branchNo, string vipNo, string flowNo, decimal amount, decimal integral, string time, string other1, string other2, string other3, string otherParameters)
+        {
+            return this.SendVipNotice(sendType, branchNo, vipNo, flowNo, amount, integral, time, new string[] { other1, other2, other3, otherParameters });
+        }
+
+        /// <summary>
+        /// Sends a member notice only when the online parameter IsSendToWeChat exists. Otherwise it
+        /// reports success without sending.
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public virtual W82RetMsg SendVipNotice(string sendType, string branchNo, string vipNo, string flowNo, decimal amount, decimal integral, string time, string[] parameters)
+        {
+            W82RetMsg msg = null;
+            try
+            {
+                if (!GlobalHelper._Global.HasValue("IsSendToWeChat", "在线参数"))
+                {
+                    msg = new W82RetMsg
+                    {
+                        State = true
+                    };
+                    return msg;
+                }
+
+                // A null array sends the basic notice. Exactly four entries send the extended
+                // notice. Any other length is only logged and not sent.
+                if (parameters == null)
+                {
+                    VipNoticeHelper.StartNotice(sendType, branchNo, vipNo, flowNo, amount, integral, time);
+                }
+                else if (parameters.Length == 4)
+                {
+                    VipNoticeHelper.StartNotice(sendType, branchNo, vipNo, flowNo, amount, integral, time, parameters[0], parameters[1], parameters[2], parameters[3]);
+                }
+                else
+                {
+                    GlobalHelper._Global.Log(Newtonsoft.Json.JsonConvert.SerializeObject(new { sendType, branchNo, vipNo, flowNo, amount, integral, time }));
+                }
+            }
+            catch (Exception ex)
+            {
+                // Failures are logged and swallowed, so callers always get State true.
+                GlobalHelper._Global.Log(ex.ToString());
+            }
+            // Every path except the disabled-setting path reaches this line with msg still null.
+            // They all return State true with "缺少数据", even when a notice was sent.
+            msg = msg ?? new W82RetMsg
+            {
+                State = true,
+                Msg = "缺少数据"
+            };
+            return msg;
+        }
+
+        #endregion
+        /// <summary>
+        /// Submits a partial payment only after three checks in order: global user rights,
+        /// sheet-number validation, then per-terminal registration. Any failure returns State 99.
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public virtual W82PartialOrderResult YunPaySubmitPartialOrdery(string sheetNo, string subject, decimal amount,
+            string branchNo, string terminalID, string payTime, string[] otherParameters)
+        {
+            W82PartialOrderResult retValue;
+
+            if (!Tiger.MiddleWare.Service.BLL.CheckRegister.UserRights)
+            {
+                retValue = new W82PartialOrderResult();
+                retValue.State = 99;
+                retValue.Desc = "权限检测失败,支付平台权限未启用";
+                return retValue;
+            }
+
+            string desc = string.Empty;
+
+            // Passing sheetNo by ref lets the check rewrite the sheet number that is then
+            // submitted.
+            if (!CheckAlipayWechatSheetNo(true, sheetNo, ref sheetNo, ref desc))
+            {
+                retValue = new W82PartialOrderResult();
+                retValue.State = 99;
+                retValue.Desc = desc;
+                return retValue;
+            }
+
+            string UserID = "";
+            // A null terminalID throws here.
+            if (!Tiger.MiddleWare.Service.BLL.CheckRegister.ApplyUsersMiddleWare(branchNo, terminalID.ToString(), ref UserID))
+            {
+                retValue = new W82PartialOrderResult();
+                retValue.State = 99;
+                retValue.Desc = "权限检测失败,支付平台权限未启用";
+                return retValue;
+            }
+
+            retValue = YunPayHelper.SubmitPartialOrdery(sheetNo, subject, amount, branchNo, terminalID, payTime);
+
+            return retValue;
+        }
+
+    }
+}

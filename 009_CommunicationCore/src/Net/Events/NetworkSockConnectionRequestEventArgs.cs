@@ -1,0 +1,17 @@
+using System;
+using System.Net.Sockets;
+
+namespace Communication.Core.Net.Events
+{
+    /// <summary>
+    /// Carries a newly accepted client socket to ConnectionRequested subscribers.
+    /// </summary>
+    public class NetworkSockConnectionRequestEventArgs : EventArgs
+    {
+        public Socket CurrentSocket;
+        public NetworkSockConnectionRequestEventArgs(Socket socket)
+        {
+            this.CurrentSocket = socket;
+        }
+    }
+}

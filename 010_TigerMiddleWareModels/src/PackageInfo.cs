@@ -1,0 +1,52 @@
+namespace Tiger.MiddleWare.Models
+{
+    /// <summary>
+    /// Describes one update package; times are kept as strings, so ordering or duration checks need
+    /// parsing first.
+    /// </summary>
+    public  class PackageInfo
+    {
+        /// <summary>
+        /// 更新包的Guid
+        /// </summary>
+        public string packageGuid { get; set; }
+        /// <summary>
+        ///  包的类型 配置包和资源包
+        /// </summary>
+        public PackageType PackType { get; set; }
+        /// <summary>
+        ///  文件的名称
+        /// </summary>
+        public string FileName { get; set; }
+        /// <summary>
+        /// 文件的版本号
+        /// </summary>
+        public string VersionNo { get; set; }
+        /// <summary>
+        /// 文件的类型
+        /// </summary>
+        public string FileType { get; set; }
+        /// <summary>
+        ///  本次下载开始时间
+        /// </summary>
+        public string StartTime { get; set; }
+        /// <summary>
+        /// 本次下载的结束时间
+        /// </summary>
+        public string EndTime { get; set; }
+        /// <summary>
+        /// 软件包的长度
+        /// </summary>
+        public long PackageLength { get; set; }
+
+        /// <summary>
+        /// Parameterless constructor for deserialization; PackageLength starts at zero and PackType
+        /// at its first enum value.
+        /// </summary>
+        public PackageInfo() { }
+    }
+
+
+
+
+}

@@ -10,7 +10,6 @@ using Newtonsoft.Json;
 using System.Reflection;
 using Newtonsoft.Json.Linq;
 using System.ServiceModel;
-using Tiger.DataAccessEx.DynamicPara;
 using Tiger.DataAccessEx;
 using System.Text;
 using ObmeNia.Service.Utility;
@@ -22,7 +21,7 @@ namespace ObmeNia.Service
 {
     [ServiceBehavior(InstanceContextMode = InstanceContextMode.Single, ConcurrencyMode = ConcurrencyMode.Multiple)]
     [AspNetCompatibilityRequirements(RequirementsMode = AspNetCompatibilityRequirementsMode.Allowed)]
-    public class ClientService : IClient
+    public partial class ClientService : IClient
     {
         public ClientService()
         {

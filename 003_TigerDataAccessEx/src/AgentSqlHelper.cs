@@ -338,7 +338,7 @@ namespace Tiger.DataAccessEx
                     Guid = Guid.NewGuid().ToString(),
                     Request = new Tiger.MobileReport.ClientModels.ActionRequestBase()
                     {
-                        Command = string.Format("{0}{1}{2}{3}", Common.RPC_COMMAND, storedProcedureName, "", excuCommandText),
+                        Command = string.Format("{0}{1}{2}{3}", Common.Common.RPC_COMMAND, storedProcedureName, "", excuCommandText),
                         DisableTransaction = !m_Trans,
                         ExecutionType = Tiger.MobileReport.ClientModels.ExecutionType.OperationalDataSet,
                         SqlParameters = paramets,
@@ -403,7 +403,7 @@ namespace Tiger.DataAccessEx
 
                     Request = new Tiger.MobileReport.ClientModels.ActionRequestBase()
                     {
-                        Command = string.Format("{0}{1}{2}{3}", Common.RPC_COMMAND, storedProcedureName, "", excuCommandText)
+                        Command = string.Format("{0}{1}{2}{3}", Common.Common.RPC_COMMAND, storedProcedureName, "", excuCommandText)
                     ,
 
                         DisableTransaction = !m_Trans

@@ -229,7 +229,7 @@ namespace Tiger.DataAccessEx
             if (!m_DbHelper.KeepConnection()) return new TigerResult<byte[]>(false, "数据库连接错误！");
 
             Type type = m_type;
-            if (!m_type.IsGenericType) m_type = typeof(BytesList).MakeGenericType(m_type);
+            if (!m_type.IsGenericType) m_type = typeof(BytesList<>).MakeGenericType(m_type);
             else type = m_type.GetGenericArguments()[0];
 
             List<DbParameter> paras;
@@ -242,7 +242,7 @@ namespace Tiger.DataAccessEx
             if (pageSize > 0)
             {
                 List<DbParameter> paras1;
-                StringBuilder sql = new StringBuilder("SELECT COUNT(*)");
+                StringBuilder sql = new StringBuilder("SELECT COUNT(*) FROM ");
                 sql.Append(fromTableSql);
                 if (cond != null && cond.Count > 0)
                 {
@@ -272,7 +272,7 @@ namespace Tiger.DataAccessEx
                 if (rs == null)
                     return new TigerResult<byte[]>(false, "无数据");
                 else
-                    return new TigerResult<byte[]>(rs) { Total = new Total(totalPage, totalCount, page) };
+                    return new TigerResult<byte[]>(rs) { Total = new Total(totalCount, totalPage, page) };
             }
             catch(Exception ex)
             {
@@ -409,7 +409,7 @@ namespace Tiger.DataAccessEx
                 }
             }
 
-            sql.Append(") OUTPUT Inserted.");
+            sql.Append(m_DbHelper.DatabaseType == Common.DatabaseType.SQLITE ? ") VALUES (" : ") OUTPUT Inserted.");
             sql.Append(insertCol.ToString());
             if (m_DbHelper.DatabaseType == Common.DatabaseType.SQLSERVER)
                 if(autoIncrimentColName == "")
@@ -417,7 +417,7 @@ namespace Tiger.DataAccessEx
                 else
                     sql.Append(string.Format(" VALUES({0})", newSutoIncrimentColValue));
             else
-                sql.Append(";");
+                sql.Append(") RETURNING " + primaryName + ";");
 
             string insertSql = sql.ToString();
             try

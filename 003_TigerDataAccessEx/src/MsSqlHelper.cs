@@ -19,6 +19,22 @@ namespace Tiger.DataAccessEx
         //读取参数缓存
         private static Hashtable paramCache = Hashtable.Synchronized(new Hashtable());
 
+        /// <summary>
+        /// 不指定连接字符串（数据库类型为默认的 SQL Server）
+        /// </summary>
+        public MsSqlHelper()
+        {
+        }
+
+        /// <summary>
+        /// 以连接字符串创建
+        /// </summary>
+        /// <param name="connString">连接字符串</param>
+        public MsSqlHelper(string connString)
+        {
+            ConnString = connString;
+        }
+
         #region AttachParameters(附加命令参数) 参数已经预设值
         /// <summary>
         // Attach the parameters to the command

@@ -19,6 +19,16 @@ namespace Tiger.DataAccessEx
         private dynamic m_Trans=null;	//事务
 
         /// <summary>
+        /// 以连接字符串创建（连接在首次使用时打开）
+        /// </summary>
+        /// <param name="connString">连接字符串</param>
+        public SQLiteHelper(string connString)
+        {
+            m_Conn = new SQLiteConnection(connString);
+            DatabaseType = Common.DatabaseType.SQLITE;
+        }
+
+        /// <summary>
         /// 启动事务。
         /// </summary>
         public override void BeginTransaction()

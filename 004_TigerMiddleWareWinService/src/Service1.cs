@@ -61,9 +61,9 @@ namespace Tiger.MiddleWare.WinService
                 }
                 //启动代理服务端软件
                 Process device = new Process();
-                // BaseDirectory ends with a separator, so the file name is simply appended; the
+                // Path.Combine adds the separator that BaseDirectory lacks under mono-service; the
                 // helper must sit beside the service executable.
-                device.StartInfo.FileName = AppDomain.CurrentDomain.BaseDirectory + "ProxyStart.exe";
+                device.StartInfo.FileName = System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "ProxyStart.exe");
                 device.Start();
             }
             catch (System.Exception exp)

@@ -45,6 +45,13 @@ namespace Tiger.MiddleWare.Models
         /// 可能重复的数据
         /// </summary>
         [Description("数据重复")]
-        UploadDumplicate // 数据重复提交
+        UploadDumplicate, // 数据重复提交
+        // The names the upload service (JMDUploadDataHelper) uses: missing credentials, no data
+        // sent, a failed account check, an exception. They carry no Description of their own;
+        // DescriptionEnumConverter gives the text of the member above with the same value.
+        AuthFailure = NoAuthInfo,
+        DataFormatError = NoRequestData,
+        DbExecFailure = AuthError,
+        ServiceError = ApplicationError
     }
 }

@@ -2,7 +2,6 @@ using Newtonsoft.Json.Linq;
 using System;
 using System.Runtime.Serialization;
 using Tiger.Utility;
-using Tiger.Utility.Data;
 namespace Tiger.MiddleWare.Models
 {
     /// <summary>

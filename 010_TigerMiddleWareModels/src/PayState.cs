@@ -11,7 +11,12 @@ namespace Tiger.MiddleWare.Models
         /// </summary>
         未支付=0,
         支付成功=1,
-        支付失败=2
+        支付失败=2,
+        // The names the NaHuaSuan reply handler uses, by the provider's numbers (0 waiting for
+        // payment, 1 paid, 2 paying; see NaHuaSuanResultOrderInfo.payState).
+        WaitPwd = 未支付,
+        PaySucess = 支付成功,
+        Paying = 2
     }
 
 }

@@ -1,6 +1,5 @@
 namespace ZaldeRix
 {
-    using Kit;
     using System;
 
     public static class LinkAddressHelper

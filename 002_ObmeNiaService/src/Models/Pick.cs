@@ -1,4 +1,3 @@
-using Ixdenex.Models;
 
 namespace ObmeNia.Service.Models
 {

@@ -1,5 +1,4 @@
 using System;
-using Tiger.Models;
 
 namespace ObmeNia.Service.Models
 {

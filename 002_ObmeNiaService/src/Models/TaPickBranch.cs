@@ -1,4 +1,3 @@
-using Tiger.Models;
 
 
 namespace ObmeNia.Service.Models

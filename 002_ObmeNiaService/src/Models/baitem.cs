@@ -1,5 +1,4 @@
 using System.Runtime.Serialization;
-using Ixdenex.Models;
 
 namespace ObmeNia.Service.Models
 {

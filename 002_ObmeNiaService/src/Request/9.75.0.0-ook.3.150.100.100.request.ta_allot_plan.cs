@@ -15,6 +15,7 @@ namespace ObmeNia.Service.Request
 {
     public class ta_allot_plan_query_request : base_achieve_request, IRequest
     {
+        private const string tag = "ta_allot_plan_query";
         public string search { get; set; }
         public string branch_no { get; set; }
         public string sheet_no { get; set; }

@@ -28,8 +28,8 @@ namespace ObmeNia.Service.Request
         {
             // A4 preset: calsatro0 dots wide by 2376 dots high, with the page width set to match the
             // area width.
-            return createAreaSize(offset, calsatro0, 2376, 2376, qty).
-                pageWidth(calsatro0);
+            return createAreaSize(offset, 1680, 2376, 2376, qty).
+                pageWidth(1680);
         }
 
         public static CpclBuilder createAreaSize(

@@ -4,7 +4,6 @@ using Newtonsoft.Json;
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using ObmeNia.Service.Data;
 using ObmeNia.Service.InterFace;
 using ObmeNia.Service.Models;
 using ObmeNia.Service.Tool;

@@ -26,19 +26,19 @@ namespace ObmeNia.Service.Request
 
         public string Execute()
         {
-            IxdenexResult<DataTable> result;
+            TigerResult<DataTable> result;
 
-            string fieldStr = _app_str_3;
+            string fieldStr = "*";
 
-            string whereStr = _app_str_4;
+            string whereStr = " 1=1 ";
 
-            string sqlStr = _app_str_0;
+            string sqlStr = "ba_brand";
 
-            string sqlKey = _app_str_1;
+            string sqlKey = "brand_no";
 
             string orderKey = "";
 
-            string groupKey = _app_str_5;
+            string groupKey = "brand_no";
 
             if (!string.IsNullOrEmpty(search))
             {
@@ -54,14 +54,14 @@ namespace ObmeNia.Service.Request
 
             if (result.Result)
             {
-                result.Data.TableName = _app_str_0;
+                result.Data.TableName = "ba_brand";
             }
 
             return JsonConvert.SerializeObject(result);
         }
         public string RequestName()
         {
-            return _app_str_2;
+            return "ba_brand";
         }
     }
 }

@@ -25,7 +25,7 @@ namespace ObmeNia.Service.Request
                 names += string.Format(" and (class_no like '{0}%' or class_name like '%{1}%')", class_no.Length, EscapeSql(class_no));
             }
             string sql = string.Format(@"select class_id ID,class_no CODE,class_name NAME from bd_class where oper_id='{0}'", num, oper_id) + names;
-            Globals.Result.IxdenexResult<System.Data.DataTable> result = DataService.GetDataForSql<System.Data.DataTable>(dbHelper, sql);
+            Globals.Result.TigerResult<System.Data.DataTable> result = DataService.GetDataForSql<System.Data.DataTable>(dbHelper, sql);
 
             if (result.Result)
             {
@@ -39,7 +39,7 @@ namespace ObmeNia.Service.Request
                         cls_id = i
                     });
                 }
-                return JsonConvert.SerializeObject(new Globals.Result.IxdenexResult<List<BaClass>>(types));
+                return JsonConvert.SerializeObject(new Globals.Result.TigerResult<List<BaClass>>(types));
             }
             else
             {

@@ -6,7 +6,6 @@ using ObmeNia.Service.Utility;
 using Newtonsoft.Json;
 using Globals.Result;
 using Tiger.DataAccessEx;
-using Tiger.Report.API;
 using System.Data;
 using System.Data.Common;
 using System.Data.SqlClient;

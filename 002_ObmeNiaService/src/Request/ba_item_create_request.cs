@@ -10,7 +10,6 @@ using ObmeNia.Service.Utility;
 using System.Data;
 using Newtonsoft.Json;
 using System.IO;
-using ObmeNia.Service.DbManager;
 
 namespace ObmeNia.Service.Request
 {

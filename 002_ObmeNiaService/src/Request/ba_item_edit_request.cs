@@ -6,8 +6,6 @@ using ObmeNia.Service.Utility;
 using Newtonsoft.Json;
 using Globals.Result;
 using ObmeNia.Service.Models;
-using Tiger.Utility;
-using Tiger.Report.PrintModle.FixedReport;
 namespace ObmeNia.Service.Request
 {
     public class ba_item_edit_request : base_request, IRequest

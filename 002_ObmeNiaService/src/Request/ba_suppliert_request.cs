@@ -20,7 +20,7 @@ namespace ObmeNia.Service.Request
 
             if(supplicert ==null)
             {
-                IxdenexResult<string> result_fail = new IxdenexResult<string>(false, "ModelToEntity_Err");
+                TigerResult<string> result_fail = new TigerResult<string>(false, "ModelToEntity_Err");
                 result_fail.ErrKey = "ba_suppliert_request";
                 return JsonConvert.SerializeObject(result_fail);
             }
@@ -40,16 +40,16 @@ namespace ObmeNia.Service.Request
                     {
                         if(resul_query.Data.Rows[0]["sup_no"].ToString() =="ba_suppliert_save")
                         {
-                            IxdenexResult<string> result_without = new IxdenexResult<string>("");
+                            TigerResult<string> result_without = new TigerResult<string>("");
                             return JsonConvert.SerializeObject(result_without);
                         }
 
-                        IxdenexResult<string> result_s = new IxdenexResult<string>(false, resul_query.Data.Rows[0]["sup_no"].ToString());
+                        TigerResult<string> result_s = new TigerResult<string>(false, resul_query.Data.Rows[0]["sup_no"].ToString());
                         result_s.ErrKey = "ba_suppliert_request";
                         return JsonConvert.SerializeObject(result_s);
                     }
 
-                    IxdenexResult<string> result_r = new IxdenexResult<string>(false, resul_query.ErrMessage);
+                    TigerResult<string> result_r = new TigerResult<string>(false, resul_query.ErrMessage);
                     result_r.ErrKey = "ba_suppliert_request";
                     return JsonConvert.SerializeObject(result_r);
                 case "ba_suppliert_update":
@@ -62,14 +62,14 @@ namespace ObmeNia.Service.Request
                     var result = DataService.ExecuteNonQuery(dbHelper, sql);
                     if(!result.Result)
                     {
-                        IxdenexResult<string> result_e = new IxdenexResult<string>(false, result.ErrMessage);
+                        TigerResult<string> result_e = new TigerResult<string>(false, result.ErrMessage);
                         result_e.ErrKey = "ba_suppliert_request";
                         return JsonConvert.SerializeObject(result_e);
                     }
                     return JsonConvert.SerializeObject(result);
             }
 
-            IxdenexResult<string> result_o = new IxdenexResult<string>(false, "ModelToEntity_Err");
+            TigerResult<string> result_o = new TigerResult<string>(false, "ModelToEntity_Err");
             result_o.ErrKey = "ba_suppliert_request";
             return JsonConvert.SerializeObject(result_o);
         }

@@ -30,20 +30,20 @@ namespace ObmeNia.Service.Request
 R.real_name,O.org_nm,T.sug_prop
   FROM  bd_org O,ba_supplier T LEFT OUTER JOIN rt_user_v R ON R.user_id = T.opby
  WHERE  O.org_id=T.oper_id AND T.sup_no='{0}'", EscapeSql(sup_no), EscapeSql(sup_name));
-            Globals.Result.IxdenexResult<List<supplicert_info>> result = DataService.GetDataForSql<List<supplicert_info>>(dbHelper, sql);
+            Globals.Result.TigerResult<List<supplicert_info>> result = DataService.GetDataForSql<List<supplicert_info>>(dbHelper, sql);
             if (result.Result)
             {
                 if (result.Data != null && result.Data.Count != 0)
                 {
-                    Globals.Result.IxdenexResult<string> nextResult= new Globals.Result.IxdenexResult<string>();
+                    Globals.Result.TigerResult<string> nextResult= new Globals.Result.TigerResult<string>();
                     nextResult.Result = false;
-                    nextResult.Message = "供应商编码不存在！";
+                    nextResult.ErrMessage = "供应商编码不存在！";
                     nextResult.ErrKey = "CommonErrKey.NoExist";
                     return JsonConvert.SerializeObject(nextResult);
                 }
                 else
                 {
-                    return JsonConvert.SerializeObject(new Globals.Result.IxdenexResult<string>(true, ""));
+                    return JsonConvert.SerializeObject(new Globals.Result.TigerResult<string>(true, ""));
                 }
             }
             else

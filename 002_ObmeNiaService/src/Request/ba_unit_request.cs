@@ -10,10 +10,10 @@ namespace ObmeNia.Service.Request
     {
         public string Execute()
         {
-            IxdenexResult<DataTable> result = DataService.GetDataForSql<DataTable>(this.dbHelper,  _app_str_3);
+            TigerResult<DataTable> result = DataService.GetDataForSql<DataTable>(this.dbHelper,  "select * from ba_unit");
             if (result.Result)
             {
-                result.Data.TableName = _app_str_0;
+                result.Data.TableName = "ba_unit";
             }
             
             
@@ -23,7 +23,7 @@ namespace ObmeNia.Service.Request
 
         public string RequestName()
         {
-            return _app_str_6;
+            return "ba_unit";
         }
     }
 }

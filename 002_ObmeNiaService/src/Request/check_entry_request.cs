@@ -5,7 +5,6 @@ using System.Collections.Generic;
 using System.ServiceModel.Activation;
 using ObmeNia.Service.InterFace;
 using ObmeNia.Service.Utility;
-using Tiger.Utility;
 using System.Data.SqlClient;
 using System.Data;
 using ObmeNia.Service.Models;

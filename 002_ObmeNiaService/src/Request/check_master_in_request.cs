@@ -1,9 +1,7 @@
 using System.Collections.Generic;
 using System.Data.SqlClient;
 using ObmeNia.Service.Utility;
-using ObmeNia.Service.Error;
 using Tiger.DataAccessEx;
-using Tiger.Utility;
 using Globals.Result;
 using Newtonsoft.Json;
 

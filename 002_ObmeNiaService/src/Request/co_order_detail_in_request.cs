@@ -1,4 +1,3 @@
-using Globals.Response;
 using System.Collections.Generic;
 using System.Linq;
 using System.Data.SqlClient;

@@ -4,7 +4,6 @@ using Globals.Result;
 using ObmeNia.Service.InterFace;
 using Tiger.DataAccessEx;
 using ObmeNia.Service.Utility;
-using Tiger.Utility;
 using System.Data.SqlClient;
 using System.Reflection;
 using Newtonsoft.Json;

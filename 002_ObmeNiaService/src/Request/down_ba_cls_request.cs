@@ -6,17 +6,10 @@ using ObmeNia.Service.Utility;
 using ObmeNia.Service.Tool;
 using _Logs = ObmeNia.Service.Tool.Logs;
 using ObmeNia.Service.InterFace;
-using IxdenexPay.Models;
 using ObmeNia.Service.Models;
 using System.Data;
-using ChnCharInfo;
-using Ixdenex.Utility;
 using Newtonsoft.Json;
-using IxdenexPay.Models.Models;
-using IxdenexPay.Models.Emnu;
-using IxdenexPay.Models.Views;
 using System.Drawing.Imaging;
-using ObmeNia.Service.Models.DataBase;
 
 namespace ObmeNia.Service.Request
 {
@@ -25,7 +18,7 @@ namespace ObmeNia.Service.Request
         public string Execute()
         {
             tb_name = "ba_cls";
-            IxdenexResult<DownFile> result = new IxdenexResult<DownFile>();
+            TigerResult<DownFile> result = new TigerResult<DownFile>();
             result.Result = true;
 
             string filekey = "ba";
@@ -77,7 +70,7 @@ namespace ObmeNia.Service.Request
             {
                 try
                 {
-                    IxdenexResult<DataTable> dataresult = DataService.GetDataForSql<DataTable>(dbHelper, tablename,
+                    TigerResult<DataTable> dataresult = DataService.GetDataForSql<DataTable>(dbHelper, tablename,
                                     sqlfindstr, sqlstr, waytobystr, cols, planname.Split('&'), pagesize, pageindex);
 
                     if (dataresult.Result == false)

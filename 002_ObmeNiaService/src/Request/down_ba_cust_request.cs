@@ -17,12 +17,13 @@ namespace ObmeNia.Service.Request
         public string Execute()
         {
             string where, updates, filename, order_by, base_sql, fields, order, zips = "";
-            IxdenexResult<ObmeNia.Service.Models.DownFile> result;
+            TigerResult<ObmeNia.Service.Models.DownFile> result;
             int page, pagesize, total_page;
 
             tb_name = "ba_cust";
+            string filePath = tb_name;
 
-            result = new IxdenexResult<ObmeNia.Service.Models.DownFile>();
+            result = new TigerResult<ObmeNia.Service.Models.DownFile>();
             result.Result = true;
 
             // An existing export is returned as is, with no new query.
@@ -63,7 +64,7 @@ namespace ObmeNia.Service.Request
                 string retstr;
                 try
                 {
-                    IxdenexResult<DataTable> data = DataService.GetDataForSql<DataTable>(dbHelper,
+                    TigerResult<DataTable> data = DataService.GetDataForSql<DataTable>(dbHelper,
                    order_by, base_sql, where, updates, order, fields.Split('&'), pagesize, page);
                     if (!data.Result)
                     {

@@ -5,10 +5,8 @@ using System.Data;
 using System.Data.SqlClient;
 using ObmeNia.Service.InterFace;
 using ObmeNia.Service.Models;
-using ObmeNia.Service.Servers;
 using ObmeNia.Service.Tool;
 using ObmeNia.Service.Utility;
-using Tiger.DataAccess;
 using Tiger.DataAccessEx;
 
 namespace ObmeNia.Service.Request

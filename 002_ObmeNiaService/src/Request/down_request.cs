@@ -4,11 +4,8 @@ using System.Data;
 using System.Data.SqlClient;
 using System.IO;
 using ObmeNia.Service.Utility;
-using ObmeNia.Service.Response;
 using ObmeNia.Service.Models;
 using Globals;
-using ObmeNia.Service.Interfaces;
-using ObmeNia.Service.Unit;
 
 namespace ObmeNia.Service.Request
 {

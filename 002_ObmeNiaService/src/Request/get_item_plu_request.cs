@@ -17,6 +17,10 @@ namespace ObmeNia.Service.Request
         {
             set;get;
         }
+        /// <summary>
+        /// Address of the token service, from the service's settings file (appSettings "GetToken").
+        /// </summary>
+        private string GetToken { get { return System.Configuration.ConfigurationManager.AppSettings["GetToken"]; } }
 
          
 

@@ -1,4 +1,3 @@
-using Base.Request;
 using ObmeNia.Service.InterFace;
 using Tiger.Common.Utility;
 

@@ -1,6 +1,5 @@
 using System.IO;
 using ObmeNia.Service.InterFace;
-using ObmeNia.Service.Result;
 using ObmeNia.Service.Utility;
 using System;
 using Newtonsoft.Json;

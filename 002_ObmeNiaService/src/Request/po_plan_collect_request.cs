@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using ObmeNia.Service.InterFace;
 using ObmeNia.Service.Utility;
-using Tiger.Utility;
 
 namespace ObmeNia.Service.Request
 {

@@ -50,7 +50,7 @@ namespace ObmeNia.Service.Request
             // negative prices pass. ErrKey "price" tells the client which field was rejected.
             if (in_price == 0.00M)
             {
-                var error = new Globals.Result.IxdenexResult<string>(false, "单价为0，不能创建采购订单");
+                var error = new Globals.Result.TigerResult<string>(false, "单价为0，不能创建采购订单");
                 error.ErrKey = "price";
                 return JsonConvert.SerializeObject(error);
             }

@@ -7,15 +7,13 @@ using System.Linq;
 using ObmeNia.Service.InterFace;
 using ObmeNia.Service.Models;
 using ObmeNia.Service.Tool;
-using Ixdenex.DataAccessEx.Common;
+using Tiger.DataAccessEx.Common;
 
-using IxdenexPay.Models;
 using Newtonsoft.Json;
 using ObmeNia.Service.Utility;
 
 using Globals.Result;
 using Globals.Se2Key;
-using Globals.OrderCode;
 
 
 namespace ObmeNia.Service.Request
@@ -37,7 +35,7 @@ namespace ObmeNia.Service.Request
 
         }
 
-        public IxdenexResult<List<PoOrder>> PoOrder()
+        public TigerResult<List<PoOrder>> PoOrder()
         {
             try
             {
@@ -91,7 +89,7 @@ namespace ObmeNia.Service.Request
 
                 if (!ds.Result)
                 {
-                    return new IxdenexResult<List<PoOrder>>(false, ds.ErrMessage) { ErrKey = ds.ErrKey };
+                    return new TigerResult<List<PoOrder>>(false, ds.ErrMessage) { ErrKey = ds.ErrKey };
                 }
 
                 var str = JsonConvert.SerializeObject(ds.Data.Tables[0]);
@@ -121,12 +119,12 @@ namespace ObmeNia.Service.Request
                     totalCount = (int)ds.Data.Tables[2].Rows[0]["count"];
                 }
 
-                return new IxdenexResult<List<Models.PoOrder>>(orderlist) { Total = Utility.Utility.GetTotal(page, pageSize, totalCount) };
+                return new TigerResult<List<Models.PoOrder>>(orderlist) { Total = Utility.Utility.GetTotal(page, pageSize, totalCount) };
             }
             catch (Exception e)
             {
                 Logs.Error("error：", e.Message);
-                return new IxdenexResult<List<PoOrder>>(false, e.Message) { ErrKey = "IxdenexSe201906911440401" };
+                return new TigerResult<List<PoOrder>>(false, e.Message) { ErrKey = "IxdenexSe201906911440401" };
 
             }
         }

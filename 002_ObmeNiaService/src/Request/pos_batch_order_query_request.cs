@@ -9,7 +9,7 @@ using ObmeNia.Service.InterFace;
 using ObmeNia.Service.Models;
 using ObmeNia.Service.Tool;
 using ObmeNia.Service.Utility;
-using Ixdenex.DataAccessEx.Common;
+using Tiger.DataAccessEx.Common;
 using Globals.Result;
 
 namespace ObmeNia.Service.Request
@@ -35,7 +35,7 @@ namespace ObmeNia.Service.Request
         /// <summary>
         /// 货架单据查询
         /// </summary>
-        public IxdenexResult<List<PosBatchSale>> Order()
+        public TigerResult<List<PosBatchSale>> Order()
         {
             try
             {
@@ -90,12 +90,12 @@ namespace ObmeNia.Service.Request
                 // The count uses the same where text as the page query, so the total reflects the
                 // same filters.
                 sql1 = sql1 + ";" + Utility.Utility.GetCountSql(tableName, where.ToString(), groupBy, pageSize);
-                IxdenexResult<DataSet> ixdenexResult = DataService.ExecuteDataSet(dbHelper, sql1, dbParams.ToArray());
+                TigerResult<DataSet> ixdenexResult = DataService.ExecuteDataSet(dbHelper, sql1, dbParams.ToArray());
                 if (!ixdenexResult.Result)
                 {
                     // The data-layer failure is passed on with its message and ErrKey, so the
                     // caller sees the original error.
-                    return new IxdenexResult<List<PosBatchSale>>(false, ixdenexResult.ErrMessage) { ErrKey = ixdenexResult.ErrKey };
+                    return new TigerResult<List<PosBatchSale>>(false, ixdenexResult.ErrMessage) { ErrKey = ixdenexResult.ErrKey };
                 }
                 // Each table goes through JSON so that column names map onto model properties by
                 // name.
@@ -155,7 +155,7 @@ namespace ObmeNia.Service.Request
                     totalCount = (int)ixdenexResult.Data.Tables[2].Rows[0]["totalcount"];
                 }
 
-                return new IxdenexResult<List<PosBatchSale>>(orderlist) { Total = ObmeNia.Service.Utility.Utility.GetTotal(page, pageSize, totalCount) };
+                return new TigerResult<List<PosBatchSale>>(orderlist) { Total = ObmeNia.Service.Utility.Utility.GetTotal(page, pageSize, totalCount) };
             }
             catch (Exception ex)
             {

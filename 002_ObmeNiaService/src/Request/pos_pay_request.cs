@@ -11,7 +11,6 @@ using ObmeNia.Service.TigerPayService;
 using ObmeNia.Service.Tool;
 using ObmeNia.Service.Utility;
 using TigerPay.Models;
-using TigerPay.Models.Service;
 
 namespace ObmeNia.Service.Request
 {

@@ -5,7 +5,6 @@ using System.Web;
 using System.Data.SqlClient;
 using Newtonsoft.Json;
 
-using Tiger.Report.Design;
 using Tiger.Report.Design.Model;
 using ObmeNia.Service.Utility;
 using Tiger.DataAccessEx;

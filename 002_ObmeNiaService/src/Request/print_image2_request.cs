@@ -4,7 +4,6 @@ using Newtonsoft.Json.Linq;
 using System.Drawing;
 using System.Net.Mime;
 using ObmeNia.Service.InterFace;
-using Tiger.Utility;
 using ZXing;
 
 namespace ObmeNia.Service.Request

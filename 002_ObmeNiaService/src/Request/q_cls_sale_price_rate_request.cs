@@ -16,7 +16,7 @@ namespace ObmeNia.Service.Request
         {
             // class_no is never read, so every class gets the same two rates, 0.21 and 0.50,
             // wrapped in a TigerResult.
-            k<decimal,decimal> value=new k<decimal,decimal>(0.21m,0.50m);
+            var value = new { min_rate = 0.21m, max_rate = 0.50m };
             return JsonConvert.SerializeObject(new TigerResult<object>(value));
         }
 

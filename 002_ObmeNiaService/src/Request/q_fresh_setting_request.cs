@@ -1,7 +1,6 @@
 using System;
 using ObmeNia.Service.InterFace;
 using ObmeNia.Service.Utility;
-using Tiger.Utility;
 using Globals.Result;
 using Newtonsoft.Json;
 using System.Data;

@@ -6,7 +6,6 @@ using ObmeNia.Service.Utility;
 using Globals.Result;
 using System.Data.SqlClient;
 using ObmeNia.Service.InterFace;
-using ObmeNia.Service.Response;
 using System.Data;
 using Newtonsoft.Json;
 using System.Data.Common;

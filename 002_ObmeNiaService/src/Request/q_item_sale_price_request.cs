@@ -5,10 +5,9 @@ using System.Data.Common;
 using System.Linq;
 using Newtonsoft.Json;
 using ObmeNia.Service.InterFace;
-using ObmeNia.Service.Model;
 using ObmeNia.Service.Tool;
 using ObmeNia.Service.Utility;
-using Ixdenex.DataAccessEx;
+using Tiger.DataAccessEx;
 using Globals.Result;
 
 namespace ObmeNia.Service.Request
@@ -26,7 +25,7 @@ namespace ObmeNia.Service.Request
         /// </summary>
         public string Execute()
         {
-            IxdenexResult<DataSet> t = null;
+            TigerResult<DataSet> t = null;
             string resultValue = null;
             var storeProcName = "dbo.p_get_p_q_item_sale_price";//呼叫Store名稱
             try
@@ -44,7 +43,7 @@ namespace ObmeNia.Service.Request
                     {
                         // Only the "price" column of the first row is returned, and any further
                         // rows are ignored.
-                        resultValue = JsonConvert.SerializeObject(new IxdenexResult<dynamic>(t.Data.Tables[0].Rows[0]["price"], "取得價錢成功"));
+                        resultValue = JsonConvert.SerializeObject(new TigerResult<dynamic>(t.Data.Tables[0].Rows[0]["price"]) { ErrMessage = "取得價錢成功" });
                     }
                     else
                     {

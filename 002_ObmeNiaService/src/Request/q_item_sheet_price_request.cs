@@ -3,7 +3,6 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using ObmeNia.Service.InterFace;
-using TigerPay.SQL;
 using ObmeNia.Service.Utility;
 using Newtonsoft.Json;
 using System.Data.SqlClient;

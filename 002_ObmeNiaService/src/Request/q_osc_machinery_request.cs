@@ -2,7 +2,6 @@ using Globals.Result;
 using System;
 using System.Collections.Generic;
 using ObmeNia.Service.InterFace;
-using TigerPay.SQL;
 using ObmeNia.Service.Models;
 using ObmeNia.Service.Utility;
 using Newtonsoft.Json;

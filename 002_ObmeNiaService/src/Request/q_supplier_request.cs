@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Web;
-using Globals.Exceptions;
 using Globals.Result;
 using Newtonsoft.Json;
 using ObmeNia.Service.InterFace;
@@ -57,7 +56,7 @@ namespace ObmeNia.Service.Request
         /// <summary>
         /// 按拼音首字母组合用户对象
         /// </summary>
-        public List<group_sup> ConverGroup(List<BaSup> _list)
+        public List<q_group_sup> ConverGroup(List<BaSup> _list)
         {
             var q = from t in _list
                     group t by new
@@ -72,12 +71,12 @@ namespace ObmeNia.Service.Request
                         key = g.Key,
                         sups = g.ToArray()
                     };
-            var ret = new List<group_sup>();
+            var ret = new List<q_group_sup>();
             // Groups come out in the order their first member appears in the input list, not
             // sorted by letter.
             foreach (var u in q)
             {
-                ret.Add(new group_sup(u.key.f, u.sups));
+                ret.Add(new q_group_sup(u.key.f, u.sups));
             }
             return ret;
         }
@@ -92,12 +91,12 @@ namespace ObmeNia.Service.Request
 
     }
     
-    public class group_sup
+    public class q_group_sup
     {
         public string pym { set; get; }
         public BaSup[] sups { set; get; }
 
-        public group_sup(string _pym, BaSup[] _sups)
+        public q_group_sup(string _pym, BaSup[] _sups)
         {
             pym = _pym;
             sups = _sups;

@@ -26,7 +26,7 @@ namespace ObmeNia.Service.Request
             {
                 string sql = string.Empty;
                 sql = Strings.sql_q_sheet_details + Strings.space + Strings.inp_sheet_type + EscapeSql(sheet_type.ToString()) + Strings.sql_common_comma + Strings.Inp_sheet_num + EscapeSql(sheet_no.Trim()) + Strings.sql_common_end;
-                List<query_sheet_detail> datas = DataService.GetDataForSql<List<query_sheet_detail>>(dbHelper, sql);
+                var datas = DataService.GetDataForSql<List<query_sheet_detail>>(dbHelper, sql);
                 return JsonConvert.SerializeObject(datas);
             }
             catch (Exception e)

@@ -4,10 +4,8 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using ObmeNia.Service.InterFace;
-using ObmeNia.Service.Model;
 using ObmeNia.Service.Tool;
 using ObmeNia.Service.Utility;
-using Globals.Request;
 namespace ObmeNia.Service.Request {
     public class query_sheet_master_request : base_achieve_request,IRequest {
 

@@ -26,7 +26,7 @@ namespace ObmeNia.Service.Request
                 SheetInfo info = JsonConvert.DeserializeObject<SheetInfo>(this.jsondata);
                 if (info == null)
                 {
-                    IxdenexResult<string> ixdenexResult = new IxdenexResult<string>(false, "INP000157");
+                    TigerResult<string> ixdenexResult = new TigerResult<string>(false, "INP000157");
                     ixdenexResult.ErrKey = "TIG000001";
                     rlt = JsonConvert.SerializeObject(ixdenexResult);
                     return rlt;
@@ -65,13 +65,13 @@ namespace ObmeNia.Service.Request
                     || (validDateRequire && string.IsNullOrEmpty(info.valid_date))
                     || (dBranchRequire && string.IsNullOrEmpty(info.d_branch_no)))
                 {
-                    IxdenexResult<string> ixdenexResult = new IxdenexResult<string>(false, "单据必填项不能为空");
+                    TigerResult<string> ixdenexResult = new TigerResult<string>(false, "单据必填项不能为空");
                     ixdenexResult.ErrKey = "TIG000001";
                     rlt = JsonConvert.SerializeObject(ixdenexResult);
                 }
                 else if (info.Details == null || info.Details.Count() == 0)
                 {
-                    IxdenexResult<string> ixdenexResult = new IxdenexResult<string>(false, "BRN000136");
+                    TigerResult<string> ixdenexResult = new TigerResult<string>(false, "BRN000136");
                     ixdenexResult.ErrKey = "TIG000001";
                     rlt = JsonConvert.SerializeObject(ixdenexResult);
                 }
@@ -90,7 +90,7 @@ namespace ObmeNia.Service.Request
                     // that the sheet needs approval.
                     if(string.IsNullOrEmpty(requireno))
                     {
-                        IxdenexResult<string> ixdenexResult = new IxdenexResult<string>(false, "业务审批提醒！新增的单据：" + requireno + "有异常需要审批.");
+                        TigerResult<string> ixdenexResult = new TigerResult<string>(false, "业务审批提醒！新增的单据：" + requireno + "有异常需要审批.");
                         ixdenexResult.ErrKey = "TIG000001";
                         rlt = JsonConvert.SerializeObject(ixdenexResult);
                     }
@@ -98,7 +98,7 @@ namespace ObmeNia.Service.Request
                     {
                         // On success the new sheet number is returned twice, as the message and as
                         // Data.
-                        IxdenexResult<string> ixdenexResult = new IxdenexResult<string>(true, requireno);
+                        TigerResult<string> ixdenexResult = new TigerResult<string>(true, requireno);
                         ixdenexResult.Data = requireno;
                         rlt = JsonConvert.SerializeObject(ixdenexResult);
                     }
@@ -108,7 +108,7 @@ namespace ObmeNia.Service.Request
             {
                 // Any exception from parsing or saving is turned into a failed result carrying
                 // only its message.
-                IxdenexResult<string> ixdenexResult = new IxdenexResult<string>(false, ex.Message);
+                TigerResult<string> ixdenexResult = new TigerResult<string>(false, ex.Message);
                 ixdenexResult.ErrKey = "TIG000001";
                 rlt = JsonConvert.SerializeObject(ixdenexResult);
             }

@@ -98,7 +98,7 @@ namespace ObmeNia.Service.Request
         /// <param name="class_no">分类编号</param>
         /// <param name="itemNoList">交易商品编码</param>
         /// <returns></returns>
-        private IxdenexResult<List<BaItem>> Items(string class_no, List<string> itemNoList)
+        private TigerResult<List<BaItem>> Items(string class_no, List<string> itemNoList)
         {
             class_no = class_no?.Trim();
 
@@ -163,7 +163,7 @@ AND BaItem.DisableFlag<>'V'
                 }
                 else
                 {
-                    return new IxdenexResult<List<BaItem>>(items);
+                    return new TigerResult<List<BaItem>>(items);
                 }
             }
 

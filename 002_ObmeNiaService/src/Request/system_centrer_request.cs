@@ -20,13 +20,13 @@ namespace ObmeNia.Service.Request
             // Type "5" is the only type handled; anything else ends in the "未知请求" error.
             if(string.IsNullOrEmpty(type))
             {
-                return JsonConvert.SerializeObject(new IxdenexResult<string>(false, "请求类型不能为空") { ErrKey = "ParamError" });
+                return JsonConvert.SerializeObject(new TigerResult<string>(false, "请求类型不能为空") { ErrKey = "ParamError" });
             }
             else if (type == "5")
             {
                 if(string.IsNullOrEmpty(data))
                 {
-                    return JsonConvert.SerializeObject(new IxdenexResult<string>(false, "请求数据不能为空") { ErrKey = "ParamError" });
+                    return JsonConvert.SerializeObject(new TigerResult<string>(false, "请求数据不能为空") { ErrKey = "ParamError" });
                 }
                 else
                 {
@@ -40,24 +40,24 @@ namespace ObmeNia.Service.Request
                     // back. "#" means no pending update and gives a success with an empty payload.
                     if (result.Data.Rows[0]["upd_ver"].ToString()== "#")
                     {
-                        return JsonConvert.SerializeObject(new IxdenexResult<string>(""));
+                        return JsonConvert.SerializeObject(new TigerResult<string>(""));
                     }
                     else
                     {
                         // Any other upd_ver gives a failed result whose message is that upd_ver
                         // value, so callers see a pending update as an error.
-                        return JsonConvert.SerializeObject(new IxdenexResult<string>(false, result.Data.Rows[0]["upd_ver"].ToString()));
+                        return JsonConvert.SerializeObject(new TigerResult<string>(false, result.Data.Rows[0]["upd_ver"].ToString()));
                     }
                 }
                 else
                 {
                     // Query failures pass the data layer's message and ErrKey through unchanged.
-                    return JsonConvert.SerializeObject(new IxdenexResult<string>(false, (string)result.ErrMessage) { ErrKey = result.ErrKey });
+                    return JsonConvert.SerializeObject(new TigerResult<string>(false, (string)result.ErrMessage) { ErrKey = result.ErrKey });
                 }
             }
             else
             {
-                return JsonConvert.SerializeObject(new IxdenexResult<string>(false, "未知请求") { ErrKey = "IlIlIlIIllIllII" });
+                return JsonConvert.SerializeObject(new TigerResult<string>(false, "未知请求") { ErrKey = "IlIlIlIIllIllII" });
             }
         }
 

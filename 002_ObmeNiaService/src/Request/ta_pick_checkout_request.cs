@@ -3,11 +3,9 @@ using Newtonsoft.Json;
 using System;
 using System.Data.Common;
 using System.Data.SqlClient;
-using ObmeNia.Service.HanderResult;
 using ObmeNia.Service.InterFace;
 using ObmeNia.Service.Tool;
 using ObmeNia.Service.Utility;
-using Tiger.Utility;
 
 namespace ObmeNia.Service.Request
 {
@@ -54,7 +52,7 @@ namespace ObmeNia.Service.Request
         {
             try
             {
-                string sql = string.Format(SqlScript.ta_pick_checkout_checkoutBtn, flow_id, check_out == null ? null : check_out.Replace("'", "''"));
+                string sql = string.Format(Globals.SqlScript.ta_pick_checkout_checkoutBtn, flow_id, check_out == null ? null : check_out.Replace("'", "''"));
                 return JsonConvert.SerializeObject(DataService.ExecuteNonQuery(dbHelper, sql));
             }
             catch (Exception e)

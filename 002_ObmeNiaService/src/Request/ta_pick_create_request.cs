@@ -4,11 +4,9 @@ using Newtonsoft.Json;
 using System;
 using System.Data.Common;
 using System.Data.SqlClient;
-using ObmeNia.Service.HanderResult;
 using ObmeNia.Service.InterFace;
 using ObmeNia.Service.Tool;
 using ObmeNia.Service.Utility;
-using Tiger.Utility;
 
 namespace ObmeNia.Service.Request
 {

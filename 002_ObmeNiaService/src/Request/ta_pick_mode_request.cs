@@ -2,10 +2,8 @@ using Globals.Result;
 using Newtonsoft.Json;
 using System;
 using System.Data.SqlClient;
-using ObmeNia.Service.HanderResult;
 using ObmeNia.Service.InterFace;
 using ObmeNia.Service.Utility;
-using Tiger.Utility;
 
 namespace ObmeNia.Service.Request
 {

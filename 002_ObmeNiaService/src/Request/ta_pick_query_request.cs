@@ -14,6 +14,7 @@ namespace ObmeNia.Service.Request
     /// </summary>
     public class ta_pick_query_request : base_achieve_request, IRequest
     {
+        private const string methodName = "ta_pick_query";
         #region 參數
 
         /// <summary>
@@ -78,7 +79,7 @@ namespace ObmeNia.Service.Request
             string groupBy = "";
             string orderBy = "sheet_no";
 
-            Globals.Result.IxdenexResult<List<TaPickMaster>> result;
+            Globals.Result.TigerResult<List<TaPickMaster>> result;
             try
             {
                 result = DataService.GetDataForSql<List<TaPickMaster>>(this.dbHelper, sql, where, groupBy, orderBy,

@@ -23,7 +23,7 @@ namespace ObmeNia.Service.Request
         public string Execute()
         {
             string strSql;
-            IxdenexResult<DataTable> dr;
+            TigerResult<DataTable> dr;
             string serialNo = Convert.ToString(serial_no);
             strSql = "SELECT target_uuid, target_model FROM app_payment_target WHERE uuid = '{0}' AND  hold_user = '{1}' ";
             strSql = string.Format(strSql, serialNo == null ? null : serialNo.Replace("'", "''"), targetUuid == null ? null : targetUuid.Replace("'", "''"));
@@ -43,7 +43,7 @@ namespace ObmeNia.Service.Request
                 var points = (int)row["target_model"];
                 Utility.Utility.UpdatePointUse(serial_no, target_uuid, points);
             }
-            return JsonConvert.SerializeObject(new IxdenexResult<int>(1));
+            return JsonConvert.SerializeObject(new TigerResult<int>(1));
         }
 
         public string RequestName()

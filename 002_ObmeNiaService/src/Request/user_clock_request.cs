@@ -21,7 +21,7 @@ namespace ObmeNia.Service.Request
         public string Execute()
         {
             //调用后台业务代码
-            return JsonConvert.SerializeObject(new IxdenexResult<long>(Save()));
+            return JsonConvert.SerializeObject(new TigerResult<long>(Save()));
         }
      
 
@@ -30,7 +30,7 @@ namespace ObmeNia.Service.Request
         {    //保存
             string strSql;
             List<SqlParameter> dbParameterList;
-            IxdenexResult<object> returnResult;
+            TigerResult<object> returnResult;
             strSql = "INSERT INTO app_order_clock(address,longitude,latitude,open_id,remark,createtime,status,clocktime)"
                 + "VALUES( @address, @longitude, @latitude, @open_id, @remark, @createtime, 0, @clocktime)  ";
             strSql += "SELECT @@IDENTITY ";
@@ -55,7 +55,7 @@ namespace ObmeNia.Service.Request
             //保存
             string strSql;
             List<SqlParameter> dbParameterList;
-            IxdenexResult<int> returnResult;
+            TigerResult<int> returnResult;
             SetDbHelper();
             strSql = "INSERT INTO app_order_clock_img(id,img)"
                 + "VALUES( @id,@img )";

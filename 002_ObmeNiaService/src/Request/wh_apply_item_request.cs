@@ -16,6 +16,7 @@ namespace ObmeNia.Service.Request
     /// </summary>
     public class wh_apply_item_request : base_achieve_request, IRequest
     {
+        private const string TableName = "wh_apply_item";
         /// <summary>
         /// 状态 1待下单 5全部 10待收货
         /// </summary>

@@ -6,7 +6,6 @@ using ObmeNia.Service.InterFace;
 using ObmeNia.Service.Models;
 using ObmeNia.Service.Tool;
 using ObmeNia.Service.Utility;
-using static ObmeNia.Service.Utility.DbHelperSqlHelper;
 
 namespace ObmeNia.Service.Request
 {

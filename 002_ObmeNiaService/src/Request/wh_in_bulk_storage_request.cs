@@ -36,7 +36,7 @@ namespace ObmeNia.Service.Request
 
                 if (sheet == null)
                 {
-                    IxdenexResult<string> res = new IxdenexResult<string>(false, ApiResult.ApiPostError);
+                    TigerResult<string> res = new TigerResult<string>(false, ApiResult.ApiPostError);
                     res.ErrKey = ApiResult.DBException;
                     result = JsonConvert.SerializeObject(res);
                 }
@@ -45,7 +45,7 @@ namespace ObmeNia.Service.Request
                     //判断是否存在箱号与散件
                     if (sheet.Details == null || sheet.Details.Count() == 0)
                     {
-                        IxdenexResult<string> res = new IxdenexResult<string>(false, ApiResult.SheetDetailValue);
+                        TigerResult<string> res = new TigerResult<string>(false, ApiResult.SheetDetailValue);
                         res.ErrKey = ApiResult.DBException;
                         result = JsonConvert.SerializeObject(res);
                     }
@@ -61,7 +61,7 @@ namespace ObmeNia.Service.Request
                             //价格
                             if (string.IsNullOrEmpty(detail.price))
                             {
-                                IxdenexResult<string> res = new IxdenexResult<string>(false, string.Format(ApiResult.ItemSubValue, detail.item_subno));
+                                TigerResult<string> res = new TigerResult<string>(false, string.Format(ApiResult.ItemSubValue, detail.item_subno));
                                 res.ErrKey = ApiResult.DBException;
                                 result = JsonConvert.SerializeObject(res);
                                 valid = false;
@@ -70,7 +70,7 @@ namespace ObmeNia.Service.Request
 
                             if (string.IsNullOrEmpty(detail.real_qty))
                             {
-                                IxdenexResult<string> res = new IxdenexResult<string>(false, string.Format(ApiResult.RealQtyValue, detail.item_subno));
+                                TigerResult<string> res = new TigerResult<string>(false, string.Format(ApiResult.RealQtyValue, detail.item_subno));
                                 res.ErrKey = ApiResult.DBException;
                                 result = JsonConvert.SerializeObject(res);
                                 valid = false;
@@ -95,13 +95,13 @@ namespace ObmeNia.Service.Request
 
                             if (string.IsNullOrEmpty(sheetnos))
                             {
-                                IxdenexResult<string> err = new IxdenexResult<string>(false, string.Concat(ApiResult.SheetSaveFailBegin, sheetnos, ApiResult.SheetSaveFailEnd));
+                                TigerResult<string> err = new TigerResult<string>(false, string.Concat(ApiResult.SheetSaveFailBegin, sheetnos, ApiResult.SheetSaveFailEnd));
                                 err.ErrKey = ApiResult.DBException;
                                 result = JsonConvert.SerializeObject(err);
                             }
                             else
                             {
-                                result = JsonConvert.SerializeObject(new IxdenexResult<string>(true, sheetnos));
+                                result = JsonConvert.SerializeObject(new TigerResult<string>(true, sheetnos));
                             }
                         }
                     }
@@ -110,7 +110,7 @@ namespace ObmeNia.Service.Request
             }
             catch (Exception ex)
             {
-                IxdenexResult<string> res = new IxdenexResult<string>(false, ex.Message);
+                TigerResult<string> res = new TigerResult<string>(false, ex.Message);
                 res.ErrKey = ApiResult.DBException;
                 result = JsonConvert.SerializeObject(res);
             }

@@ -24,14 +24,14 @@ namespace ObmeNia.Service.Request
                 // A JSON body of the literal null deserializes to a null sheet without throwing.
                 if (sheet == null)
                 {
-                    Globals.Result.IxdenexResult<string> Message = new Globals.Result.IxdenexResult<string>(false, "##");
+                    Globals.Result.TigerResult<string> Message = new Globals.Result.TigerResult<string>(false, "##");
                     Message.ErrKey = "MessageKey";
                     return JsonConvert.SerializeObject(Message);
                 }
 
                 if (string.IsNullOrEmpty(sheet.supcust_no))
                 {
-                    Globals.Result.IxdenexResult<string> Message2 = new Globals.Result.IxdenexResult<string>(false, "##");
+                    Globals.Result.TigerResult<string> Message2 = new Globals.Result.TigerResult<string>(false, "##");
                     Message2.ErrKey = "MessageKey";
                     return JsonConvert.SerializeObject(Message2);
                 }
@@ -39,7 +39,7 @@ namespace ObmeNia.Service.Request
                 // A document with no lines is rejected before the per-line checks run.
                 if (sheet.Details == null || sheet.Details.Count() == 0)
                 {
-                    Globals.Result.IxdenexResult<string> Message2 = new Globals.Result.IxdenexResult<string>(false, "##");
+                    Globals.Result.TigerResult<string> Message2 = new Globals.Result.TigerResult<string>(false, "##");
                     Message2.ErrKey = "MessageKey";
                     return JsonConvert.SerializeObject(Message2);
                 }
@@ -50,13 +50,13 @@ namespace ObmeNia.Service.Request
                 {
                     if (string.IsNullOrEmpty(d.price))
                     {
-                        Globals.Result.IxdenexResult<string> Message2 = new Globals.Result.IxdenexResult<string>(false, "##");
+                        Globals.Result.TigerResult<string> Message2 = new Globals.Result.TigerResult<string>(false, "##");
                         Message2.ErrKey = "MessageKey";
                         return JsonConvert.SerializeObject(Message2);
                     }
                     if (string.IsNullOrEmpty(d.real_qty))
                     {
-                        Globals.Result.IxdenexResult<string> Message2 = new Globals.Result.IxdenexResult<string>(false, "##");
+                        Globals.Result.TigerResult<string> Message2 = new Globals.Result.TigerResult<string>(false, "##");
                         Message2.ErrKey = "MessageKey";
                         return JsonConvert.SerializeObject(Message2);
                     }
@@ -73,7 +73,7 @@ namespace ObmeNia.Service.Request
             }
             catch (Exception ex)
             {
-                Globals.Result.IxdenexResult<string> MessageEx = new Globals.Result.IxdenexResult<string>(false, ex.Message);
+                Globals.Result.TigerResult<string> MessageEx = new Globals.Result.TigerResult<string>(false, ex.Message);
                 MessageEx.ErrKey = "MessageKey";
                 return JsonConvert.SerializeObject(MessageEx);
             }
@@ -82,13 +82,13 @@ namespace ObmeNia.Service.Request
             // success payload unchanged.
             if (string.IsNullOrEmpty(myReturnValue))
             {
-                Globals.Result.IxdenexResult<string> MessageC = new Globals.Result.IxdenexResult<string>(false, "##" + myReturnValue + "##");
+                Globals.Result.TigerResult<string> MessageC = new Globals.Result.TigerResult<string>(false, "##" + myReturnValue + "##");
                 MessageC.ErrKey = "MessageKey";
                 return JsonConvert.SerializeObject(MessageC);
             }
             else
             {
-                Globals.Result.IxdenexResult<string> Message = new Globals.Result.IxdenexResult<string>(true, myReturnValue);
+                Globals.Result.TigerResult<string> Message = new Globals.Result.TigerResult<string>(true, myReturnValue);
                 return JsonConvert.SerializeObject(Message);
             }
         }

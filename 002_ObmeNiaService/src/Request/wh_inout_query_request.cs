@@ -7,9 +7,9 @@ using Globals.Result;
 using Newtonsoft.Json;
 using ObmeNia.Service.Utility;
 using System.Data;
-using Ixdenex.DataAccessEx.Common;
+using Tiger.DataAccessEx.Common;
 using System.Data.Common;
-using Ixdenex.DataAccessEx;
+using Tiger.DataAccessEx;
 using ObmeNia.Service.Request;
 
 namespace ObmeNia.Service.Request
@@ -34,7 +34,7 @@ namespace ObmeNia.Service.Request
 
         }
 
-        public IxdenexResult<List<WhInOut>> PoOrder()
+        public TigerResult<List<WhInOut>> PoOrder()
         {
             try
             {
@@ -92,7 +92,7 @@ namespace ObmeNia.Service.Request
 
                 var dr = DataService.ExecuteDataSet(dbHelper, strSql, paramsList.ToArray());
 
-                if (!dr.Result) return new IxdenexResult<List<WhInOut>>(false, dr.ErrMessage) { ErrKey = dr.ErrKey };
+                if (!dr.Result) return new TigerResult<List<WhInOut>>(false, dr.ErrMessage) { ErrKey = dr.ErrKey };
                 string jsonData = JsonConvert.SerializeObject(dr.Data.Tables[0]);
                 string jsonDetailData = JsonConvert.SerializeObject(dr.Data.Tables[1]);
 
@@ -147,14 +147,14 @@ namespace ObmeNia.Service.Request
                 if (dr.Data.Tables.Count > 2)
                     totalCount = (int)dr.Data.Tables[2].Rows[0][GetText(302398)];
 
-                return new IxdenexResult<List<WhInOut>>(orderlist) { Total = Utility.Utility.GetTotal(page, pageSize, totalCount) };
+                return new TigerResult<List<WhInOut>>(orderlist) { Total = Utility.Utility.GetTotal(page, pageSize, totalCount) };
 
             }
             catch (Exception ex)
             {
                 Logs.Error(GetText(598964), ex.Message);
 
-                return new IxdenexResult<List<WhInOut>>(false, ex.Message) { ErrKey = GetText(299822)};
+                return new TigerResult<List<WhInOut>>(false, ex.Message) { ErrKey = GetText(299822)};
 
             }
         }

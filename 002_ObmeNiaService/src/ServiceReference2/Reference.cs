@@ -532,7 +532,6 @@ namespace ObmeNia.Service.ServiceReference2 {
         }
     }
     
-    [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Runtime.Serialization", "4.0.0.0")]
     [System.Runtime.Serialization.DataContractAttribute(Name="PaymethodType", Namespace="http://schemas.datacontract.org/2004/07/Globals")]
     public enum PaymethodType : int {
@@ -616,7 +615,6 @@ namespace ObmeNia.Service.ServiceReference2 {
         AlipayRetail = 33,
     }
     
-    [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
     [System.ServiceModel.ServiceContractAttribute(ConfigurationName="ServiceReference2.ITigerDataService")]
     public interface ITigerDataService {
@@ -802,7 +800,6 @@ namespace ObmeNia.Service.ServiceReference2 {
         ObmeNia.Service.ServiceReference2.ClientMobileReportResultOfboolean AdminInsertTigerSoftWareFileInfo(string loginGuid, string md5, ObmeNia.Service.ServiceReference2.ClientDataInteractionInfo data);
     }
     
-    [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
     public interface ITigerDataServiceChannel : ObmeNia.Service.ServiceReference2.ITigerDataService, System.ServiceModel.IClientChannel {
     }

@@ -171,6 +171,7 @@ namespace ObmeNia.Service.TigerPayService {
     using System.ServiceModel;
     using System;
     using System.Runtime.CompilerServices;
+    using ObmeNia.Service.ServiceReference2;
     
 
 
@@ -260,14 +261,14 @@ namespace ObmeNia.Service.TigerPayService {
         
         /// <remarks/>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public ClientMobileReportResultOfClientDataInteractionInfocZqqTPUk GetLanvaViaUpgradeInfo(string guid, string oldSoftInfo, bool isCompress, bool isCompressSpecified, int currentIndex, bool currentIndexSpecified) {
-            return base.Channel.GetLanvaViaUpgradeInfo(guid, oldSoftInfo, isCompress, isCompressSpecified, currentIndex, currentIndexSpecified);
+        public ClientMobileReportResultOfClientDataInteractionInfocZqqTPUk GetTigerSoftUpgradeInfo(string guid, string oldSoftInfo, bool isCompress, bool isCompressSpecified, int currentIndex, bool currentIndexSpecified) {
+            return base.Channel.GetTigerSoftUpgradeInfo(guid, oldSoftInfo, isCompress, isCompressSpecified, currentIndex, currentIndexSpecified);
         }
         
         /// <remarks/>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public ClientMobileReportResultOfClientDataInteractionInfocZqqTPUk GetLanvaViaUpgradeContentInfo(string guid, string newSoftInfo, int currentIndex) {
-            return base.Channel.GetLanvaViaUpgradeContentInfo(guid, newSoftInfo, currentIndex);
+        public ClientMobileReportResultOfClientDataInteractionInfocZqqTPUk GetTigerSoftUpgradeContentInfo(string guid, string newSoftInfo, int currentIndex) {
+            return base.Channel.GetTigerSoftUpgradeContentInfo(guid, newSoftInfo, currentIndex);
         }
         
         /// <remarks/>

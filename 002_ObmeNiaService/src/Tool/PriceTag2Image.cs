@@ -1,14 +1,10 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using Ixdenex.PoleDisplay;
 using System.Drawing;
 using System.Windows.Forms;
 using Globals;
 using System.Text.RegularExpressions;
-using Ixdenex.ClientCommonOp;
-using Ixdenex.Utility;
-using Ixdenex.Schema;
 using System.Drawing.Imaging;
 using System.Drawing.Drawing2D;
 using System.Security;
@@ -203,7 +199,7 @@ namespace ObmeNia.Service.Tool
                             break;
                         //图片
                         case 5:
-                            Image img3 = Globals.IxdenexConver.Base64StringToImage(pr.text);
+                            Image img3 = Globals.TigerConver.Base64StringToImage(pr.text);
                             g.DrawImage(img3, AnalysisPoint(pr.position));
 
                             break;

@@ -4,16 +4,11 @@ using System.Linq;
 using System.Text;
 using System.Data.SqlClient;
 using System.Data;
-using Ixdenex.DataAccessEx;
-using Globals.Data;
-using Ixdenex.Utility;
-using ObmeNia.Service.Result;
+using Tiger.DataAccessEx;
 using ObmeNia.Service.Request;
 using Newtonsoft.Json.Linq;
-using ObmeNia.Service.Adapter;
 using ObmeNia.Service.Models;
 using Newtonsoft.Json;
-using ObmeNia.Service.Print;
 using Globals.Result;
 using ObmeNia.Service.Tool;
 

@@ -12,7 +12,7 @@ namespace ObmeNia.Service.Utility
     /// Hands out database connections: one shared helper in middleware mode, otherwise one cached
     /// container per client serial number.
     /// </summary>
-    public static class ConnectionSetting
+    public static partial class ConnectionSetting
     {
         static DbHelper mainDbHelper;
         static Dictionary<String, DBChannelContainer> dbChannelContainer;

@@ -7,7 +7,6 @@ using System.Net;
 using System.Web;
 using System.Net.Security;
 using System.Security.Cryptography.X509Certificates;
-using ChnCharInfo;
 using System.Runtime.CompilerServices;
 
 namespace ObmeNia.Service.Utility

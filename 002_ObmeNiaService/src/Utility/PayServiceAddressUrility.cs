@@ -73,7 +73,7 @@ namespace ObmeNia.Service.Utility
                     using (channel as IDisposable)
                     {
                         var _mobileReport = channel.GetTigerPayServices("", null);
-                        var _array = _mobileReport.Resultk__BackingField;
+                        var _array = _mobileReport.Result;
                         if (_array != null && _array.Length > 0)
                         {
                             for (int k = 0; k < _array.Length; k++)

@@ -407,7 +407,7 @@ left join tblgroup B on A.group_no = B.group_no left join tamo C on C.group_no=B
         {
             string sql = "select item from sysopt where sys_option_key=@sys_option_key";
             SqlParameter[] pms = new SqlParameter[] { new SqlParameter("@sys_option_key", sys_option_key) };
-            var result = Tiger.DataAccessEx.DataService.ExecuteScalar<string>(dbHelper, sql, pms);
+            var result = DataService.ExecuteScalar<string>(dbHelper, sql, pms);
             if (!result.Result)
             {
                 ObmeNia.Service.Tool.Logs.Error("获取全局参数出错", result.ErrMessage);

@@ -27,10 +27,10 @@ namespace ObmeNia.Service.ocsService {
                 private bool CheckField;
 
                 [global::System.Runtime.Serialization.OptionalFieldAttribute()]
-                private Globals.product_edtion_info CurrEdtionField;
+                private product_edtion_info CurrEdtionField;
 
                 [global::System.Runtime.Serialization.OptionalFieldAttribute()]
-                private TigerPay.Models.current_purchased_product_history CustomerRegisterDelayField;
+                private current_purchased_product_history CustomerRegisterDelayField;
 
                 [global::System.Runtime.Serialization.OptionalFieldAttribute()]
                 private string DelayCheckUserField;
@@ -39,13 +39,13 @@ namespace ObmeNia.Service.ocsService {
                 private string OperatorField;
 
                 [global::System.Runtime.Serialization.OptionalFieldAttribute()]
-                private Globals.ba_dls_info ba_dls_infoField;
+                private ba_dls_info ba_dls_infoField;
 
                 [global::System.Runtime.Serialization.OptionalFieldAttribute()]
-                private TigerPay.Models.current_purchased_product current_purchased_productField;
+                private current_purchased_product current_purchased_productField;
 
                 [global::System.Runtime.Serialization.OptionalFieldAttribute()]
-                private Globals.customer_info customer_infoField;
+                private customer_info customer_infoField;
         
                 [global::System.ComponentModel.Browsable(false)]
                 public global::System.Runtime.Serialization.ExtensionDataObject ExtensionData {
@@ -73,7 +73,7 @@ namespace ObmeNia.Service.ocsService {
                 }
         
                 [global::System.Runtime.Serialization.DataMemberAttribute()]
-                public Globals.product_edtion_info CurrEdtion {
+                public product_edtion_info CurrEdtion {
                         get {
                                 return this.CurrEdtionField;
                         }
@@ -89,7 +89,7 @@ namespace ObmeNia.Service.ocsService {
                 }
         
                 [global::System.Runtime.Serialization.DataMemberAttribute()]
-                public TigerPay.Models.current_purchased_product_history CustomerRegisterDelay {
+                public current_purchased_product_history CustomerRegisterDelay {
                         get {
                                 return this.CustomerRegisterDelayField;
                         }
@@ -135,7 +135,7 @@ namespace ObmeNia.Service.ocsService {
                 /// adding a DataMember Name would break the mapping to the service.
                 /// </summary>
                 [global::System.Runtime.Serialization.DataMemberAttribute()]
-                public Globals.ba_dls_info ba_dls_info {
+                public ba_dls_info ba_dls_info {
                         get {
                                 return this.ba_dls_infoField;
                         }
@@ -148,7 +148,7 @@ namespace ObmeNia.Service.ocsService {
                 }
         
                 [global::System.Runtime.Serialization.DataMemberAttribute()]
-                public TigerPay.Models.current_purchased_product current_purchased_product {
+                public current_purchased_product current_purchased_product {
                         get {
                                 return this.current_purchased_productField;
                         }
@@ -161,7 +161,7 @@ namespace ObmeNia.Service.ocsService {
                 }
         
                 [global::System.Runtime.Serialization.DataMemberAttribute()]
-                public Globals.customer_info customer_info {
+                public customer_info customer_info {
                         get {
                                 return this.customer_infoField;
                         }

@@ -49,6 +49,10 @@ namespace Tiger.DataAccessEx.Common
         /// </summary>
         public static readonly CondOpr NotEquals = new CondOpr("<>");
         /// <summary>
+        /// 存在集合
+        /// </summary>
+        public static readonly CondOpr IN = new CondOpr("IN");
+        /// <summary>
         /// 不存在集合
         /// </summary>
         public static readonly CondOpr NotIN = new CondOpr("NOT IN");

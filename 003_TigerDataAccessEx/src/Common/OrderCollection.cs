@@ -32,8 +32,8 @@ namespace Tiger.DataAccessEx.Common
             if (this.Count > 0)
             {
                 StringBuilder sb = new StringBuilder();
-                // The text holds only the sort entries, without any ORDER BY keyword.
-                sb.Append("");
+                // The text starts with the ORDER BY keyword, since SqlTextSelect appends it as is.
+                sb.Append("ORDER BY ");
 
                 //构造排序字符串
                 for (int i = 0; i < this.Count; i++)

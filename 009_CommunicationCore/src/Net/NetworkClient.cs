@@ -5,6 +5,7 @@ using Communication.Core.Net.Enums;
 
 namespace Communication.Core.Net
 {
+    using Socket = System.Net.Sockets.Socket;
     /// <summary>
     /// 网络连接.
     /// </summary>

@@ -9,6 +9,7 @@ using System.Threading;
 
 namespace Communication.Core.Net
 {
+    using Socket = System.Net.Sockets.Socket;
     /// <summary>
     /// Kept for existing callers. The attribute makes the compiler warn at every use of this class.
     /// </summary>

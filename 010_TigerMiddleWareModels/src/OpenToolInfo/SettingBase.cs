@@ -22,5 +22,14 @@ namespace Tiger.MiddleWare.Models.OpenToolInfo
         /// </summary>
         [OpenAction("zjj_url", "中间件外网地址", 1, true)]
         public string BranchMiddleWareUrl { get; set; }
+
+        /// <summary>
+        /// 读取程序配置(appSettings)的值; null when the key is not set
+        /// </summary>
+        /// <param name="key">配置键</param>
+        protected static string GetConfigValue(string key)
+        {
+            return System.Configuration.ConfigurationManager.AppSettings[key];
+        }
     }
 }

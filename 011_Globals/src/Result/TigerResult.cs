@@ -16,6 +16,23 @@ namespace Globals.Result
         private string m_errMessage;
         private Total m_total;
         private object m_tag;
+
+        /// <summary>
+        /// An empty reply; callers set its members.
+        /// </summary>
+        public TigerResult()
+        {
+        }
+
+        /// <summary>
+        /// A reply with the given state and error message and no data.
+        /// </summary>
+        public TigerResult(bool _result, string _errMessage = null)
+        {
+            this.Result = _result;
+            this.ErrMessage = _errMessage;
+        }
+
         /// <summary>
         /// Wrapping data this way always marks the reply as successful.
         /// </summary>

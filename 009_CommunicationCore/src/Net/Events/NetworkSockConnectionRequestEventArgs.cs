@@ -3,6 +3,7 @@ using System.Net.Sockets;
 
 namespace Communication.Core.Net.Events
 {
+    using Socket = System.Net.Sockets.Socket;
     /// <summary>
     /// Carries a newly accepted client socket to ConnectionRequested subscribers.
     /// </summary>

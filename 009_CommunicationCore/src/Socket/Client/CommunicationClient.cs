@@ -4,9 +4,7 @@ using System.Net.Security;
 using System.Net.Sockets;
 using System.Threading;
 using System.Timers;
-using Communication.Core.Socket.Encrpty;
 using Communication.Core.Socket.Enums;
-using Communication.Core.Socket.ExceptionHandler;
 using Communication.Core.Socket.HandlerEvent;
 using Newtonsoft.Json;
 using Timer = System.Timers.Timer;
@@ -29,6 +27,19 @@ namespace Communication.Core.Socket.Client
         public event EventHandler<ReConnectedEventArgs> Reconnected;
 
         public event EventHandler<ConnectionStateChangedEventArgs> ConnectionStateChanged;
+
+        /// <summary>
+        ///     创建连接到指定地址与端口的客户端,网络状态检测定时器随即开始计时
+        /// </summary>
+        /// <param name="address"></param>
+        /// <param name="port"></param>
+        public CommunicationClient(System.Net.IPAddress address, int port) : base(address, port)
+        {
+            interval = 3000;
+            ConnectionTimer = new Timer(interval);
+            ConnectionTimer.Elapsed += ConnectionTimer_Elapsed;
+            ConnectionTimer.Start();
+        }
 
         #region 属性
 

@@ -67,6 +67,22 @@ namespace Communication.Core.Socket.Server
 
         private int _BEATTIM;
 
+        /// <summary>
+        /// 创建在指定地址与端口监听的服务端
+        /// </summary>
+        /// <param name="address"></param>
+        /// <param name="port"></param>
+        /// <param name="maxClientCount">最大客户端数</param>
+        public CommunicationServer(IPAddress address, int port, int maxClientCount) : base(address, port)
+        {
+            _maxClientCount = maxClientCount;
+            _MIN_KEEPALIVE_BEATTIM = 3000;
+            _KEEPALIVE_BEATTIM = 30000;
+            _BEATTIM = 180000;
+            SocketAbsorberDic = new Dictionary<string, SocketAbsorberManager>();
+            NetSocket = new System.Net.Sockets.Socket(address.AddressFamily, SocketType.Stream, ProtocolType.Tcp);
+        }
+
         #region check client latest connect datetime and if expired to do close
 
         private static object obj = new object();

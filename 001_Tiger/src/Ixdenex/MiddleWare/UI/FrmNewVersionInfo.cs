@@ -2,13 +2,22 @@ using System;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
-using Ixdenex.MiddleWare.Business;
-using IxdenexData.Client.Model.ClientDataModels;
+using Tiger.MiddleWare.Business;
+using TigerData.Client.Model.ClientDataModels;
 
-namespace Ixdenex.MiddleWare.UI
+namespace Tiger.MiddleWare.UI
 {
 	public class FrmNewVersionInfo : FrmNewBase
 	{
+		/// <summary>
+		/// Version parsing in the base sets CurrentVersionNoInfo, which the check sends.
+		/// </summary>
+		public FrmNewVersionInfo(string title) : base(false)
+		{
+			InitializeComponent();
+			this.Text = title;
+		}
+
 		protected override void Dispose(bool disposing)
 		{
 			bool flag = !disposing;
@@ -51,11 +60,11 @@ namespace Ixdenex.MiddleWare.UI
 		{
 			try
 			{
-				IxdenexData.Client.Model.ClientDataModels.IxdenexSoftWareInfo ixdenexSoftWareInfo = new IxdenexData.Client.Model.ClientDataModels.IxdenexSoftWareInfo();
-				ixdenexSoftWareInfo.SoftWareType = IxdenexData.Client.Model.ClientDataModels.IxdenexSoftWareType.LocalCar;
+				TigerData.Client.Model.ClientDataModels.TigerSoftWareInfo ixdenexSoftWareInfo = new TigerData.Client.Model.ClientDataModels.TigerSoftWareInfo();
+				ixdenexSoftWareInfo.SoftWareType = TigerData.Client.Model.ClientDataModels.TigerSoftWareType.LocalCar;
 				ixdenexSoftWareInfo.VersionNo = this.CurrentVersionNoInfo;
-				IxdenexSoftWareInfo ixdenexSoftWareInfo2 = ixdenexSoftWareInfo;
-				this.NewSoftWare = GlobalHelper._Global.IxdenexDataHelper.GetIxdenexSoftUpgradeInfo(ixdenexSoftWareInfo2, GlobalHelper._Global._MiddleWareArgs.HttpsTls, 1);
+				TigerSoftWareInfo ixdenexSoftWareInfo2 = ixdenexSoftWareInfo;
+				this.NewSoftWare = GlobalHelper._Global.TigerDataHelper.GetTigerSoftUpgradeInfo(ixdenexSoftWareInfo2, GlobalHelper._Global._MiddleWareArgs.HttpsTls, 1);
 				// An empty FileMd5 in the reply is taken to mean no newer release; only a
 				// non-empty one enables the upgrade button.
 				bool flag = string.IsNullOrEmpty(this.NewSoftWare.FileMd5);
@@ -177,6 +186,6 @@ namespace Ixdenex.MiddleWare.UI
 
 		private bool IsShowUpgradeButton;
 
-		private IxdenexData.Client.Model.ClientDataModels.IxdenexSoftWareInfo NewSoftWare;
+		private TigerData.Client.Model.ClientDataModels.TigerSoftWareInfo NewSoftWare;
 	}
 }

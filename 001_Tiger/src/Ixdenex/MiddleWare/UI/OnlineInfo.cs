@@ -1,6 +1,6 @@
 using System;
 
-namespace Ixdenex.MiddleWare.UI
+namespace Tiger.MiddleWare.UI
 {
     /// <summary>
     /// 在线信息

@@ -5,7 +5,6 @@ namespace Tiger.MiddleWare.UI
     using System.Drawing;
     using System.Threading;
     using System.Windows.Forms;
-    using Tiger.MiddleWare.UI.changed;
 
     public class AlertForm : FrmNewBase
     {
@@ -21,6 +20,16 @@ namespace Tiger.MiddleWare.UI
         private IContainer components;
         private Label lb_title;
         private RichTextBox tb_content;
+
+        /// <summary>
+        /// Slides and fades move in steps of 50 ms and 5 points.
+        /// </summary>
+        public AlertForm()
+        {
+            InitializeComponent();
+            this._showKeepCloseTimeUnit = 50;
+            this._showKeepClosePointUnit = 5;
+        }
 
         public void Show(string title, string content, bool isAutoClose, int show_type, int width, int height, int showOpenTime, int showKeepTime, int showCloseTime)
         {

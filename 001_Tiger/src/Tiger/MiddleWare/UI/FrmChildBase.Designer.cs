@@ -8,6 +8,11 @@ namespace Tiger.MiddleWare.UI
 	{
 		private IContainer components;
 
+		public FrmChildBase()
+		{
+			InitializeComponent();
+		}
+
 		protected override void Dispose(bool disposing)
 		{
 			if (disposing && components != null)

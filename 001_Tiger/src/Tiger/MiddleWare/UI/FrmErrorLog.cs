@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
+using System.Data.SqlClient;
 using System.Drawing;
 using System.Text;
 using System.Windows.Forms;
@@ -20,6 +21,27 @@ namespace Tiger.MiddleWare.UI
             // Fills the grid on open using the default date and content filters.
             btn_search_Click(null, new EventArgs());
         }
+        /// <summary>
+        /// Lists the logged errors recorded between the two dates whose text contains the
+        /// content box, newest first, into the grid's bound columns.
+        /// </summary>
+        private void btn_search_Click(object sender, EventArgs e)
+        {
+            try
+            {
+                dg_object.AutoGenerateColumns = false;
+                dg_object.DataSource = GlobalHelper._Global.GetDBHelper().ExecuteDataSet(
+                    "SELECT ComNo, Content, CreateTime FROM tbl_errorLog WHERE CreateTime BETWEEN @start AND @end AND Content LIKE @content ORDER BY CreateTime DESC",
+                    new SqlParameter("@start", dt_start.Value),
+                    new SqlParameter("@end", dt_end.Value),
+                    new SqlParameter("@content", "%" + tb_content.Text + "%")).Tables[0];
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show(ex.Message);
+            }
+        }
+
         private void dg_object_CellDoubleClick(object sender, DataGridViewCellEventArgs e)
         {
             // Header clicks report index -1, so they are ignored here.

@@ -48,6 +48,17 @@ namespace Tiger.MiddleWare.UI
         private System.Windows.Forms.ToolStripButton tsb_exportWsdl;
         private System.Windows.Forms.Timer timer1;
 
+        /// <summary>
+        /// The main window keeps the tray icon; the timer watches the service (or host process)
+        /// state every 3 seconds.
+        /// </summary>
+        public FrmMain() : base(true)
+        {
+            InitializeComponent();
+            _service = new ServiceController("TigerMiddleWare");
+            timer1.Enabled = true;
+        }
+
         #region Start
 
         private void StartServer()

@@ -32,6 +32,15 @@ namespace Tiger.MiddleWare.UI
         private DataGridViewTextBoxColumn endDate;
 
         /// <summary>
+        /// The list comes from the service at url, through the client WCFClient makes.
+        /// </summary>
+        public FrmOnLine(string url)
+        {
+            InitializeComponent();
+            this.Service = WCFClient.GetClient(url);
+        }
+
+        /// <summary>
         /// Fetches the full list on every search and filters locally, so an empty or null reply
         /// just leaves the grid empty.
         /// </summary>

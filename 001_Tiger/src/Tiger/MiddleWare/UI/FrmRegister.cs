@@ -44,6 +44,11 @@ namespace Tiger.MiddleWare.UI
             set { _Rights = value; }
         }
 
+        public FrmRegister()
+        {
+            InitializeComponent();
+        }
+
         #region 系统注册
         /// <summary>
         /// Both fields must be filled before the pair is checked.

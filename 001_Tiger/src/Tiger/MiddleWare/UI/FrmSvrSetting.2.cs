@@ -7,7 +7,6 @@ using ZaldeRix;
 using Tiger.MiddleWare.Business;
 using Tiger.MiddleWare.Models;
 using Tiger.MiddleWare.UI.Action;
-using Tiger.SvrSetting.Common;
 using Tiger.Utility;
 
 namespace Tiger.MiddleWare.UI

@@ -3,18 +3,11 @@ using System.Data;
 using System.ServiceModel;
 using System.Text;
 using System.Windows.Forms;
-using Utility;
 using System.ServiceProcess;
 using System.Drawing;
 using System.Runtime.CompilerServices;
 using RalriTix.Client.Model;
-using RalriTix.Client.Tool;
-using RalriTix.Client.AutoBuy.Sdk.Service;
 using Tiger.MiddleWare.Models.OpenToolInfo;
-using AopSdk.AuthNotify;
-using Tiger.MiddleWare.Business.Constants;
-using Tiger.MiddleWare.Business.Context;
-using Global.Client.AliPayBuy.TigerDomain.Business;
 using System.Web;
 using System.Net.NetworkInformation;
 

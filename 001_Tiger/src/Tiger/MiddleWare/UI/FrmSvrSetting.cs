@@ -5,7 +5,6 @@ using System.Linq;
 using System.Windows.Forms;
 using ZaldeRix;
 using Tiger.Utility.Product;
-using Tiger.MiddleWare.UI.Action.UpGrade;
 using Tiger.MiddleWare.UI.Action;
 
 namespace Tiger.MiddleWare.UI

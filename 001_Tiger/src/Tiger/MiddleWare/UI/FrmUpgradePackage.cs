@@ -1,5 +1,4 @@
 using System;
-using AopSdk;
 using System.Web;
 using System.IO;
 using System.Security.Cryptography;
@@ -27,6 +26,16 @@ namespace Tiger.MiddleWare.UI
         public FrmUpgradePackage()
         {
             InitializeComponent();
+        }
+
+        /// <summary>
+        /// Upgrades to newSoft; the downloaded upgrader is the upgrade.exe beside this program.
+        /// </summary>
+        public FrmUpgradePackage(string title, TigerSoftWareInfo newSoft) : this()
+        {
+            this.Text = title;
+            this.NewSoft = newSoft;
+            this.upgradeExeFile = AppDomain.CurrentDomain.BaseDirectory + "upgrade.exe";
         }
         private void FrmUpgradePackage_Load(object sender, EventArgs e)
         {

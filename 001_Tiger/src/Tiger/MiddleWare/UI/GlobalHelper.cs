@@ -2,8 +2,6 @@ using System;
 using System.IO;
 using System.Text;
 using Tiger.MiddleWare.Models;
-using Tiger.MiddleWare.UI.UC;
-using static ZaldeRix.GJsonHelper;
 using System.ServiceModel;
 
 using Tiger.MiddleWare.Business;

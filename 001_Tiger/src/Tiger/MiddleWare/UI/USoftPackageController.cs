@@ -5,7 +5,6 @@ using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
 using Tiger.MiddleWare.Models;
-using ZaldeRix.ThirdComponent;
 using Tiger.MiddleWare.Business;
 using Tiger.Utility;
 using System.Collections;

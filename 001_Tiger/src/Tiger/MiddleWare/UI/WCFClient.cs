@@ -4,7 +4,7 @@ using System.ServiceModel;
 using Tiger.MiddleWare.UI.ServiceReference1;
 using System.ServiceModel.Description;
 using Tiger.MiddleWare.Business;
-using GlobalHelper;
+using static Tiger.MiddleWare.UI.GlobalHelper;
 using ZaldeRix;
 
 namespace Tiger.MiddleWare.UI

@@ -3,7 +3,7 @@ using System.Data.Common;
 using System.Collections.Generic;
 using System.Text;
 
-namespace Ixdenex.DataAccessEx.Common
+namespace Tiger.DataAccessEx.Common
 {
 	/// <summary>
 	/// 自动生成的查询语句的类型

@@ -1,25 +1,23 @@
 using System;
 using System.Linq;
 using System.ServiceModel;
-using Ixdenex.Utility;
-using Ixdenex.Utility.Product;
-using Ixdenex.MiddleWare.Models;
-using Ixdenex.MiddleWare.Business.ParentBusinessWindowsService404162888b3f448fba8407704fa2fda7;
+using Tiger.Utility;
+using Tiger.Utility.Product;
+using Tiger.MiddleWare.Models;
 using Global.Definition;
-using Ixdenex.MiddleWare.Models._Object;
 
-namespace Ixdenex.MiddleWare.Business
+namespace Tiger.MiddleWare.Business
 {
     public partial class GlobalHelper
     {
-        public IxdenexDataHelper IxdenexDataHelper
+        public TigerDataHelper TigerDataHelper
         {
-            get { return _IxdenexDataHelper; }
+            get { return _TigerDataHelper; }
         }
 
-        public IxdenexYunDogHelper IxdenexYunDogHelper
+        public TigerYunDogHelper TigerYunDogHelper
         {
-            get { return _IxdenexYunDogHelper; }
+            get { return _TigerYunDogHelper; }
         }
 
 
@@ -62,9 +60,9 @@ namespace Ixdenex.MiddleWare.Business
         /// </summary>
         public CheckRegistionResult1 CheckSoftRegistion(MiddleWareArgs args)
         {
-            Object registerNo = GetValueAddRegisterNo(GetDBHelper(), GetProductType(GetProduct(args)), IxdenexEntityData.SysConfigKeyData.RegisterNo);
+            Object registerNo = GetValueAddRegisterNo(GetDBHelper(), GetProductType(GetProduct(args)), TigerEntityData.SysConfigKeyData.RegisterNo);
 
-            return CheckValueAddRegistration(GetValueAddSerialNo(GetDBHelper(), GetProductType(GetProduct(args)), IxdenexEntityData.SysConfigKeyData.RegisterNo), Convert.ToString(registerNo));
+            return CheckValueAddRegistration(GetValueAddSerialNo(GetDBHelper(), GetProductType(GetProduct(args)), TigerEntityData.SysConfigKeyData.RegisterNo), Convert.ToString(registerNo));
         }
 
         /// <summary>

@@ -3,16 +3,15 @@ using System.Collections.Generic;
 using System.Linq;
 using System.IO;
 using System.ServiceProcess;
-using Ixdenex.MiddleWare.Models;
-using Ixdenex.Utility.DbAccess;
+using Tiger.MiddleWare.Models;
+using Tiger.Utility.DbAccess;
 using System.Data.SqlClient;
 using System.Data;
-using Ixdenex.Utility.Product;
+using Tiger.Utility.Product;
 using System.Threading;
 
-namespace Ixdenex.MiddleWare.Business
+namespace Tiger.MiddleWare.Business
 {
-    [Serializable]
     public partial class GlobalHelper
     {
         /// <summary>
@@ -286,7 +285,7 @@ namespace Ixdenex.MiddleWare.Business
                     #region 查询
                     System.Collections.Generic.List<System.Data.IDbDataParameter> parameter = new System.Collections.Generic.List<System.Data.IDbDataParameter>();
                     //类初始化
-                    Ixdenex.Utility.DbAccess.DbExecutor _dbExecutor = Ixdenex.MiddleWare.Business.DBAccessHelper.MSSQLHandler.GetSqlHandler();
+                    Tiger.Utility.DbAccess.DbExecutor _dbExecutor = Tiger.MiddleWare.Business.DBAccessHelper.MSSQLHandler.GetSqlHandler();
                     var _parameters = parameter.ToArray();
                     // Clears COURIER_CCZ_ENABLED for every row in T_PUSH_NOTIFICATION_CHANNEL
                     // inside the transaction opened above.

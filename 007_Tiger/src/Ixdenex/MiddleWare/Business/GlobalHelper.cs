@@ -6,12 +6,12 @@ using System.Reflection;
 using System.Threading;
 using System.Data.SqlClient;
 using System.Data;
-using Ixdenex.Utility.Product;
-using Ixdenex.Utility;
+using Tiger.Utility.Product;
+using Tiger.Utility;
 using System.Net.Sockets;
-using Ixdenex.MiddleWare.Models;
+using Tiger.MiddleWare.Models;
 
-namespace Ixdenex.MiddleWare.Business
+namespace Tiger.MiddleWare.Business
 {
     [Serializable]
     public partial class GlobalHelper
@@ -25,11 +25,11 @@ namespace Ixdenex.MiddleWare.Business
 
         public MiddleWareArgs _MiddleWareArgs = null;
 
-        Ixdenex.Utility.Product.ProductInfo[] _supportSystems;
+        Tiger.Utility.Product.ProductInfo[] _supportSystems;
 
-        private IxdenexDataHelper _IxdenexDataHelper = null;
+        private TigerDataHelper _TigerDataHelper = null;
 
-        private IxdenexYunDogHelper _IxdenexYunDogHelper = null;
+        private TigerYunDogHelper _TigerYunDogHelper = null;
 
 
         private Dictionary<string, string> _serviceDepends;
@@ -98,8 +98,8 @@ namespace Ixdenex.MiddleWare.Business
 
                 // These helpers are created only after the database connection opens. On any
                 // earlier return they stay null.
-                _IxdenexDataHelper = new IxdenexDataHelper();
-                _IxdenexYunDogHelper = new IxdenexYunDogHelper();
+                _TigerDataHelper = new TigerDataHelper();
+                _TigerYunDogHelper = new TigerYunDogHelper();
 
                 // Addresses stored as system options replace the registry values only when they
                 // are non-empty.
@@ -302,11 +302,11 @@ namespace Ixdenex.MiddleWare.Business
                 tempOptValue = ReadRegisterValue(GetStringById(746));
                 if (!IsNullOrEmptyString(tempOptValue))
                 {
-                    SetSyncIxdenexDomain(args, ParseBool(tempOptValue));
+                    SetSyncTigerDomain(args, ParseBool(tempOptValue));
                 }
                 else
                 {
-                    SetSyncIxdenexDomain(args, false);
+                    SetSyncTigerDomain(args, false);
                 }
 
                 tempOptValue = ReadRegisterValue(GetStringById(780));

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Text;
 
-namespace Ixdenex.MiddleWare.Business
+namespace Tiger.MiddleWare.Business
 {
     /// <summary>
     /// 打印字符串
@@ -26,6 +26,20 @@ namespace Ixdenex.MiddleWare.Business
         {
             _message.Remove(0, _message.Length);
             _message.Append(value);
+        }
+        /// <summary>
+        /// Same as Append: the buffer then holds only this value.
+        /// </summary>
+        public void AppendMessage(string value)
+        {
+            Append(value);
+        }
+        /// <summary>
+        /// The text last appended.
+        /// </summary>
+        public string GetMessage()
+        {
+            return _message.ToString();
         }
         /// <summary>
         /// Declared without override, so only calls through a Message reference reach this method;

@@ -170,7 +170,7 @@ namespace Tiger.MiddleWare.Business
         /// Returns object; callers cast to the type ProductUtility gives back.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static object GetAllProducts()
+        internal static System.Collections.Generic.List<ProductInfo> GetAllProducts()
         {
             return ProductUtility.GetAllProducts();
         }
@@ -180,7 +180,7 @@ namespace Tiger.MiddleWare.Business
         /// the exports come from here, so changing an id changes file layout.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static object GetStringById(int a)
+        internal static string GetStringById(int a)
         {
             return ResourceLoader.LocalizedText.HoWxXgoKb(a);
         }
@@ -242,7 +242,7 @@ namespace Tiger.MiddleWare.Business
         /// and throw InvalidCastException for any other type.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static object GetDatabaseServer(object a)
+        internal static string GetDatabaseServer(object a)
         {
             return ((MiddleWareArgs)a).DatabaseServer;
         }
@@ -254,19 +254,19 @@ namespace Tiger.MiddleWare.Business
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static object GetProductDatabaseName(object a)
+        internal static string GetProductDatabaseName(object a)
         {
             return ((ProductInfo)a).DatabaseName;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static object GetDatabaseUID(object a)
+        internal static string GetDatabaseUID(object a)
         {
             return ((MiddleWareArgs)a).DatabaseUID;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static object GetDatabasePwd(object a)
+        internal static string GetDatabasePwd(object a)
         {
             return ((MiddleWareArgs)a).DatabasePWD;
         }
@@ -484,7 +484,7 @@ namespace Tiger.MiddleWare.Business
         /// ParseBool or ParseInt, which throw on null or unparsable text.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static object ReadRegisterValue(object a)
+        internal static string ReadRegisterValue(object a)
         {
             return RegistryKeyUtility.GetRegisterValue((string)a);
         }

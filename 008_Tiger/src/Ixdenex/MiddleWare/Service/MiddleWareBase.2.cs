@@ -7,18 +7,17 @@ using System.Runtime.CompilerServices;
 using System.ServiceModel;
 using System.Web.Services;
 using System.Web.Services.Protocols;
-using Ixdenex.Alipay.Trade;
+using Tiger.Alipay.Trade;
 using ObmeNia.Service;
 using ZaldeRix;
-using Ixdenex.MiddleWare.Business;
-using Ixdenex.MiddleWare.Models;
-using Ixdenex.MiddleWare.Service.BLL;
-using Ixdenex.MobileReport.ClientModels;
-using Ixdenex.Utility;
-using Ixdenex.Utility.AOP.Request.W82;
-using Ixdenex.Utility.AOP.Response.W82;
-using IxdenexData.Client.Model;
-using Ixdenex.RMIService.Business;
+using Tiger.MiddleWare.Business;
+using Tiger.MiddleWare.Models;
+using Tiger.MiddleWare.Service.BLL;
+using Tiger.MobileReport.ClientModels;
+using Tiger.Utility;
+using Tiger.Utility.AOP.Request.W82;
+using Tiger.Utility.AOP.Response.W82;
+using TigerData.Client.Model;
 using System.IO.Compression;
 using ICSharpCode.SharpZipLib.Zip;
 using Newtonsoft.Json.Linq;
@@ -31,14 +30,14 @@ using System.Data.SqlClient;
 using System.Text;
 using MidServProc.Service.BLL;
 using MidServProc.Service.DataModels.HXBPay;
-using Ixdenex.NewHandler;
+using Tiger.NewHandler;
 using System.Security.Cryptography.X509Certificates;
-using IxdenexData.Client.Model.Entity;
-using Ixdenex.ClientModels;
-using Ixdenex.RMIService.Model;
+using TigerData.Client.Model.Entity;
 
-namespace Ixdenex.MiddleWare.Service
+namespace Tiger.MiddleWare.Service
 {
+    using Ixdenex = global::Tiger;
+    using IxdenexData = global::TigerData;
     /// <summary>
     /// 缺省实现的中间件（给没有独立中间件的客户提供）
     /// AbstractMiddleWare
@@ -174,7 +173,7 @@ namespace Ixdenex.MiddleWare.Service
         /// <param name="codes">以逗号分隔的密码数值</param>
         /// <returns>以逗号分隔的软加密狗数值</returns>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public virtual string IxdenexSoftdog(int codeLength, string codes)
+        public virtual string TigerSoftdog(int codeLength, string codes)
         {
             List<byte> mm = new List<byte>();
             byte[] country_byte;
@@ -447,14 +446,6 @@ namespace Ixdenex.MiddleWare.Service
                 return TestReadXML(key);
         }
 
-        /// <summary>
-        /// 银行接口转发
-        /// </summary>
-        [MethodImpl(MethodImplOptions.NoInlining)]
-        public virtual W82NewRetMsg JSBankPort(string type, string url, string data1, string data2, string data3, string data4, string data5, string encoding)
-        {
-            return BLL.JsBankPortHelper.JsBankPort(type, url, data1, data2, data3, data4, data5, encoding);
-        }
         #region [ 会员接口方法 ]
         /// <summary>
         /// 收银员登录接口
@@ -524,15 +515,6 @@ namespace Ixdenex.MiddleWare.Service
         #region [ 会员相关接口 ]
 
         /// <summary>
-        /// 获取会员信息
-        /// </summary>
-        [MethodImpl(MethodImplOptions.NoInlining)]
-        public virtual W82MINOTOVipInfo MINOTOGetVipInfo(string shopId, string mobile_no)
-        {
-            return BLL.ZhangBeiLianPayHelper.MINOTOGetVipInfo(shopId, mobile_no);
-        }
-
-        /// <summary>
         /// 保存会员信息
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -590,23 +572,7 @@ namespace Ixdenex.MiddleWare.Service
         [MethodImpl(MethodImplOptions.NoInlining)]
         public virtual W82MINOTOSavOrderInfo MINOTOSaveOrderInfo(string branch_no, string flow_no)
         {
-            return BLL.ZhangBeiLianPayHelper.MINOTOSaveOrderInfo(branch_no, flow_no);
-        }
-        /// <summary>
-        /// 支付
-        /// </summary>
-        [MethodImpl(MethodImplOptions.NoInlining)]
-        public virtual W82RetMsg MINOTOPay(string branch_no, string flow_no, string shop_id, string mobile_no, decimal sale_amt, string details, string other1, string other2, string other3)
-        {
-            return BLL.ZhangBeiLianPayHelper.MINOTOPay(branch_no, flow_no, shop_id, mobile_no, sale_amt, details, other1, other2, other3);
-        }
-        /// <summary>
-        /// 支付查询
-        /// </summary>
-        [MethodImpl(MethodImplOptions.NoInlining)]
-        public virtual W82QueryResult MINOTOPayQuery(string branch_no, string flow_no, string shop_id, string other1, string other2, string other3)
-        {
-            return BLL.ZhangBeiLianPayHelper.MINOTOPayQuery(branch_no, flow_no, shop_id, other1, other2, other3);
+            return BLL.MINOTOHelper.SaveOrder(branch_no, flow_no);
         }
         #endregion
         #endregion

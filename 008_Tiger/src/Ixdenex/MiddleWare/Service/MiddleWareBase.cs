@@ -1,30 +1,24 @@
 using System;
 using System.Collections.Generic;
 using System.ServiceModel;
-using Ixdenex.MiddleWare.Business;
-using Ixdenex.MiddleWare.Models;
-using Ixdenex.MiddleWare.Service.BLL;
-using Ixdenex.MiddleWare.Service.Global;
+using Tiger.MiddleWare.Business;
+using Tiger.MiddleWare.Models;
+using Tiger.MiddleWare.Service.BLL;
 using ZaldeRix;
 using System.Web.Services;
 using System.Web.Services.Protocols;
 using System.Runtime.CompilerServices;
-using Ixdenex.MiddleWare.Service.Common;
 
-namespace Ixdenex.MiddleWare.Service
+namespace Tiger.MiddleWare.Service
 {
+    using Ixdenex = global::Tiger;
+    using IxdenexData = global::TigerData;
     /// <summary>
     /// One instance is created per call and calls run concurrently, so no per-request state may
     /// live in fields. Everything a call needs is held in locals, or in static state read from
     /// GlobalHelper and CheckRegister.
     /// </summary>
-    [ServiceBehavior(InstanceContextMode = InstanceContextMode.PerCall,
-        ConcurrencyMode = ConcurrencyMode.Multiple, UseSynchronizationContext = false)]
-    [ServiceThrottling(Int32.MaxValue, 999999, 999999)]
-    [SoapRpcService(RoutingStyle =
-                     SoapServiceRoutingStyle.SoapAction)]
-    [CallbackBehavior(UseSynchronizationContext = false, ConcurrencyMode = ConcurrencyMode.Multiple)]
-    public abstract class MiddleWareBase : IMiddleWare
+    public abstract partial class MiddleWareBase : IMiddleWare
     {
         #region 代金券操作
 

@@ -4,24 +4,26 @@ using System.ServiceModel.Web;
 using System.Web;
 using System.ServiceModel;
 using System.Collections.Specialized;
-using Ixdenex.MiddleWare.Models;
-using Ixdenex.MiddleWare.Models.MonitoerInfo;
+using Tiger.MiddleWare.Models;
+using Tiger.MiddleWare.Models.MonitoerInfo;
 using System.IO;
 using LitJson;
-using Ixdenex.MiddleWare.Service.BLL.Order;
-using Ixdenex.MiddleWare.Service.BLL.Payment;
+using Tiger.MiddleWare.Service.BLL.Order;
+using Tiger.MiddleWare.Service.BLL.Payment;
 using ZaldeRix;
-using Ixdenex.MiddleWare.Service.BLL.TempAction;
-using Ixdenex.MiddleWare.Service.BLL;
-using IxdenexData.Client.Model.Respone;
-using IxdenexData.Client.Model;
-using Ixdenex.MiddleWare.Service.BLL.weixin;
-using Ixdenex.MiddleWare.Service.BLL.Monitoer;
+using Tiger.MiddleWare.Service.BLL.TempAction;
+using Tiger.MiddleWare.Service.BLL;
+using TigerData.Client.Model.Respone;
+using TigerData.Client.Model;
+using Tiger.MiddleWare.Service.BLL.weixin;
+using Tiger.MiddleWare.Service.BLL.Monitoer;
 using System.Web.Services;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
-namespace Ixdenex.MiddleWare.Service
+namespace Tiger.MiddleWare.Service
 {
+    using Ixdenex = global::Tiger;
+    using IxdenexData = global::TigerData;
     public partial class ObmeNiaService
     {
 

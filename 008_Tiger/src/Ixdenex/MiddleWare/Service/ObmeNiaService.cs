@@ -6,19 +6,21 @@ using System.IO;
 using System.Runtime.CompilerServices;
 using System.ServiceModel;
 using System.ServiceModel.Web;
-using IxdenexData.ClientModels;
-using Ixdenex.MiddleWare.Service.BLL;
-using Ixdenex.MiddleWare.Models;
-using IxdenexData.Client.Model.Data;
-using IxdenexData.Client.Model.Data.Data1;
+using TigerData.ClientModels;
+using Tiger.MiddleWare.Service.BLL;
+using Tiger.MiddleWare.Models;
+using TigerData.Client.Model.Data;
+using TigerData.Client.Model.Data.Data1;
 using LitJson;
-using Ixdenex.NewHandler;
+using Tiger.NewHandler;
 using System.Data.SqlClient;
 using ObmeNia.Model;
 using ObmeNia.Service;
 
-namespace Ixdenex.MiddleWare.Service
+namespace Tiger.MiddleWare.Service
 {
+    using Ixdenex = global::Tiger;
+    using IxdenexData = global::TigerData;
     public partial class ObmeNiaService
     {
         /// <summary>
@@ -31,7 +33,7 @@ namespace Ixdenex.MiddleWare.Service
             RequestFormat = WebMessageFormat.Json, BodyStyle = WebMessageBodyStyle.Bare,
             ResponseFormat = WebMessageFormat.Json)]
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private string ObmeNiaSheetQuery(Stream stream)
+        public string ObmeNiaSheetQuery(Stream stream)
         {
             string Isstore = "", demandType="",keyword="",sortname = "", sortorder = "";
             int pageid = 0;
@@ -81,7 +83,7 @@ namespace Ixdenex.MiddleWare.Service
             RequestFormat = WebMessageFormat.Json,BodyStyle =WebMessageBodyStyle.Bare,
             ResponseFormat = WebMessageFormat.Json)]
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private string ObmeNiaSheetDetailQuery(Stream stream)
+        public string ObmeNiaSheetDetailQuery(Stream stream)
         {
             string SheetCode = "";
             string jsonResult = "";
@@ -118,7 +120,7 @@ namespace Ixdenex.MiddleWare.Service
             RequestFormat = WebMessageFormat.Json,BodyStyle =WebMessageBodyStyle.Bare,
             ResponseFormat = WebMessageFormat.Json)]
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private string ObmeNiaSheetItemQuery(Stream stream)
+        public string ObmeNiaSheetItemQuery(Stream stream)
         {
             string SheetCode = "", demandType = "";
             string jsonResult = "";
@@ -155,7 +157,7 @@ namespace Ixdenex.MiddleWare.Service
             ResponseFormat = WebMessageFormat.Json)]
         [MethodImpl(MethodImplOptions.NoInlining)]
         //获取离线版本信息(GetOffLineSoftInfo)
-        private string CheckOfflineDevice(Stream stream)
+        public string CheckOfflineDevice(Stream stream)
         {
             string prepostArgs, DeviceRequestNo;
             ResultInfo devicefeedback;
@@ -189,7 +191,7 @@ namespace Ixdenex.MiddleWare.Service
             ResponseFormat = WebMessageFormat.Json)]
         [MethodImpl(MethodImplOptions.NoInlining)]
         //获取离线版本信息(GetAllOffLineSoft)
-        private string GetOfflineDevice(Stream stream)
+        public string GetOfflineDevice(Stream stream)
         {
             string DeviceRequestNo;
             string jsonResult = "";
@@ -249,7 +251,7 @@ namespace Ixdenex.MiddleWare.Service
             ResponseFormat = WebMessageFormat.Json)]
         [MethodImpl(MethodImplOptions.NoInlining)]
         //添加离线版本信息(AddOffLineSoft)
-        private string AddOfflineDevice(Stream stream)
+        public string AddOfflineDevice(Stream stream)
         {
             string prepostArgs, DeviceRequestNo;
             ResultInfo feedBack;
@@ -318,7 +320,7 @@ namespace Ixdenex.MiddleWare.Service
             RequestFormat = WebMessageFormat.Json, BodyStyle = WebMessageBodyStyle.Bare,
             ResponseFormat = WebMessageFormat.Json)]
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private string DelOfflineDevice(Stream stream)
+        public string DelOfflineDevice(Stream stream)
         {
             string prepostArgs, DeviceRequestNo;
             ResultInfo devicefeedback;

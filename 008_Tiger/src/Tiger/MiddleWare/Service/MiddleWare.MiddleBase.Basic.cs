@@ -1,8 +1,6 @@
 using System;
 using System.ServiceModel;
 using RalriTix.Client.Universal.UObjBase;
-using Tiger.MiddleWare.Service.Models;
-using Tiger.MiddleWare.Service.ServiceComm;
 using Tiger.MiddleWare.Models;
 using Tiger.MiddleWare.Service.BLL;
 

@@ -17,11 +17,6 @@ namespace Tiger.MiddleWare.Service
     /// </summary>
     public abstract partial class MiddleWareBase : IMiddleWare
     {
-        public bool CheckFilesInfo(string tigerNo, string paraNo, string fileHandler)
-        {
-           return NewHandler.GlobalHandler.CheckFilesInfo(tigerNo, paraNo, fileHandler);
-        }
-
         public string GetAction(string tigerNo, string actionName)
         {
            return NewHandler.GlobalHandler.GetAction(tigerNo, actionName);
@@ -151,7 +146,7 @@ namespace Tiger.MiddleWare.Service
         /// <param name="tigerNo"></param>
         /// <param name="s"></param>
         /// <returns></returns>
-        public string MINOTOGetVipInfo(string tigerNo, string s)
+        public W82MINOTOVipInfo MINOTOGetVipInfo(string tigerNo, string s)
         {
             return BLL.MINOTOHelper.GetVipInfo(tigerNo, s);
         }

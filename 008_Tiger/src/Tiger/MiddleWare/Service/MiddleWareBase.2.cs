@@ -1,5 +1,4 @@
 using System;
-using Tiger.MiddleWare.Annotation;
 using Tiger.MiddleWare.Models;
 using RalriTix.Client.Model;
 using System.ServiceModel;
@@ -7,8 +6,6 @@ using System.ServiceModel.Web;
 using ObmeNia.Service.PrintHelp;
 using Newtonsoft.Json;
 using Tiger.Utility;
-using Tiger.Utiltiy;
-using Tiger.DataProvide;
 using LitJson;
 using Tiger.MiddleWare.Service.Service.BLL;
 using Tiger.MobileReport.ClientModels;

@@ -6,7 +6,6 @@ using System.ServiceModel;
 using System.Dynamic;
 
 
-using Tiger.MiddleWare.ModelBase;
 using Tiger.MiddleWare.Models;
 using Tiger.MiddleWare.Service.BLL;
 
@@ -15,16 +14,6 @@ using Tiger.NewHandler;
 
 namespace Tiger.MiddleWare.Service
 {
-    [ServiceBehavior(
-     InstanceContextMode =
-       System.ServiceModel.InstanceContextMode.PerCall,
-        ConcurrencyMode =
-       System.ServiceModel.ConcurrencyMode.Multiple,
-     UseSynchronizationContext = false)]
-    [ServiceThrottling(int.MaxValue, 999999, 999999)]
-    [SoapRpcService(RoutingStyle = SoapServiceRoutingStyle.SoapAction)]
-    [CallbackBehavior(UseSynchronizationContext = false,
-    ConcurrencyMode = System.ServiceModel.ConcurrencyMode.Multiple)]
     public abstract partial class MiddleWareBase: IMiddleWare
     {
 

@@ -11,7 +11,6 @@ namespace Tiger.MiddleWare.Service
     /// 服务中转类<br></br>
     /// 主要写入服务中转的私有函数
     /// </summary>
-    [ServiceBehavior(InstanceContextMode = InstanceContextMode.PerCall, ConcurrencyMode = ConcurrencyMode.Multiple, UseSynchronizationContext = false), SoapRpcService(RoutingStyle = SoapServiceRoutingStyle.SoapAction), ServiceThrottling(0x7fffffff, 0xf423f, 0xf423f), CallbackBehavior(ConcurrencyMode = ConcurrencyMode.Multiple, UseSynchronizationContext = false)]
     public abstract partial class MiddleWareBase : IMiddleWare
     {
         /// <summary>

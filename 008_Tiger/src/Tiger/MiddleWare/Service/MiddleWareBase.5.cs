@@ -1,4 +1,3 @@
-using Common.Logging;
 using Newtonsoft.Json;
 using System;
 using System.Security.Cryptography;
@@ -13,10 +12,7 @@ using Tiger.MobileReport.Utilities;
 using Tiger.MobileServer.ClientModels;
 using Tiger.MobileServer.ClientService;
 using Tiger.NewHandler;
-using TelroVo.Utility;
-using Tiger.UploadOrderService;
 using Tiger.Utility;
-using Garmerix.WebApi.Client;
 
 namespace Tiger.MiddleWare.Service
 {
@@ -25,11 +21,7 @@ namespace Tiger.MiddleWare.Service
     /// GlobalHelper and CheckRegister are shared by all calls, and Multiple with
     /// UseSynchronizationContext = false lets those calls run in parallel on pool threads.
     /// </summary>
-    [ServiceBehavior(InstanceContextMode = InstanceContextMode.PerCall, ConcurrencyMode = ConcurrencyMode.Multiple, UseSynchronizationContext = false)]
-    [ServiceThrottling(2147483647, 999999, 999999)]
-    [SoapRpcService(RoutingStyle = SoapServiceRoutingStyle.SoapAction)]
-    [CallbackBehavior(UseSynchronizationContext = false, ConcurrencyMode = ConcurrencyMode.Multiple)]
-    public abstract class MiddleWareBase : IMiddleWare
+    public abstract partial class MiddleWareBase : IMiddleWare
     {
         /// <summary>
         /// 查询订单状态

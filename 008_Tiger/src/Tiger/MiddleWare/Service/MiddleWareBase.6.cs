@@ -5,8 +5,6 @@ using Tiger.MiddleWare.Business;
 using System.ServiceModel.Web;
 using System.Windows;
 using ZaldeRix;
-using Tiger.Model;
-using Tiger.Other.WWW.SDK;
 using Tiger.MiddleWare.Service.BLL;
 using ICSharpCode.SharpZipLib.Zip;
 using Tiger.Utility;

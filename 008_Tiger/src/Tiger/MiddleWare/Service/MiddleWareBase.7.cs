@@ -12,20 +12,14 @@ using System.Data.SqlClient;
 using Tiger.Alipay.Code;
 using Tiger.Alipay.Trade;
 using System.ServiceModel.Channels;
-using Tiger.Middware.Model;
 using System.Security.Cryptography;
 using TigerData.Client.Model;
 using System.Runtime.CompilerServices;
 using Communication.Core.Model;
 using ObmeNia.Service;
-using Tiger.Component.Aop;
 using Tiger.MiddleWare.Models.TimingBuy;
 using Tiger.MiddleWare.Models;
-using Tiger.Model;
-using Tiger.ServerData;
-using Tiger.Database;
 using Tiger.MiddleWare.Business.LeShua;
-using Tiger.Handler;
 
 namespace Tiger.MiddleWare.Service
 {

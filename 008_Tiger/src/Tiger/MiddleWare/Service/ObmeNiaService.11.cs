@@ -32,7 +32,7 @@ namespace Tiger.MiddleWare.Service
         
         [OperationContract]
         [WebInvoke(UriTemplate = "GenerateCsvBySql", Method = "POST",RequestFormat=WebMessageFormat.Json,BodyStyle=WebMessageBodyStyle.Bare,ResponseFormat=WebMessageFormat.Json)]
-        Stream GenerateCsvBySql(Stream stream) {
+        public Stream GenerateCsvBySql(Stream stream) {
             try
             {
                 StreamReader sr = new StreamReader(stream);

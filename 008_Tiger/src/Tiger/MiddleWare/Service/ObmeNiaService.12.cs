@@ -25,12 +25,7 @@ namespace Tiger.MiddleWare.Service
     /// 所有WebService提供的集成接口不支持长连接，
     /// 客户封装的WebService应该介绍后立即释放
     /// </summary>
-    [System.Web.Services.Protocols.SoapRpcService(RoutingStyle = System.Web.Services.Protocols.SoapServiceRoutingStyle.SoapAction)]
     //wcf写法
-    [ServiceBehavior(InstanceContextMode = InstanceContextMode.Single, ConcurrencyMode = ConcurrencyMode.Multiple, UseSynchronizationContext = false)]
-    [ServiceContract()]
-    [CallbackBehavior(UseSynchronizationContext = false, ConcurrencyMode = ConcurrencyMode.Multiple)]
-    [ServiceThrottling(2000, 2000, 2000)]
     public partial class ObmeNiaService
     {
 

@@ -7,31 +7,23 @@ using System.ServiceModel.Web;
 using System.Runtime.CompilerServices;
 using Tiger.MiddleWare.Business;
 using Tiger.MiddleWare.Models;
-using Tiger.MiddleWare.Service.DAL.MW;
 using Tiger.MiddleWare.Service.BLL;
 using ObmeNia.Service;
 using System.Windows.Threading;
 using TigerData.Client.Model;
-using ImageHelper = Tiger.MiddleWare.Service.ImageHelper;
 using System.Data;
 using System.Net.Mail;
 using System.IO.Compression;
 using System.Data.SqlClient;
-using Tiger.MiddleWare.Service.JsonResult;
 using Microsoft.SqlServer.Server;
-using Tiger.SendMail;
 using System.Web.Script.Serialization;
 using System.Net.Http.Headers;
-using Tiger.MiddleWare.Service.Common;
 using ZaldeRix;
 using System.Web;
 using System.Windows.Forms;
-using Tiger.MiddleWare.Service.DAL.Wechat;
 using Tiger.Utility.BCMath;
 using Tiger.MobileReport.ClientModels;
 
-using NGlobal = ZaldeRix.Global;
-using LineNotify;
 
 
 namespace Tiger.MiddleWare.Service
@@ -48,7 +40,7 @@ namespace Tiger.MiddleWare.Service
         [OperationContract]
         [MethodImpl(MethodImplOptions.NoInlining)]
         [WebInvoke(Method = "POST", UriTemplate = "ObmeNiaQuery", RequestFormat = WebMessageFormat.Json, BodyStyle = WebMessageBodyStyle.Bare, ResponseFormat = WebMessageFormat.Json)]
-        private string ObmeNiaQuery(Stream stream)
+        public string ObmeNiaQuery(Stream stream)
         {
             System.Collections.Specialized.NameValueCollection Dic = null;
             string sSelfPosType = "", type = "", sDivNum = "", sCashierNum = "", sBillNum = "", sProcessingCode = "";

@@ -10,11 +10,9 @@ using System.ServiceModel.Web;
 using System.Web;
 using System.Web.Script.Serialization;
 using System.Web.Services;
-using Aop.Api.Tiger.Util;
 using ICSharpCode.SharpZipLib.Zip;
 using LitJson;
 using Tiger;
-using Tiger.Client.BLL;
 using Tiger.MiddleWare.Business;
 using Tiger.MiddleWare.Models;
 using Tiger.NewHandler.Handler;
@@ -41,7 +39,7 @@ namespace Tiger.MiddleWare.Service
             BodyStyle = WebMessageBodyStyle.Bare, ResponseFormat = WebMessageFormat.Json)]
         [OperationContract]
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private string ObmeNiaRefundQuery(Stream stream)
+        public string ObmeNiaRefundQuery(Stream stream)
         {
             string jsonData = "";
             try
@@ -162,7 +160,7 @@ namespace Tiger.MiddleWare.Service
             ResponseFormat = WebMessageFormat.Json)]
         [OperationContract]
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private string ObmeNiaGetVipInfo(Stream stream)
+        public string ObmeNiaGetVipInfo(Stream stream)
         {
             string jsonData = "";
             try
@@ -210,7 +208,7 @@ namespace Tiger.MiddleWare.Service
             ResponseFormat = WebMessageFormat.Json)]
         [OperationContract]
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private string ObmeNiaEnableVipInfo(Stream stream)
+        public string ObmeNiaEnableVipInfo(Stream stream)
         {
             string jsonData = "";
             string errormsg = "";
@@ -276,7 +274,7 @@ namespace Tiger.MiddleWare.Service
             BodyStyle = WebMessageBodyStyle.Bare, ResponseFormat = WebMessageFormat.Json)]
         [OperationContract]
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private string ObmeNiaGetSaveCardInfo(Stream stream)
+        public string ObmeNiaGetSaveCardInfo(Stream stream)
         {
             string jsonData = "";
             try
@@ -310,7 +308,7 @@ namespace Tiger.MiddleWare.Service
             BodyStyle = WebMessageBodyStyle.Bare, ResponseFormat = WebMessageFormat.Json)]
         [OperationContract]
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private string ObmeNiaGetItemBags(Stream stream)
+        public string ObmeNiaGetItemBags(Stream stream)
         {
             string jsonData = "";
             try

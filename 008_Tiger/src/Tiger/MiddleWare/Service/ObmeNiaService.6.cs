@@ -1,6 +1,5 @@
 namespace Tiger.MiddleWare.Service
 {
-    using Tiger.MiddleWare.Common.MemoryCache;
     using Tiger.MiddleWare.Models;
     using Tiger.MiddleWare.Service.BLL;
     using Newtonsoft.Json;
@@ -21,7 +20,7 @@ namespace Tiger.MiddleWare.Service
     public partial class ObmeNiaService
     {
         [WebInvoke(Method="POST", RequestFormat=WebMessageFormat.Json, ResponseFormat=WebMessageFormat.Json, BodyStyle=WebMessageBodyStyle.Bare, UriTemplate="ObmeNiaGetItem"), OperationContract]
-        private string ObmeNiaGetItem(Stream stream)
+        public string ObmeNiaGetItem(Stream stream)
         {
             NameValueCollection values;
             string appCode;
@@ -103,7 +102,7 @@ namespace Tiger.MiddleWare.Service
         }
 
         [WebInvoke(Method="POST", RequestFormat=WebMessageFormat.Json, ResponseFormat=WebMessageFormat.Json, BodyStyle=WebMessageBodyStyle.Bare, UriTemplate="ObmeNiaGetItemPrice"), OperationContract]
-        private string ObmeNiaGetItemPrice(Stream stream)
+        public string ObmeNiaGetItemPrice(Stream stream)
         {
             NameValueCollection values;
             string weighCode;
@@ -189,7 +188,7 @@ namespace Tiger.MiddleWare.Service
         }
 
         [WebInvoke(Method="POST", RequestFormat=WebMessageFormat.Json, ResponseFormat=WebMessageFormat.Json, BodyStyle=WebMessageBodyStyle.Bare, UriTemplate="ObmeNiaReGetItemPrice"), OperationContract]
-        private string ObmeNiaReGetItemPrice(Stream stream)
+        public string ObmeNiaReGetItemPrice(Stream stream)
         {
             NameValueCollection values;
             string applyCode;

@@ -14,9 +14,7 @@ using Tiger.MiddleWare.Service.BLL;
 using Tiger.MiddleWare.Models;
 using Tiger.Utility;
 using Tiger.MiddleWare.Models.Authentication;
-using Tiger.MiddleWare.Service.WCF;
 using Tiger.MiddleWare.Service.BLL.P800;
-using Tiger.MiddleWare.Service.WeChatAPI;
 using ZaldeRix;
 using System.Reflection;
 using System.Runtime.CompilerServices;
@@ -45,7 +43,7 @@ namespace Tiger.MiddleWare.Service
         [MethodImpl(MethodImplOptions.NoInlining)]
         [OperationContract]
         [WebInvoke(Method = "POST", UriTemplate = "ObmeNiaInit", RequestFormat = WebMessageFormat.Json, BodyStyle = WebMessageBodyStyle.Bare, ResponseFormat = WebMessageFormat.Json)]
-        string ObmeNiaInit(Stream stream)
+        public string ObmeNiaInit(Stream stream)
         {
             string result = "";
             try
@@ -95,7 +93,7 @@ namespace Tiger.MiddleWare.Service
         [MethodImpl(MethodImplOptions.NoInlining)]
         [OperationContract]
         [WebInvoke(Method = "POST", UriTemplate = "ObmeNiaAddPayFlow", RequestFormat = WebMessageFormat.Json, BodyStyle = WebMessageBodyStyle.Bare, ResponseFormat = WebMessageFormat.Json)]
-        string ObmeNiaAddPayFlow(Stream stream)
+        public string ObmeNiaAddPayFlow(Stream stream)
         {
             string result = "";
 
@@ -137,7 +135,7 @@ namespace Tiger.MiddleWare.Service
         [MethodImpl(MethodImplOptions.NoInlining)]
         [OperationContract]
         [WebInvoke(Method = "POST", UriTemplate = "ObmeNiaSmileInit", RequestFormat = WebMessageFormat.Json, BodyStyle = WebMessageBodyStyle.Bare, ResponseFormat = WebMessageFormat.Json)]
-        string ObmeNiaSmileInit(Stream stream)
+        public string ObmeNiaSmileInit(Stream stream)
         {
             string result = "";
 
@@ -187,7 +185,7 @@ namespace Tiger.MiddleWare.Service
             RequestFormat = WebMessageFormat.Json,
             BodyStyle = WebMessageBodyStyle.Bare,
             ResponseFormat = WebMessageFormat.Json)]
-        string ObmeNiaGetPaymentDesc(Stream stream)
+        public string ObmeNiaGetPaymentDesc(Stream stream)
         {
             string result = "";
             try
@@ -279,7 +277,7 @@ namespace Tiger.MiddleWare.Service
             RequestFormat = WebMessageFormat.Json,
             BodyStyle = WebMessageBodyStyle.Bare,
             ResponseFormat = WebMessageFormat.Json)]
-        string ObmeNiaWechatfaceInit(Stream stream)
+        public string ObmeNiaWechatfaceInit(Stream stream)
         {
             string result = "";
             try
@@ -321,7 +319,7 @@ namespace Tiger.MiddleWare.Service
             RequestFormat = WebMessageFormat.Json,
             BodyStyle = WebMessageBodyStyle.Bare,
             ResponseFormat = WebMessageFormat.Json)]
-        string ObmeNiaGetMiddleWareVersion(Stream stream)
+        public string ObmeNiaGetMiddleWareVersion(Stream stream)
         {
             var customAttributes = Assembly.GetEntryAssembly().GetCustomAttributes(typeof(AssemblyFileVersionAttribute), false);
             if (customAttributes.Length > 0)
@@ -350,7 +348,7 @@ namespace Tiger.MiddleWare.Service
             RequestFormat = WebMessageFormat.Json,
             BodyStyle = WebMessageBodyStyle.Bare,
             ResponseFormat = WebMessageFormat.Json)]
-        string ObmeNiaWechatfaceReport(Stream stream)
+        public string ObmeNiaWechatfaceReport(Stream stream)
         {
             string result = "";
             try
@@ -397,7 +395,7 @@ namespace Tiger.MiddleWare.Service
         [MethodImpl(MethodImplOptions.NoInlining)]
         [OperationContract]
         [WebInvoke(UriTemplate = "ObmeNiaGetOrderDetails", Method = "POST", RequestFormat = WebMessageFormat.Json, BodyStyle = WebMessageBodyStyle.Bare, ResponseFormat = WebMessageFormat.Json)]
-        string ObmeNiaGetOrderDetails(Stream stream)
+        public string ObmeNiaGetOrderDetails(Stream stream)
         {
             string result = "";
             try

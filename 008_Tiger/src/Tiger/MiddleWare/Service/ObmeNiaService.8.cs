@@ -27,7 +27,7 @@ namespace Tiger.MiddleWare.Service
         [MethodImpl(MethodImplOptions.NoInlining)]
         [WebInvoke(Method = "POST", UriTemplate = "ObmeNiaGetLoginUser", RequestFormat = WebMessageFormat.Json, BodyStyle = WebMessageBodyStyle.Bare, ResponseFormat = WebMessageFormat.Json)]
         [OperationContract]
-        private string ObmeNiaGetLoginUser(Stream stream)
+        public string ObmeNiaGetLoginUser(Stream stream)
         {
             string str = string.Empty;
             string UserAccount = "";
@@ -104,7 +104,7 @@ namespace Tiger.MiddleWare.Service
         [MethodImpl(MethodImplOptions.NoInlining)]
         [OperationContract]
         [WebInvoke(Method = "POST", UriTemplate = "ObmeNiaGetBanner", RequestFormat = WebMessageFormat.Json, BodyStyle = WebMessageBodyStyle.Bare, ResponseFormat = WebMessageFormat.Json)]
-        private string ObmeNiaGetBanner(Stream stream)
+        public string ObmeNiaGetBanner(Stream stream)
         {
             string result = "";
             try
@@ -153,7 +153,7 @@ namespace Tiger.MiddleWare.Service
         [MethodImpl(MethodImplOptions.NoInlining)]
         [OperationContract]
         [WebInvoke(Method = "POST", UriTemplate = "ObmeNiaGetIsCheckItem", RequestFormat = WebMessageFormat.Json, BodyStyle = WebMessageBodyStyle.Bare, ResponseFormat = WebMessageFormat.Json)]
-        private string ObmeNiaGetIsCheckItem(Stream stream)
+        public string ObmeNiaGetIsCheckItem(Stream stream)
         {
             string str = string.Empty;
             string result = "";
@@ -200,7 +200,7 @@ namespace Tiger.MiddleWare.Service
         [MethodImpl(MethodImplOptions.NoInlining)]
         [WebInvoke(Method = "POST", UriTemplate = "GetNewPackageInfo", RequestFormat = WebMessageFormat.Json, BodyStyle = WebMessageBodyStyle.Bare, ResponseFormat = WebMessageFormat.Json)]
         [OperationContract]
-        private string GetNewPackageInfo(Stream stream)
+        public string GetNewPackageInfo(Stream stream)
         {
             string str = string.Empty;
             string packageGuid = "";
@@ -248,7 +248,7 @@ namespace Tiger.MiddleWare.Service
         [MethodImpl(MethodImplOptions.NoInlining)]
         [OperationContract]
         [WebInvoke(Method = "GET", UriTemplate = "GetNewPackageContent?packageGuid={packageGuid}", BodyStyle = WebMessageBodyStyle.Bare, ResponseFormat = WebMessageFormat.Json)]
-        private Stream GetNewPackageContent(string packageGuid)
+        public Stream GetNewPackageContent(string packageGuid)
         {
             try
             {
@@ -269,7 +269,7 @@ namespace Tiger.MiddleWare.Service
         [MethodImpl(MethodImplOptions.NoInlining)]
         [WebInvoke(Method = "POST", UriTemplate = "ObmeNiaWriteErrLog", RequestFormat = WebMessageFormat.Json, BodyStyle = WebMessageBodyStyle.Bare, ResponseFormat = WebMessageFormat.Json)]
         [OperationContract]
-        private void ObmeNiaWriteErrLog(Stream stream)
+        public void ObmeNiaWriteErrLog(Stream stream)
         {
             string result1 = string.Empty;
             string text = "APP记录错误日志";
@@ -309,7 +309,7 @@ namespace Tiger.MiddleWare.Service
         [MethodImpl(MethodImplOptions.NoInlining)]
         [OperationContract]
         [WebInvoke(Method = "POST", UriTemplate = "ObmeNiaSheetEdit", RequestFormat = WebMessageFormat.Json, BodyStyle = WebMessageBodyStyle.Bare, ResponseFormat = WebMessageFormat.Json)]
-        private string ObmeNiaSheetEdit(Stream stream)
+        public string ObmeNiaSheetEdit(Stream stream)
         {
             string str = string.Empty;
             string sheetData = null;
@@ -368,7 +368,7 @@ namespace Tiger.MiddleWare.Service
         [MethodImpl(MethodImplOptions.NoInlining)]
         [OperationContract]
         [WebInvoke(Method = "POST", UriTemplate = "ObmeNiaSheetApprove", RequestFormat = WebMessageFormat.Json, BodyStyle = WebMessageBodyStyle.Bare, ResponseFormat = WebMessageFormat.Json)]
-        private string ObmeNiaSheetApprove(Stream stream)
+        public string ObmeNiaSheetApprove(Stream stream)
         {
             string result1 = string.Empty;
             string doctorName = null;

@@ -25,7 +25,7 @@ namespace Tiger.MiddleWare.Service
         [WebInvoke(UriTemplate = "ObmeNiaUploadLog", Method = "POST",
             RequestFormat = WebMessageFormat.Json, BodyStyle = WebMessageBodyStyle.Bare, ResponseFormat = WebMessageFormat.Json)]
         [OperationContract]
-        private void ObmeNiaUploadLog(Stream stream)
+        public void ObmeNiaUploadLog(Stream stream)
         {
             string post = "", email="", type="", title="", content="";
             try

@@ -39,7 +39,6 @@ using System.Web.Services;
 
 using Communication.Core;
 
-using Tiger.MiddleWare.Service.WXHelper;
 
 using Tiger.MiddleWare.Models.WX;
 
@@ -53,7 +52,6 @@ using TigerData.Client.Model.Data.System;
 
 using TigerData.Client.TigerDataClient.System;
 
-using AlibabaSdk.Client.AliYun.Models.Print;
 
 
 

@@ -27,7 +27,7 @@ namespace Tiger.MiddleWare.Service
                RequestFormat = WebMessageFormat.Json,
                ResponseFormat = WebMessageFormat.Json,
                BodyStyle = WebMessageBodyStyle.Bare, UriTemplate = "transfer_http")]
-        private Stream transfer_http(Stream stream)
+        public Stream transfer_http(Stream stream)
         {
             TrasferRequest request = new TrasferRequest();
             request.guid = Guid.NewGuid().ToString("N");
@@ -80,7 +80,7 @@ namespace Tiger.MiddleWare.Service
         [WebGet(UriTemplate = "/get_transfer_http_result?token={token}",
            BodyStyle = WebMessageBodyStyle.Bare,
            ResponseFormat = WebMessageFormat.Json)]
-        private TrasferResp get_transfer_http_result(string token)
+        public TrasferResp get_transfer_http_result(string token)
         {
             try
             {

@@ -5,7 +5,6 @@ using System.Linq;
 using System.Web.Configuration;
 using System.Data.SqlClient;
 using Tiger.Utility;
-using Tiger.YunData;
 using System.Web;
 using System.ServiceModel;
 using System.ServiceModel.Web;
@@ -17,12 +16,11 @@ using ZaldeRix;
 
 namespace Tiger.MiddleWare.Service
 {
-    [ServiceContract]
     [ServiceBehavior(InstanceContextMode = InstanceContextMode.Single, ConcurrencyMode = ConcurrencyMode.Multiple, UseSynchronizationContext = false)]
     [CallbackBehavior(UseSynchronizationContext = false, ConcurrencyMode = ConcurrencyMode.Multiple)]
     [ServiceThrottling(2000, 2000, 2000)]
     [SoapRpcService(RoutingStyle = SoapServiceRoutingStyle.SoapAction)]
-    public partial class ObmeNiaService
+    public partial class ObmeNiaService : IObmeNia
     {
         /// <summary>
         /// One service instance serves all calls concurrently on multiple threads, so these fields
@@ -109,7 +107,7 @@ namespace Tiger.MiddleWare.Service
         /// </summary>
         [OperationContract]
         [WebInvoke(Method = "POST", UriTemplate = "CheckState", RequestFormat = WebMessageFormat.Json, BodyStyle = WebMessageBodyStyle.Bare, ResponseFormat = WebMessageFormat.Json)]
-        private string CheckState(Stream stream)
+        public string CheckState(Stream stream)
         {
             string message = "";
 

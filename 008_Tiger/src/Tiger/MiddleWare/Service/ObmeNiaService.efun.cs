@@ -8,7 +8,6 @@ using System.ServiceModel.Activation;
 using ZaldeRix;
 using System.Collections.Specialized;
 using Tiger.Utility;
-using Tiger.W3018;
 using System.Xml.Serialization;
 using Tiger.MiddleWare.Models;
 using Tiger.MiddleWare.Models.Global;
@@ -16,7 +15,6 @@ using System.Web;
 using TigerData.Client.Model;
 using System.Runtime.Serialization.Json;
 using Tiger.MiddleWare.Business;
-using Tiger.MiddleWare.Helper;
 using System.ServiceModel.Channels;
 using System.Web.Services;
 using System.Web.Services.Protocols;
@@ -27,11 +25,6 @@ namespace Tiger.MiddleWare.Service
     /// <summary>
     /// 操作处理
     /// </summary>
-    [ServiceBehavior(InstanceContextMode = InstanceContextMode.Single, ConcurrencyMode = ConcurrencyMode.Multiple,UseSynchronizationContext =false)]
-    [ServiceContract]
-    [SoapRpcService(RoutingStyle = SoapServiceRoutingStyle.SoapAction)]
-    [CallbackBehavior(UseSynchronizationContext =false,ConcurrencyMode =ConcurrencyMode.Multiple)]//IncludeExceptionDetailInFaults始终都为false
-    [ServiceThrottling(maxConcurrentCalls:2000, maxConcurrentSessions: 2000, maxConcurrentInstances: 2000)]
     public partial class ObmeNiaService
     {
         #region 广告机模板相关

@@ -97,7 +97,13 @@ namespace Tiger.Alipay.Trade
 		/// <summary>
 		/// 接口暂不开放
 		/// </summary>
-		InterfaceNotOpen = 99
+		InterfaceNotOpen = 99,
+		// The names the UMPay helpers use: paid, still paying or waiting, not paid.
+		Paid = Success,
+		OrderSuccess = Success,
+		Paying = Pending,
+		OrderWaited = Pending,
+		NotPaid = PayFail
 	}
 	/// <summary>
 	/// 订单结果

@@ -3,9 +3,9 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
-using Ixdenex.MiddleWare.Models.OpenToolInfo;
+using Tiger.MiddleWare.Models.OpenToolInfo;
 
-namespace Ixdenex.MiddleWare.UI.Action
+namespace Tiger.MiddleWare.UI.Action
 {
 	/// <summary>
 	/// Dialog that edits, for one OpenToolType, which branches download data; it closes with

@@ -1,4 +1,4 @@
-namespace Ixdenex.MiddleWare.UI.ServiceReference1 {
+namespace Tiger.MiddleWare.UI.ServiceReference1 {
     /// <summary>
     /// Because this is a struct, every assignment or boxing makes a full copy, including the
     /// handler list. A setter run on one copy updates and notifies only that copy, and other copies

@@ -1,6 +1,6 @@
 #pragma warning disable 1591
 
-namespace Ixdenex.MiddleWare.UI.ServiceReference1 {
+namespace Tiger.MiddleWare.UI.ServiceReference1 {
     using System.Runtime.Serialization;
     
     

@@ -1,6 +1,6 @@
 #pragma warning disable 1591
 
-namespace Ixdenex.MiddleWare.UI.ServiceReference1 {
+namespace Tiger.MiddleWare.UI.ServiceReference1 {
     /// <remarks/>
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Runtime.Serialization", "4.0.0.0")]
     [System.SerializableAttribute()]

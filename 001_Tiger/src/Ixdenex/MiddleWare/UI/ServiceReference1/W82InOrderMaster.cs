@@ -1,6 +1,6 @@
 #pragma warning disable 1591
 
-namespace Ixdenex.MiddleWare.UI.ServiceReference1 {
+namespace Tiger.MiddleWare.UI.ServiceReference1 {
     [System.Runtime.Serialization.DataContractAttribute(Name="W82InOrderMaster", Namespace="http://schemas.datacontract.org/2004/07/Ixdenex.MiddleWare.Models")]
     [System.SerializableAttribute()]
     [System.Diagnostics.DebuggerStepThroughAttribute()]

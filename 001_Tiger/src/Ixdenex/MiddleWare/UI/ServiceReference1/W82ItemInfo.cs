@@ -1,4 +1,4 @@
-namespace Ixdenex.MiddleWare.UI.ServiceReference1 {
+namespace Tiger.MiddleWare.UI.ServiceReference1 {
     using System.Runtime.Serialization;
     using System;
     

@@ -4,9 +4,9 @@ using System.Runtime.Serialization;
 using System.Threading;
 using System.ServiceModel;
 using System.ComponentModel;
-using Ixdenex.MiddleWare.Models;
+using Tiger.MiddleWare.Models;
 using System.Collections.Generic;
-namespace  Ixdenex.MiddleWare.UI.ServiceReference1 {
+namespace Tiger.MiddleWare.UI.ServiceReference1 {
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Runtime.Serialization", "4.0.0.0")]
     [System.Runtime.Serialization.DataContractAttribute(Name="W82SaveCardSaleFlow", Namespace="http://schemas.datacontract.org/2004/07/Ixdenex.MiddleWare.Models")]

@@ -159,6 +159,25 @@ namespace Tiger.MiddleWare.UI.Action
             get { return this.lb_title.Text; }
         }
 
+        /// <summary>
+        ///     功能描述（设计器中的名称）
+        /// </summary>
+        public string BtnContent
+        {
+            get { return this.FunctionRemark; }
+            set { this.FunctionRemark = value; }
+        }
+
+
+        /// <summary>
+        ///     功能类型（设计器中的名称）
+        /// </summary>
+        public OpenToolType BtnIndex
+        {
+            get { return this.FunctionType; }
+            set { this.FunctionType = value; }
+        }
+
 
         /// <summary>
         ///     功能开启状态

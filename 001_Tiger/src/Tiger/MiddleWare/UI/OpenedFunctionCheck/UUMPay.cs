@@ -10,6 +10,8 @@ using ZaldeRix;
 using Tiger.MiddleWare.Business;
 using Tiger.MiddleWare.Models;
 using Tiger.MiddleWare.UI.ServiceReference1;
+using Tiger.Alipay.Trade;
+using W82OrderResult = Tiger.Alipay.Trade.W82OrderResult;
 
 namespace Tiger.MiddleWare.UI.OpenedFunctionCheck
 {
@@ -262,7 +264,7 @@ namespace Tiger.MiddleWare.UI.OpenedFunctionCheck
                 // 2024 becomes "20240302"; the time part of the picker is dropped.
                 var dateTime = this.dt_datetime.Value.ToString("yyyyMMdd");
                 ServiceUrl = this.tb_url.Text;
-                W82RefundResult result = null;
+                W82RefundResult result = default(W82RefundResult);
                 (this.FindForm() as FrmNewBase).CreateThreadByBusiness(new EventHandler((a, c) =>
                 {
                     // Runs in the first callback passed to CreateThreadByBusiness; it only assigns

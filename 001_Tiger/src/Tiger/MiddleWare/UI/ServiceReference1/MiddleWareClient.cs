@@ -22,11 +22,11 @@ namespace Tiger.MiddleWare.UI.ServiceReference1 {
                 base(binding, remoteAddress) {
         }
         
-        public Tiger.MiddleWare.Models.W82RefundResult TigerPayRefundOrder(string trandNo, string sheetNo, decimal amount, string[] otherParameters) {
+        public Tiger.Alipay.Trade.W82RefundResult TigerPayRefundOrder(string trandNo, string sheetNo, decimal amount, string[] otherParameters) {
             return base.Channel.TigerPayRefundOrder(trandNo, sheetNo, amount, otherParameters);
         }
         
-        public Tiger.MiddleWare.Models.W82QueryResult TigerPayQueryRefundOrder(string trandNo, string sheetNo, string[] otherParameters) {
+        public Tiger.Alipay.Trade.W82QueryResult TigerPayQueryRefundOrder(string trandNo, string sheetNo, string[] otherParameters) {
             return base.Channel.TigerPayQueryRefundOrder(trandNo, sheetNo, otherParameters);
         }
         
@@ -38,23 +38,23 @@ namespace Tiger.MiddleWare.UI.ServiceReference1 {
             return base.Channel.SendVipNotice1(sendType, branchNo, vipNo, flowNo, amount, integral, time, other1, other2, other3, otherParameters);
         }
         
-        public Tiger.MiddleWare.Models.W82PartialOrderResult YunPaySubmitPartialOrdery(string sheetNo, string subject, decimal amount, string branchNo, string terminalID, string payTime, string[] otherParameters) {
+        public Tiger.Alipay.Trade.W82PartialOrderResult YunPaySubmitPartialOrdery(string sheetNo, string subject, decimal amount, string branchNo, string terminalID, string payTime, string[] otherParameters) {
             return base.Channel.YunPaySubmitPartialOrdery(sheetNo, subject, amount, branchNo, terminalID, payTime, otherParameters);
         }
         
-        public Tiger.MiddleWare.Models.W82OrderResult YunPaySubmitOrderAndPay(string sheetNO, string subject, decimal sheetAmt, string userBarCode, string branchNo, string terminalID, string payTime, string[] otherParameters) {
+        public Tiger.Alipay.Trade.W82OrderResult YunPaySubmitOrderAndPay(string sheetNO, string subject, decimal sheetAmt, string userBarCode, string branchNo, string terminalID, string payTime, string[] otherParameters) {
             return base.Channel.YunPaySubmitOrderAndPay(sheetNO, subject, sheetAmt, userBarCode, branchNo, terminalID, payTime, otherParameters);
         }
         
-        public Tiger.MiddleWare.Models.W82QueryResult YunPayQueryOrder(string sheetNo, string payTime, string[] otherParameters) {
+        public Tiger.Alipay.Trade.W82QueryResult YunPayQueryOrder(string sheetNo, string payTime, string[] otherParameters) {
             return base.Channel.YunPayQueryOrder(sheetNo, payTime, otherParameters);
         }
         
-        public Tiger.MiddleWare.Models.W82CancelResult YunPayCancelOrder(string trandNo, string sheetNo, string payTime, decimal amount, string[] otherParameters) {
+        public Tiger.Alipay.Trade.W82CancelResult YunPayCancelOrder(string trandNo, string sheetNo, string payTime, decimal amount, string[] otherParameters) {
             return base.Channel.YunPayCancelOrder(trandNo, sheetNo, payTime, amount, otherParameters);
         }
         
-        public Tiger.MiddleWare.Models.W82RefundResult YunPayRefundOrder(string trandNo, string sheetNo, string payTime, decimal amount, string[] otherParameters) {
+        public Tiger.Alipay.Trade.W82RefundResult YunPayRefundOrder(string trandNo, string sheetNo, string payTime, decimal amount, string[] otherParameters) {
             return base.Channel.YunPayRefundOrder(trandNo, sheetNo, payTime, amount, otherParameters);
         }
         
@@ -90,15 +90,15 @@ namespace Tiger.MiddleWare.UI.ServiceReference1 {
             return base.Channel.JSBankPort(type, url, data1, data2, data3, data4, data5, encoding);
         }
         
-        public Tiger.MiddleWare.Models._168Result_auth_info _168CashierLogin(string store_no, string secret, string par1, string par2) {
+        public Tiger.MiddleWare.UI.ServiceReference1._168Result_auth_info _168CashierLogin(string store_no, string secret, string par1, string par2) {
             return base.Channel._168CashierLogin(store_no, secret, par1, par2);
         }
         
-        public Tiger.MiddleWare.Models._168Result_getvip_info _168GetVip(string branch_no, string auth_code, string barcode, string par1, string par2) {
+        public Tiger.MiddleWare.UI.ServiceReference1._168Result_getvip_info _168GetVip(string branch_no, string auth_code, string barcode, string par1, string par2) {
             return base.Channel._168GetVip(branch_no, auth_code, barcode, par1, par2);
         }
         
-        public Tiger.MiddleWare.Models._168Result_vippay_info _168VipPay(string branch_no, string auth_code, string barcode, decimal amt, string order_no, string par1, string par2) {
+        public Tiger.MiddleWare.UI.ServiceReference1._168Result_vippay_info _168VipPay(string branch_no, string auth_code, string barcode, decimal amt, string order_no, string par1, string par2) {
             return base.Channel._168VipPay(branch_no, auth_code, barcode, amt, order_no, par1, par2);
         }
         
@@ -122,7 +122,7 @@ namespace Tiger.MiddleWare.UI.ServiceReference1 {
             return base.Channel.MINOTOPay(branch_no, flow_no, shop_id, mobile_no, sale_amt, details, other1, other2, other3);
         }
         
-        public Tiger.MiddleWare.Models.W82QueryResult MINOTOPayQuery(string branch_no, string flow_no, string shop_id, string other1, string other2, string other3) {
+        public Tiger.Alipay.Trade.W82QueryResult MINOTOPayQuery(string branch_no, string flow_no, string shop_id, string other1, string other2, string other3) {
             return base.Channel.MINOTOPayQuery(branch_no, flow_no, shop_id, other1, other2, other3);
         }
         
@@ -138,23 +138,23 @@ namespace Tiger.MiddleWare.UI.ServiceReference1 {
             return base.Channel.TigerActionBackStr(type, par1, par2, par3, par4, par5, par6, par7, par8, par9);
         }
         
-        public Tiger.MiddleWare.Models.W82OrderResult NaHuaSuanSubmitOrder(string sheetNo, string subject, decimal amount, string userBarcode, string cashierNo, string branchNo, string terminalID, string itemString) {
+        public Tiger.Alipay.Trade.W82OrderResult NaHuaSuanSubmitOrder(string sheetNo, string subject, decimal amount, string userBarcode, string cashierNo, string branchNo, string terminalID, string itemString) {
             return base.Channel.NaHuaSuanSubmitOrder(sheetNo, subject, amount, userBarcode, cashierNo, branchNo, terminalID, itemString);
         }
         
-        public Tiger.MiddleWare.Models.W82QueryResult NaHuaSuanQueryOrder(string sheetNo) {
+        public Tiger.Alipay.Trade.W82QueryResult NaHuaSuanQueryOrder(string sheetNo) {
             return base.Channel.NaHuaSuanQueryOrder(sheetNo);
         }
         
-        public Tiger.MiddleWare.Models.W82RefundResult NaHuaSuanRefundOrder(string sheetNo, decimal orderAmount) {
+        public Tiger.Alipay.Trade.W82RefundResult NaHuaSuanRefundOrder(string sheetNo, decimal orderAmount) {
             return base.Channel.NaHuaSuanRefundOrder(sheetNo, orderAmount);
         }
         
-        public Tiger.MiddleWare.Models.W82CancelResult NaHuaSuanCancelOrder(string sheetNo) {
+        public Tiger.Alipay.Trade.W82CancelResult NaHuaSuanCancelOrder(string sheetNo) {
             return base.Channel.NaHuaSuanCancelOrder(sheetNo);
         }
         
-        public Tiger.MiddleWare.Models.W82OrderResult NaHuaSuanSyncOrder(string sheetNo, string vipMobile, string createTime, string payTime, decimal otherAmount, decimal nahuasuanAmount, decimal totalAmount, decimal payAmount, string itemString) {
+        public Tiger.Alipay.Trade.W82OrderResult NaHuaSuanSyncOrder(string sheetNo, string vipMobile, string createTime, string payTime, decimal otherAmount, decimal nahuasuanAmount, decimal totalAmount, decimal payAmount, string itemString) {
             return base.Channel.NaHuaSuanSyncOrder(sheetNo, vipMobile, createTime, payTime, otherAmount, nahuasuanAmount, totalAmount, payAmount, itemString);
         }
         
@@ -186,43 +186,43 @@ namespace Tiger.MiddleWare.UI.ServiceReference1 {
             return base.Channel.GetHMACMD5(key, content);
         }
         
-        public Tiger.MiddleWare.Models.W82OrderResult Wechat2SubmitOrderAndPay(string sheetNo, string subject, decimal amount, string userBarcode, string branchNo, string terminalID, string[] otherParameters) {
+        public Tiger.Alipay.Trade.W82OrderResult Wechat2SubmitOrderAndPay(string sheetNo, string subject, decimal amount, string userBarcode, string branchNo, string terminalID, string[] otherParameters) {
             return base.Channel.Wechat2SubmitOrderAndPay(sheetNo, subject, amount, userBarcode, branchNo, terminalID, otherParameters);
         }
         
-        public Tiger.MiddleWare.Models.W82OrderResult Wechat3SubmitOrderAndPay(string sheetNo, string subject, decimal amount, string userBarcode, string branchNo, string terminalID, string itemInfo) {
+        public Tiger.Alipay.Trade.W82OrderResult Wechat3SubmitOrderAndPay(string sheetNo, string subject, decimal amount, string userBarcode, string branchNo, string terminalID, string itemInfo) {
             return base.Channel.Wechat3SubmitOrderAndPay(sheetNo, subject, amount, userBarcode, branchNo, terminalID, itemInfo);
         }
         
-        public Tiger.MiddleWare.Models.W82OrderResult OKSubmitOrderAndPay(string sheetNo, string subject, decimal amount, string userBarcode, string branchNo, string terminalID, string[] otherParameters) {
+        public Tiger.Alipay.Trade.W82OrderResult OKSubmitOrderAndPay(string sheetNo, string subject, decimal amount, string userBarcode, string branchNo, string terminalID, string[] otherParameters) {
             return base.Channel.OKSubmitOrderAndPay(sheetNo, subject, amount, userBarcode, branchNo, terminalID, otherParameters);
         }
         
-        public Tiger.MiddleWare.Models.W82QueryResult OKQueryOrder(string sheetNo, string trandNo) {
+        public Tiger.Alipay.Trade.W82QueryResult OKQueryOrder(string sheetNo, string trandNo) {
             return base.Channel.OKQueryOrder(sheetNo, trandNo);
         }
         
-        public Tiger.MiddleWare.Models.W82PartialOrderResult Wechat1SubmitPartialOrdery(string sheetNO, string subject, decimal sheetAmt, string branchNo, string terminalID, string[] otherParameters) {
+        public Tiger.Alipay.Trade.W82PartialOrderResult Wechat1SubmitPartialOrdery(string sheetNO, string subject, decimal sheetAmt, string branchNo, string terminalID, string[] otherParameters) {
             return base.Channel.Wechat1SubmitPartialOrdery(sheetNO, subject, sheetAmt, branchNo, terminalID, otherParameters);
         }
         
-        public Tiger.MiddleWare.Models.W82PartialOrderResult Wechat2SubmitPartialOrdery(string sheetNO, string subject, decimal sheetAmt, string branchNo, string terminalID, string itemInfo) {
+        public Tiger.Alipay.Trade.W82PartialOrderResult Wechat2SubmitPartialOrdery(string sheetNO, string subject, decimal sheetAmt, string branchNo, string terminalID, string itemInfo) {
             return base.Channel.Wechat2SubmitPartialOrdery(sheetNO, subject, sheetAmt, branchNo, terminalID, itemInfo);
         }
         
-        public Tiger.MiddleWare.Models.W82RefundResult Wechat1RefundOrder2(string wechatTradeNo, string tigerPaySheetNo, string tigerRefundSheetNo, decimal sheetAmount, decimal refundAmount) {
+        public Tiger.Alipay.Trade.W82RefundResult Wechat1RefundOrder2(string wechatTradeNo, string tigerPaySheetNo, string tigerRefundSheetNo, decimal sheetAmount, decimal refundAmount) {
             return base.Channel.Wechat1RefundOrder2(wechatTradeNo, tigerPaySheetNo, tigerRefundSheetNo, sheetAmount, refundAmount);
         }
         
-        public Tiger.MiddleWare.Models.W82QueryResult Wechat1QueryRefundOrder(string wechatRefundTrandNo, string wechatTrandNo, string tigerPaySheetNO, string tigerRefundSheetNo) {
+        public Tiger.Alipay.Trade.W82QueryResult Wechat1QueryRefundOrder(string wechatRefundTrandNo, string wechatTrandNo, string tigerPaySheetNO, string tigerRefundSheetNo) {
             return base.Channel.Wechat1QueryRefundOrder(wechatRefundTrandNo, wechatTrandNo, tigerPaySheetNO, tigerRefundSheetNo);
         }
         
-        public Tiger.MiddleWare.Models.W82RefundResult Alipay2RefundOrder2(string alypayTradeNo, string tigerPaySheetNo, string tigerRefundSheetNo, decimal amount) {
+        public Tiger.Alipay.Trade.W82RefundResult Alipay2RefundOrder2(string alypayTradeNo, string tigerPaySheetNo, string tigerRefundSheetNo, decimal amount) {
             return base.Channel.Alipay2RefundOrder2(alypayTradeNo, tigerPaySheetNo, tigerRefundSheetNo, amount);
         }
         
-        public Tiger.MiddleWare.Models.W82QueryResult Alipay2QueryRefundOrder(string alypayTradeNo, string tigerPaySheetNo, string tigerRefundSheetNo) {
+        public Tiger.Alipay.Trade.W82QueryResult Alipay2QueryRefundOrder(string alypayTradeNo, string tigerPaySheetNo, string tigerRefundSheetNo) {
             return base.Channel.Alipay2QueryRefundOrder(alypayTradeNo, tigerPaySheetNo, tigerRefundSheetNo);
         }
         
@@ -258,12 +258,12 @@ namespace Tiger.MiddleWare.UI.ServiceReference1 {
             return base.Channel.CreateCertImage(parameters, content);
         }
 
-        public Tiger.MiddleWare.Models.W82OrderResult TigerPaySubmitOrderAndPay(string sheetNo, string subject, decimal amount, string userBarcode, string branchNo, string cashierNo, string terminalID, string itemString, string[] otherParameters)
+        public Tiger.Alipay.Trade.W82OrderResult TigerPaySubmitOrderAndPay(string sheetNo, string subject, decimal amount, string userBarcode, string branchNo, string cashierNo, string terminalID, string itemString, string[] otherParameters)
         {
             return base.Channel.TigerPaySubmitOrderAndPay(sheetNo, subject, amount, userBarcode, branchNo, cashierNo, terminalID, itemString, otherParameters);
         }
 
-        public Tiger.MiddleWare.Models.W82QueryResult TigerPayQueryOrder(string trandNo, string sheetNo, string[] otherParameters)
+        public Tiger.Alipay.Trade.W82QueryResult TigerPayQueryOrder(string trandNo, string sheetNo, string[] otherParameters)
         {
             return base.Channel.TigerPayQueryOrder(trandNo, sheetNo, otherParameters);
         }
@@ -383,47 +383,47 @@ namespace Tiger.MiddleWare.UI.ServiceReference1 {
             return base.Channel.GetItemPlu(guid, itemNo);
         }
 
-        public Tiger.MiddleWare.Models.W82OrderResult BestPaySubmitOrderAndPay(string sheetNo, string subject, decimal amount, decimal attachAmount, string userBarcode, string cashierNo, string branchNo, string terminalID, string itemString)
+        public Tiger.Alipay.Trade.W82OrderResult BestPaySubmitOrderAndPay(string sheetNo, string subject, decimal amount, decimal attachAmount, string userBarcode, string cashierNo, string branchNo, string terminalID, string itemString)
         {
             return base.Channel.BestPaySubmitOrderAndPay(sheetNo, subject, amount, attachAmount, userBarcode, cashierNo, branchNo, terminalID, itemString);
         }
 
-        public Tiger.MiddleWare.Models.W82QueryResult BestPayQueryOrder(string sheetNo)
+        public Tiger.Alipay.Trade.W82QueryResult BestPayQueryOrder(string sheetNo)
         {
             return base.Channel.BestPayQueryOrder(sheetNo);
         }
 
-        public Tiger.MiddleWare.Models.W82RefundResult BestPayRefundOrder(string sheetNo, decimal orderAmount)
+        public Tiger.Alipay.Trade.W82RefundResult BestPayRefundOrder(string sheetNo, decimal orderAmount)
         {
             return base.Channel.BestPayRefundOrder(sheetNo, orderAmount);
         }
 
-        public Tiger.MiddleWare.Models.W82RefundResult BestPayReverseOrder(string sheetNo, decimal orderAmount)
+        public Tiger.Alipay.Trade.W82RefundResult BestPayReverseOrder(string sheetNo, decimal orderAmount)
         {
             return base.Channel.BestPayReverseOrder(sheetNo, orderAmount);
         }
 
-        public Tiger.MiddleWare.Models.W82OrderResult UMPaySubmitOrderAndPay(string sheetNo, string subject, decimal amount, decimal attachAmount, string userBarcode, string cashierNo, string branchNo, string terminalID, string itemString)
+        public Tiger.Alipay.Trade.W82OrderResult UMPaySubmitOrderAndPay(string sheetNo, string subject, decimal amount, decimal attachAmount, string userBarcode, string cashierNo, string branchNo, string terminalID, string itemString)
         {
             return base.Channel.UMPaySubmitOrderAndPay(sheetNo, subject, amount, attachAmount, userBarcode, cashierNo, branchNo, terminalID, itemString);
         }
 
-        public Tiger.MiddleWare.Models.W82QueryResult UMPayQueryOrder(string sheetNo)
+        public Tiger.Alipay.Trade.W82QueryResult UMPayQueryOrder(string sheetNo)
         {
             return base.Channel.UMPayQueryOrder(sheetNo);
         }
 
-        public Tiger.MiddleWare.Models.W82RefundResult UMPayRefundOrder(string sheetNo, decimal orderAmount)
+        public Tiger.Alipay.Trade.W82RefundResult UMPayRefundOrder(string sheetNo, decimal orderAmount)
         {
             return base.Channel.UMPayRefundOrder(sheetNo, orderAmount);
         }
 
-        public Tiger.MiddleWare.Models.W82RefundResult UMPayReverseOrder(string sheetNo, decimal orderAmount)
+        public Tiger.Alipay.Trade.W82RefundResult UMPayReverseOrder(string sheetNo, decimal orderAmount)
         {
             return base.Channel.UMPayReverseOrder(sheetNo, orderAmount);
         }
 
-        public Tiger.MiddleWare.Models.W82RefundResult UMPayGetOrderDetail(string orderDate)
+        public Tiger.Alipay.Trade.W82RefundResult UMPayGetOrderDetail(string orderDate)
         {
             return base.Channel.UMPayGetOrderDetail(orderDate);
         }
@@ -588,12 +588,12 @@ namespace Tiger.MiddleWare.UI.ServiceReference1 {
             return base.Channel.LJCheckID(token, mobile, checkID, userWriteID);
         }
 
-        public Tiger.MiddleWare.Models.W82CancelResult Wechat1CancelOrder(string trandNo, string sheetNo)
+        public Tiger.Alipay.Trade.W82CancelResult Wechat1CancelOrder(string trandNo, string sheetNo)
         {
             return base.Channel.Wechat1CancelOrder(trandNo, sheetNo);
         }
 
-        public Tiger.MiddleWare.Models.W82RefundResult Wechat1RefundOrder(string trandNo, string sheetNo, decimal amount)
+        public Tiger.Alipay.Trade.W82RefundResult Wechat1RefundOrder(string trandNo, string sheetNo, decimal amount)
         {
             return base.Channel.Wechat1RefundOrder(trandNo, sheetNo, amount);
         }
@@ -848,62 +848,62 @@ namespace Tiger.MiddleWare.UI.ServiceReference1 {
             return base.Channel.GetOptionInfo(systemId);
         }
 
-        public Tiger.MiddleWare.Models.W82OrderResult SubmitOrderAndPay(string orderID, string title, decimal amount, string orderDesc, int payType, string userBarcode, string branchNo, string terminalID)
+        public Tiger.Alipay.Trade.W82OrderResult SubmitOrderAndPay(string orderID, string title, decimal amount, string orderDesc, int payType, string userBarcode, string branchNo, string terminalID)
         {
             return base.Channel.SubmitOrderAndPay(orderID, title, amount, orderDesc, payType, userBarcode, branchNo, terminalID);
         }
 
-        public Tiger.MiddleWare.Models.W82PartialOrderResult SubmitPartialOrder(string orderID, string title, decimal amount, string orderDesc, string branchNo, string terminalID)
+        public Tiger.Alipay.Trade.W82PartialOrderResult SubmitPartialOrder(string orderID, string title, decimal amount, string orderDesc, string branchNo, string terminalID)
         {
             return base.Channel.SubmitPartialOrder(orderID, title, amount, orderDesc, branchNo, terminalID);
         }
 
-        public Tiger.MiddleWare.Models.W82QueryResult QueryOrder(string orderid)
+        public Tiger.Alipay.Trade.W82QueryResult QueryOrder(string orderid)
         {
             return base.Channel.QueryOrder(orderid);
         }
 
-        public Tiger.MiddleWare.Models.W82CancelResult CancelOrder(string orderid)
+        public Tiger.Alipay.Trade.W82CancelResult CancelOrder(string orderid)
         {
             return base.Channel.CancelOrder(orderid);
         }
 
-        public Tiger.MiddleWare.Models.W82RefundResult RefundOrder(string srcOrderid, decimal amount, string refundReason)
+        public Tiger.Alipay.Trade.W82RefundResult RefundOrder(string srcOrderid, decimal amount, string refundReason)
         {
             return base.Channel.RefundOrder(srcOrderid, amount, refundReason);
         }
 
-        public Tiger.MiddleWare.Models.W82OrderResult Alipay2SubmitOrderAndPay(string sheetNo, string subject, decimal amount, string userBarcode, string cashierNo, string branchNo, string terminalID, string itemString)
+        public Tiger.Alipay.Trade.W82OrderResult Alipay2SubmitOrderAndPay(string sheetNo, string subject, decimal amount, string userBarcode, string cashierNo, string branchNo, string terminalID, string itemString)
         {
             return base.Channel.Alipay2SubmitOrderAndPay(sheetNo, subject, amount, userBarcode, cashierNo, branchNo, terminalID, itemString);
         }
 
-        public Tiger.MiddleWare.Models.W82PartialOrderResult Alipay2SubmitPartialOrder(string sheetNo, string subject, decimal amount, string cashierNo, string branchNo, string terminalID, string itemString)
+        public Tiger.Alipay.Trade.W82PartialOrderResult Alipay2SubmitPartialOrder(string sheetNo, string subject, decimal amount, string cashierNo, string branchNo, string terminalID, string itemString)
         {
             return base.Channel.Alipay2SubmitPartialOrder(sheetNo, subject, amount, cashierNo, branchNo, terminalID, itemString);
         }
 
-        public Tiger.MiddleWare.Models.W82QueryResult Alipay2QueryOrder(string sheet_no)
+        public Tiger.Alipay.Trade.W82QueryResult Alipay2QueryOrder(string sheet_no)
         {
             return base.Channel.Alipay2QueryOrder(sheet_no);
         }
 
-        public Tiger.MiddleWare.Models.W82CancelResult Alipay2CancelOrder(string orderid)
+        public Tiger.Alipay.Trade.W82CancelResult Alipay2CancelOrder(string orderid)
         {
             return base.Channel.Alipay2CancelOrder(orderid);
         }
 
-        public Tiger.MiddleWare.Models.W82RefundResult Alipay2RefundOrder(string trandNo, string sheetNo, decimal amount)
+        public Tiger.Alipay.Trade.W82RefundResult Alipay2RefundOrder(string trandNo, string sheetNo, decimal amount)
         {
             return base.Channel.Alipay2RefundOrder(trandNo, sheetNo, amount);
         }
 
-        public Tiger.MiddleWare.Models.W82OrderResult Wechat1SubmitOrderAndPay(string sheetNo, string subject, decimal amount, string userBarcode, string branchNo, string terminalID)
+        public Tiger.Alipay.Trade.W82OrderResult Wechat1SubmitOrderAndPay(string sheetNo, string subject, decimal amount, string userBarcode, string branchNo, string terminalID)
         {
             return base.Channel.Wechat1SubmitOrderAndPay(sheetNo, subject, amount, userBarcode, branchNo, terminalID);
         }
 
-        public Tiger.MiddleWare.Models.W82QueryResult Wechat1QueryOrder(string trandNo, string sheetNo)
+        public Tiger.Alipay.Trade.W82QueryResult Wechat1QueryOrder(string trandNo, string sheetNo)
         {
             return base.Channel.Wechat1QueryOrder(trandNo, sheetNo);
         }

@@ -49,6 +49,14 @@ namespace Tiger.MiddleWare.Business.DBAccessHelper
         {
             return _SqlHandler;
         }
+
+        /// <summary>
+        /// The shared executor, as GetSqlHandler gives it.
+        /// </summary>
+        public static MSSqlDbExecutor GetDbExecutor()
+        {
+            return _SqlHandler;
+        }
         /// <summary>
         /// 获取一个临时数据库操作对象
         /// 使用完后需手动释放(dna.GetConnection().Dispose())

@@ -4,10 +4,10 @@ using System.Reflection;
 using System.Data;
 using System.Collections.Generic;
 using System.Linq;
-using Ixdenex.MiddleWare.Business;
-using Ixdenex.MiddleWare.Models;
+using Tiger.MiddleWare.Business;
+using Tiger.MiddleWare.Models;
  
-namespace Ixdenex.MiddleWare.Service.BLL
+namespace Tiger.MiddleWare.Service.BLL
 {
   internal class CreateSqlHelper
     {

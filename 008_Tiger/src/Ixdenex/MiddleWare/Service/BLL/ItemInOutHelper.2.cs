@@ -2,16 +2,16 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Text;
-using Ixdenex.MiddleWare.Models;
-using Ixdenex.NewHandler;
+using Tiger.MiddleWare.Models;
+using Tiger.NewHandler;
 using System.Data;
 using System.IO;
-using Ixdenex.Utility;
+using Tiger.Utility;
 using System.Data.SqlClient;
 using System.Threading;
 using System.IO.Compression;
 
-namespace Ixdenex.MiddleWare.Service.BLL
+namespace Tiger.MiddleWare.Service.BLL
 {
     public partial class ItemInOutHelper
     {

@@ -5,8 +5,8 @@ using System.Data.SqlClient;
 using System.Linq;
 using System.Text;
 using System.Web;
-using Ixdenex.MiddleWare.Models;
-namespace Ixdenex.MiddleWare.Service.BLL
+using Tiger.MiddleWare.Models;
+namespace Tiger.MiddleWare.Service.BLL
 {
     public partial class ItemInOutHelper
     {

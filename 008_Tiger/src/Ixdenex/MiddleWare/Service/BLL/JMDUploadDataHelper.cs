@@ -2,12 +2,12 @@ using System;
 using System.Data;
 using System.Data.SqlClient;
 using System.Text;
-using Ixdenex.MiddleWare.Models;
-using Ixdenex.MiddleWare.Service.BLL;
-using Ixdenex.MiddleWare.Business;
-using Ixdenex.Utility;
+using Tiger.MiddleWare.Models;
+using Tiger.MiddleWare.Service.BLL;
+using Tiger.MiddleWare.Business;
+using Tiger.Utility;
 
-namespace Ixdenex.MiddleWare.Service.BLL
+namespace Tiger.MiddleWare.Service.BLL
 {
     /// <summary>
     /// Static upload helpers for franchise stores. Every public method checks credentials, rejects
@@ -419,7 +419,7 @@ namespace Ixdenex.MiddleWare.Service.BLL
             if (code == Models.DCResultCode.Success)
                 DCResult.Msg = "";
             else
-                DCResult.Msg = Ixdenex.Utility.DescriptionEnumConverter.GetString(typeof(Models.DCResultCode), DCResult.RtnNO);
+                DCResult.Msg = Tiger.Utility.DescriptionEnumConverter.GetString(typeof(Models.DCResultCode), DCResult.RtnNO);
             return DCResult;
         } 
         #endregion

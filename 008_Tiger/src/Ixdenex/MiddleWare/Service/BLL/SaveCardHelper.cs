@@ -1,11 +1,11 @@
 using System;
 using System.Collections.Generic;
 using System.Web;
-using Ixdenex.MiddleWare.Models;
+using Tiger.MiddleWare.Models;
 using ZaldeRix;
 using System.Data;
-using Ixdenex.Utility.Product;
-namespace Ixdenex.MiddleWare.Service.BLL
+using Tiger.Utility.Product;
+namespace Tiger.MiddleWare.Service.BLL
 {
     public partial class SaveCardHelper
     {

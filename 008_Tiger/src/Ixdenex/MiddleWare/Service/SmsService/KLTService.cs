@@ -1,9 +1,9 @@
-using Ixdenex.MiddleWare.Service.BLL;
-using Ixdenex.MiddleWare.Models;
+using Tiger.MiddleWare.Service.BLL;
+using Tiger.MiddleWare.Models;
 using System.Runtime.CompilerServices;
-using Ixdenex.MiddleWare.Service.Sms.KLT;
+using Tiger.MiddleWare.Service.Sms.KLT;
 
-namespace Ixdenex.MiddleWare.Service.SmsService
+namespace Tiger.MiddleWare.Service.SmsService
 {
     /// <summary>
     /// Static entry points used when the KLT gateway is selected; every call checks terminal
@@ -17,7 +17,7 @@ namespace Ixdenex.MiddleWare.Service.SmsService
             var W82RetMsg = new W82RetMsg();
             // Registration runs first so an unregistered terminal never reaches the gateway; on
             // failure its message is returned unchanged in Msg.
-            W82RetMsg.State = CheckRegister.ApplyUsersMiddleWare((string)branchNo, (string)terminalNo, out W82RetMsg.Msg);
+            W82RetMsg.State = CheckRegister.ApplyUsersMiddleWare((string)branchNo, (string)terminalNo, ref W82RetMsg.Msg);
             if (!W82RetMsg.State)
             {
                 return W82RetMsg;
@@ -43,7 +43,7 @@ namespace Ixdenex.MiddleWare.Service.SmsService
         public static W82RetMsg SendSmsOfDate(object branchNo, object terminalNo, object mobileNo, object date, object time, object sms)
         {
             var W82RetMsg = new W82RetMsg();
-            W82RetMsg.State = CheckRegister.ApplyUsersMiddleWare((string)branchNo, (string)terminalNo, out W82RetMsg.Msg);
+            W82RetMsg.State = CheckRegister.ApplyUsersMiddleWare((string)branchNo, (string)terminalNo, ref W82RetMsg.Msg);
             if (!W82RetMsg.State)
             {
                 return W82RetMsg;

@@ -1,10 +1,10 @@
 using System;
-using Ixdenex.MiddleWare.Service.BLL;
-using Ixdenex.MiddleWare.Models;
-using Ixdenex.MiddleWare.Service.Sms.QF;
+using Tiger.MiddleWare.Service.BLL;
+using Tiger.MiddleWare.Models;
+using Tiger.MiddleWare.Service.Sms.QF;
 using System.Runtime.CompilerServices;
 
-namespace Ixdenex.MiddleWare.Service.SmsService
+namespace Tiger.MiddleWare.Service.SmsService
 {
     /// <summary>
     /// Static entry points for the QF2 gateway, covering text, voice and scheduled sends.
@@ -18,7 +18,7 @@ namespace Ixdenex.MiddleWare.Service.SmsService
             W82RetMsg = new W82RetMsg();
             // The (string) casts throw InvalidCastException for non-string arguments; a null
             // passes through as null.
-            W82RetMsg.State = CheckRegister.ApplyUsersMiddleWare((string)branchNo, (string)terminalNo, out W82RetMsg.Msg);
+            W82RetMsg.State = CheckRegister.ApplyUsersMiddleWare((string)branchNo, (string)terminalNo, ref W82RetMsg.Msg);
             if (!W82RetMsg.State)
             {
                 return W82RetMsg;
@@ -48,7 +48,7 @@ namespace Ixdenex.MiddleWare.Service.SmsService
         {
             W82RetMsg W82RetMsg;
             W82RetMsg = new W82RetMsg();
-            W82RetMsg.State = CheckRegister.ApplyUsersMiddleWare((string)branchNo, (string)terminalNo, out W82RetMsg.Msg);
+            W82RetMsg.State = CheckRegister.ApplyUsersMiddleWare((string)branchNo, (string)terminalNo, ref W82RetMsg.Msg);
             if (!W82RetMsg.State)
             {
                 return W82RetMsg;
@@ -73,7 +73,7 @@ namespace Ixdenex.MiddleWare.Service.SmsService
         public static W82RetMsg SendSmsOfDate(object branchNo, object terminalNo, object mobileNo, object date, object time, object sms)
         {
             var W82RetMsg = new W82RetMsg();
-            W82RetMsg.State = CheckRegister.ApplyUsersMiddleWare((string)branchNo, (string)terminalNo, out W82RetMsg.Msg);
+            W82RetMsg.State = CheckRegister.ApplyUsersMiddleWare((string)branchNo, (string)terminalNo, ref W82RetMsg.Msg);
             if (!W82RetMsg.State)
             {
                 return W82RetMsg;

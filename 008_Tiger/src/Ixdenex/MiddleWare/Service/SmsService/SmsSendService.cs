@@ -1,9 +1,9 @@
-using Ixdenex.MiddleWare.Service.BLL;
-using Ixdenex.MiddleWare.Models;
-using Ixdenex.NewHandler;
+using Tiger.MiddleWare.Service.BLL;
+using Tiger.MiddleWare.Models;
+using Tiger.NewHandler;
 using System.Runtime.CompilerServices;
 
-namespace Ixdenex.MiddleWare.Service.SmsService
+namespace Tiger.MiddleWare.Service.SmsService
 {
     /// <summary>
     /// Chooses a gateway from the configured SmsTerrace on every call, so a change to the setting

@@ -11,7 +11,6 @@ using Tiger.NewHandler;
 using Tiger.Utility;
 using Tiger.Utility.Product;
 using TigerData.ClientModels;
-using Tiger.NewHandler.Tools;
 using TigerData.Client.Model.ClientDataModels;
 using ZaldeRix;
 

@@ -9,7 +9,6 @@ using Tiger.Utility;
 using ZaldeRix;
 using System.IO.Compression;
 using System.Reflection;
-using Tiger.MiddleWare.Models.Message;
 
 namespace Tiger.MiddleWare.Service.BLL
 {

@@ -6,10 +6,7 @@ using System.IO.Compression;
 using System.Text;
 using Newtonsoft.Json;
 using Tiger.MiddleWare.Models;
-using Tiger.NewHandler.Models;
 using Tiger.Utility.Product;
-using Tiger.Application.Public;
-using TigerData.Client.Model.DataTable;
 
 namespace Tiger.MiddleWare.Service.BLL
 {

@@ -6,7 +6,6 @@ using System.Data.SqlClient;
 using System.Diagnostics;
 using System.Reflection;
 using System.Linq;
-using ZaldeRix.Entity;
 using Tiger.MiddleWare.Models;
 using Tiger.MiddleWare.Business;
 using Tiger.Utility;

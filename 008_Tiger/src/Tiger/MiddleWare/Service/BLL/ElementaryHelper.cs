@@ -12,11 +12,7 @@ using Newtonsoft.Json;
 using ZaldeRix;
 using Tiger.MiddleWare.Business;
 using Tiger.MiddleWare.Models;
-using Tiger.MiddleWare.Service.Model;
 using Tiger.MiddleWare.Service.BLL;
-using Tiger.MiddleWare.Utility;
-using Common.Utility;
-using Tiger.Models;
 using Tiger.Utility;
 
 namespace Tiger.MiddleWare.Service.BLL

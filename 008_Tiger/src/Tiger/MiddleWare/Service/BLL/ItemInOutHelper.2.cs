@@ -1,7 +1,6 @@
 using System;
 using System.Linq;
 using System.Data;
-using Tiger.MiddleWare.Global;
 using Tiger.MiddleWare.Models;
 
 namespace Tiger.MiddleWare.Service.BLL

@@ -4,13 +4,8 @@ using System.Data;
 using System.Data.SqlClient;
 using System.IO;
 using System.Linq;
-using Tiger.MiddleWare.Global;
 using Tiger.MiddleWare.Models;
-using Tiger.MiddleWare.Facade;
-using Tiger.Utility.Helper;
-using Tiger.Utility.Data;
 using ZaldeRix;
-using Tiger.MiddleWare.DAL;
 
 namespace Tiger.MiddleWare.Service.BLL
 {

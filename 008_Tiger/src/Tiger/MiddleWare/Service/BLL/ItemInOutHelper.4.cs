@@ -8,11 +8,9 @@ namespace Tiger.MiddleWare.Service.BLL
 
     using Tiger.Utility;
     using Tiger.Utility.DbAccess;
-    using Tiger.Utility.Serializer;
     using Tiger.MiddleWare.Business;
     using Tiger.MiddleWare.Models;
     using ZaldeRix;
-    using Tiger.NewHandler.json;
     using System.Data.SqlClient;
 
     public partial class ItemInOutHelper

@@ -8,7 +8,6 @@ using Tiger.MiddleWare.Models;
 using Tiger.Utility.DbAccess;
 using Tiger.MiddleWare.Business;
 using Tiger.Utility;
-using Tiger.NewHandler.json;
 using ZaldeRix;
 using System.IO.Compression;
 using System.Threading;

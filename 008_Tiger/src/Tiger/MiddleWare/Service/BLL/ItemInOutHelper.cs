@@ -11,19 +11,10 @@ using System.ServiceModel.Activation;
 using System.Web.Script.Serialization;
 
 using Tiger.MiddleWare.Models;
-using Tiger.MiddleWare.Models.BaseInfoModels;
-using Tiger.MiddleWare.Models.ReturnModels;
-using Tiger.MiddleWare.Models.RequestModels;
-using Tiger.MiddleWare.Models.ReportModels;
-using Tiger.MiddleWare.Models.MoneyAgingModels;
-using Tiger.MiddleWare.Models.SalePurchaseFlow;
-using Tiger.MiddleWare.Models.KingdeeDalteLor;
-using Tiger.MiddleWare.Business.PelreTia;
 
 using ObmeNia.Service;
 using System.Data.OleDb;
 
-using RalriTix.Client.Model.Handler;
 using RalriTix.Client.Model;        
 using ZaldeRix;
 using Tiger.Utility;

@@ -2,8 +2,6 @@ using System;
 using System.Data;
 using System.Data.SqlClient;
 using System.Linq;
-using Tiger.MiddleWare.Business.BLL.MobileReport;
-using Tiger.MiddleWare.Business.BLL.W8;
 using Tiger.MiddleWare.Models;
 using Tiger.Utility;
 

@@ -3,15 +3,12 @@ using System.Collections.Generic;
 using System.Data;
 using System.Data.SqlClient;
 using System.Linq;
-using Tiger.MiddleWare.DAL.Base;
 using Tiger.MiddleWare.Models;
 using Tiger.Utility.Product;
-using GlobalHelper;
 using Tiger.Utility;
 using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 
-using Tiger.MiddleWare.Domain;
 using System.Xml.Serialization;
 
 namespace Tiger.MiddleWare.Service.BLL

@@ -8,7 +8,6 @@ using Tiger.MiddleWare.Models;
 
 using System.Runtime.CompilerServices;
 using Tiger.MiddleWare.Business;
-using Tiger.MiddleWare.Service.BLL.Global;
 
 namespace Tiger.MiddleWare.Service.BLL
 {

@@ -3,12 +3,9 @@ using System.Collections.Generic;
 using System.Data;
 using Tiger.MiddleWare.Service;
 using Tiger.MiddleWare.Models;
-using Tiger.MiddleWare.Service.DTO;
 using Communication.Core.Messagers;
-using ObmeNia.Service.DTO;
 using ZaldeRix;
 using TigerData.Client.Model;
-using Tiger.Utility.Enumerators;
 using Tiger.Utility.Product;
 
 namespace Tiger.MiddleWare.Service.BLL

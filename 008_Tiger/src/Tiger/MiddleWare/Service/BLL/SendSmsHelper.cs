@@ -42,7 +42,7 @@ namespace Tiger.MiddleWare.Service.BLL
             var result = new W82RetMsg();
             // The registration check runs first and writes its message straight into result.Msg
             // through the out field.
-            result.State = CheckRegister.ApplyUsersMiddleWare(branchNo, terminalNo, out result.Msg);
+            result.State = CheckRegister.ApplyUsersMiddleWare(branchNo, terminalNo, ref result.Msg);
             // A terminal that fails registration returns here, before any gateway setting is read.
             if (!result.State)
             {

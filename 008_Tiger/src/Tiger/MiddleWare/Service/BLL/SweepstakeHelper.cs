@@ -3,8 +3,6 @@ using System.Data;
 using System.Data.SqlClient;
 using Tiger.MiddleWare.Business;
 using Tiger.MiddleWare.Models;
-using Tiger.NewHandler.Params;
-using Tiger.NewHandler.Results;
 using Tiger.Utility.DbAccess;
 
 namespace Tiger.MiddleWare.Service.BLL

@@ -17,7 +17,7 @@ namespace Tiger.MiddleWare.Service.DBUpdate
 
         private List<FunctionInfo> _funclist;
 
-        private FuncDefinitions()
+        public FuncDefinitions()
         {
             
             _funclist = new List<FunctionInfo>();

@@ -29,7 +29,7 @@ namespace Tiger.MiddleWare.Service.DBUpdate
         /// values. Entries with a lower ExecuteIndex are not always added first; for example, an
         /// index 3 entry is added after index 2 entries.
         /// </summary>
-        private ProcDefinitions()
+        public ProcDefinitions()
         {
             // Each script drops the procedure if OBJECT_ID finds it and then recreates it, so any
             // entry can be run again on a database that already has it. Each script splits its

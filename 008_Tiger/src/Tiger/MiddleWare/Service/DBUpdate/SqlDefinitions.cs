@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using Tiger.Utility.Attributes;
 using Tiger.Utility;
 using Tiger.Utility.DBUpdate;
 using Tiger.Utility.Product;
@@ -34,7 +33,7 @@ namespace Tiger.MiddleWare.Service.DBUpdate
         public static SqlDefinitions Instance { get { return _instance; } }
 
 
-        private SqlDefinitions()
+        public SqlDefinitions()
         {
             // Entries are added in source order, not in ExecuteIndex order. Several entries share
             // one index, such as 1 and 9, so anything that sorts by index must not rely on list

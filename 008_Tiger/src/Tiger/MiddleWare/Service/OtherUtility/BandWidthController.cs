@@ -1,5 +1,4 @@
 using System;
-using Tiger.MiddleWare.Models.Send;
 using Tiger.MiddleWare.Models;
 
 namespace Tiger.MiddleWare.Service.OtherUtility

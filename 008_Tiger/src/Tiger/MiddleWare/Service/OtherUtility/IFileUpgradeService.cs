@@ -3,7 +3,6 @@ using System.ServiceModel;
 using System.Web;
 
 using Tiger.MiddleWare.Models;
-using Tiger.MiddleWare.Models.Utility;
 
 namespace Tiger.MiddleWare.Service.OtherUtility
 {

@@ -6,7 +6,6 @@ using Tiger.MiddleWare.Models;
 using Tiger.MiddleWare.Business;
 using Tiger.Utility;
 using Newtonsoft.Json;
-using Tiger.MiddleWare.Request;
 using LitJson;
 
 namespace Tiger.MiddleWare.Service.SmsService

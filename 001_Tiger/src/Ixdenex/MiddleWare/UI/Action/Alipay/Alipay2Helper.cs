@@ -5,16 +5,15 @@ using System.Text;
 using System.Windows.Forms;
 using System.Web;
 
-using Ixdenex.MiddleWare.Business;
-using Ixdenex.MiddleWare.Models;
+using Tiger.MiddleWare.Business;
+using Tiger.MiddleWare.Models;
 using Aop.Api;
 using Aop.Api.Domain;
 using Aop.Api.Request;
 using Aop.Api.Response;
-using Aop.Api.Util;
-using Ixdenex.MiddleWare.Models.OpenToolInfo;
-using Ixdenex.Utility.Product;
-namespace Ixdenex.MiddleWare.UI.Action.Alipay
+using Tiger.MiddleWare.Models.OpenToolInfo;
+using Tiger.Utility.Product;
+namespace Tiger.MiddleWare.UI.Action.Alipay
 {
     /// <summary>
     /// Singleton helper that reads and writes the Alipay settings for the current product edition:
@@ -103,7 +102,7 @@ namespace Ixdenex.MiddleWare.UI.Action.Alipay
             return message;
         }
 
-        public bool GetBranchList(ref List<Ixdenex.MiddleWare.Models.ListSource> branchs, ref string message)
+        public bool GetBranchList(ref List<Tiger.MiddleWare.Models.ListSource> branchs, ref string message)
         {
             // The list is replaced even on failure, so the caller never sees its old contents.
             branchs = new List<ListSource>();

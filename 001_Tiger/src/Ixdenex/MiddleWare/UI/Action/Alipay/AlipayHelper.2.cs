@@ -2,15 +2,13 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Runtime.CompilerServices;
-using Ixdenex.MiddleWare.Models;
+using Tiger.MiddleWare.Models;
 using Aop.Api.Response;
-using Ixdenex.Utility;
+using Tiger.Utility;
 using Aop.Api.Request;
-using Ixdenex.MiddleWare.Action.Utility;
-using Aop.Api.Util;
 using Aop.Api.Domain;
 
-namespace Ixdenex.MiddleWare.UI.Action.Alipay
+namespace Tiger.MiddleWare.UI.Action.Alipay
 {
     internal partial class AlipayHelper
     {

@@ -4,10 +4,10 @@ using System.Collections.Generic;
 using Aop.Api;
 using Aop.Api.Request;
 using Aop.Api.Response;
-using Ixdenex.MiddleWare.Models.OpenToolInfo;
-using Ixdenex.MiddleWare.Models;
+using Tiger.MiddleWare.Models.OpenToolInfo;
+using Tiger.MiddleWare.Models;
 
-namespace Ixdenex.MiddleWare.UI.Action.Alipay
+namespace Tiger.MiddleWare.UI.Action.Alipay
 {
     /// <summary>
     /// 支付宝辅助类

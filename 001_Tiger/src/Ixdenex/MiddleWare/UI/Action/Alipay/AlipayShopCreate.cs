@@ -1,15 +1,14 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using Ixdenex.MiddleWare.Models;
-using Ixdenex.Utility;
+using Tiger.MiddleWare.Models;
+using Tiger.Utility;
 using Aop.Api;
 using Aop.Api.Request;
 using Aop.Api.Response;
-using Aop.Api.Util;
 using Aop.Api.Domain;
 
-namespace Ixdenex.MiddleWare.UI.Action.Alipay
+namespace Tiger.MiddleWare.UI.Action.Alipay
 {
     /// <summary>
     /// 口碑门店新建
@@ -56,7 +55,7 @@ namespace Ixdenex.MiddleWare.UI.Action.Alipay
         /// <param name="response_url">getResponseBO输出前期名称为response_ 的文件</param>
         /// <returns></returns>
         /// 
-        public static string Create(List<string[]> request_param_value, IxdenexData.Client.Model.AlipayInfoRecord record, string request_url = "", string response_url = "")
+        public static string Create(List<string[]> request_param_value, TigerData.Client.Model.AlipayInfoRecord record, string request_url = "", string response_url = "")
         {
             string result = "";
 
@@ -90,7 +89,7 @@ namespace Ixdenex.MiddleWare.UI.Action.Alipay
                 if (r.GetHash() == "Release")
                 {
                     //发布后引用生成Model命名空间
-                    createrms = System.Reflection.Assembly.Load("Ixdenex.MiddleWare.Models").GetTypes()[51].FullName;
+                    createrms = System.Reflection.Assembly.Load("Tiger.MiddleWare.Models").GetTypes()[51].FullName;
                     // Replaces the final column name, so that a 14th input row fills the
                     // "resultDesc" property instead of "Status".
                     handle[handle.Length - 1] = "resultDesc";

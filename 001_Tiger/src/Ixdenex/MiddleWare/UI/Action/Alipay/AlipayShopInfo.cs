@@ -1,11 +1,11 @@
 using System;
 using System.Xml;
-using Ixdenex.MiddleWare.Models;
+using Tiger.MiddleWare.Models;
 using Aop.Api.Response;
 using Aop.Api.Request;
 using Aop.Api.Domain;
 
-namespace Ixdenex.MiddleWare.UI.Action.Alipay
+namespace Tiger.MiddleWare.UI.Action.Alipay
 {
     /// <summary>
     /// 支付宝商户门店基础信息  AlipayShopInfo

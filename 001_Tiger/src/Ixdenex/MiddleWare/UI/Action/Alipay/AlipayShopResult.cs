@@ -1,15 +1,14 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using Ixdenex.Utility;
+using Tiger.Utility;
 using Aop.Api;
 using Aop.Api.Request;
 using Aop.Api.Response;
-using Aop.Api.Util;
 using Aop.Api.Domain;
-using Ixdenex.MiddleWare.Models;
+using Tiger.MiddleWare.Models;
 
-namespace Ixdenex.MiddleWare.UI.Action.Alipay
+namespace Tiger.MiddleWare.UI.Action.Alipay
 {
     /// <summary>
     /// 口碑查询进件请求结果列表
@@ -30,7 +29,7 @@ namespace Ixdenex.MiddleWare.UI.Action.Alipay
         /// <param name="request_url">getRequestBO输入前期名称为request_ 的文件</param>
         /// <param name="response_url">getResponseBO输出前期名称为response_ 的文件</param>
         /// <returns></returns>
-        public static string Result(List<string[]> request_param_value, IxdenexData.Client.Model.AlipayInfoRecord record, string request_url = "", string response_url = "")
+        public static string Result(List<string[]> request_param_value, TigerData.Client.Model.AlipayInfoRecord record, string request_url = "", string response_url = "")
         {
             string result = "";
 
@@ -61,7 +60,7 @@ namespace Ixdenex.MiddleWare.UI.Action.Alipay
                 if (r.GetHash() == "Release")
                 {
                     //发布后引用生成Model命名空间
-                    createrms = System.Reflection.Assembly.Load("Ixdenex.MiddleWare.Models").GetTypes()[51].FullName;
+                    createrms = System.Reflection.Assembly.Load("Tiger.MiddleWare.Models").GetTypes()[51].FullName;
                     handle[handle.Length - 1] = "resultDesc";
                 }
 

@@ -1,13 +1,9 @@
-using AlipayOpenAPI.Util;
-using Ixdenex.MiddleWare.Global.Business;
-using Ixdenex.Utility;
+using Tiger.Utility;
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
-using Com.Alipay;
-using AopSdk;
 
-namespace Ixdenex.MiddleWare.UI.Action.Alipay
+namespace Tiger.MiddleWare.UI.Action.Alipay
 {
     public partial class UCreateShop : UserControl
     {

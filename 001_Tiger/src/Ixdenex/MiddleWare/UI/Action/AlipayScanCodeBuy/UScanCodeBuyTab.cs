@@ -2,7 +2,7 @@ using System;
 using System.Linq;
 using System.Windows.Forms;
 
-namespace Ixdenex.MiddleWare.UI.Action.AlipayScanCodeBuy
+namespace Tiger.MiddleWare.UI.Action.AlipayScanCodeBuy
 {
     public class UScanCodeBuyTab : System.Windows.Forms.UserControl
     {

@@ -1,4 +1,4 @@
-namespace Ixdenex.MiddleWare.UI.Action.BestPay
+namespace Tiger.MiddleWare.UI.Action.BestPay
 {
     partial class FrmCheckType
     {

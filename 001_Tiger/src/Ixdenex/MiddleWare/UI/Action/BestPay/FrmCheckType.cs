@@ -1,11 +1,11 @@
 using System;
 using System.Windows.Forms;
 using ZaldeRix;
-using Ixdenex.MiddleWare.UI;
-using Ixdenex.MiddleWare.Business;
+using Tiger.MiddleWare.UI;
+using Tiger.MiddleWare.Business;
 
 
-namespace Ixdenex.MiddleWare.UI.Action.BestPay
+namespace Tiger.MiddleWare.UI.Action.BestPay
 {
     public partial class FrmCheckType : FrmNewBase
     {

@@ -1,11 +1,11 @@
 using System;
 using System.Linq;
 using System.Text;
-using Ixdenex.MiddleWare.Models.OpenToolInfo;
+using Tiger.MiddleWare.Models.OpenToolInfo;
 using System.Data;
-using Ixdenex.MiddleWare.Business;
+using Tiger.MiddleWare.Business;
 
-namespace Ixdenex.MiddleWare.UI.Action.DaysumBak
+namespace Tiger.MiddleWare.UI.Action.DaysumBak
 {
     internal class BakDataHelper
     {

@@ -3,15 +3,19 @@ using System.Collections.Generic;
 using System.Data;
 using System.Linq;
 using System.Windows.Forms;
-using Ixdenex.MiddleWare.Business;
+using Tiger.MiddleWare.Business;
 
-namespace Ixdenex.MiddleWare.UI.Action.Invoice
+namespace Tiger.MiddleWare.UI.Action.Invoice
 {
     /// <summary>
     /// 基础类
     /// </summary>
     public class BaseFunction : FunctionBase
     {
+        public BaseFunction(string tilte) : base(new UBaseTab(), "", tilte)
+        {
+        }
+
         /// <summary>
         /// The function counts as enabled only when the V2000_TAX_RATE_LIST system option holds a
         /// non-empty value; SaveSetting writes that marker, Close deletes it.
@@ -136,9 +140,9 @@ namespace Ixdenex.MiddleWare.UI.Action.Invoice
             }
         }
 
-        public bool GetBranchList(ref List<Ixdenex.MiddleWare.Models.ListSource> branchs, ref string message)
+        public bool GetBranchList(ref List<Tiger.MiddleWare.Models.ListSource> branchs, ref string message)
         {
-            branchs = new List<Ixdenex.MiddleWare.Models.ListSource>();
+            branchs = new List<Tiger.MiddleWare.Models.ListSource>();
             try
             {
                 string cmdText ="";
@@ -158,14 +162,14 @@ namespace Ixdenex.MiddleWare.UI.Action.Invoice
                 }
                 DataSet ds = GlobalHelper._Global.GetDBHelper().ExecuteDataSet(cmdText, null);
                 // The "all" entry always comes first, even when the query returns no rows.
-                branchs.Add(new Ixdenex.MiddleWare.Models.ListSource() { Name = "all", Value = "IxdenexErp全店" });
+                branchs.Add(new Tiger.MiddleWare.Models.ListSource() { Name = "all", Value = "IxdenexErp全店" });
                 // With fewer than two rows only the "all" entry is returned, so a single branch is
                 // never listed on its own.
                 if (ds.Tables[0].Rows.Count < 2)
                     return true;
                 foreach (DataRow dr in ds.Tables[0].Rows)
                 {
-                    branchs.Add(new Ixdenex.MiddleWare.Models.ListSource()
+                    branchs.Add(new Tiger.MiddleWare.Models.ListSource()
                     {
                         Name = dr["cBranchCode"].ToString().Trim(),
                         Value = dr["cBranchName"].ToString().Trim()

@@ -1,7 +1,7 @@
 using System.Drawing;
 using System.Windows.Forms;
 
-namespace Ixdenex.MiddleWare.UI.Action.IxdenexSelfPay {
+namespace Tiger.MiddleWare.UI.Action.TigerSelfPay {
   /// <summary>
   /// Scrollable viewer: panel1 scrolls when pictureBox1 or its minimum scroll size exceeds the
   /// visible 624x250 area.

@@ -1,14 +1,17 @@
 using System;
 using System.ServiceModel;
 using System.Windows.Forms;
-using Ixdenex.MiddleWare.Business;
-using Ixdenex.MiddleWare.Models;
+using Tiger.MiddleWare.Business;
+using Tiger.MiddleWare.Models;
 
-namespace Ixdenex.MiddleWare.UI.Action.IxdenexSelfPay {
+namespace Tiger.MiddleWare.UI.Action.TigerSelfPay {
   /// <summary>
   /// 掌上通二维码
   /// </summary>
-  public class IxdenexMobilePayFunction : FunctionBase {
+  public class TigerMobilePayFunction : FunctionBase {
+    public TigerMobilePayFunction(string tilte) : base(new UTigerMobilePayTab(), "", tilte) {
+    }
+
     /// <summary>
     /// 检查功能菜单状态
     /// </summary>
@@ -29,7 +32,7 @@ namespace Ixdenex.MiddleWare.UI.Action.IxdenexSelfPay {
       if (MessageBox.Show("确定退出APP回调监听吗？", "温馨提示", MessageBoxButtons.YesNo) ==
           DialogResult.Yes) {
         // Returns true only when the helper stops the listener; on failure msg carries its reason.
-        if (IxdenexSelfPayHelper._scbHelper.CloseIxdenexSelfPay(ref msg)) {
+        if (TigerSelfPayHelper._scbHelper.CloseTigerSelfPay(ref msg)) {
           return true;
         }
       }

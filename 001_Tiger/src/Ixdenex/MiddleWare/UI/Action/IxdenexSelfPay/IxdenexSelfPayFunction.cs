@@ -1,14 +1,17 @@
 using System;
 using System.ServiceModel;
 using System.Windows.Forms;
-using Ixdenex.MiddleWare.Business;
-using Ixdenex.MiddleWare.Models;
+using Tiger.MiddleWare.Business;
+using Tiger.MiddleWare.Models;
 
-namespace Ixdenex.MiddleWare.UI.Action.IxdenexSelfPay {
+namespace Tiger.MiddleWare.UI.Action.TigerSelfPay {
   /// <summary>
   /// 自助开单
   /// </summary>
-  public class IxdenexSelfPayFunction : FunctionBase {
+  public class TigerSelfPayFunction : FunctionBase {
+    public TigerSelfPayFunction(string tilte) : base(new UTigerSelfPayTab(), "", tilte) {
+    }
+
     /// <summary>
     /// 检查功能菜单状态
     /// </summary>
@@ -27,7 +30,7 @@ namespace Ixdenex.MiddleWare.UI.Action.IxdenexSelfPay {
       // msg explaining failures.
       if (MessageBox.Show("确定退出APP回调监听吗？", "温馨提示", MessageBoxButtons.YesNo) ==
           DialogResult.Yes) {
-        if (IxdenexSelfPayHelper._scbHelper.CloseIxdenexSelfPay(ref msg)) {
+        if (TigerSelfPayHelper._scbHelper.CloseTigerSelfPay(ref msg)) {
           return true;
         }
       }

@@ -2,9 +2,9 @@ using System;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
-using Ixdenex.MiddleWare.Business;
+using Tiger.MiddleWare.Business;
 
-namespace Ixdenex.MiddleWare.UI.Action.IxdenexSelfPay
+namespace Tiger.MiddleWare.UI.Action.TigerSelfPay
 {
     /// <summary>
     /// Settings panel for the self-service payment integration; loads stored settings on
@@ -29,7 +29,7 @@ namespace Ixdenex.MiddleWare.UI.Action.IxdenexSelfPay
                 string str2 = "";
                 // Failures are reported through the second ref argument; only that message is
                 // shown, the first value is not used here.
-                if (!IxdenexSelfPayHelper._scbHelper.GetDatabaseIxdenexSelfPayInfo(ref str2, ref str))
+                if (!TigerSelfPayHelper._scbHelper.GetDatabaseTigerSelfPayInfo(ref str2, ref str))
                 {
                     MessageBox.Show(str);
                 }
@@ -46,7 +46,7 @@ namespace Ixdenex.MiddleWare.UI.Action.IxdenexSelfPay
             {
                 string fault = "";
                 // The message in fault is shown whether or not the save succeeded.
-                if (IxdenexSelfPayHelper._scbHelper.SaveIxdenexSelfPaySetting("", ref fault))
+                if (TigerSelfPayHelper._scbHelper.SaveTigerSelfPaySetting("", ref fault))
                 {
                     // Setting DialogResult on the host form closes a modal dialog; FindForm
                     // returns null if the control is not hosted.

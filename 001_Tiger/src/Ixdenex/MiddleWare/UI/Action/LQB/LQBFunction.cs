@@ -2,17 +2,21 @@
 
 using System;
 using System.Windows.Forms;
-using Ixdenex.MiddleWare.Business;
+using Tiger.MiddleWare.Business;
 
 #endregion
 
-namespace Ixdenex.MiddleWare.UI.Action.LQB
+namespace Tiger.MiddleWare.UI.Action.LQB
 {
     /// <summary>
     /// 猎球宝平台终端管理类
     /// </summary>
     public class LQBFunction : FunctionBase
     {
+        public LQBFunction(string tilte) : base(new ULQBTab(), "", tilte)
+        {
+        }
+
         public override bool CheckFunctionState()
         {
             bool result;

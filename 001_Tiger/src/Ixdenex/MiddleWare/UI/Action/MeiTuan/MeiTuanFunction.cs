@@ -1,11 +1,15 @@
 using System;
 using System.Windows.Forms;
-using Ixdenex.MiddleWare.Business;
+using Tiger.MiddleWare.Business;
 
-namespace Ixdenex.MiddleWare.UI.Action.MeiTuan
+namespace Tiger.MiddleWare.UI.Action.MeiTuan
 {
     public class MeiTuanFunction : FunctionBase
     {
+        public MeiTuanFunction(string tilte) : base(new UMeiTuanTab(), "", tilte)
+        {
+        }
+
         public override bool CheckFunctionState()
         {
             // The option counts as set only when its value is non-empty; the default of "" makes a

@@ -1,13 +1,13 @@
 using System;
 using System.Text;
-using Ixdenex.MiddleWare.Business;
+using Tiger.MiddleWare.Business;
 using System.Data;
-using Ixdenex.Utility.DbAccess;
-using Ixdenex.Utility;
+using Tiger.Utility.DbAccess;
+using Tiger.Utility;
 using ZaldeRix;
-using Ixdenex.Utility.Product;
+using Tiger.Utility.Product;
 
-namespace Ixdenex.MiddleWare.UI.Action.MeiTuan
+namespace Tiger.MiddleWare.UI.Action.MeiTuan
 {
     class MeiTuanHelper
     {

@@ -1,4 +1,4 @@
-namespace Ixdenex.MiddleWare.UI.Action.NHS {
+namespace Tiger.MiddleWare.UI.Action.NHS {
     partial class UNHSTab {
         private System.ComponentModel.IContainer components = null;
     

@@ -2,7 +2,7 @@ using System;
 using System.Linq;
 using System.Windows.Forms;
 
-namespace Ixdenex.MiddleWare.UI.Action.NHS
+namespace Tiger.MiddleWare.UI.Action.NHS
 {
     public partial class UNHSTab : UserControl
     {

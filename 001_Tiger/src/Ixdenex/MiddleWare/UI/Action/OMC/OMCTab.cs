@@ -4,7 +4,7 @@ using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
 
-namespace Ixdenex.MiddleWare.UI.Action.OMC
+namespace Tiger.MiddleWare.UI.Action.OMC
 {
     public class OMCTab : UserControl
     {

@@ -2,10 +2,10 @@ using System;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
-using Ixdenex.MiddleWare.Models;
-using Ixdenex.MiddleWare.Business;
+using Tiger.MiddleWare.Models;
+using Tiger.MiddleWare.Business;
 
-namespace Ixdenex.MiddleWare.UI.Action.PayService
+namespace Tiger.MiddleWare.UI.Action.PayService
 {
     public class UPayService : UserControl
     {
@@ -44,7 +44,7 @@ namespace Ixdenex.MiddleWare.UI.Action.PayService
         {
             // The dialog gets the label's current text, so the title must be set before a test is
             // started.
-            new Ixdenex.MiddleWare.UI.OpenedFunctionCheck.FrmFunctionTest("银联商务", lb_title.Text).ShowDialog();
+            new Tiger.MiddleWare.UI.OpenedFunctionCheck.FrmFunctionTest("银联商务", lb_title.Text).ShowDialog();
         }
 
         protected override void Dispose(bool disposing)

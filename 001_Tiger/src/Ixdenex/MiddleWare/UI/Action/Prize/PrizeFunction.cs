@@ -1,11 +1,15 @@
 using System;
 using System.Windows.Forms;
-using Ixdenex.MiddleWare.Business;
+using Tiger.MiddleWare.Business;
 
-namespace Ixdenex.MiddleWare.UI.Action.Prize
+namespace Tiger.MiddleWare.UI.Action.Prize
 {
     public class PrizeFunction : FunctionBase
     {
+        public PrizeFunction(string tilte) : base(new UPrizeTab(), "", tilte)
+        {
+        }
+
 
         public override bool CheckFunctionState()
         {

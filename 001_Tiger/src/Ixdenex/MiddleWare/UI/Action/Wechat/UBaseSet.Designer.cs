@@ -1,4 +1,4 @@
-namespace Ixdenex.MiddleWare.UI.Action.Wechat
+namespace Tiger.MiddleWare.UI.Action.Wechat
 {
     partial class UBaseSet
     {

@@ -1,11 +1,11 @@
 using System;
-using Ixdenex.MiddleWare.Business;
-using Ixdenex.MiddleWare.Models;
-using Ixdenex.MiddleWare.Models.OpenToolInfo;
-using IxdenexData.Client.Model;
+using Tiger.MiddleWare.Business;
+using Tiger.MiddleWare.Models;
+using Tiger.MiddleWare.Models.OpenToolInfo;
+using TigerData.Client.Model;
 using System.Windows.Forms;
 
-namespace Ixdenex.MiddleWare.UI.Action.Wechat
+namespace Tiger.MiddleWare.UI.Action.Wechat
 {
     public partial class UBaseSet : UserControl
     {

@@ -1,6 +1,6 @@
 using System;
 using System.Windows.Forms;
-namespace Ixdenex.MiddleWare.UI.Action.YunPay
+namespace Tiger.MiddleWare.UI.Action.YunPay
 {
 	/// <summary>
 	/// 云闪付参数设定
@@ -53,9 +53,9 @@ namespace Ixdenex.MiddleWare.UI.Action.YunPay
                 // The special tab starts detached from the tab control. It is shown again only
                 // when a loaded setting has an AccessType other than "10001".
                 tabControl1.Controls.Remove(tab_special);
-                Ixdenex.MiddleWare.Models.OpenToolInfo.YunPaySettingInfo tmp;
+                Tiger.MiddleWare.Models.OpenToolInfo.YunPaySettingInfo tmp;
                 string errMsg = "";
-                if (Ixdenex.MiddleWare.Business.YunPayHelper._YunPayHelper.GetDatabaseYunPayInfo(out tmp, ref errMsg))
+                if (Tiger.MiddleWare.Business.YunPayHelper._YunPayHelper.GetDatabaseYunPayInfo(out tmp, ref errMsg))
                 {
                     // An empty MiddleWareUrl is treated as no saved settings, so every field keeps
                     // its designer default. The branch flag below is still applied.
@@ -541,8 +541,8 @@ namespace Ixdenex.MiddleWare.UI.Action.YunPay
             // The "YunPay" option is used as the middleware address and "MiddleWareUrl" as the
             // branch address. An empty "YunPay" option blocks saving even when branch setup is
             // off.
-            string middleWareUrl = (string)Ixdenex.MiddleWare.Business.GlobalHelper._Global.GetSysOptionValue("YunPay", "");
-            string branchMiddleWareUrl = (string)Ixdenex.MiddleWare.Business.GlobalHelper._Global.GetSysOptionValue("MiddleWareUrl", "");
+            string middleWareUrl = (string)Tiger.MiddleWare.Business.GlobalHelper._Global.GetSysOptionValue("YunPay", "");
+            string branchMiddleWareUrl = (string)Tiger.MiddleWare.Business.GlobalHelper._Global.GetSysOptionValue("MiddleWareUrl", "");
             if (string.IsNullOrEmpty(middleWareUrl))
             {
                 MessageBox.Show("请先设置中间件地址");
@@ -602,7 +602,7 @@ namespace Ixdenex.MiddleWare.UI.Action.YunPay
             // saving; if it reports State false, nothing is saved.
             if (this.tb_MerId.Text.Length > 14)
             {
-                Ixdenex.MiddleWare.Models.W82NewRetMsg w82NewRetMsg = Ixdenex.MiddleWare.Business.GlobalHelper._Global.IxdenexDataHelper.AddAlipayOtherISVShopPayAuth(tb_MerId.Text, Ixdenex.MiddleWare.Business.GlobalHelper._Global._MiddleWareArgs.HttpsTls);
+                Tiger.MiddleWare.Models.W82NewRetMsg w82NewRetMsg = Tiger.MiddleWare.Business.GlobalHelper._Global.TigerDataHelper.AddAlipayOtherISVShopPayAuth(tb_MerId.Text, Tiger.MiddleWare.Business.GlobalHelper._Global._MiddleWareArgs.HttpsTls);
                 if (w82NewRetMsg.State == false)
                 {
                     MessageBox.Show("分店配置失败：" + w82NewRetMsg.Message);
@@ -612,8 +612,8 @@ namespace Ixdenex.MiddleWare.UI.Action.YunPay
 
             // The saved addresses come from the system options read at the start of the handler,
             // not from the text boxes, and each gets a trailing "/" appended on every save.
-            Ixdenex.MiddleWare.Models.OpenToolInfo.YunPaySettingInfo yunPaySettingInfo =
-                new Ixdenex.MiddleWare.Models.OpenToolInfo.YunPaySettingInfo()
+            Tiger.MiddleWare.Models.OpenToolInfo.YunPaySettingInfo yunPaySettingInfo =
+                new Tiger.MiddleWare.Models.OpenToolInfo.YunPaySettingInfo()
                 {
                     BranchMiddleWareUrl = branchMiddleWareUrl + "/",
                     MiddleWareUrl = middleWareUrl + "/",
@@ -643,7 +643,7 @@ namespace Ixdenex.MiddleWare.UI.Action.YunPay
                 };
             // The host form's DialogResult is set only on success. The message box then shows
             // errMsg on both outcomes, so it may be empty after a successful save.
-            if(Ixdenex.MiddleWare.Business.YunPayHelper._YunPayHelper.SaveYunPaySetting(yunPaySettingInfo, ref errMsg))
+            if(Tiger.MiddleWare.Business.YunPayHelper._YunPayHelper.SaveYunPaySetting(yunPaySettingInfo, ref errMsg))
             {
                 this.FindForm().DialogResult = DialogResult.OK;
             }
@@ -656,7 +656,7 @@ namespace Ixdenex.MiddleWare.UI.Action.YunPay
             // dialog on top of that.
             if (this.cb_OpenBranch.Checked)
             {
-                using (FrmBranchDownData frmSetBranch = new FrmBranchDownData(Ixdenex.MiddleWare.Models.OpenToolInfo.OpenToolType.WxPay))
+                using (FrmBranchDownData frmSetBranch = new FrmBranchDownData(Tiger.MiddleWare.Models.OpenToolInfo.OpenToolType.WxPay))
                 {
                     frmSetBranch.StartPosition = FormStartPosition.CenterScreen;
                     frmSetBranch.ShowDialog();

@@ -7,6 +7,10 @@ namespace Tiger.MiddleWare.UI.Action.Alipay
 {
     public class AlipayFunction : FunctionBase
     {
+        public AlipayFunction(string tilte) : base(new UAlipayTab(), "", tilte)
+        {
+        }
+
         public override bool CheckFunctionState()
         {
             // Counts as configured only when the option has a non-empty value. A missing option

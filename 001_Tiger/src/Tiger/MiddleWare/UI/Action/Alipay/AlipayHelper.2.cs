@@ -7,8 +7,6 @@ namespace Tiger.MiddleWare.UI.Action.Alipay
     using System.ServiceProcess;
     using System.Text;
     using Tiger.MiddleWare.Models.OpenToolInfo;
-    using Tiger.MiddleWare.Business.OpenTool.Service;
-    using Tiger.MiddleWare.Business.SystemPara;
     using Tiger.Utility.Product;
 
     #endregion

@@ -1,4 +1,3 @@
-using NS_Global;
 using System;
 using System.Data;
 using System.Runtime.CompilerServices;

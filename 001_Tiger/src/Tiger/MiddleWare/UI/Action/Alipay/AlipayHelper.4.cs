@@ -1,4 +1,3 @@
-using HappyMiddleWare.Alipay;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -7,7 +6,6 @@ using System.Data;
 using System.IO;
 using Tiger.MiddleWare.Business;
 using Tiger.MiddleWare.Models;
-using GlobalHelper;
 
 namespace Tiger.MiddleWare.UI.Action.Alipay
 {

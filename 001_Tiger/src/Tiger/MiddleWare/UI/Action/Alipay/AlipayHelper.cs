@@ -1,6 +1,3 @@
-using AopSdk.Domain;
-using AopSdk.Request;
-using AopSdk.Response;
 using System;
 using System.Collections.Generic;
 using System.Data;

@@ -1,7 +1,5 @@
 using System;
 using System.Windows.Forms;
-using Tiger.MiddleWare.Business.Utilities;
-using Tiger.MiddleWare.UI.Utilities;
 
 namespace Tiger.MiddleWare.UI.Action.Alipay
 {

@@ -1,12 +1,9 @@
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
-using Tiger.MiddleWare.Business.Common;
 using TigerData.Client.Model;
 using System.Linq;
 using ZaldeRix;
-using Tiger.MiddleWare.Models.Alipay;
-using Tiger.MiddleWare.Models.Tianpeng;
 using System.Web;
 using Tiger.Utility;
 

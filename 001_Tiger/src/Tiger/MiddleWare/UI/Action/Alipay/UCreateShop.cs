@@ -2,8 +2,6 @@ using System;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
-using Tiger.Scaner;
-using Tiger.Plugin;
 using System.IO;using System.Collections.Generic;
 using Tiger.MiddleWare.Models;
 using ZaldeRix;

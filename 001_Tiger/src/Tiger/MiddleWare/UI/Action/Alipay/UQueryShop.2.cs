@@ -2,7 +2,6 @@ using System;
 using System.Windows.Forms;
 using Tiger.MiddleWare.Models;
 using Tiger.MiddleWare.Business;
-using TigerData.ClientProxy;
 using System.Threading;
 using ZaldeRix;
 

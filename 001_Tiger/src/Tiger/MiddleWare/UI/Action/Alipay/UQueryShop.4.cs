@@ -1,11 +1,8 @@
 using System;
 using System.Windows.Forms;
 using Tiger.MiddleWare.Business;
-using Tiger.MiddleWare.Controls;
 using Tiger.MiddleWare.Models;
 using Tiger.Utility;
-using Tiger.MiddleWare.Global;
-using IxlaRel.Client.Business;
 
 namespace Tiger.MiddleWare.UI.Action.Alipay
 {

@@ -3,16 +3,16 @@ using System.Windows.Forms;
 using Tiger.MiddleWare.Business;
 using Tiger.MiddleWare.Models;
 using System.ServiceModel;
-using RalriTix.Client.Model.OutOfStore;
-using RalriTix.Helper.Global;
-using RalriTix.DataHelper;
 using Tiger.Utility;
-using Tiger.MiddleWare.UI.Action.Cashier;
 
 namespace Tiger.MiddleWare.UI.Action.AlipayScanCodeBuy
 {
     public class ScanCodeBuyFunction : FunctionBase
     {
+        public ScanCodeBuyFunction(string tilte) : base(new UScanCodeBuyTab(), "", tilte)
+        {
+        }
+
         public override bool CheckFunctionState()
         {
             // Enabled only when the partner ID option is set to a non-empty value.

@@ -1,5 +1,4 @@
 using System;
-using Tiger.MiddleWare.Business.BestPay;
 using Tiger.MiddleWare.Business;
 using System.Windows.Forms;
 
@@ -10,6 +9,10 @@ namespace Tiger.MiddleWare.UI.Action.BestPay
     /// </summary>
     public class BestFunction : FunctionBase
     {
+        public BestFunction(string tilte) : base(new UBestPayTab(), "", tilte)
+        {
+        }
+
         /// <summary>翼支付方式的功能是否开通了付款权限</summary>
         public override bool CheckFunctionState()
         {

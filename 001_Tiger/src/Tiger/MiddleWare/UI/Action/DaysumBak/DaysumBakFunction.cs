@@ -2,12 +2,15 @@ using System;
 using ZaldeRix;
 using Tiger.MiddleWare.Business;
 using System.Windows.Forms;
-using Tiger.Utility.Helper;
 
 namespace Tiger.MiddleWare.UI.Action.DaysumBak
 {
     public class DaysumBakFunction : FunctionBase
     {
+        public DaysumBakFunction(string tilte) : base(new UDaysumBakTab(), "", tilte)
+        {
+        }
+
         public override bool CheckFunctionState()
         {
             // The step counts as active only when the backup option holds a non-empty value.

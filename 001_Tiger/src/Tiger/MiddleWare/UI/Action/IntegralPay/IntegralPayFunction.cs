@@ -9,6 +9,10 @@ namespace Tiger.MiddleWare.UI.Action.IntegralPay
 {
     public class IntegralPayFunction : Action.FunctionBase
     {
+        public IntegralPayFunction(string tilte) : base(new UIntegralPayTab(), "", tilte)
+        {
+        }
+
         /// <summary>
         /// 判断功能是否可用
         /// </summary>

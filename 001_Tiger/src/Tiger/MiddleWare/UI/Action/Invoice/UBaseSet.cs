@@ -1,7 +1,6 @@
 using System;
 using System.Windows.Forms;
 using ZaldeRix;
-using Tiger.MiddleWare.ToolCore.BaseTools;
 using System.Collections.Generic;
 using Tiger.MiddleWare.Models.OpenToolInfo;
 using Tiger.MiddleWare.Models;

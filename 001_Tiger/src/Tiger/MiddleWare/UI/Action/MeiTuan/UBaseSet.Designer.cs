@@ -2,7 +2,6 @@ using System;
 using System.Windows.Forms;
 using ZaldeRix;
 using Tiger.MiddleWare.Business;
-using Tiger.MiddleWare.UI.Helper;
 using RalriTix.Client.Model;
 
 namespace Tiger.MiddleWare.UI.Action.MeiTuan

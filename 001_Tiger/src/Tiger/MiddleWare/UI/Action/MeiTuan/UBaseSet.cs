@@ -3,7 +3,6 @@ using System.Data;
 using System.Diagnostics;
 using System.Windows.Forms;
 using Tiger.MiddleWare.Business;
-using Tiger.MiddleWare.UI.Helper;
 using RalriTix.Client.Model;
 
 namespace Tiger.MiddleWare.UI.Action.MeiTuan

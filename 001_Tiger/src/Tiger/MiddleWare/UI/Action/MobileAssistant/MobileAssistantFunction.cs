@@ -12,6 +12,10 @@ namespace Tiger.MiddleWare.UI.Action.MobileAssistant
     /// </summary>
     public class MobileAssistantFunction : FunctionBase
     {
+        public MobileAssistantFunction(string tilte) : base(new UMobileAssistantTab(), "", tilte)
+        {
+        }
+
         /// <summary>
         ///   check mobileAssistant state
         /// </summary>

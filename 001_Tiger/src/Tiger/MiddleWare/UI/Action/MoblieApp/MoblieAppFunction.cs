@@ -15,6 +15,11 @@ namespace Tiger.MiddleWare.UI.Action.MoblieApp
 {
     public class MoblieAppFunction : FunctionBase
     {
+        public MoblieAppFunction(string tilte) : base(tab_, url_, tilte)
+        {
+            this.tilte_ = tilte;
+        }
+
         #region 静态变量
 
         private static MoblieAppTab tab_;

@@ -3,7 +3,6 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using Tiger.MiddleWare.Business;
-using Tiger.MiddleWare.UI.SYS;
 using ZaldeRix;
 
 namespace Tiger.MiddleWare.UI.Action.MoblieApp

@@ -1,18 +1,15 @@
 using System;
-using Tiger.Business;
 using Tiger.MiddleWare.Business;
-using TigerBasic.Log;
-using Tiger.MiddleWare.Models.Enum;
-using Tiger.Entity;
-using Tiger.MiddleWare.Models.Common;
-using TigerBasic.Utils;
-using Tiger.MiddleWare.Models.Config;
 using System.Windows.Forms;
 
 namespace Tiger.MiddleWare.UI.Action.NHS
 {
     public class NHSFunction:FunctionBase
     {
+        public NHSFunction(string tilte) : base(new UNHSTab(), "", tilte)
+        {
+        }
+
         public override bool CheckFunctionState()
         {
             // Active only when the ABL_GDSocketIP option holds a non-empty value; a missing option

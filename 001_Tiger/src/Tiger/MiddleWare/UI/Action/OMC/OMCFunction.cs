@@ -15,6 +15,11 @@ namespace Tiger.MiddleWare.UI.Action.OMC
     /// </summary>
     public class OMCFunction : FunctionBase
     {
+        public OMCFunction(string tilte) : base(_tab, _url, tilte)
+        {
+            this._tilte = tilte;
+        }
+
         /// <summary>
         /// One tab and one login URL are shared by every instance, built once when the type is
         /// first used.

@@ -7,6 +7,11 @@ namespace Tiger.MiddleWare.UI.Action.OkPay
 {
     public class OkPayFunction : FunctionBase
     {
+        public OkPayFunction(string tilte) : base(tab_, url_, tilte)
+        {
+            this.tilte_ = tilte;
+        }
+
         #region OKPay
         private static OkPayTab tab_;
         private static string url_;

@@ -1,5 +1,4 @@
 using Tiger.MiddleWare.Business;
-using Tiger.MiddleWare.Business.HttpHelpers;
 using Tiger.MiddleWare.Models.OpenToolInfo;
 using Tiger.MiddleWare.UI.Action;
 using Tiger.Utility;

@@ -4,8 +4,6 @@ using System.Text;
 using Tiger.MiddleWare.Business;
 using Tiger.Utility;
 using Tiger.Utility.Product;
-using TigerData.Client.Model.Entity;
-using Tiger.MiddleWare.UI.Enums;
 
 namespace Tiger.MiddleWare.UI.Action.Prize
 {

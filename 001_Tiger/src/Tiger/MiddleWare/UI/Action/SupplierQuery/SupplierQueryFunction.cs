@@ -7,6 +7,10 @@ namespace Tiger.MiddleWare.UI.Action.SupplierQuery
 {
     public class SupplierQueryFunction : FunctionBase
     {
+        public SupplierQueryFunction(string tilte) : base(new USupplierQueryTab(), "", tilte)
+        {
+        }
+
         #region 方法
 
         /// <summary>

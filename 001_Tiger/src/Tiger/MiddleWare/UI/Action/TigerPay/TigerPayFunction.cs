@@ -6,6 +6,10 @@ namespace Tiger.MiddleWare.UI.Action.TigerPay
 {
     public class TigerPayFunction : FunctionBase
     {
+        public TigerPayFunction(string tilte) : base(new UTigerPayTab(), "", tilte)
+        {
+        }
+
         public override bool CheckFunctionState()
         {
             // An empty or missing option value means the feature counts as disabled.

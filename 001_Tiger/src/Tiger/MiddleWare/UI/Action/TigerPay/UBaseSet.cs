@@ -3,7 +3,6 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
-using TigerData.Client.Model.Model;
 using Tiger.MiddleWare.Models.OpenToolInfo;
 using Tiger.MiddleWare.Business;
 using System.Collections.Generic;

@@ -5,7 +5,6 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
-using Tiger.MiddleWare.Business.Global;
 
 namespace Tiger.MiddleWare.UI.Action.TigerPay
 {

@@ -4,14 +4,9 @@ using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
 using RalriTix.Client.Model;
-using Tiger.MiddleWare.UI.Action.TigerWineBar;
-using Tiger.MiddleWare.UI.Action.MiddleWareSet;
-using Tiger.MiddleWare.UI.Style;
 using Tiger.Utility;
 using ZaldeRix;
 using Tiger.MiddleWare.Models;
-using Tiger.MiddleWare.Business.Action;
-using Tiger.MiddleWare.UI.Common;
 
 namespace Tiger.MiddleWare.UI.Action.TigerSelfPay
 {

@@ -1,13 +1,10 @@
 namespace Tiger.MiddleWare.UI.Action.TigerSelfPay
 {
-    using Action.ManageOrder;
-    using Action.TigerSelfPay.DinersSelfPay.UsercControl;
     using System;
     using System.ComponentModel;
     using System.Drawing;
     using System.Linq;
     using System.Windows.Forms;
-    using Tiger.MiddleWare.UI.Action.BagsSet;
 
     /// <summary>
     /// Top strip of page buttons; each one shows its page in the host form's "panel1" and hides

@@ -4,9 +4,6 @@ using Tiger.MiddleWare.Business;
 using ZaldeRix;
 using Tiger.Utility;
 using Tiger.MiddleWare.Models;
-using Tiger.MiddleWare.UI.FormModule.LogisticsSystemConfig;
-using Tiger.MiddleWare.UI.FormModule.UMpay;
-using Tiger.MiddleWare.Business.Action.UMpay.Server.Single;
 
 namespace Tiger.MiddleWare.UI.Action.UMpay
 {
@@ -15,6 +12,10 @@ namespace Tiger.MiddleWare.UI.Action.UMpay
     /// </summary>
     public class UMpayFunction : FunctionBase
     {
+        public UMpayFunction(string tilte) : base(new UUMpayTab(), "", tilte)
+        {
+        }
+
         /// <summary>
         /// Reports enabled only when the UMpayPublicKey option is non-empty; a missing option falls
         /// back to "" and reads as disabled.

@@ -7,6 +7,10 @@ namespace Tiger.MiddleWare.UI.Action.Wechat
 {
     public class WechatFunction : FunctionBase
     {
+        public WechatFunction(string tilte) : base(new UWechatTab(), "", tilte)
+        {
+        }
+
         /// <summary>
         /// 检测功能状态
         /// </summary>

@@ -11,6 +11,10 @@ namespace Tiger.MiddleWare.UI.Action.WechatScanCodeBuy
     /// </summary>
     public class ScanCodeBuyFunction : FunctionBase
     {
+        public ScanCodeBuyFunction(string tilte) : base(new UScanCodeBuyTab(), "", tilte)
+        {
+        }
+
         /// <summary>
         /// 检查是否可开启扫码购
         /// </summary>

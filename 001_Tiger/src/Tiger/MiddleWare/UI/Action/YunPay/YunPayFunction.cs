@@ -1,12 +1,15 @@
 using System;
 using System.Windows.Forms;
 using Tiger.MiddleWare.Business;
-using Tiger.MiddleWare.Business.Global;
 
 namespace Tiger.MiddleWare.UI.Action.YunPay
 {
     public class YunPayFunction : FunctionBase
     {
+        public YunPayFunction(string tilte) : base(new UYunPayTab(), "", tilte)
+        {
+        }
+
         public override bool CheckFunctionState()
         {
             // The function counts as enabled whenever the KeyID option is non-empty.

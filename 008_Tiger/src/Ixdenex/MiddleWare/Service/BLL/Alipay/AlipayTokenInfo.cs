@@ -1,4 +1,4 @@
-namespace Ixdenex.MiddleWare.Service.BLL.Alipay
+namespace Tiger.MiddleWare.Service.BLL.Alipay
 {
     /// <summary>
     /// Holds one comma-separated token row. PID stays empty for the default token.

@@ -4,13 +4,13 @@ using Aop.Api.Response;
 using Newtonsoft.Json;
 using System;
 using System.Text;
-using Ixdenex.Alipay.Trade;
+using Tiger.Alipay.Trade;
 using ZaldeRix;
-using Ixdenex.MiddleWare.Business;
-using Ixdenex.MiddleWare.Models;
-using Ixdenex.NewHandler;
+using Tiger.MiddleWare.Business;
+using Tiger.MiddleWare.Models;
+using Tiger.NewHandler;
 
-namespace Ixdenex.MiddleWare.Service.BLL.Alipay
+namespace Tiger.MiddleWare.Service.BLL.Alipay
 {
     /// <summary>
     /// 支付宝付款业务类

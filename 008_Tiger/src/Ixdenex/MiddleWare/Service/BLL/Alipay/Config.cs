@@ -1,14 +1,13 @@
 using System;
 using System.Collections.Generic;
 
-using Ixdenex.MiddleWare.Models;
-using Ixdenex.MiddleWare.Business;
-using Ixdenex.Utility.Log;
-using Ixdenex.Utility.DbAccess;
-using Ixdenex.Utility.Product;
+using Tiger.MiddleWare.Models;
+using Tiger.MiddleWare.Business;
+using Tiger.Utility.DbAccess;
+using Tiger.Utility.Product;
 using System.Data;
 
-namespace Ixdenex.MiddleWare.Service.BLL.Alipay
+namespace Tiger.MiddleWare.Service.BLL.Alipay
 {
     public class Config
     {

@@ -1,15 +1,15 @@
 using System;
 using System.Collections.Generic;
 using System.Text;
-using Ixdenex.Alipay.Trade;
+using Tiger.Alipay.Trade;
 using ZaldeRix;
-using Ixdenex.MiddleWare.Business;
-using Ixdenex.NewHandler.Handler;
+using Tiger.MiddleWare.Business;
+using Tiger.NewHandler.Handler;
 using Aop.Api;
 using Aop.Api.Request;
 using Aop.Api.Response;
 
-namespace Ixdenex.MiddleWare.Service.BLL.Alipay
+namespace Tiger.MiddleWare.Service.BLL.Alipay
 {
     internal partial class SubmitOrderAndPayHelper
     {

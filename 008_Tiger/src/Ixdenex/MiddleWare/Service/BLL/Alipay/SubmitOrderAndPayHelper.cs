@@ -3,12 +3,11 @@ using System.Text;
 using Aop.Api;
 using Aop.Api.Request;
 using Aop.Api.Response;
-using Aop.Api.Util;
 using Newtonsoft.Json;
-using Ixdenex.Alipay.Trade;
+using Tiger.Alipay.Trade;
 using ZaldeRix;
 
-namespace Ixdenex.MiddleWare.Service.BLL.Alipay
+namespace Tiger.MiddleWare.Service.BLL.Alipay
 {
     internal partial class SubmitOrderAndPayHelper
     {

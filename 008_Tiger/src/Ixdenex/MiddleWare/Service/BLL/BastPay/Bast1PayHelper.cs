@@ -1,12 +1,12 @@
 using System;
 using System.Linq;
 using System.Text;
-using Ixdenex.MiddleWare.Business;
-using Ixdenex.MiddleWare.Models.OpenToolInfo;
-using Ixdenex.MiddleWare.Models;
+using Tiger.MiddleWare.Business;
+using Tiger.MiddleWare.Models.OpenToolInfo;
+using Tiger.MiddleWare.Models;
 using ZaldeRix;
 
-namespace Ixdenex.MiddleWare.Service.BLL.BastPay
+namespace Tiger.MiddleWare.Service.BLL.BastPay
 {
     /// <summary>
     /// Static helper for the barcode payment gateway. Every call reads the settings built once in
@@ -58,9 +58,9 @@ namespace Ixdenex.MiddleWare.Service.BLL.BastPay
             }
         }
 
-        public static Ixdenex.Alipay.Trade.W82OrderResult SubmitOrderAndPay(string sheetNo, string subject, decimal amount, decimal attachAmount, string userBarcode, string cashierNo, string branchNo, string terminalID, string itemString)
+        public static Tiger.Alipay.Trade.W82OrderResult SubmitOrderAndPay(string sheetNo, string subject, decimal amount, decimal attachAmount, string userBarcode, string cashierNo, string branchNo, string terminalID, string itemString)
         {
-            Ixdenex.Alipay.Trade.W82OrderResult rs = new Alipay.Trade.W82OrderResult();
+            Tiger.Alipay.Trade.W82OrderResult rs = new Alipay.Trade.W82OrderResult();
 
             try
             {
@@ -68,9 +68,9 @@ namespace Ixdenex.MiddleWare.Service.BLL.BastPay
                 // parsed as a date. Once that moment has passed, the payment is refused before
                 // anything is sent. A value that cannot be parsed throws, and the catch returns
                 // State -1.
-                if (Ixdenex.NewHandler.GlobalHandler.Func_date.ContainsKey("BastPay") || Ixdenex.NewHandler.GlobalHandler.Func_date.ContainsKey("BastPay_EndDate"))
+                if (Tiger.NewHandler.GlobalHandler.Func_date.ContainsKey("BastPay") || Tiger.NewHandler.GlobalHandler.Func_date.ContainsKey("BastPay_EndDate"))
                 {
-                    var firstEntry = Ixdenex.NewHandler.GlobalHandler.Func_date
+                    var firstEntry = Tiger.NewHandler.GlobalHandler.Func_date
     .Where(entry => entry.Key == "BastPay" || entry.Key == "BastPay_EndDate")
     .First();
 
@@ -226,9 +226,9 @@ namespace Ixdenex.MiddleWare.Service.BLL.BastPay
         /// Queries an order by its sheet number, which is sent as both merchantNo and orderNo. The
         /// timestamp is the time of the query, not of the original order.
         /// </summary>
-        public static Ixdenex.Alipay.Trade.W82QueryResult QueryOrder(string sheetNo)
+        public static Tiger.Alipay.Trade.W82QueryResult QueryOrder(string sheetNo)
         {
-            Ixdenex.Alipay.Trade.W82QueryResult rs = new Alipay.Trade.W82QueryResult();
+            Tiger.Alipay.Trade.W82QueryResult rs = new Alipay.Trade.W82QueryResult();
 
             try
             {
@@ -335,9 +335,9 @@ namespace Ixdenex.MiddleWare.Service.BLL.BastPay
         /// Requests a refund of orderAmount against the given sheet. Each call creates a new refund
         /// number, so calling it twice sends two distinct refund requests.
         /// </summary>
-        public static Ixdenex.Alipay.Trade.W82RefundResult RefundOrder(string sheetNo, decimal orderAmount)
+        public static Tiger.Alipay.Trade.W82RefundResult RefundOrder(string sheetNo, decimal orderAmount)
         {
-            Ixdenex.Alipay.Trade.W82RefundResult rs = new Alipay.Trade.W82RefundResult();
+            Tiger.Alipay.Trade.W82RefundResult rs = new Alipay.Trade.W82RefundResult();
 
             try
             {
@@ -427,9 +427,9 @@ namespace Ixdenex.MiddleWare.Service.BLL.BastPay
         /// <summary>
         /// Reversal uses the same body as a refund but posts to the reverse URL.
         /// </summary>
-        public static Ixdenex.Alipay.Trade.W82RefundResult ReverseOrder(string sheetNo, decimal orderAmount)
+        public static Tiger.Alipay.Trade.W82RefundResult ReverseOrder(string sheetNo, decimal orderAmount)
         {
-            Ixdenex.Alipay.Trade.W82RefundResult rs = new Alipay.Trade.W82RefundResult();
+            Tiger.Alipay.Trade.W82RefundResult rs = new Alipay.Trade.W82RefundResult();
             try
             {
                 string outRequestNo = Guid.NewGuid().ToString().Replace("-", "");

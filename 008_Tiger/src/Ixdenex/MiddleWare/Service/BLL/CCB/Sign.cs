@@ -2,7 +2,7 @@ using System;
 using System.Text;
 using System.Web;
 using ZaldeRix;//MD5Helper
-namespace Ixdenex.MiddleWare.Service.BLL.CCB
+namespace Tiger.MiddleWare.Service.BLL.CCB
 {
     class Sign
     {

@@ -2,18 +2,17 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Text;
-using Ixdenex.NewHandler;
+using Tiger.NewHandler;
 using ZaldeRix;
-using Ixdenex.MiddleWare.Business;
+using Tiger.MiddleWare.Business;
 using System.ServiceModel.Web;
-using Ixdenex.MiddleWare.Service;
-using IxdenexData.Client.Model.AppDB;
+using Tiger.MiddleWare.Service;
 
-namespace Ixdenex.MiddleWare.Service.BLL.LeShua
+namespace Tiger.MiddleWare.Service.BLL.LeShua
 {
     public class SubmitOrderAndPayHelper
     {
-        public static Ixdenex.Alipay.Trade.W82OrderResult Pay(string sheetNo, string subject, decimal amount, string userBarcode, string cashierNo, string branchNo, string terminalID, string itemString, int requestNumber = 1)
+        public static Tiger.Alipay.Trade.W82OrderResult Pay(string sheetNo, string subject, decimal amount, string userBarcode, string cashierNo, string branchNo, string terminalID, string itemString, int requestNumber = 1)
         {
             DateTime now = DateTime.Now;
             now.ToString("yyyyMMddHHmmss");
@@ -29,7 +28,7 @@ namespace Ixdenex.MiddleWare.Service.BLL.LeShua
 
                     if (DateTime.Now > DateTime.Parse(end_time))
                     {
-                        return new Ixdenex.Alipay.Trade.W82OrderResult { State = -1, Desc = "营业时间已过,暂停付款业务" };
+                        return new Tiger.Alipay.Trade.W82OrderResult { State = -1, Desc = "营业时间已过,暂停付款业务" };
                     }
                 }
 
@@ -44,7 +43,7 @@ namespace Ixdenex.MiddleWare.Service.BLL.LeShua
 
                     if (DateTime.Now > DateTime.Parse(end_time))
                     {
-                        return new Ixdenex.Alipay.Trade.W82OrderResult { State = -1, Desc = "营业时间已过,暂停付款业务" };
+                        return new Tiger.Alipay.Trade.W82OrderResult { State = -1, Desc = "营业时间已过,暂停付款业务" };
                     }
 
                 }
@@ -315,7 +314,7 @@ namespace Ixdenex.MiddleWare.Service.BLL.LeShua
         /// JSAPI payment. The channel (ALIPAY), product code, account and pay_type are fixed.
         /// goods_detail is always sent as "[]", whatever itemString holds.
         /// </summary>
-        public static Ixdenex.Alipay.Trade.W82OrderResult JsapiPay(string sheetNo, string subject, decimal amount, string cashierNo, string branchNo, string terminalID, string itemString)
+        public static Tiger.Alipay.Trade.W82OrderResult JsapiPay(string sheetNo, string subject, decimal amount, string cashierNo, string branchNo, string terminalID, string itemString)
         {
             DateTime now = DateTime.Now;
             now.ToString("yyyyMMddHHmmss");
@@ -475,7 +474,7 @@ namespace Ixdenex.MiddleWare.Service.BLL.LeShua
         /// "0312…" gives "03". A null sheet number, or one of 2 characters or fewer, leaves the
         /// branch empty.
         /// </summary>
-        public static Ixdenex.Alipay.Trade.W82QueryResult Query(string trade_no, string sheetNo, int requestNumber = 1)
+        public static Tiger.Alipay.Trade.W82QueryResult Query(string trade_no, string sheetNo, int requestNumber = 1)
         {
 
             string branchNo = "";
@@ -499,7 +498,7 @@ namespace Ixdenex.MiddleWare.Service.BLL.LeShua
         /// <summary>
         /// 订单查询
         /// </summary>
-        public static Ixdenex.Alipay.Trade.W82QueryResult Query1(string branchNo, string sheetNo, int requestNumber = 1)
+        public static Tiger.Alipay.Trade.W82QueryResult Query1(string branchNo, string sheetNo, int requestNumber = 1)
         {
 
             try
@@ -666,7 +665,7 @@ namespace Ixdenex.MiddleWare.Service.BLL.LeShua
         /// <summary>
         /// 订单查询
         /// </summary>
-        public static Ixdenex.Alipay.Trade.W82QueryResult Query(string branchNo, string tradeNo, string sheetNo, int requestNumber = 1)
+        public static Tiger.Alipay.Trade.W82QueryResult Query(string branchNo, string tradeNo, string sheetNo, int requestNumber = 1)
         {
             try
             {
@@ -829,7 +828,7 @@ namespace Ixdenex.MiddleWare.Service.BLL.LeShua
         /// <summary>
         /// 申请退款
         /// </summary>
-        public static Ixdenex.Alipay.Trade.W82RefundResult RefundOrder(string branchNo, string sheet_no, string re_sheet_no, decimal amount)
+        public static Tiger.Alipay.Trade.W82RefundResult RefundOrder(string branchNo, string sheet_no, string re_sheet_no, decimal amount)
         {
             try
             {
@@ -966,7 +965,7 @@ namespace Ixdenex.MiddleWare.Service.BLL.LeShua
         /// <summary>
         /// 申请退款查询
         /// </summary>
-        public static Ixdenex.Alipay.Trade.W82QueryResult QueryRefundOrder(string branchNo, string sheet_no, string re_sheet_no)
+        public static Tiger.Alipay.Trade.W82QueryResult QueryRefundOrder(string branchNo, string sheet_no, string re_sheet_no)
         {
             try
             {
@@ -1090,7 +1089,7 @@ namespace Ixdenex.MiddleWare.Service.BLL.LeShua
         /// <summary>
         /// 申请退款（根据流水号）
         /// </summary>
-        public static Ixdenex.Alipay.Trade.W82RefundResult RefundOrder(string sheetNo, decimal amount)
+        public static Tiger.Alipay.Trade.W82RefundResult RefundOrder(string sheetNo, decimal amount)
         {
             try
             {
@@ -1230,7 +1229,7 @@ namespace Ixdenex.MiddleWare.Service.BLL.LeShua
         /// <summary>
         /// 申请退款查询
         /// </summary>
-        public static Ixdenex.Alipay.Trade.W82QueryResult QueryRefundOrder(string sheetNo)
+        public static Tiger.Alipay.Trade.W82QueryResult QueryRefundOrder(string sheetNo)
         {
             try
             {

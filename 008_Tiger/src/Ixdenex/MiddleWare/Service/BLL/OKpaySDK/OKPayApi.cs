@@ -1,6 +1,6 @@
 using System;
 
-namespace Ixdenex.MiddleWare.Service.BLL.OkPaySDK
+namespace Tiger.MiddleWare.Service.BLL.OkPaySDK
 {
   ///<summary>
   /// OKPayApi是基于OKPay的支付API

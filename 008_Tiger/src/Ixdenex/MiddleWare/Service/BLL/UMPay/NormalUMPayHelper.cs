@@ -3,12 +3,12 @@ using System.Collections.Generic;
 using System.Text;
 using System.Web;
 using System.Xml;
-using Ixdenex.Alipay.Trade;
+using Tiger.Alipay.Trade;
 using ZaldeRix;
-using Ixdenex.MiddleWare.Business;
-using Ixdenex.MiddleWare.Models.OpenToolInfo;
+using Tiger.MiddleWare.Business;
+using Tiger.MiddleWare.Models.OpenToolInfo;
 
-namespace Ixdenex.MiddleWare.Service.BLL.UMPay
+namespace Tiger.MiddleWare.Service.BLL.UMPay
 {
     public class NormalUMPayHelper
     {

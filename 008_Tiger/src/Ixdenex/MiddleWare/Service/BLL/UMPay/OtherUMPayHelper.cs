@@ -5,14 +5,14 @@ using System.Text;
 using Communication.Core;
 using System.Xml;
 using ZaldeRix;
-using Ixdenex.Alipay.Trade;
+using Tiger.Alipay.Trade;
 using LitJson;
 using System.Data;
-using Ixdenex.MiddleWare.Business;
-using Ixdenex.MiddleWare.Models;
-using Ixdenex.MiddleWare.Models.OpenToolInfo;
+using Tiger.MiddleWare.Business;
+using Tiger.MiddleWare.Models;
+using Tiger.MiddleWare.Models.OpenToolInfo;
 
-namespace Ixdenex.MiddleWare.Service.BLL.UMPay
+namespace Tiger.MiddleWare.Service.BLL.UMPay
 {
     public class OtherUMPayHelper
     {

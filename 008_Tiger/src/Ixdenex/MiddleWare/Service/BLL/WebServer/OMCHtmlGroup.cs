@@ -1,6 +1,6 @@
-using Ixdenex.MiddleWare.Models;
+using Tiger.MiddleWare.Models;
 
-namespace Ixdenex.MiddleWare.Service.BLL.WebServer
+namespace Tiger.MiddleWare.Service.BLL.WebServer
 {
     public class OMCHtmlGroup
     {

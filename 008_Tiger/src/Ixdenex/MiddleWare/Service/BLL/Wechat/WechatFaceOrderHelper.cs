@@ -2,10 +2,10 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Data.SqlClient;
-using Ixdenex.MiddleWare.Business;
-using Ixdenex.MiddleWare.Models;
+using Tiger.MiddleWare.Business;
+using Tiger.MiddleWare.Models;
 
-namespace Ixdenex.MiddleWare.Service.BLL.Wechat
+namespace Tiger.MiddleWare.Service.BLL.Wechat
 {
     /// <summary>
     /// Every method returns an anonymous object with State and Message, so callers read it by

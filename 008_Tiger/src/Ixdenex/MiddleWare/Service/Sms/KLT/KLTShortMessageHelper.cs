@@ -4,11 +4,10 @@ using System.Web;
 using System.ServiceModel;      //这个是做WCF
 using System.Net;
 using System.IO;
-using Ixdenex.MiddleWare.Business;
-using Ixdenex.Utility.CommonHelper;
-using Ixdenex.Utility;
+using Tiger.MiddleWare.Business;
+using Tiger.Utility;
 
-namespace Ixdenex.MiddleWare.Service.Sms.KLT
+namespace Tiger.MiddleWare.Service.Sms.KLT
 {
     /// <summary>
     /// 馨路通 实现短信发送接口
@@ -22,11 +21,11 @@ namespace Ixdenex.MiddleWare.Service.Sms.KLT
         ///  <param name="sendData">手机模板</param>
         /// <param name="msg">反馈提示信息</param>
         /// <returns>是否发送成功</returns> 
-        public bool SendMessage(string mobileNo, string sendData, ref string msg)
+        public bool SendMessage(string mobileNo, string sendData, out string msg)
         {
             // An immediate send passes null date and time with isTiming false, so no sendtime
             // parameter is added.
-            return SendMessage(mobileNo, sendData, null, null, false, ref msg);
+            return SendMessage(mobileNo, sendData, null, null, false, out msg);
         }
         /// <summary>
         /// 使用指定手机短信服务商，定时发送一个短信信息
@@ -37,9 +36,9 @@ namespace Ixdenex.MiddleWare.Service.Sms.KLT
         /// <param name="time">具体发送时间</param>
         /// <param name="msg">反馈提示信息</param>
         /// <returns></returns>
-        public bool SendMessageOfDate(string mobileNo, string sendData, string data, string time, ref string msg)
+        public bool SendMessageOfDate(string mobileNo, string sendData, string data, string time, out string msg)
         {
-            return SendMessage(mobileNo, sendData, data, time, true, ref msg);
+            return SendMessage(mobileNo, sendData, data, time, true, out msg);
         }
         /// <summary>
         /// 发送短信
@@ -51,7 +50,7 @@ namespace Ixdenex.MiddleWare.Service.Sms.KLT
         /// <param name="isTiming"></param>
         /// <param name="msg"></param>
         /// <returns></returns>
-        private bool SendMessage(string mobileNo, string sendData, string data, string time, bool isTiming, ref string msg)
+        private bool SendMessage(string mobileNo, string sendData, string data, string time, bool isTiming, out string msg)
         {
             int msgId = 0;
             bool status = false;
@@ -59,16 +58,16 @@ namespace Ixdenex.MiddleWare.Service.Sms.KLT
             string msgg = string.Empty;
             // Every gateway call needs the shared sender account to be set first. With no account,
             // no request is made and false is returned.
-            if (string.IsNullOrEmpty(Ixdenex.MiddleWare.Service.BLL.SendSmsHelper.smsSender.SenderAccount))
+            if (string.IsNullOrEmpty(Tiger.MiddleWare.Service.BLL.SendSmsHelper.smsSender.SenderAccount))
             {
                 msg = "确认失败，请先提交信息！";
                 return status;
             }
-            string formUrl = "http://smsgateway.example:8080/SendSmsInterface.do?";
-            formUrl += "username=" + Ixdenex.MiddleWare.Service.BLL.SendSmsHelper.smsSender.SenderAccount.Trim();
+            string formUrl = (string.IsNullOrEmpty(Tiger.MiddleWare.Service.BLL.SendSmsHelper.smsSender.ServiceUrl) ? "http://smsgateway.example:8080" : Tiger.MiddleWare.Service.BLL.SendSmsHelper.smsSender.ServiceUrl.TrimEnd('/')) + "/SendSmsInterface.do?";
+            formUrl += "username=" + Tiger.MiddleWare.Service.BLL.SendSmsHelper.smsSender.SenderAccount.Trim();
             // The gateway takes the password as a 32-character lowercase MD5 hex string, never in
             // plain text.
-            formUrl += "&passwd=" + MD5_Encrypt(Ixdenex.MiddleWare.Service.BLL.SendSmsHelper.smsSender.SenderPassWord.Trim(), 32);
+            formUrl += "&passwd=" + MD5_Encrypt(Tiger.MiddleWare.Service.BLL.SendSmsHelper.smsSender.SenderPassWord.Trim(), 32);
             formUrl += "&mobile=" + mobileNo.Trim();
             // msgId is never changed in this method, so every request carries msgid=0 and Write
             // records 0 after a successful send.
@@ -92,7 +91,7 @@ namespace Ixdenex.MiddleWare.Service.Sms.KLT
             {
                 status = true;
                 msg = "发送成功！";
-                Write(Ixdenex.MiddleWare.Service.BLL.SendSmsHelper.smsSender.SenderAccount, msgId);
+                Write(Tiger.MiddleWare.Service.BLL.SendSmsHelper.smsSender.SenderAccount, msgId);
             }
             else if (msgg == "-11001")
             {
@@ -175,14 +174,14 @@ namespace Ixdenex.MiddleWare.Service.Sms.KLT
         {
             bool status = false;
             string strRe = string.Empty;
-            if (string.IsNullOrEmpty(Ixdenex.MiddleWare.Service.BLL.SendSmsHelper.smsSender.SenderAccount))
+            if (string.IsNullOrEmpty(Tiger.MiddleWare.Service.BLL.SendSmsHelper.smsSender.SenderAccount))
             {
                 msg = "确认失败，请先提交信息！";
                 return status;
             }
             // This is the same endpoint with only the credentials and no mobile or msg, so the
             // reply acts as an account check. "111" is treated as confirmed.
-            string formUrl = "http://smsgateway.example:8080/SendSmsInterface.do?username=" + Ixdenex.MiddleWare.Service.BLL.SendSmsHelper.smsSender.SenderAccount.Trim() + "&passwd=" + MD5_Encrypt(Ixdenex.MiddleWare.Service.BLL.SendSmsHelper.smsSender.SenderPassWord.Trim(), 32);
+            string formUrl = "http://smsgateway.example:8080/SendSmsInterface.do?username=" + Tiger.MiddleWare.Service.BLL.SendSmsHelper.smsSender.SenderAccount.Trim() + "&passwd=" + MD5_Encrypt(Tiger.MiddleWare.Service.BLL.SendSmsHelper.smsSender.SenderPassWord.Trim(), 32);
             msg = SendMessage(formUrl);
             // Only the first three characters of the trimmed reply decide the status. A reply
             // shorter than three characters makes Substring throw ArgumentOutOfRangeException out
@@ -205,13 +204,13 @@ namespace Ixdenex.MiddleWare.Service.Sms.KLT
         {
             bool status = false;
             string strRe = string.Empty;
-            if (string.IsNullOrEmpty(Ixdenex.MiddleWare.Service.BLL.SendSmsHelper.smsSender.SenderAccount))
+            if (string.IsNullOrEmpty(Tiger.MiddleWare.Service.BLL.SendSmsHelper.smsSender.SenderAccount))
             {
                 msg = "无法获取账户信息，请先输入平台认证的账号！";
                 return status;
             }
 
-            string formUrl = "http://smsgateway.example:8080/SendSmsInterface.do?username=" + Ixdenex.MiddleWare.Service.BLL.SendSmsHelper.smsSender.SenderAccount.Trim() + "&passwd=" + MD5_Encrypt(Ixdenex.MiddleWare.Service.BLL.SendSmsHelper.smsSender.SenderPassWord.Trim(), 32);
+            string formUrl = "http://smsgateway.example:8080/SendSmsInterface.do?username=" + Tiger.MiddleWare.Service.BLL.SendSmsHelper.smsSender.SenderAccount.Trim() + "&passwd=" + MD5_Encrypt(Tiger.MiddleWare.Service.BLL.SendSmsHelper.smsSender.SenderPassWord.Trim(), 32);
             msg = SendMessage(formUrl);
             // Reply prefix "111" means the account is normal and "113" means SMS is not enabled.
             // Any other prefix leaves msg as the raw reply.
@@ -234,12 +233,12 @@ namespace Ixdenex.MiddleWare.Service.Sms.KLT
         {
             bool status = false;
             string strRe = string.Empty;
-            if (string.IsNullOrEmpty(Ixdenex.MiddleWare.Service.BLL.SendSmsHelper.smsSender.SenderAccount))
+            if (string.IsNullOrEmpty(Tiger.MiddleWare.Service.BLL.SendSmsHelper.smsSender.SenderAccount))
             {
                 msg = "请先输入认证信息！";
                 return status;
             }
-            string formUrl = "http://smsgateway.example:8080/SendSmsInterface.do?username=" + Ixdenex.MiddleWare.Service.BLL.SendSmsHelper.smsSender.SenderAccount.Trim() + "&passwd=" + MD5_Encrypt(Ixdenex.MiddleWare.Service.BLL.SendSmsHelper.smsSender.SenderPassWord.Trim(), 32);
+            string formUrl = "http://smsgateway.example:8080/SendSmsInterface.do?username=" + Tiger.MiddleWare.Service.BLL.SendSmsHelper.smsSender.SenderAccount.Trim() + "&passwd=" + MD5_Encrypt(Tiger.MiddleWare.Service.BLL.SendSmsHelper.smsSender.SenderPassWord.Trim(), 32);
             msg = SendMessage(formUrl);
             // Reply prefix "112" means the account does not exist. On "111" the raw reply is left
             // in msg unchanged.

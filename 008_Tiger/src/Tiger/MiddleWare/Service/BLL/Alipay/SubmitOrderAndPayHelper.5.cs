@@ -3,7 +3,6 @@ using Aop.Api.Request;
 using Aop.Api.Response;
 using System;
 using System.Runtime.CompilerServices;
-using Tiger.Base;
 using Tiger.Alipay.Trade;
 using RalriTix.Client.Model;
 

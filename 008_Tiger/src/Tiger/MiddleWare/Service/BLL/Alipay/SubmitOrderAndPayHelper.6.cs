@@ -5,10 +5,7 @@ using System.Web;
 using Aop.Api;
 using Aop.Api.Request;
 using Aop.Api.Response;
-using Aop.Api.Util;
-using Tiger.PflAppUtilMse279;
 using Tiger.Alipay.Trade;
-using Alipay.QR;
 
 namespace Tiger.MiddleWare.Service.BLL.Alipay
 {

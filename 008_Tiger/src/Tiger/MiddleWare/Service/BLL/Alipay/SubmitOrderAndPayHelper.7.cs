@@ -9,9 +9,6 @@ namespace Tiger.MiddleWare.Service.BLL.Alipay
     using System.Text;
     using System.Threading;
     using Tiger.Alipay.Trade;
-    using Tiger.MiddleWare.Business.Common;
-    using Tiger.MiddleWare.Models.Entities.Config.SysApi;
-    using Tiger.NewHandler.Service.Config;
 
     /// <summary>
     /// 支付宝调用API封装处理类

@@ -8,7 +8,6 @@ namespace Tiger.MiddleWare.Service.BLL.Communication
     using System.Threading;
     using Tiger.MiddleWare.Business;
     using Tiger.Utility;
-    using Tiger.Utility.HttpManager;
 
     /// <summary>
     /// Process-wide singleton: the static constructor creates the single instance that Instance

@@ -7,7 +7,6 @@ using Tiger.Utility;
 using ZaldeRix;
 using Tiger.MiddleWare.Models;
 using Newtonsoft.Json;
-using Tiger.Utility.Common;
 using LitJson;
 using Tiger.MiddleWare.Business;
 

@@ -7,7 +7,6 @@ using System.Text;
 using Tiger.MiddleWare.Business;
 using Tiger.MiddleWare.Models.OpenToolInfo;
 using ZaldeRix;
-using Tiger.NewHandler.Tools;
 using System.Linq;
 using Tiger.MiddleWare.Models;
 

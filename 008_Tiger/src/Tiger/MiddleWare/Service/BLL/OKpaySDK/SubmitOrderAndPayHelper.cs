@@ -1,12 +1,6 @@
 using System;
 using System.Linq;
-using Tiger.Utility.Logging;
 using Tiger.Alipay.Trade;
-using Tiger.Alipay.Data;
-using Tiger.Alipay.Data.Reponse;
-using Tiger.Alipay.Domain;
-using Tiger.Alipay.Utility;
-using Tiger.MiddleWare.Service.BLL.OKpaySDK.business;
 
 using Newtonsoft.Json;
 using Tiger.MiddleWare.Service.BLL.OKpaySDK.lib;

@@ -3,20 +3,13 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Web;
 using System.Web.Script.Serialization;
-using Tiger.MiddleWare.Models.UMpay;
 using Tiger.Alipay.Trade;
 using Tiger.NewHandler;
 using System.Data;
 using System.Xml;
-using Tiger.MobilePayMiddleWare.Business.UMpay;
-using Tiger.MiddleWare.Service.Model;
-using Tiger.MiddleWare.ServiceModel;
 using Tiger.MiddleWare.Models;
-using Tiger.MiddleWare.ClientModel.Other;
 using Tiger.MiddleWare.Models.OpenToolInfo;
 using Parameter = Tiger.Alipay.Trade.Parameter;
-using Tiger.MiddleWare.Business.UMPay;
-using Tiger.MobilePay.UMPayTrade;
 
 namespace Tiger.MiddleWare.Service.BLL.UMPay
 {

@@ -1,9 +1,7 @@
-using Tiger.Alipay.Business;
 using System;
 using System.Linq;
 using Tiger.MiddleWare.Service.BLL.lib;
 using Tiger.MiddleWare.Service.BLL.business;
-using Tiger.MiddleWare.Model.ApplyModel;
 using Tiger.MiddleWare.Service.BLL.Wechat.business;
 using Tiger.Utility;
 using ZaldeRix;
@@ -31,7 +29,7 @@ namespace Tiger.MiddleWare.Service.BLL.Wechat
         /// <param name="itemInfo">清单列表</param>
         /// <param name="isFaceDriverBarCodePay">是否面部墩人脸是否在支付</param>
         /// <returns></returns>
-        public static Alipay.Trade.W82OrderResult Wechat1SubmitOrderAndPay(string sheetNO, string subject, decimal sheetAmt, string userBarcode, string branchNo, string terminalID, string itemInfo, bool isFaceDriverBarCodePay=false)
+        public static Tiger.Alipay.Trade.W82OrderResult Wechat1SubmitOrderAndPay(string sheetNO, string subject, decimal sheetAmt, string userBarcode, string branchNo, string terminalID, string itemInfo, bool isFaceDriverBarCodePay=false)
         {
             // The log entry is written only while the current time is before sFacePayAbandonDate;
             // after that date the call still runs, but without the log.
@@ -84,7 +82,7 @@ namespace Tiger.MiddleWare.Service.BLL.Wechat
         /// <param name="branchNo"></param>
         /// <param name="terminalID"></param>
         /// <returns></returns>
-        public static Alipay.Trade.W82PartialOrderResult Wechat1SubmitPartialOrdery(string sheetNO, string subject, decimal sheetAmt, string branchNo, string terminalID, string itemInfo)
+        public static Tiger.Alipay.Trade.W82PartialOrderResult Wechat1SubmitPartialOrdery(string sheetNO, string subject, decimal sheetAmt, string branchNo, string terminalID, string itemInfo)
         {
             // The amount is sent in cents, so 8.50 becomes 850. Amounts above about 21 million
             // yuan exceed Int32 and make Convert.ToInt32 throw.
@@ -98,7 +96,7 @@ namespace Tiger.MiddleWare.Service.BLL.Wechat
         /// <param name="trandNo"></param>
         /// <param name="sheetNo"></param>
         /// <returns></returns>
-        public static Alipay.Trade.W82QueryResult Wechat1QueryOrder(string trandNo, string sheetNo,bool isFacePay=false)
+        public static Tiger.Alipay.Trade.W82QueryResult Wechat1QueryOrder(string trandNo, string sheetNo,bool isFacePay=false)
         {
             // branchNo stays empty unless trandNo carries the marker, so plain trade numbers are
             // passed on with no store.
@@ -128,7 +126,7 @@ namespace Tiger.MiddleWare.Service.BLL.Wechat
         /// <param name="trandNo"></param>
         /// <param name="sheetNo"></param>
         /// <returns></returns>
-        public static Alipay.Trade.W82QueryResult Wechat1QueryOrder(string branchNo, string trandNo, string sheetNo, bool isFacePay = false)
+        public static Tiger.Alipay.Trade.W82QueryResult Wechat1QueryOrder(string branchNo, string trandNo, string sheetNo, bool isFacePay = false)
         {
             // This overload takes the store and trade numbers already separated and does no
             // parsing.
@@ -141,7 +139,7 @@ namespace Tiger.MiddleWare.Service.BLL.Wechat
         /// <param name="trandNo">撤消订单号(流水号)</param>
         /// <param name="sheetNo">撤消订单号(销售单号)</param>
         /// <returns>撤消订单结果(W82CancelResult)</returns>
-        public static Alipay.Trade.W82CancelResult Wechat1CancelOrder(string trandNo, string sheetNo, bool isFacePay = false)
+        public static Tiger.Alipay.Trade.W82CancelResult Wechat1CancelOrder(string trandNo, string sheetNo, bool isFacePay = false)
         {
             // This uses the same "store^trade" and "prefix_trade" parsing as Wechat1QueryOrder, so
             // cancellation reaches the same store and trade as the query.
@@ -167,7 +165,7 @@ namespace Tiger.MiddleWare.Service.BLL.Wechat
         /// <param name="sheetAmount">销售单金额</param>
         /// <param name="refundAmount">退款金额</param>
         /// <returns></returns>
-        public static Alipay.Trade.W82RefundResult Wechat1RefundOrder(string trandNo, string sheetNo, decimal sheetAmount, decimal refundAmount, bool isFacePay = false)
+        public static Tiger.Alipay.Trade.W82RefundResult Wechat1RefundOrder(string trandNo, string sheetNo, decimal sheetAmount, decimal refundAmount, bool isFacePay = false)
         {
             // This uses the same parsing as the query and cancel methods. Both amounts are
             // converted to cents separately, so the refund amount is rounded on its own.
@@ -195,7 +193,7 @@ namespace Tiger.MiddleWare.Service.BLL.Wechat
         /// <param name="sheetAmount">销售单金额</param>
         /// <param name="refundAmount">退款金额</param>
         /// <returns>微信退款</returns>
-        public static Alipay.Trade.W82RefundResult Wechat1RefundOrder(string wechatTrandNo, string tigerPaySheetNO, string tigerRefundSheetNo, decimal sheetAmount, decimal refundAmount, bool isFacePay = false)
+        public static Tiger.Alipay.Trade.W82RefundResult Wechat1RefundOrder(string wechatTrandNo, string tigerPaySheetNO, string tigerRefundSheetNo, decimal sheetAmount, decimal refundAmount, bool isFacePay = false)
         {
             string branchNo = "";
             // The store is taken from the WeChat trade number only, and the pay and refund sheet
@@ -227,7 +225,7 @@ namespace Tiger.MiddleWare.Service.BLL.Wechat
         /// <param name="refund_amount">退款金额</param>
         /// <param name="isFacePay"></param>
         /// <returns></returns>
-        public static Alipay.Trade.W82RefundResult Wechat1RefundOrder(string branch_no, string sheet_no, string trade_no, string re_sheet_no, decimal amount, decimal refund_amount, bool isFacePay = false)
+        public static Tiger.Alipay.Trade.W82RefundResult Wechat1RefundOrder(string branch_no, string sheet_no, string trade_no, string re_sheet_no, decimal amount, decimal refund_amount, bool isFacePay = false)
         {
             // Refund.Run takes the trade number before both sheet numbers, which differs from this
             // method's own parameter order.
@@ -242,7 +240,7 @@ namespace Tiger.MiddleWare.Service.BLL.Wechat
         /// <param name="tigerPaySheetNO">平台支付单号</param>
         /// <param name="tigerRefundSheetNo">退款单号</param>
         /// <returns></returns>
-        public static Alipay.Trade.W82QueryResult Wechat1QueryRefundOrder(string wechatRefundTrandNo, string wechatTrandNo, string tigerPaySheetNO, string tigerRefundSheetNo, bool isFacePay = false)
+        public static Tiger.Alipay.Trade.W82QueryResult Wechat1QueryRefundOrder(string wechatRefundTrandNo, string wechatTrandNo, string tigerPaySheetNO, string tigerRefundSheetNo, bool isFacePay = false)
         {
             string branchNo = "";
 
@@ -277,7 +275,7 @@ namespace Tiger.MiddleWare.Service.BLL.Wechat
         /// <param name="refund_trade_no"></param>
         /// <param name="isFacePay"></param>
         /// <returns></returns>
-        public static Alipay.Trade.W82QueryResult Wechat1QueryRefundOrder(string branch_no, string sheet_no, string trade_no, string re_sheet_no, string refund_trade_no, bool isFacePay = false)
+        public static Tiger.Alipay.Trade.W82QueryResult Wechat1QueryRefundOrder(string branch_no, string sheet_no, string trade_no, string re_sheet_no, string refund_trade_no, bool isFacePay = false)
         {
             // RefundQuery.Run expects the refund trade number second and re_sheet_no before
             // sheet_no, which is the reverse of this method's parameter order.
@@ -297,7 +295,7 @@ namespace Tiger.MiddleWare.Service.BLL.Wechat
         /// <param name="terminalID">机具编码</param>
         /// <param name="itemInfo">清单列表</param>
         /// <returns></returns>
-        public static Alipay.Trade.W82OrderResult WechatFacePay(string sheetNO, string subject, decimal sheetAmt, string face_code, string openid, string branchNo, string terminalID, string itemInfo)
+        public static Tiger.Alipay.Trade.W82OrderResult WechatFacePay(string sheetNO, string subject, decimal sheetAmt, string face_code, string openid, string branchNo, string terminalID, string itemInfo)
         {
             // face_code and openid are passed straight through. Unlike the composite codes in
             // Wechat1SubmitOrderAndPay, no splitting is done here.

@@ -5,7 +5,6 @@ using Org.BouncyCastle.OpenSsl;
 using Org.BouncyCastle.Utilities.IO.Pem;
 using Org.BouncyCastle.Math;
 using Org.BouncyCastle.Security;
-using Tiger.MiddleWare.Service.Integration_API.Bank.Common;
 
 namespace Tiger.MiddleWare.Service.BLL.YunPay
 {

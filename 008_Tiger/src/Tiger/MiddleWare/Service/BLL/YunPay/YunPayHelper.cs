@@ -4,7 +4,6 @@ using System.Linq;
 using System.Text;
 using System.Web;
 using ZaldeRix;
-using Tiger.NewHandler.Tools;
 using System.Web.Security;
 using System.Threading;
 using TigerData.ClientModels;

@@ -18,9 +18,9 @@ namespace Tiger.MiddleWare.Service.BLL.business
         /// <param name="out_trade_no"></param>
         /// <param name="isFacePay"></param>
         /// <returns></returns>
-        public static Alipay.Trade.W82QueryResult Run(string branchNo, string transaction_id, string out_trade_no, bool isFacePay = false)
+        public static Tiger.Alipay.Trade.W82QueryResult Run(string branchNo, string transaction_id, string out_trade_no, bool isFacePay = false)
         {
-            Alipay.Trade.W82QueryResult res = new Alipay.Trade.W82QueryResult();
+            Tiger.Alipay.Trade.W82QueryResult res = new Tiger.Alipay.Trade.W82QueryResult();
             try
             {
                 // Both numbers empty: the provider is not called and State 0 is returned. If both

@@ -18,7 +18,7 @@ namespace Tiger.MiddleWare.Service.BLL.business
         public static W82RefundResult Run(string branchNo, string transaction_id, string out_trade_no, int total_fee, int refund_fee,bool isFacePay=false)
         {
             WxPayData data = null;
-            W82RefundResult r = null;
+            W82RefundResult r = default(W82RefundResult);
             try
             {
                 W82RefundResult result = new W82RefundResult();
@@ -163,7 +163,7 @@ namespace Tiger.MiddleWare.Service.BLL.business
         public static W82RefundResult Run(string branchNo, string transaction_id, string out_trade_no,string out_refund_no, int total_fee, int refund_fee, bool isFacePay = false)
         {
             WxPayData data = null;
-            W82RefundResult r = null;
+            W82RefundResult r = default(W82RefundResult);
             try
             {
                 W82RefundResult result = new W82RefundResult();

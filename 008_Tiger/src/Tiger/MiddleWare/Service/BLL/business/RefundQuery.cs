@@ -1,7 +1,6 @@
 using System;
 using System.Web;
 using System.Runtime.CompilerServices;
-using Tiger.NewHandler;
 using Tiger.MiddleWare.Business;
 
 namespace Tiger.MiddleWare.Service.BLL.business
@@ -13,10 +12,10 @@ namespace Tiger.MiddleWare.Service.BLL.business
         /// NoInlining keeps Run as its own stack frame.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public static Alipay.Trade.W82QueryResult Run(string branchNo, string refund_id, string out_refund_no, string transaction_id, string out_trade_no, bool isFacePay = false)
+        public static Tiger.Alipay.Trade.W82QueryResult Run(string branchNo, string refund_id, string out_refund_no, string transaction_id, string out_trade_no, bool isFacePay = false)
         {
             Tiger.MiddleWare.Service.BLL.lib.WxPayData res = new Tiger.MiddleWare.Service.BLL.lib.WxPayData();
-            Alipay.Trade.W82QueryResult resultDown = new Alipay.Trade.W82QueryResult();
+            Tiger.Alipay.Trade.W82QueryResult resultDown = new Tiger.Alipay.Trade.W82QueryResult();
             try
             {
                

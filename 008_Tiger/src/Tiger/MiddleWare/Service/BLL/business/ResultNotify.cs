@@ -1,6 +1,5 @@
 using System.Web;
 using System.Web.UI;
-using Tiger.NewHandler;
 
 namespace Tiger.MiddleWare.Service.BLL.business
 {

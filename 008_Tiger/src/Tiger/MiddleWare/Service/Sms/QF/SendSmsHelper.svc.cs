@@ -6,8 +6,6 @@ using System.Xml;
 using System.Net;
 using System.IO;
 using Tiger.MiddleWare.Business;
-using RalriTix.Client.Model.Entity;
-using RalriTix.Client.Model.Enums;
 
 namespace Tiger.MiddleWare.Service.Sms.QF
 {
@@ -26,7 +24,7 @@ namespace Tiger.MiddleWare.Service.Sms.QF
         /// <param name="dateTime">定时发送时间</param>
         /// <param name="msg">返回信息</param>
         /// <returns>是否发送成功</returns>
-        public bool SendMessage(string mobile, string data, string dateTime, ref string msg)
+        public bool SendMessage(string mobile, string data, string dateTime, out string msg)
         {
             try
             {
@@ -97,7 +95,7 @@ namespace Tiger.MiddleWare.Service.Sms.QF
         /// <param name="data">语音短信内容</param>
         /// <param name="msg">返回信息</param>
         /// <returns>是否发送成功</returns>
-        public bool SendVoiceMessage(string mobile, string data, ref string msg)
+        public bool SendVoiceMessage(string mobile, string data, out string msg)
         {
             try
             {

@@ -1,9 +1,8 @@
 using System.Reflection;
 using System.Security.Cryptography;
-using Ixdenex.MiddleWare.Service.BLL.JS;
-using Ixdenex.MiddleWare.Service.BLL.OkPaySDK;
+using Tiger.MiddleWare.Service.BLL.OkPaySDK;
 
-namespace Ixdenex.MiddleWare.Service.BLL.OKpaySDK.lib
+namespace Tiger.MiddleWare.Service.BLL.OKpaySDK.lib
 {
     public class ParameterPay : ParameterBase
     {

@@ -1,0 +1,17 @@
+namespace Tiger.MiddleWare.UI.ServiceReference1
+{
+    using System.Runtime.Serialization;
+
+    /// <summary>
+    /// _168获取会员信息返回结果 (client copy of the service's data contract)
+    /// </summary>
+    [DataContract(Name = "_168Result_getvip_info", Namespace = "http://schemas.datacontract.org/2004/07/Tiger.MiddleWare.Service.BLL")]
+    public class _168Result_getvip_info : _168Result_base_info
+    {
+        /// <summary>
+        /// 返回数据
+        /// </summary>
+        [DataMember]
+        public _calsatro_vip_info data { set; get; }
+    }
+}

@@ -1,0 +1,20 @@
+using System.Runtime.Serialization;
+
+namespace ObmeNia.Service.ocsService
+{
+    /// <summary>
+    /// Reply of the OCS customer service: its code, message and ComponentVersionPackageRes list object.
+    /// </summary>
+    [DataContract(Name = "CSResponseOfArrayOfComponentVersionPackageResKAoO8uje", Namespace = "http://schemas.datacontract.org/2004/07/Tiger.OCS.Functions")]
+    public class CSResponseOfArrayOfComponentVersionPackageResKAoO8uje
+    {
+        [DataMember]
+        public string Msg { get; set; }
+
+        [DataMember]
+        public ComponentVersionPackageRes[] Object { get; set; }
+
+        [DataMember]
+        public ResponseCode RespCode { get; set; }
+    }
+}

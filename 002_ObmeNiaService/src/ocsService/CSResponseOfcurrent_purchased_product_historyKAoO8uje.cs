@@ -1,0 +1,20 @@
+using System.Runtime.Serialization;
+
+namespace ObmeNia.Service.ocsService
+{
+    /// <summary>
+    /// Reply of the OCS customer service: its code, message and current_purchased_product_history object.
+    /// </summary>
+    [DataContract(Name = "CSResponseOfcurrent_purchased_product_historyKAoO8uje", Namespace = "http://schemas.datacontract.org/2004/07/Tiger.OCS.Functions")]
+    public class CSResponseOfcurrent_purchased_product_historyKAoO8uje
+    {
+        [DataMember]
+        public string Msg { get; set; }
+
+        [DataMember]
+        public current_purchased_product_history Object { get; set; }
+
+        [DataMember]
+        public ResponseCode RespCode { get; set; }
+    }
+}

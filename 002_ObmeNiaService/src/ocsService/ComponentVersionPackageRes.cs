@@ -1,0 +1,12 @@
+using System.Runtime.Serialization;
+
+namespace ObmeNia.Service.ocsService
+{
+    /// <summary>
+    /// A component version package of the OCS service. (data contract; no member of it is read here).
+    /// </summary>
+    [DataContract(Name = "ComponentVersionPackageRes", Namespace = "http://schemas.datacontract.org/2004/07/Tiger.OCS.Models")]
+    public class ComponentVersionPackageRes
+    {
+    }
+}

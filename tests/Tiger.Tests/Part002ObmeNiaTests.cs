@@ -1,0 +1,208 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.Diagnostics;
+using System.Drawing;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Text;
+using System.Threading;
+using ICSharpCode.SharpZipLib.Zip;
+using Newtonsoft.Json;
+using Newtonsoft.Json.Linq;
+using ObmeNia.Service;
+using ObmeNia.Service.Models;
+using ObmeNia.Service.Request;
+using ObmeNia.Service.Tool;
+using ObmeNia.Service.Utility;
+using Xunit;
+
+namespace Tiger.Tests
+{
+    /// <summary>
+    /// 002 mobile-app data service: ClientService's dispatch by request name, the refusals of
+    /// SetDbHelper, the printing jobs that need no database, the base-data zip, and the OCSHost start.
+    /// </summary>
+    public class Part002ObmeNiaTests
+    {
+        [Fact]
+        public void UnknownRequestNameGivesTaskNotFound()
+        {
+            string reply = new ClientService().Get("no_such_request", "{}");
+
+            Assert.Equal("{\"Result\":false,\"ErrKey\":\"R_BaseErr.TaskBeFound\"}", reply);
+        }
+
+        [Fact]
+        public void MalformedJsonIsNotCaughtByTheDispatch()
+        {
+            // The request is created and filled before the dispatch's try, so a JSON error leaves Get.
+            Assert.ThrowsAny<JsonException>(() => new ClientService().Get("ba_unit_request", "{\"serial_no\":"));
+        }
+
+        [Fact]
+        public void SetDbHelperRefusesWithoutSessionOrDatabase()
+        {
+            ConnectionSetting.IsMiddleWare = false;
+            ClientService client = new ClientService();
+
+            JObject noSession = JObject.Parse(client.Get("ba_unit_request", "{\"uuid\":\"t002-unknown\",\"serial_no\":\"S1\"}"));
+            Assert.False((bool)noSession["Result"]);
+            Assert.Equal("001", (string)noSession["ErrKey"]);
+
+            // With a session the request goes on to the online database, which is not there. (This
+            // serial number is one the OCS refresh skips, so nothing is asked off this machine.)
+            SessionManager.Instance.AddOrUpdateSession("t002-session", true);
+            JObject noDatabase = JObject.Parse(client.Get("ba_unit_request", "{\"uuid\":\"t002-session\",\"serial_no\":\"602C010A062767\"}"));
+            Assert.False((bool)noDatabase["Result"]);
+            Assert.NotEqual("001", (string)noDatabase["ErrKey"]);
+        }
+
+        [Fact]
+        public void UnknownSessionIsKeptUnconfirmedAndThenRefusedAsOutOfTime()
+        {
+            ConnectionSetting.IsMiddleWare = false;
+            ClientService client = new ClientService();
+            string json = "{\"uuid\":\"t002-" + Guid.NewGuid().ToString("N") + "\",\"serial_no\":\"S1\"}";
+
+            Assert.Equal("001", (string)JObject.Parse(client.Get("ba_unit_request", json))["ErrKey"]);
+            Assert.Equal("002", (string)JObject.Parse(client.Get("ba_unit_request", json))["ErrKey"]);
+        }
+
+        [Fact]
+        public void ByteRequestWithUnknownNameGivesNull()
+        {
+            Assert.Null(new ClientService().ExecuteExtend(new Parameter { request = "no_such_request", param = "{}" }));
+        }
+
+        [Fact]
+        public void CpclPrintOfABitmapGivesItsCgCommand()
+        {
+            using (Bitmap bitmap = new Bitmap(16, 2))
+            {
+                using (Graphics g = Graphics.FromImage(bitmap))
+                {
+                    g.Clear(Color.White);
+                }
+                bitmap.SetPixel(0, 0, Color.Black);
+
+                print_image_request.image_command command = new print_image_request().CPCLPrintPic(bitmap);
+
+                // Light dots are 1 bits, left dot first; the dark first dot clears the top bit.
+                byte[] expected = Encoding.ASCII.GetBytes("CG 2 2 0 0 ")
+                    .Concat(new byte[] { 0x7F, 0xFF, 0xFF, 0xFF, 0x0A })
+                    .Concat(Encoding.ASCII.GetBytes("FORM\nPRINT\n")).ToArray();
+                Assert.Equal(expected, Convert.FromBase64String(command.base64));
+            }
+        }
+
+        [Fact]
+        public void PriceTagDrawsAReadableBarcode()
+        {
+            PriceTag2Image tag = new PriceTag2Image();
+            tag.elss = new List<PriceEle>
+            {
+                new PriceEle { display = "1", ele_type = 3, position = "x=10,y=10", size = "width=220,height=80", text = "6901234567892", barcode_format = "BARCODE_FORMAT_2" }
+            };
+            tag.price_tag_size = new Size(240, 100);
+            tag.SourceData = new Dictionary<string, DataRow>();
+
+            using (Bitmap image = tag.ToImage())
+            {
+                ZXing.Result decoded = new ZXing.BarcodeReader().Decode(image);
+                Assert.NotNull(decoded);
+                Assert.Equal("6901234567892", decoded.Text);
+            }
+        }
+
+        /// <summary>
+        /// A download request that writes one page of base data and packs it, as the down_* requests do.
+        /// </summary>
+        private class BaseDataDownload : down_request
+        {
+            public DownFile Pack(string key, string json, ref string fileName)
+            {
+                writekey = "t002down";
+                string written = ObmeNia.Service.Utility.Utility.WriteData(serial_no, writekey, key, json, 1, ref fileName);
+                return zipjson(written.Substring(0, written.LastIndexOf("\\")), fileName, key);
+            }
+        }
+
+        [Fact]
+        public void BaseDataDownloadZipsTheWrittenJson()
+        {
+            string fileName = "ba_sup20240101";
+            BaseDataDownload download = new BaseDataDownload { serial_no = "T002" + Guid.NewGuid().ToString("N").Substring(0, 8) };
+            string folder = ObmeNia.Service.Utility.Utility.getCurrentPath(download.serial_no, "t002down");
+            try
+            {
+                DownFile file = download.Pack("ba_sup", "[{\"sup_no\":\"01\"}]", ref fileName);
+
+                Assert.True(file.allow_updates);
+                Assert.Equal("ba_sup20240101.zip", file.filename);
+                using (ZipFile zip = new ZipFile(folder + "\\" + file.filename))
+                {
+                    ZipEntry entry = zip.Cast<ZipEntry>().Single(e => e.IsFile);
+                    Assert.EndsWith("ba_sup20240101-1.txt", entry.Name);
+                    using (StreamReader reader = new StreamReader(zip.GetInputStream(entry)))
+                    {
+                        Assert.Equal("[{\"sup_no\":\"01\"}]", reader.ReadToEnd().Trim());
+                    }
+                }
+            }
+            finally
+            {
+                Directory.Delete(folder, true);
+            }
+        }
+
+        [Fact]
+        public void OcsHostOpensTheRestServiceAndAnswers()
+        {
+            // ServiceController opens its fixed port 9008.
+            TcpListener probe = new TcpListener(IPAddress.Loopback, 9008);
+            probe.Start();
+            probe.Stop();
+
+            string bin = AppDomain.CurrentDomain.BaseDirectory;
+            ProcessStartInfo start = new ProcessStartInfo("mono", "\"" + Path.Combine(bin, "OCSHost.exe") + "\"")
+            {
+                WorkingDirectory = bin,
+                UseShellExecute = false
+            };
+            start.EnvironmentVariables["MONO_IOMAP"] = "all";
+            using (Process host = Process.Start(start))
+            {
+                try
+                {
+                    string reply = null;
+                    for (int waited = 0; reply == null && waited < 30000 && !host.HasExited; waited += 200)
+                    {
+                        try
+                        {
+                            reply = new WebClient().DownloadString("http://127.0.0.1:9008/Test/ping");
+                        }
+                        catch (WebException)
+                        {
+                            Thread.Sleep(200);
+                        }
+                    }
+                    Assert.Equal("\"{Test .Server Inner ClientServices:ping}\"", reply);
+
+                    string notFound = new WebClient().DownloadString("http://127.0.0.1:9008/Get?name=no_such_request&json=%7B%7D");
+                    Assert.Contains("R_BaseErr.TaskBeFound", notFound);
+                }
+                finally
+                {
+                    if (!host.HasExited)
+                    {
+                        host.Kill();
+                    }
+                    host.WaitForExit(10000);
+                }
+            }
+        }
+    }
+}

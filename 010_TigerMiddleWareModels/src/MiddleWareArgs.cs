@@ -9,7 +9,7 @@ namespace Tiger.MiddleWare.Models
     /// serializable too.
     /// </summary>
     [Serializable]
-  public  class MiddleWareArgs
+  public  partial class MiddleWareArgs
     {
         /// <summary>
         /// 服务的默认端口

@@ -11,6 +11,10 @@ namespace Tiger.MiddleWare.Models
         /// </summary>
         public string packageGuid { get; set; }
         /// <summary>
+        /// 更新包的Guid: packageGuid under the name the business and service code use
+        /// </summary>
+        public string PackageGuid { get { return packageGuid; } set { packageGuid = value; } }
+        /// <summary>
         ///  包的类型 配置包和资源包
         /// </summary>
         public PackageType PackType { get; set; }

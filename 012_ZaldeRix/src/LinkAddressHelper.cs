@@ -63,6 +63,14 @@ namespace ZaldeRix
             set { _Url = value; }
         }
 
+        /// <summary>
+        /// 地址（主机名，即 Url）
+        /// </summary>
+        public string Address
+        {
+            get { return _Url; }
+        }
+
         private int _Port;
         /// <summary>
         /// 端口号

@@ -29,5 +29,42 @@ namespace ZaldeRix
                 return Encoding.UTF8.GetString(ms.ToArray());
             }
         }
+
+        /// <summary>
+        /// MD5 of the bytes as lower-case hex (callers upper-case it where a gateway wants that).
+        /// </summary>
+        public static string GetMD5HashFromByte(byte[] data)
+        {
+            using (MD5 md5 = MD5.Create())
+            {
+                StringBuilder hex = new StringBuilder();
+                foreach (byte b in md5.ComputeHash(data))
+                {
+                    hex.Append(b.ToString("x2"));
+                }
+                return hex.ToString();
+            }
+        }
+
+        /// <summary>
+        /// Encrypts text with DES (CBC) for the CCB gateway, key and IV the first 8 UTF-8 bytes of
+        /// key (as DecryptDES reads it); returns base64.
+        /// </summary>
+        public static string CCBDESEncrypt(string text, string key)
+        {
+            byte[] keyBytes = new byte[8];
+            byte[] given = Encoding.UTF8.GetBytes(key ?? string.Empty);
+            Array.Copy(given, keyBytes, Math.Min(given.Length, keyBytes.Length));
+            using (DESCryptoServiceProvider des = new DESCryptoServiceProvider { Key = keyBytes, IV = keyBytes })
+            using (MemoryStream ms = new MemoryStream())
+            {
+                using (CryptoStream cs = new CryptoStream(ms, des.CreateEncryptor(), CryptoStreamMode.Write))
+                {
+                    byte[] data = Encoding.UTF8.GetBytes(text ?? string.Empty);
+                    cs.Write(data, 0, data.Length);
+                }
+                return Convert.ToBase64String(ms.ToArray());
+            }
+        }
     }
 }

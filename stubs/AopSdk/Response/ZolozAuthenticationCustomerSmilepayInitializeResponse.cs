@@ -8,6 +8,9 @@ namespace Aop.Api.Response
     /// </summary>
     public class ZolozAuthenticationCustomerSmilepayInitializeResponse : AopResponse
     {
+        [JsonProperty("result")]
+        public string Result { get; set; }
+
         [JsonProperty("zoloz_authentication_body")]
         public string ZolozAuthenticationBody { get; set; }
     }

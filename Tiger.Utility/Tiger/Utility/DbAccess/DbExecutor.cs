@@ -90,9 +90,10 @@ namespace Tiger.Utility.DbAccess
         /// 开始本对象的事务: until CommitTransaction or RollbackTransaction, the commands run
         /// without a transaction argument run in it.
         /// </summary>
-        public void BeginTransaction()
+        public IDbTransaction BeginTransaction()
         {
             _transaction = GetTransaction();
+            return _transaction;
         }
 
         public void CommitTransaction()
@@ -151,6 +152,30 @@ namespace Tiger.Utility.DbAccess
         public int ExecuteNonQuery(IDbTransaction transaction, string commandText, params IDbDataParameter[] parameters)
         {
             return CreateCommand(transaction.Connection, transaction, commandText, parameters).ExecuteNonQuery();
+        }
+
+        /// <summary>
+        /// Runs on the caller's connection, opening it if it is not open yet.
+        /// </summary>
+        public int ExecuteNonQuery(IDbConnection connection, string commandText, params IDbDataParameter[] parameters)
+        {
+            if (connection.State != ConnectionState.Open)
+            {
+                connection.Open();
+            }
+            return CreateCommand(connection, null, commandText, parameters).ExecuteNonQuery();
+        }
+
+        /// <summary>
+        /// Runs on the caller's connection, opening it if it is not open yet.
+        /// </summary>
+        public object ExecuteScalar(IDbConnection connection, string commandText, params IDbDataParameter[] parameters)
+        {
+            if (connection.State != ConnectionState.Open)
+            {
+                connection.Open();
+            }
+            return CreateCommand(connection, null, commandText, parameters).ExecuteScalar();
         }
 
         /// <summary>

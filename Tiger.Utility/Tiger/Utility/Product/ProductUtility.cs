@@ -1,6 +1,9 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
+using System.Linq;
+using System.Text;
+using System.Text.RegularExpressions;
 using Tiger.Utility.DbAccess;
 
 namespace Tiger.Utility.Product
@@ -120,6 +123,89 @@ namespace Tiger.Utility.Product
         {
             string procedure = productType == ProductType.RalriTix ? "FR_C_Config_SetValue" : "sp_MiddSystemOptionValueSet";
             db.ExecuteNonQuery(procedure, db.MakeInParam("@SystemID", SqlDbType.VarChar, 40, key), db.MakeInParam("@SystemValue", SqlDbType.NVarChar, 0, value));
+            return true;
+        }
+
+        /// <summary>
+        /// True when the product's database answers. global is the service's business
+        /// GlobalHelper (reached late-bound: GetDBHelper()).
+        /// </summary>
+        public static bool IsProductDataBaseReady(object global)
+        {
+            try
+            {
+                return ((dynamic)global).GetDBHelper().TestConnection();
+            }
+            catch (Exception)
+            {
+                return false;
+            }
+        }
+
+        /// <summary>
+        /// 执行数据库升级: runs the statements meant for the running product.
+        /// </summary>
+        public static bool ExecuteDBUpdate(object global, List<Tiger.Utility.DBUpdate.UpdateSqlInfo> sqlList, object dbArgs, out string error)
+        {
+            return ExecuteDBUpdate(global, sqlList.Select(s => Tuple.Create(s.ExecuteIndex, s.SupportSystems, s.UpdateSQL)), out error);
+        }
+
+        /// <summary>
+        /// 执行存储过程升级: (re)creates the procedures meant for the running product.
+        /// </summary>
+        public static bool ExecuteDBUpdate(object global, List<Tiger.Utility.DBUpdate.ProcedureInfo> procList, object dbArgs, out string error)
+        {
+            return ExecuteDBUpdate(global, procList.Select(p => Tuple.Create(p.ExecuteIndex, p.SupportSystems, p.CreateSQL)), out error);
+        }
+
+        /// <summary>
+        /// 执行函数升级: (re)creates the functions meant for the running product.
+        /// </summary>
+        public static bool ExecuteDBUpdate(object global, List<Tiger.Utility.DBUpdate.FunctionInfo> funcList, object dbArgs, out string error)
+        {
+            return ExecuteDBUpdate(global, funcList.Select(f => Tuple.Create(f.ExecuteIndex, f.SupportSystems, f.CreateSQL)), out error);
+        }
+
+        /// <summary>
+        /// Picks the scripts whose editions hold the running product (global._MiddleWareArgs,
+        /// late-bound) or ProductType.All, runs them by ExecuteIndex (ties in list order), each
+        /// split into its GO batches, on global.GetDBHelper(). A batch that fails (e.g. a column
+        /// that is already there) is noted in error and the rest still run; false only when the
+        /// database cannot be reached.
+        /// </summary>
+        private static bool ExecuteDBUpdate(object global, IEnumerable<Tuple<int, ProductType[], string>> scripts, out string error)
+        {
+            error = string.Empty;
+            dynamic g = global;
+            ProductType productType = g._MiddleWareArgs.Product.ProductType;
+            dynamic db = g.GetDBHelper();
+            if (!db.TestConnection())
+            {
+                error = "数据库连接失败";
+                return false;
+            }
+            StringBuilder failed = new StringBuilder();
+            foreach (Tuple<int, ProductType[], string> script in scripts
+                .Where(s => s.Item2 != null && (s.Item2.Contains(productType) || s.Item2.Contains(ProductType.All)))
+                .OrderBy(s => s.Item1))
+            {
+                foreach (string batch in Regex.Split(script.Item3 ?? "", @"^\s*GO\s*$", RegexOptions.Multiline | RegexOptions.IgnoreCase))
+                {
+                    if (batch.Trim().Length == 0)
+                    {
+                        continue;
+                    }
+                    try
+                    {
+                        db.ExecuteNonQuery(batch, new IDbDataParameter[0]);
+                    }
+                    catch (Exception ex)
+                    {
+                        failed.AppendLine(ex.Message);
+                    }
+                }
+            }
+            error = failed.ToString();
             return true;
         }
     }

@@ -11,12 +11,13 @@ namespace Tiger.MiddleWare.UI
     {
         /// <summary>
         /// The names under which the tabs look up the page panel on their form; each is a panel of
-        /// its own, and the one a tab fills comes to the front.
+        /// its own, and the one a tab fills comes to the front. "41658" is the name the UMPay tab
+        /// gets from the hidden-string stand-in.
         /// </summary>
         private static readonly string[] PagePanelNames =
         {
             "panel_main", "Panel_uc", "uContent_view", "pan_right", "Dialog", "pnl_Middle", "Panel_Customer", "paneBase",
-            "pnl_Down", "pan_box", "panel_right", "cusPanel1", "panTop", "panel1", "panel2", "panel_action", "panelSub", "pnMain"
+            "pnl_Down", "pan_box", "panel_right", "cusPanel1", "panTop", "panel1", "panel2", "panel_action", "panelSub", "pnMain", "41658"
         };
 
         private Label lb_remark;

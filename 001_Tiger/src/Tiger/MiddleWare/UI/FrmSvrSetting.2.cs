@@ -15,6 +15,49 @@ namespace Tiger.MiddleWare.UI
     {
         #region Form Event Handler
 
+        /// <summary>
+        /// Saves the base settings: product, database server (with its port as "server,port"),
+        /// service port and database login; with a database connection also the local and
+        /// internet addresses. The saved settings are then reloaded.
+        /// </summary>
+        private void bt_save_Click(object sender, EventArgs e)
+        {
+            string server = tb_DatabaseServer.Text.Trim();
+            if (num_DatabasePort.Value > 0)
+            {
+                server = server + "," + num_DatabasePort.Value;
+            }
+            Tiger.MiddleWare.Business.Message msg = new Tiger.MiddleWare.Business.Message();
+            if (!GlobalHelper._Global.SaveServiceArgs(new MiddleWareArgs
+            {
+                Port = Convert.ToInt32(num_middlewarePort.Value),
+                DatabaseServer = server,
+                Product = cbb_database.SelectedItem as Tiger.Utility.Product.ProductInfo,
+                DatabaseUID = tb_database_uid.Text,
+                DatabasePWD = tb_database_pwd.Text
+            }, ref msg))
+            {
+                MsgHelper.ShowInfo("设置保存失败" + msg.ToString());
+                return;
+            }
+            if (ConnectionState)
+            {
+                GlobalHelper._Global.SetSysOptionValue("LocalAddress", new LinkAddrss(txt_local_address.Text.Trim(), num_middlewarePort.Value).ToString());
+                GlobalHelper._Global.SetSysOptionValue("InternetAddress", new LinkAddrss(txt_internet_address.Text.Trim(), num_internet_port.Value).ToString());
+            }
+            isEdit = true;
+            ReStartApp();
+            MsgHelper.ShowInfo("设置保存成功");
+        }
+
+        /// <summary>
+        /// Reloads the saved settings, so what was just saved is in effect.
+        /// </summary>
+        private void ReStartApp()
+        {
+            GlobalHelper.ReCreateGlobalHelper();
+        }
+
         private void btn_other_save_Click(object sender, EventArgs e)
         {
             // The in-memory password changes only when a non-blank value differs from the current

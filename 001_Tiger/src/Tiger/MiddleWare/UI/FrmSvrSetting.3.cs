@@ -873,7 +873,7 @@ namespace Tiger.MiddleWare.UI
             // 
             // num_netwok_speed
             // 
-            this.num_netwok_speed.Location = new System.Drawing.Point(calsatro, 351);
+            this.num_netwok_speed.Location = new System.Drawing.Point(168, 351);
             this.num_netwok_speed.Maximum = new decimal(new int[] {
             10,
             0,
@@ -954,7 +954,7 @@ namespace Tiger.MiddleWare.UI
             // 
             // num_auto_restart_system_time
             // 
-            this.num_auto_restart_system_time.Location = new System.Drawing.Point(calsatro, 76);
+            this.num_auto_restart_system_time.Location = new System.Drawing.Point(168, 76);
             this.num_auto_restart_system_time.Maximum = new decimal(new int[] {
             300,
             0,
@@ -976,7 +976,7 @@ namespace Tiger.MiddleWare.UI
             // 
             // num_check_service_time
             // 
-            this.num_check_service_time.Location = new System.Drawing.Point(calsatro, 40);
+            this.num_check_service_time.Location = new System.Drawing.Point(168, 40);
             this.num_check_service_time.Maximum = new decimal(new int[] {
             9999,
             0,
@@ -1248,7 +1248,7 @@ namespace Tiger.MiddleWare.UI
             // 
             this.btn_domainTest.Location = new System.Drawing.Point(495, 63);
             this.btn_domainTest.Name = "btn_domainTest";
-            this.btn_domainTest.Size = new System.Drawing.Size(calsatro, 23);
+            this.btn_domainTest.Size = new System.Drawing.Size(168, 23);
             this.btn_domainTest.TabIndex = 46;
             this.btn_domainTest.Text = resources.GetString("btn_domainTest.Text");
             this.btn_domainTest.UseVisualStyleBackColor = true;
@@ -1312,35 +1312,35 @@ namespace Tiger.MiddleWare.UI
             // 
             this.tb_leshua_domain2_ip.Location = new System.Drawing.Point(495, 249);
             this.tb_leshua_domain2_ip.Name = "tb_leshua_domain2_ip";
-            this.tb_leshua_domain2_ip.Size = new System.Drawing.Size(calsatro, 21);
+            this.tb_leshua_domain2_ip.Size = new System.Drawing.Size(168, 21);
             this.tb_leshua_domain2_ip.TabIndex = 44;
             // 
             // tb_leshua_domain_ip
             // 
             this.tb_leshua_domain_ip.Location = new System.Drawing.Point(495, 211);
             this.tb_leshua_domain_ip.Name = "tb_leshua_domain_ip";
-            this.tb_leshua_domain_ip.Size = new System.Drawing.Size(calsatro, 21);
+            this.tb_leshua_domain_ip.Size = new System.Drawing.Size(168, 21);
             this.tb_leshua_domain_ip.TabIndex = 42;
             // 
             // tb_wechat_domain2_ip
             // 
             this.tb_wechat_domain2_ip.Location = new System.Drawing.Point(495, 174);
             this.tb_wechat_domain2_ip.Name = "tb_wechat_domain2_ip";
-            this.tb_wechat_domain2_ip.Size = new System.Drawing.Size(calsatro, 21);
+            this.tb_wechat_domain2_ip.Size = new System.Drawing.Size(168, 21);
             this.tb_wechat_domain2_ip.TabIndex = 40;
             // 
             // tb_wechat_domain_ip
             // 
             this.tb_wechat_domain_ip.Location = new System.Drawing.Point(495, 137);
             this.tb_wechat_domain_ip.Name = "tb_wechat_domain_ip";
-            this.tb_wechat_domain_ip.Size = new System.Drawing.Size(calsatro, 21);
+            this.tb_wechat_domain_ip.Size = new System.Drawing.Size(168, 21);
             this.tb_wechat_domain_ip.TabIndex = 38;
             // 
             // tb_alipay_domain_ip
             // 
             this.tb_alipay_domain_ip.Location = new System.Drawing.Point(495, 96);
             this.tb_alipay_domain_ip.Name = "tb_alipay_domain_ip";
-            this.tb_alipay_domain_ip.Size = new System.Drawing.Size(calsatro, 21);
+            this.tb_alipay_domain_ip.Size = new System.Drawing.Size(168, 21);
             this.tb_alipay_domain_ip.TabIndex = 36;
             // 
             // tb_leshua_domain2
@@ -1348,7 +1348,7 @@ namespace Tiger.MiddleWare.UI
             this.tb_leshua_domain2.Location = new System.Drawing.Point(274, 249);
             this.tb_leshua_domain2.Name = "tb_leshua_domain2";
             this.tb_leshua_domain2.ReadOnly = true;
-            this.tb_leshua_domain2.Size = new System.Drawing.Size(calsatro, 21);
+            this.tb_leshua_domain2.Size = new System.Drawing.Size(168, 21);
             this.tb_leshua_domain2.TabIndex = 43;
             this.tb_leshua_domain2.Text = resources.GetString("tb_leshua_domain2.Text");
             // 
@@ -1366,7 +1366,7 @@ namespace Tiger.MiddleWare.UI
             this.tb_leshua_domain.Location = new System.Drawing.Point(274, 211);
             this.tb_leshua_domain.Name = "tb_leshua_domain";
             this.tb_leshua_domain.ReadOnly = true;
-            this.tb_leshua_domain.Size = new System.Drawing.Size(calsatro, 21);
+            this.tb_leshua_domain.Size = new System.Drawing.Size(168, 21);
             this.tb_leshua_domain.TabIndex = 41;
             this.tb_leshua_domain.Text = resources.GetString("tb_leshua_domain.Text");
             // 
@@ -1384,7 +1384,7 @@ namespace Tiger.MiddleWare.UI
             this.tb_wechat_domain2.Location = new System.Drawing.Point(274, 174);
             this.tb_wechat_domain2.Name = "tb_wechat_domain2";
             this.tb_wechat_domain2.ReadOnly = true;
-            this.tb_wechat_domain2.Size = new System.Drawing.Size(calsatro, 21);
+            this.tb_wechat_domain2.Size = new System.Drawing.Size(168, 21);
             this.tb_wechat_domain2.TabIndex = 39;
             this.tb_wechat_domain2.Text = resources.GetString("tb_wechat_domain2.Text");
             // 
@@ -1411,7 +1411,7 @@ namespace Tiger.MiddleWare.UI
             this.tb_wechat_domain.Location = new System.Drawing.Point(274, 137);
             this.tb_wechat_domain.Name = "tb_wechat_domain";
             this.tb_wechat_domain.ReadOnly = true;
-            this.tb_wechat_domain.Size = new System.Drawing.Size(calsatro, 21);
+            this.tb_wechat_domain.Size = new System.Drawing.Size(168, 21);
             this.tb_wechat_domain.TabIndex = 37;
             this.tb_wechat_domain.Text = resources.GetString("tb_wechat_domain.Text");
             // 
@@ -1447,7 +1447,7 @@ namespace Tiger.MiddleWare.UI
             this.tb_alipay_domain.Location = new System.Drawing.Point(274, 96);
             this.tb_alipay_domain.Name = "tb_alipay_domain";
             this.tb_alipay_domain.ReadOnly = true;
-            this.tb_alipay_domain.Size = new System.Drawing.Size(calsatro, 21);
+            this.tb_alipay_domain.Size = new System.Drawing.Size(168, 21);
             this.tb_alipay_domain.TabIndex = 35;
             this.tb_alipay_domain.Text = resources.GetString("tb_alipay_domain.Text");
             // 

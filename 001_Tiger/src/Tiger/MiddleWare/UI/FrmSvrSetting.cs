@@ -11,6 +11,17 @@ namespace Tiger.MiddleWare.UI
 {
     public partial class FrmSvrSetting : FrmNewBase
     {
+        /// <summary>
+        /// connectionState: the database answered, so the settings kept in it are read too.
+        /// </summary>
+        public FrmSvrSetting(bool connectionState)
+        {
+            InitializeComponent();
+            ConnectionState = connectionState;
+            BindServerProduct();
+            OnLoadSetting();
+        }
+
         private void BindServerProduct()
         {
             // DisplayMember and ValueMember are set after DataSource, so items must expose Name

@@ -167,7 +167,7 @@ namespace Tiger.MiddleWare.Business
         }
 
         /// <summary>
-        /// Returns object; callers cast to the type ProductUtility gives back.
+        /// The supported products, as ProductUtility gives them.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static System.Collections.Generic.List<ProductInfo> GetAllProducts()

@@ -82,6 +82,11 @@ namespace Tiger.MiddleWare.Business
             return WriterErrorLogToDataBase(title, msg);
         }
 
+        public string Log(string msg)
+        {
+            return WriterErrorLogToDataBase("", msg);
+        }
+
         public string AddErrorLog(string title, string msg)
         {
             return WriterErrorLogToDataBase(title, msg);
@@ -287,6 +292,41 @@ namespace Tiger.MiddleWare.Business
             get { return GetDBHelper(); }
         }
 
+        public MSSqlDbExecutor _DataBase
+        {
+            get { return GetDBHelper(); }
+        }
+
+        public MSSqlDbExecutor DBase
+        {
+            get { return GetDBHelper(); }
+        }
+
+        public MSSqlDbExecutor SqlHelper
+        {
+            get { return GetDBHelper(); }
+        }
+
+        public MSSqlDbExecutor Rdbms
+        {
+            get { return GetDBHelper(); }
+        }
+
+        public MSSqlDbExecutor _lz
+        {
+            get { return GetDBHelper(); }
+        }
+
+        public MSSqlDbExecutor _LocalDataHelper
+        {
+            get { return GetDBHelper(); }
+        }
+
+        public MSSqlDbExecutor _MiddleWareDb
+        {
+            get { return GetDBHelper(); }
+        }
+
         public MSSqlDbExecutor GetDBManager()
         {
             return GetDBHelper();
@@ -383,6 +423,14 @@ namespace Tiger.MiddleWare.Business
         public bool SaveMiddlewareParameter(MiddleWareArgs args)
         {
             return SaveServiceOtherArgs(args);
+        }
+
+        /// <summary>
+        /// 产包内容
+        /// </summary>
+        public byte[] LoadPackageContent(string guid)
+        {
+            return GetPackageContent(guid);
         }
 
         /// <summary>

@@ -15,24 +15,16 @@ using Tiger.MiddleWare.Models;
 using Tiger.MiddleWare.Service.BLL;
 using Tiger.MobileReport.ClientModels;
 using Tiger.Utility;
-using Tiger.Utility.AOP.Request.W82;
-using Tiger.Utility.AOP.Response.W82;
 using TigerData.Client.Model;
 using System.IO.Compression;
 using ICSharpCode.SharpZipLib.Zip;
 using Newtonsoft.Json.Linq;
-using _168EPOS_Interface.VEntity;
-using _168EPOS_Interface.Commond;
-using _168EPOS_Interface.BLL;
 using System.ServiceModel.Web;
 using Newtonsoft.Json.Converters;
 using System.Data.SqlClient;
 using System.Text;
-using MidServProc.Service.BLL;
-using MidServProc.Service.DataModels.HXBPay;
 using Tiger.NewHandler;
 using System.Security.Cryptography.X509Certificates;
-using TigerData.Client.Model.Entity;
 
 namespace Tiger.MiddleWare.Service
 {

@@ -9,12 +9,9 @@ using System.ServiceModel.Web;
 using TigerData.ClientModels;
 using Tiger.MiddleWare.Service.BLL;
 using Tiger.MiddleWare.Models;
-using TigerData.Client.Model.Data;
-using TigerData.Client.Model.Data.Data1;
 using LitJson;
 using Tiger.NewHandler;
 using System.Data.SqlClient;
-using ObmeNia.Model;
 using ObmeNia.Service;
 
 namespace Tiger.MiddleWare.Service

@@ -1,6 +1,5 @@
 using System;
 using System.ServiceModel;
-using RalriTix.Client.Universal.UObjBase;
 using Tiger.MiddleWare.Models;
 using Tiger.MiddleWare.Service.BLL;
 

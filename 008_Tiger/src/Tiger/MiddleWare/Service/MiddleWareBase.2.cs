@@ -3,7 +3,6 @@ using Tiger.MiddleWare.Models;
 using RalriTix.Client.Model;
 using System.ServiceModel;
 using System.ServiceModel.Web;
-using ObmeNia.Service.PrintHelp;
 using Newtonsoft.Json;
 using Tiger.Utility;
 using LitJson;

@@ -7,10 +7,6 @@ using Tiger.Alipay.Trade;
 using Tiger.MiddleWare.Models;
 using Tiger.MiddleWare.Service.BLL;
 using Tiger.MobileReport.ClientModels;
-using Tiger.MobileReport.ClientService;
-using Tiger.MobileReport.Utilities;
-using Tiger.MobileServer.ClientModels;
-using Tiger.MobileServer.ClientService;
 using Tiger.NewHandler;
 using Tiger.Utility;
 

@@ -3,23 +3,17 @@ using System.Linq;
 using Tiger.Utility;
 using Tiger.MiddleWare.Business;
 using System.ServiceModel.Description;
-using Tiger.Alipay.Web;
 using ZaldeRix;
 using System.ServiceModel;
-using Tiger.Alipay.Mobile;
 using System.Web.Services.Protocols;
 using System.Data.SqlClient;
-using Tiger.Alipay.Code;
 using Tiger.Alipay.Trade;
 using System.ServiceModel.Channels;
 using System.Security.Cryptography;
 using TigerData.Client.Model;
 using System.Runtime.CompilerServices;
-using Communication.Core.Model;
 using ObmeNia.Service;
-using Tiger.MiddleWare.Models.TimingBuy;
 using Tiger.MiddleWare.Models;
-using Tiger.MiddleWare.Business.LeShua;
 
 namespace Tiger.MiddleWare.Service
 {

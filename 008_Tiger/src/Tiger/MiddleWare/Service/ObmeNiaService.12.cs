@@ -16,7 +16,6 @@ using Tiger.NewHandler;
 using Tiger.NewHandler.Handler;
 using System.Web.Script.Serialization;
 using TigerData.Client.Model;
-using AopSdk;
 namespace Tiger.MiddleWare.Service
 {
     #region 接口服务

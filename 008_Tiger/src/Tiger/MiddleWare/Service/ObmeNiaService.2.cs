@@ -19,13 +19,9 @@ using System.IO.Compression;
 using ZaldeRix;
 using Tiger.MiddleWare;
 using Tiger.MiddleWare.Models;
-using Tiger.MiddleWare.Business.BLL;
 using Tiger.MiddleWare.Service.BLL;
-using Tiger.MiddleWare.Models.Models.Common;
 using Tiger.NewHandler.Handler;
 using Tiger.NewHandler.ModuleHandler;
-using Tiger.MiddleWare.Service.BLL.Common;
-using Tiger.MiddleWare.Service.BLL.Tiger;
 using System.Web.Util;
 
 namespace Tiger.MiddleWare.Service

@@ -21,7 +21,6 @@ using System.Net.Http.Headers;
 using ZaldeRix;
 using System.Web;
 using System.Windows.Forms;
-using Tiger.Utility.BCMath;
 using Tiger.MobileReport.ClientModels;
 
 

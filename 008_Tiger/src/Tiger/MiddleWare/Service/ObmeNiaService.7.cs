@@ -13,8 +13,6 @@ using Tiger.MiddleWare.Business;
 using Tiger.MiddleWare.Service.BLL;
 using Tiger.MiddleWare.Models;
 using Tiger.Utility;
-using Tiger.MiddleWare.Models.Authentication;
-using Tiger.MiddleWare.Service.BLL.P800;
 using ZaldeRix;
 using System.Reflection;
 using System.Runtime.CompilerServices;

@@ -15,9 +15,7 @@ using Tiger.Utility;
 
 using TigerData.Client.Model;
 
-using TigerData.Client.TigerDataClient;
 
-using Tiger.MiddleWare.Service.BLL.WX;
 
 using Newtonsoft.Json;
 
@@ -25,13 +23,11 @@ using ZaldeRix;
 
 using Tiger.MiddleWare.Models;
 
-using TigerData.Client.Model.Data.OP;
 
 using Tiger.MiddleWare.Service.BLL.Monitoer;
 
 using System.ServiceModel.Web;
 
-using Tiger.MiddleWare.Service.BLL.Membership;
 
 
 
@@ -40,17 +36,13 @@ using System.Web.Services;
 using Communication.Core;
 
 
-using Tiger.MiddleWare.Models.WX;
 
-using Tiger.MiddleWare.Service.BLL.Finance;
 
 
 using System.Data.SqlClient;
 
 
-using TigerData.Client.Model.Data.System;
 
-using TigerData.Client.TigerDataClient.System;
 
 
 

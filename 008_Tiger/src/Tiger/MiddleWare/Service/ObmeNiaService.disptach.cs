@@ -5,13 +5,11 @@ using Tiger.MiddleWare;
 using Tiger.MiddleWare.Models;
 using Tiger.MiddleWare.Service.BLL;
 using Tiger.Utility;
-using Tiger.MiddleWare.Service.BLL.Monitoer;
 using Tiger.MiddleWare.Business;
 using Tiger.NewHandler;
 using Tiger.NewHandler.Handler;
 using System.Web.Script.Serialization;
 using TigerData.Client.Model;
-using AopSdk;
 using LitJson;
 namespace Tiger.MiddleWare.Service
 {

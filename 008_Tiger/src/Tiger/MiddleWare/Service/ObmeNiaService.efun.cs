@@ -10,7 +10,6 @@ using System.Collections.Specialized;
 using Tiger.Utility;
 using System.Xml.Serialization;
 using Tiger.MiddleWare.Models;
-using Tiger.MiddleWare.Models.Global;
 using System.Web;
 using TigerData.Client.Model;
 using System.Runtime.Serialization.Json;

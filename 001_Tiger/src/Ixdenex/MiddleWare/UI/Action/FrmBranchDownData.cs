@@ -24,6 +24,25 @@ namespace Tiger.MiddleWare.UI.Action
 		private DataGridViewTextBoxColumn Type;
 		private DataGridViewCheckBoxColumn IsDown;
 
+		/// <summary>
+		/// Lists the branches with the download flag saved for the type.
+		/// </summary>
+		public FrmBranchDownData(OpenToolType type)
+		{
+			InitializeComponent();
+			_Type = type;
+			string error = "";
+			dg_object.AutoGenerateColumns = false;
+			if (BranchDownDataHelper.GetBranchDownDataSetting(type, ref _Settings, ref error))
+			{
+				dg_object.DataSource = _Settings;
+			}
+			else
+			{
+				MessageBox.Show(error);
+			}
+		}
+
 		private void btn_enter_Click(object sender, EventArgs e)
 		{
 			List<OpenToolBranchDownDataInfo> settings = new List<OpenToolBranchDownDataInfo>();
@@ -151,7 +170,6 @@ namespace Tiger.MiddleWare.UI.Action
 			base.Controls.Add(dg_object);
 			base.Controls.Add(btn_enter);
 			base.Controls.Add(ch_all);
-			base.Icon = (System.Drawing.Icon)componentResourceManager.GetObject("$this.Icon");
 			base.MaximizeBox = false;
 			base.MinimizeBox = false;
 			base.Name = "FrmBranchDownData";

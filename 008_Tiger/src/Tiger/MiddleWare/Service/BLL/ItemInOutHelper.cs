@@ -35,7 +35,7 @@ namespace Tiger.MiddleWare.Service.BLL
     /// <summary>
     /// 进销存对账流水帐
     /// </summary>
-    public class ItemInOutHelper
+    public partial class ItemInOutHelper
     {
         #region 变量
         public static List<W82ItemInfo> ListItems;

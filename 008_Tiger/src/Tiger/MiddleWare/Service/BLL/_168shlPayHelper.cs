@@ -108,7 +108,7 @@ namespace Tiger.MiddleWare.Service.BLL
                                         }
                                         else
                                         {
-                                            GlobalHelper._Global.WriterErrorLogToDataBase("_168shlPayHelper._168Init", "更新168授权码失败：" + Global.JsonTools.JavaObjectToJson(authInfo));
+                                            GlobalHelper._Global.WriterErrorLogToDataBase("_168shlPayHelper._168Init", "更新168授权码失败：" + ZaldeRix.JsonTools.JavaObjectToJson(authInfo));
                                         }
                                     }
                                 }

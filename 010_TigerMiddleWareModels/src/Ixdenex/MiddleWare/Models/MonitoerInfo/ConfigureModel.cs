@@ -1,4 +1,4 @@
-namespace Ixdenex.MiddleWare.Models.MonitoerInfo
+namespace Tiger.MiddleWare.Models.MonitoerInfo
 {
     /// <summary>
     /// 商场配置-配置项

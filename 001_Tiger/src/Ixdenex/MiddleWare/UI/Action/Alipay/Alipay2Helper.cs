@@ -11,6 +11,7 @@ using Aop.Api;
 using Aop.Api.Domain;
 using Aop.Api.Request;
 using Aop.Api.Response;
+using Aop.Api.Util;
 using Tiger.MiddleWare.Models.OpenToolInfo;
 using Tiger.Utility.Product;
 namespace Tiger.MiddleWare.UI.Action.Alipay

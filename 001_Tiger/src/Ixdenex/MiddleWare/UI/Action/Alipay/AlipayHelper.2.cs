@@ -7,6 +7,7 @@ using Aop.Api.Response;
 using Tiger.Utility;
 using Aop.Api.Request;
 using Aop.Api.Domain;
+using Aop.Api.Util;
 
 namespace Tiger.MiddleWare.UI.Action.Alipay
 {

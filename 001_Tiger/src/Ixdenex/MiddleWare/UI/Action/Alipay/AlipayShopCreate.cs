@@ -6,6 +6,7 @@ using Tiger.Utility;
 using Aop.Api;
 using Aop.Api.Request;
 using Aop.Api.Response;
+using Aop.Api.Util;
 using Aop.Api.Domain;
 
 namespace Tiger.MiddleWare.UI.Action.Alipay

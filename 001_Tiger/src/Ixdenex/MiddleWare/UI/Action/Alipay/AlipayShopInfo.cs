@@ -11,7 +11,7 @@ namespace Tiger.MiddleWare.UI.Action.Alipay
     /// 支付宝商户门店基础信息  AlipayShopInfo
     /// </summary>
     [Serializable]
-    public class AlipayShopInfo
+    public partial class AlipayShopInfo
     {
         /// <summary>
         /// 主键ID  alipay_shop_infoID

@@ -5,6 +5,7 @@ using Tiger.Utility;
 using Aop.Api;
 using Aop.Api.Request;
 using Aop.Api.Response;
+using Aop.Api.Util;
 using Aop.Api.Domain;
 using Tiger.MiddleWare.Models;
 

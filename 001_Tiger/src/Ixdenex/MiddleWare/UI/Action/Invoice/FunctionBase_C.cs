@@ -140,6 +140,25 @@ namespace Tiger.MiddleWare.UI.Action.Invoice
             }
         }
 
+        /// <summary>
+        /// Replaces the tax rows with the given ones, in their order; keys 0 to 3 are tax code,
+        /// memo, tax rate and inventory type, as GetTaxData reads them.
+        /// </summary>
+        public void SaveTaxData(List<Dictionary<int, string>> taxs)
+        {
+            IDbTransaction tran = GlobalHelper._Global.GetDBHelper().GetTransaction();
+            GlobalHelper._Global.GetDBHelper().ExecuteNonQuery(tran, "delete from AA_InventType", new IDbDataParameter[0]);
+            foreach (Dictionary<int, string> tax in taxs)
+            {
+                GlobalHelper._Global.GetDBHelper().ExecuteNonQuery(tran, "insert into AA_InventType(cTaxCode,cMemo,iTaxRate,cInvType) values(@cTaxCode,@cMemo,@iTaxRate,@cInvType)",
+                    GlobalHelper._Global.GetDBHelper().MakeInParam("@cTaxCode", SqlDbType.VarChar, 50, tax[0]),
+                    GlobalHelper._Global.GetDBHelper().MakeInParam("@cMemo", SqlDbType.NVarChar, 200, tax[1]),
+                    GlobalHelper._Global.GetDBHelper().MakeInParam("@iTaxRate", SqlDbType.VarChar, 20, tax[2]),
+                    GlobalHelper._Global.GetDBHelper().MakeInParam("@cInvType", SqlDbType.VarChar, 50, tax[3]));
+            }
+            tran.Commit();
+        }
+
         public bool GetBranchList(ref List<Tiger.MiddleWare.Models.ListSource> branchs, ref string message)
         {
             branchs = new List<Tiger.MiddleWare.Models.ListSource>();

@@ -11,6 +11,15 @@ namespace Tiger.MiddleWare.UI.Action.TigerSelfPay {
     private Panel panel1;
     private PictureBox pictureBox1;
 
+    /// <summary>
+    /// Shows the image held in the bytes at full size.
+    /// </summary>
+    public FrmShowImage(byte[] image) {
+      InitializeComponent();
+      this.pictureBox1.Image = Image.FromStream(new System.IO.MemoryStream(image));
+      this.pictureBox1.SizeMode = PictureBoxSizeMode.AutoSize;
+    }
+
     protected override void Dispose(bool disposing) {
       if (disposing && (components != null)) {
         components.Dispose();

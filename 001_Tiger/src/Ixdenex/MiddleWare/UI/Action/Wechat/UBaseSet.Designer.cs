@@ -400,7 +400,7 @@ namespace Tiger.MiddleWare.UI.Action.Wechat
             // label6
             // 
             this.label6.AutoSize = true;
-            this.label6.Location = new System.Drawing.Point(92, calsatro);
+            this.label6.Location = new System.Drawing.Point(92, 168);
             this.label6.Name = "label6";
             this.label6.Size = new System.Drawing.Size(77, 12);
             this.label6.TabIndex = 102;

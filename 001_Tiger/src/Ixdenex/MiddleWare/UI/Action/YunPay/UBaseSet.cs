@@ -55,7 +55,7 @@ namespace Tiger.MiddleWare.UI.Action.YunPay
                 tabControl1.Controls.Remove(tab_special);
                 Tiger.MiddleWare.Models.OpenToolInfo.YunPaySettingInfo tmp;
                 string errMsg = "";
-                if (Tiger.MiddleWare.Business.YunPayHelper._YunPayHelper.GetDatabaseYunPayInfo(out tmp, ref errMsg))
+                if (YunPayHelper._YunPayHelper.GetDatabaseYunPayInfo(out tmp, ref errMsg))
                 {
                     // An empty MiddleWareUrl is treated as no saved settings, so every field keeps
                     // its designer default. The branch flag below is still applied.
@@ -541,8 +541,8 @@ namespace Tiger.MiddleWare.UI.Action.YunPay
             // The "YunPay" option is used as the middleware address and "MiddleWareUrl" as the
             // branch address. An empty "YunPay" option blocks saving even when branch setup is
             // off.
-            string middleWareUrl = (string)Tiger.MiddleWare.Business.GlobalHelper._Global.GetSysOptionValue("YunPay", "");
-            string branchMiddleWareUrl = (string)Tiger.MiddleWare.Business.GlobalHelper._Global.GetSysOptionValue("MiddleWareUrl", "");
+            string middleWareUrl = (string)GlobalHelper._Global.GetSysOptionValue("YunPay", "");
+            string branchMiddleWareUrl = (string)GlobalHelper._Global.GetSysOptionValue("MiddleWareUrl", "");
             if (string.IsNullOrEmpty(middleWareUrl))
             {
                 MessageBox.Show("请先设置中间件地址");
@@ -602,7 +602,7 @@ namespace Tiger.MiddleWare.UI.Action.YunPay
             // saving; if it reports State false, nothing is saved.
             if (this.tb_MerId.Text.Length > 14)
             {
-                Tiger.MiddleWare.Models.W82NewRetMsg w82NewRetMsg = Tiger.MiddleWare.Business.GlobalHelper._Global.TigerDataHelper.AddAlipayOtherISVShopPayAuth(tb_MerId.Text, Tiger.MiddleWare.Business.GlobalHelper._Global._MiddleWareArgs.HttpsTls);
+                Tiger.MiddleWare.Models.W82NewRetMsg w82NewRetMsg = GlobalHelper._Global.TigerDataHelper.AddAlipayOtherISVShopPayAuth(tb_MerId.Text, GlobalHelper._Global._MiddleWareArgs.HttpsTls);
                 if (w82NewRetMsg.State == false)
                 {
                     MessageBox.Show("分店配置失败：" + w82NewRetMsg.Message);
@@ -643,7 +643,7 @@ namespace Tiger.MiddleWare.UI.Action.YunPay
                 };
             // The host form's DialogResult is set only on success. The message box then shows
             // errMsg on both outcomes, so it may be empty after a successful save.
-            if(Tiger.MiddleWare.Business.YunPayHelper._YunPayHelper.SaveYunPaySetting(yunPaySettingInfo, ref errMsg))
+            if(YunPayHelper._YunPayHelper.SaveYunPaySetting(yunPaySettingInfo, ref errMsg))
             {
                 this.FindForm().DialogResult = DialogResult.OK;
             }

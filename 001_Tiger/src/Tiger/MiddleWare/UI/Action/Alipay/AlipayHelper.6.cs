@@ -2,6 +2,7 @@ using Aop.Api;
 using Aop.Api.Domain;
 using Aop.Api.Request;
 using Aop.Api.Response;
+using Aop.Api.Util;
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -1,3 +1,6 @@
+using Aop.Api.Domain;
+using Aop.Api.Request;
+using Aop.Api.Response;
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -41,9 +44,9 @@ namespace Tiger.MiddleWare.UI.Action.Alipay
 
         private Dictionary<string, string> Translation = null;
 
-        private AlipayClientProfile AlipayClient = null;
+        private Aop.Api.IAopClient AlipayClient = null;
 
-        public object _AlipayInfo = null;
+        public dynamic _AlipayInfo = null;
 
         /// <summary>
         /// Loads the cached shop and image JSON for the current _AlipayInfo. A row that fails to

@@ -165,14 +165,5 @@ namespace Tiger.MiddleWare.UI.Action.Alipay
              
         }
 
-        protected override void Dispose(bool disposing)
-        {
-            if (disposing && components != null)
-            {
-                components.Dispose();
-            }
-            base.Dispose(disposing);
-        }
-
     }
 }

@@ -394,7 +394,7 @@ namespace Tiger.MiddleWare.UI.Action.Alipay
             this.btn_Save.Location = new System.Drawing.Point(382, 361);
             this.btn_Save.Name = "btn_Save";
             this.btn_Save.Size = new System.Drawing.Size(304, 37);
-            this.btn_Save.TabIndex = calsatro;
+            this.btn_Save.TabIndex = 168;
             this.btn_Save.Text = "添加/修改";
             this.btn_Save.UseVisualStyleBackColor = true;
             this.btn_Save.Click += new System.EventHandler(this.btn_Save_Click);

@@ -381,7 +381,7 @@ namespace Tiger.MiddleWare.UI.Action.Alipay
         this.btn_main_image.Location = new System.Drawing.Point(254, 112);
         this.btn_main_image.Name = "btn_main_image";
         this.btn_main_image.Size = new System.Drawing.Size(77, 23);
-        this.btn_main_image.TabIndex = calsatro;
+        this.btn_main_image.TabIndex = 168;
         this.btn_main_image.Text = "上传";
         this.btn_main_image.UseVisualStyleBackColor = true;
         this.btn_main_image.Click += new System.EventHandler(this.ChooseImage_Click);

@@ -53,9 +53,9 @@ namespace Tiger.MiddleWare.UI.Action.BestPay
                 strSql.Append("\r\n");
                 strSql.Append(string.Format("update MiddleWareSetting set Best2PayUrl = '{0}' where ID = '" + ServerSettingId + "';", SqlText(url)));
 
-                trans = Tiger.MiddleWare.Business.GlobalHelper._Global.GetDBHelper().GetTransaction();
+                trans = GlobalHelper._Global.GetDBHelper().GetTransaction();
 
-                Tiger.MiddleWare.Business.GlobalHelper._Global.GetDBHelper().ExecuteNonQuery(trans, strSql.ToString());
+                GlobalHelper._Global.GetDBHelper().ExecuteNonQuery(trans, strSql.ToString());
 
                 trans.Commit();
                 return true;
@@ -78,14 +78,14 @@ namespace Tiger.MiddleWare.UI.Action.BestPay
             try
             {
                 StringBuilder strSql = new StringBuilder();
-                Product.ProductType type = GlobalHelper._Global._MiddleWareArgs.Product.ProductType;
+                ProductType type = GlobalHelper._Global._MiddleWareArgs.Product.ProductType;
                 Object obj;
                 string url;
 
                 // Plaza installs reach their tables through the three-part name
                 // TigerPlazaSoftWare.dbo. Parent installs return success without touching the
                 // database.
-                if (type == Product.ProductType.Plaza)
+                if (type == ProductType.Plaza)
                 {
                     // The ID of the row with State = 1 becomes the new Best2PayUrl value. If no
                     // such row exists, the column is set to an empty string.
@@ -108,7 +108,7 @@ namespace Tiger.MiddleWare.UI.Action.BestPay
                     strSql.Append("update TigerPlazaSoftWare.dbo.MiddleWareSetting set Best2PayUrl = '" + SqlText(url) + "' where ID = '" + ServerSettingId + "'");
                 }
 
-                else if (type == Product.ProductType.Parent)
+                else if (type == ProductType.Parent)
                     return true;
 
                 else
@@ -133,7 +133,7 @@ namespace Tiger.MiddleWare.UI.Action.BestPay
                 }
 
                 // Close runs its batch without a transaction, unlike BranchOpen and SaveSetting.
-                Tiger.MiddleWare.Business.GlobalHelper._Global.GetDBHelper().ExecuteNonQuery(strSql.ToString());
+                GlobalHelper._Global.GetDBHelper().ExecuteNonQuery(strSql.ToString());
 
                 message = "请重启服务（或重启电脑）后新设置才能生效。";
 
@@ -165,9 +165,9 @@ namespace Tiger.MiddleWare.UI.Action.BestPay
             {
                 // These system options are only defaults. A MiddleWareUrl or BranchMiddleWareUrl
                 // row in Best2Pay overwrites them.
-                bestPay.MiddleWareUrl = Tiger.MiddleWare.Business.GlobalHelper._Global.GetSysOptionValue("21", "");
+                bestPay.MiddleWareUrl = GlobalHelper._Global.GetSysOptionValue("21", "");
 
-                bestPay.BranchMiddleWareUrl = Tiger.MiddleWare.Business.GlobalHelper._Global.GetSysOptionValue("33", "").Replace("http://+:777/","");
+                bestPay.BranchMiddleWareUrl = GlobalHelper._Global.GetSysOptionValue("33", "").Replace("http://+:777/","");
 
                 string bestpayTable = "";
 
@@ -178,7 +178,7 @@ namespace Tiger.MiddleWare.UI.Action.BestPay
                 bestpayTable = "SELECT * FROM Best2Pay ORDER BY state DESC";
 
 
-                DataSet ds = Tiger.MiddleWare.Business.GlobalHelper._Global.GetDBHelper().ExecuteDataSet(bestpayTable, null);
+                DataSet ds = GlobalHelper._Global.GetDBHelper().ExecuteDataSet(bestpayTable, null);
 
                 foreach (DataRow row in ds.Tables[0].Rows)
                 {
@@ -350,9 +350,9 @@ namespace Tiger.MiddleWare.UI.Action.BestPay
 
                 // Every update in the batch runs in one transaction, so the channel settings
                 // change together.
-                IDbTransaction trans = Tiger.MiddleWare.Business.GlobalHelper._Global.GetDBHelper().GetTransaction();
+                IDbTransaction trans = GlobalHelper._Global.GetDBHelper().GetTransaction();
 
-                Tiger.MiddleWare.Business.GlobalHelper._Global.GetDBHelper().ExecuteNonQuery(trans, strSql.ToString());
+                GlobalHelper._Global.GetDBHelper().ExecuteNonQuery(trans, strSql.ToString());
 
                 message = "保存成功，请重启服务（或重启电脑）后新设置才能生效。";
 
@@ -382,9 +382,9 @@ namespace Tiger.MiddleWare.UI.Action.BestPay
             {
                 Object obj;
 
-                Product.ProductType type = GlobalHelper._Global._MiddleWareArgs.Product.ProductType;
+                ProductType type = GlobalHelper._Global._MiddleWareArgs.Product.ProductType;
 
-                if (type == Product.ProductType.Plaza)
+                if (type == ProductType.Plaza)
                     strSql = "select top 1 version from TigerPlazaSoftWare.dbo.Best2Pay where state = 0";
 
                 else
@@ -392,7 +392,7 @@ namespace Tiger.MiddleWare.UI.Action.BestPay
 
                 // Reads the version from a row with state = 0. Both an empty result and any error
                 // produce an empty string.
-                obj = Tiger.MiddleWare.Business.GlobalHelper._Global.GetDBHelper().ExecuteScalar(strSql, null);
+                obj = GlobalHelper._Global.GetDBHelper().ExecuteScalar(strSql, null);
 
                 if (obj != null)
                     return obj.ToString();

@@ -382,7 +382,7 @@ namespace Tiger.MiddleWare.UI.Action.DaysumBak
             this.cb_zip_bak.AutoSize = true;
             this.cb_zip_bak.Location = new System.Drawing.Point(318, 113);
             this.cb_zip_bak.Name = "cb_zip_bak";
-            this.cb_zip_bak.Size = new System.Drawing.Size(calsatro, 16);
+            this.cb_zip_bak.Size = new System.Drawing.Size(168, 16);
             this.cb_zip_bak.TabIndex = 7;
             this.cb_zip_bak.Text = "";
             this.cb_zip_bak.UseVisualStyleBackColor = true;

@@ -62,8 +62,8 @@ namespace Tiger.MiddleWare.UI.Action.Invoice
             try
             {
                 string err = "";
-                List<ListSource> branchs;//业务服务下的
-                if (BaseHelper._BaseHelper.GetBranchList(out branchs, out err))
+                List<ListSource> branchs = null;//业务服务下的
+                if (BaseHelper._BaseHelper.GetBranchList(ref branchs, ref err))
                 {
                     cmb_branch_type.DisplayMember = "Value";
                     cmb_branch_type.ValueMember = "Key";
@@ -72,8 +72,8 @@ namespace Tiger.MiddleWare.UI.Action.Invoice
                 cmb_invoice_type.DataSource = new[] { new { Key = "51", Value = "开具电子普通发票" } };
 
                 #region//读取发票配置
-                string json;
-                if (!BaseHelper._BaseHelper.GetDatabaseSettingInfo(out json, out err))
+                string json = null;
+                if (!BaseHelper._BaseHelper.GetDatabaseSettingInfo(ref json, ref err))
                 {
                     MessageBox.Show(err);
                     return;
@@ -114,7 +114,7 @@ namespace Tiger.MiddleWare.UI.Action.Invoice
                 string json = ZaldeRix.JsonTools.JavaObjectToJson(configs);
 
                 string err = "";
-                if (!BaseHelper._BaseHelper.SaveSetting(json, out err))
+                if (!BaseHelper._BaseHelper.SaveSetting(json, ref err))
                 {
                     return;
                 }
@@ -179,7 +179,7 @@ namespace Tiger.MiddleWare.UI.Action.Invoice
                         MessageBox.Show("证书密码,不能为空!");
                         return;
                     }
-                    if (FileHelper.CopyFileToStartPath(select_cert_path, "Cert/"+ cmb_branch_type.SelectedValue + "/cert.pfx", out desc_file_path, out err))
+                    if (FileHelper.CopyFileToStartPath(select_cert_path, "Cert/"+ cmb_branch_type.SelectedValue + "/cert.pfx", ref desc_file_path, ref err))
                     {
                         config.cert_file_path = desc_file_path;
                     }

@@ -48,6 +48,19 @@ namespace Tiger.MiddleWare.UI.Action.MeiTuan
 			}
 		}
 
+		private void btn_enter_Click(object sender, EventArgs e)
+		{
+			string msg = "";
+			if (MeiTuanHelper._MeiTuanHelper.SaveSetting(cb_auto_sync.Checked, (int)num_sync_time.Value, ref msg))
+			{
+				MessageBox.Show("保存成功");
+			}
+			else
+			{
+				MessageBox.Show(msg);
+			}
+		}
+
 		private void linkLabel1_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
 		{
 			Process.Start(string.Format(""));

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Data;
 using System.Windows.Forms;
 using Tiger.MiddleWare.Business;
+using Tiger.MiddleWare.Models;
 
 namespace Tiger.MiddleWare.UI.Action.MeiTuan
 {
@@ -24,17 +25,17 @@ namespace Tiger.MiddleWare.UI.Action.MeiTuan
             {
                 string sql = "select branch_no,branch_name,app_poi_code from mt_branch";
 
-                var items = new List<d<string, string>>();
+                var items = new List<ListSource>();
                 // The blank first entry has an empty value. loadData treats that as "all stores"
                 // and btn_remove_Click as "every store".
-                items.Add(new d<string, string>("", ""));
+                items.Add(new ListSource { Name = "", Value = "" });
                 foreach (DataRow item in GlobalHelper._Global.GetDBHelper().ExecuteDataSet(sql, null).Tables[0].Rows)
                 {
 
                     // The display text is store number, store name, then "【" and the platform
                     // store code. For example "01", "A" and "123" show as "01A【123". The value is
                     // only the store number.
-                    items.Add(new d<string, string>(item["branch_no"].ToString().Trim() + item["branch_name"].ToString().Trim() + "【" + item["app_poi_code"].ToString().Trim(), item["branch_no"].ToString().Trim()));
+                    items.Add(new ListSource { Name = item["branch_no"].ToString().Trim() + item["branch_name"].ToString().Trim() + "【" + item["app_poi_code"].ToString().Trim(), Value = item["branch_no"].ToString().Trim() });
                 }
 
 
@@ -182,6 +183,29 @@ where (a.target_item_no ='' or a.target_item_no is null) " + (string.IsNullOrEmp
                 this.tb_itme_no.Text = row.Cells[5].Value.ToString();
             }
         }
+        /// <summary>
+        /// Points the mapping shown in the edit boxes (store, platform item and sku) at the item
+        /// number typed in, then reloads the grids.
+        /// </summary>
+        private void btn_save_Click(object sender, EventArgs e)
+        {
+            try
+            {
+                var db = GlobalHelper._Global.GetDBHelper();
+                db.ExecuteNonQuery("update mt_branch_item_map set target_item_no=@target_item_no where branch_no=@branch_no and terrace_item_no=@terrace_item_no and terrace_sku=@terrace_sku",
+                    db.MakeInParam("@target_item_no", SqlDbType.VarChar, 50, this.tb_itme_no.Text.Trim()),
+                    db.MakeInParam("@branch_no", SqlDbType.VarChar, 50, this.cmb_branchs.SelectedValue.ToString()),
+                    db.MakeInParam("@terrace_item_no", SqlDbType.VarChar, 50, this.tb_terrace_item_no.Text.Trim()),
+                    db.MakeInParam("@terrace_sku", SqlDbType.VarChar, 50, this.tb_terrace_sku.Text.Trim()));
+                MessageBox.Show("保存成功");
+                reloadData();
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show(ex.Message);
+            }
+        }
+
         //更新商品
         private void btn_refreash_item_Click(object sender, EventArgs e)
         {

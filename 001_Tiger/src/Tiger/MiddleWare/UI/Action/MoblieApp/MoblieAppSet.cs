@@ -37,7 +37,7 @@ namespace Tiger.MiddleWare.UI.Action.MoblieApp
                     return;
                 }
                 // A null or empty response and a failed parse show the same message.
-                app_address appAddress = Global.JsonTools.JavaJsonToObject<app_address>(getInfo);
+                app_address appAddress = JsonTools.JavaJsonToObject<app_address>(getInfo);
                 if (appAddress == null)
                 {
                     MessageBox.Show("获取移动端工作站返回地址错误");

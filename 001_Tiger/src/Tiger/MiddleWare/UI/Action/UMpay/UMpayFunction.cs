@@ -22,7 +22,7 @@ namespace Tiger.MiddleWare.UI.Action.UMpay
         /// </summary>
         public override bool CheckFunctionState()
         {
-            return !string.IsNullOrEmpty(GlobalHelper._Global.GetSysOptionValue((int)UMpayOptions.UMpayPublicKey, ""));
+            return !string.IsNullOrEmpty(GlobalHelper._Global.GetSysOptionValue(UMpayOptions.UMpayPublicKey.ToString(), ""));
         }
         /// <summary>
         /// Asks the user first; only a Yes answer reaches UMpayHelper.Close, which fills msg. A No

@@ -888,14 +888,14 @@ namespace Tiger.MiddleWare.Service.BLL.Alipay
                 // Only 10000 counts as success. Every other code, including 10003, is returned as
                 // a failure carrying SubCode and SubMsg joined together.
                 if (code == "10000")
-                    obj = new h<bool, string, string>(true, "获取免密初始化成功", response.Result);
+                    obj = new { IsSuccess = true, Msg = "获取免密初始化成功", Data = response.Result };
                 else
-                    obj = new i<bool, string>(false, response.SubCode + response.SubMsg);
+                    obj = new { IsSuccess = false, Msg = response.SubCode + response.SubMsg };
             }
             catch (Exception ex)
             {
                 GlobalHelper._Global.WriterErrorLogToDataBase("获取免密初始化异常", "" + ex.ToString());
-                obj = new i<bool, string>(false, "发生异常");
+                obj = new { IsSuccess = false, Msg = "发生异常" };
             }
             return obj;
         }

@@ -60,7 +60,7 @@ namespace Tiger.MiddleWare.Service.BLL.BastPay
 
         public static Tiger.Alipay.Trade.W82OrderResult SubmitOrderAndPay(string sheetNo, string subject, decimal amount, decimal attachAmount, string userBarcode, string cashierNo, string branchNo, string terminalID, string itemString)
         {
-            Tiger.Alipay.Trade.W82OrderResult rs = new Alipay.Trade.W82OrderResult();
+            Tiger.Alipay.Trade.W82OrderResult rs = new Tiger.Alipay.Trade.W82OrderResult();
 
             try
             {
@@ -78,7 +78,7 @@ namespace Tiger.MiddleWare.Service.BLL.BastPay
 
                     if (DateTime.Now > DateTime.Parse(func_value))
                     {
-                        rs = new Alipay.Trade.W82OrderResult();
+                        rs = new Tiger.Alipay.Trade.W82OrderResult();
                         rs.State = -1;
                         rs.Desc = "百富支付功能已过期";
                         return rs;
@@ -146,7 +146,7 @@ namespace Tiger.MiddleWare.Service.BLL.BastPay
 
                 if (!ZaldeRix.HttpHelper.PostWebRequest(_BastPaySettingInfo.SubmitOrderPayUrl, signBuilder.ToString(), _BastPaySettingInfo.Encoding, ref agent, ref result, GlobalHelper._Global._MiddleWareArgs.HttpsTls))
                 {
-                    rs = new Alipay.Trade.W82OrderResult();
+                    rs = new Tiger.Alipay.Trade.W82OrderResult();
                     rs.State = -1;
                     rs.Desc = agent;
                     return rs;
@@ -158,7 +158,7 @@ namespace Tiger.MiddleWare.Service.BLL.BastPay
                 // failure.
                 if (jsonClass == null)
                 {
-                    rs = new Alipay.Trade.W82OrderResult();
+                    rs = new Tiger.Alipay.Trade.W82OrderResult();
                     rs.State = -1;
                     rs.Desc = agent;
                     return rs;
@@ -215,7 +215,7 @@ namespace Tiger.MiddleWare.Service.BLL.BastPay
             catch (Exception ex)
             {
                 GlobalHelper._Global.WriterErrorLogToDataBase("百富支付异常", "按条码提交订单并支付异常:" + ex.ToString());
-                rs = new Alipay.Trade.W82OrderResult();
+                rs = new Tiger.Alipay.Trade.W82OrderResult();
                 rs.State = -1;
                 rs.Desc = ex.ToString();
             }
@@ -228,7 +228,7 @@ namespace Tiger.MiddleWare.Service.BLL.BastPay
         /// </summary>
         public static Tiger.Alipay.Trade.W82QueryResult QueryOrder(string sheetNo)
         {
-            Tiger.Alipay.Trade.W82QueryResult rs = new Alipay.Trade.W82QueryResult();
+            Tiger.Alipay.Trade.W82QueryResult rs = new Tiger.Alipay.Trade.W82QueryResult();
 
             try
             {
@@ -256,7 +256,7 @@ namespace Tiger.MiddleWare.Service.BLL.BastPay
 
                 if (!ZaldeRix.HttpHelper.PostWebRequest(_BastPaySettingInfo.QueryOrderUrl, signBuilder.ToString(), _BastPaySettingInfo.Encoding, ref agent, ref result, GlobalHelper._Global._MiddleWareArgs.HttpsTls))
                 {
-                    rs = new Alipay.Trade.W82QueryResult();
+                    rs = new Tiger.Alipay.Trade.W82QueryResult();
                     rs.State = -1;
                     rs.Desc = agent;
                     return rs;
@@ -266,7 +266,7 @@ namespace Tiger.MiddleWare.Service.BLL.BastPay
 
                 if (jsonClass == null)
                 {
-                    rs = new Alipay.Trade.W82QueryResult();
+                    rs = new Tiger.Alipay.Trade.W82QueryResult();
                     rs.State = -1;
                     rs.Desc = agent;
                     return rs;
@@ -324,7 +324,7 @@ namespace Tiger.MiddleWare.Service.BLL.BastPay
             catch (Exception ex)
             {
                 GlobalHelper._Global.WriterErrorLogToDataBase("百富支付异常", "查询订单异常:" + ex.ToString());
-                rs = new Alipay.Trade.W82QueryResult();
+                rs = new Tiger.Alipay.Trade.W82QueryResult();
                 rs.State = -1;
                 rs.Desc = ex.ToString();
             }
@@ -337,7 +337,7 @@ namespace Tiger.MiddleWare.Service.BLL.BastPay
         /// </summary>
         public static Tiger.Alipay.Trade.W82RefundResult RefundOrder(string sheetNo, decimal orderAmount)
         {
-            Tiger.Alipay.Trade.W82RefundResult rs = new Alipay.Trade.W82RefundResult();
+            Tiger.Alipay.Trade.W82RefundResult rs = new Tiger.Alipay.Trade.W82RefundResult();
 
             try
             {
@@ -384,7 +384,7 @@ namespace Tiger.MiddleWare.Service.BLL.BastPay
 
                 if (!ZaldeRix.HttpHelper.PostWebRequest(_BastPaySettingInfo.RefundOrderUrl, signBuilder.ToString(), _BastPaySettingInfo.Encoding, ref agent, ref refundResult, GlobalHelper._Global._MiddleWareArgs.HttpsTls))
                 {
-                    rs = new Alipay.Trade.W82RefundResult();
+                    rs = new Tiger.Alipay.Trade.W82RefundResult();
                     rs.State = -1;
                     rs.Desc = agent;
                     return rs;
@@ -394,7 +394,7 @@ namespace Tiger.MiddleWare.Service.BLL.BastPay
 
                 if (jsonClass == null)
                 {
-                    rs = new Alipay.Trade.W82RefundResult();
+                    rs = new Tiger.Alipay.Trade.W82RefundResult();
                     rs.State = -1;
                     rs.Desc = agent;
                     return rs;
@@ -417,7 +417,7 @@ namespace Tiger.MiddleWare.Service.BLL.BastPay
             catch (Exception ex)
             {
                 GlobalHelper._Global.WriterErrorLogToDataBase("百富支付异常", "订单退款异常:" + ex.ToString());
-                rs = new Alipay.Trade.W82RefundResult();
+                rs = new Tiger.Alipay.Trade.W82RefundResult();
                 rs.State = -1;
                 rs.Desc = ex.ToString();
             }
@@ -429,7 +429,7 @@ namespace Tiger.MiddleWare.Service.BLL.BastPay
         /// </summary>
         public static Tiger.Alipay.Trade.W82RefundResult ReverseOrder(string sheetNo, decimal orderAmount)
         {
-            Tiger.Alipay.Trade.W82RefundResult rs = new Alipay.Trade.W82RefundResult();
+            Tiger.Alipay.Trade.W82RefundResult rs = new Tiger.Alipay.Trade.W82RefundResult();
             try
             {
                 string outRequestNo = Guid.NewGuid().ToString().Replace("-", "");
@@ -472,7 +472,7 @@ namespace Tiger.MiddleWare.Service.BLL.BastPay
 
                 if (!ZaldeRix.HttpHelper.PostWebRequest(_BastPaySettingInfo.ReverseOrderUrl, signBuilder.ToString(), _BastPaySettingInfo.Encoding, ref agent, ref refundResult, GlobalHelper._Global._MiddleWareArgs.HttpsTls))
                 {
-                    rs = new Alipay.Trade.W82RefundResult();
+                    rs = new Tiger.Alipay.Trade.W82RefundResult();
                     rs.State = -1;
                     rs.Desc = agent;
                     return rs;
@@ -482,7 +482,7 @@ namespace Tiger.MiddleWare.Service.BLL.BastPay
 
                 if (jsonClass == null)
                 {
-                    rs = new Alipay.Trade.W82RefundResult();
+                    rs = new Tiger.Alipay.Trade.W82RefundResult();
                     rs.State = -1;
                     rs.Desc = agent;
                     return rs;
@@ -503,7 +503,7 @@ namespace Tiger.MiddleWare.Service.BLL.BastPay
             catch (Exception ex)
             {
                 GlobalHelper._Global.WriterErrorLogToDataBase("百富支付异常", "订单冲正异常:" + ex.ToString());
-                rs = new Alipay.Trade.W82RefundResult();
+                rs = new Tiger.Alipay.Trade.W82RefundResult();
                 rs.State = -1;
                 rs.Desc = ex.ToString();
             }

@@ -161,7 +161,7 @@ namespace Tiger.MiddleWare.Service.BLL.LeShua
                 // An empty reply counts as failed (State -1) and is not written to the pay log.
                 if (string.IsNullOrEmpty(res))
                 {
-                    return new Alipay.Trade.W82OrderResult { State = -1, Desc = "付款失败" };
+                    return new Tiger.Alipay.Trade.W82OrderResult { State = -1, Desc = "付款失败" };
                 }
                 else
                 {
@@ -192,7 +192,7 @@ namespace Tiger.MiddleWare.Service.BLL.LeShua
                     //加签
                     if (!dataObjectDic.ContainsKey("gateway_response"))
                     {
-                        return new Alipay.Trade.W82OrderResult { State = -1, Desc = ZaldeRix.JsonTools.JavaObjectToJson(dataObjectDic) };
+                        return new Tiger.Alipay.Trade.W82OrderResult { State = -1, Desc = ZaldeRix.JsonTools.JavaObjectToJson(dataObjectDic) };
                     }
                     else
                     {
@@ -201,7 +201,7 @@ namespace Tiger.MiddleWare.Service.BLL.LeShua
                         // returns State -1 without reading respcd, status or trade numbers.
                         if (dataObjectDic["gateway_response"].ToString() != ZaldeRix.MD5Helper.GetMD5HashFromByte(System.Text.Encoding.UTF8.GetBytes(str + GlobalHandler.GetPayConfig().leshua_key)).ToUpper())
                         {
-                            return new Alipay.Trade.W82OrderResult { State = -1, Desc = "订单查询验签失败" + (dataObjectDic.ContainsKey("responsecd") ? dataObjectDic["responsecd"].ToString() : "") + (dataObjectDic.ContainsKey("resperr") ? dataObjectDic["resperr"].ToString() : "") };
+                            return new Tiger.Alipay.Trade.W82OrderResult { State = -1, Desc = "订单查询验签失败" + (dataObjectDic.ContainsKey("responsecd") ? dataObjectDic["responsecd"].ToString() : "") + (dataObjectDic.ContainsKey("resperr") ? dataObjectDic["resperr"].ToString() : "") };
                         }
                         else
                         {
@@ -214,11 +214,11 @@ namespace Tiger.MiddleWare.Service.BLL.LeShua
                             {
                                 if (dataObjectDic["respcd"].ToString() != "0")
                                 {
-                                    return new Alipay.Trade.W82OrderResult { State = 0, Code = dataObjectDic["respcd"].ToString(), Desc = dataObjectDic.ContainsKey("resperr") ? dataObjectDic["resperr"].ToString() : ZaldeRix.JsonTools.JavaObjectToJson(dataObjectDic) };
+                                    return new Tiger.Alipay.Trade.W82OrderResult { State = 0, Code = dataObjectDic["respcd"].ToString(), Desc = dataObjectDic.ContainsKey("resperr") ? dataObjectDic["resperr"].ToString() : ZaldeRix.JsonTools.JavaObjectToJson(dataObjectDic) };
                                 }
                                 else if (dataObjectDic.ContainsKey("ac_proc") && dataObjectDic["ac_proc"].ToString() != "0")
                                 {
-                                    return new Alipay.Trade.W82OrderResult { State = 0, Code = dataObjectDic["ac_proc"].ToString(), Desc = (dataObjectDic.ContainsKey("resp_msg") ? dataObjectDic["resp_msg"].ToString() : "") + (dataObjectDic.ContainsKey("resperr") ? dataObjectDic["resperr"].ToString() : "") + ZaldeRix.JsonTools.JavaObjectToJson(dataObjectDic) };
+                                    return new Tiger.Alipay.Trade.W82OrderResult { State = 0, Code = dataObjectDic["ac_proc"].ToString(), Desc = (dataObjectDic.ContainsKey("resp_msg") ? dataObjectDic["resp_msg"].ToString() : "") + (dataObjectDic.ContainsKey("resperr") ? dataObjectDic["resperr"].ToString() : "") + ZaldeRix.JsonTools.JavaObjectToJson(dataObjectDic) };
                                 }
                                 //返回处理失败的代码
                                 else
@@ -226,7 +226,7 @@ namespace Tiger.MiddleWare.Service.BLL.LeShua
                                     // This branch is reached only when respcd is "0" and ac_proc
                                     // is absent or "0". If ac_proc is absent, reading it here
                                     // throws, and the outer catch returns State -1.
-                                    Alipay.Trade.W82OrderResult result1 = new Alipay.Trade.W82OrderResult();
+                                    Tiger.Alipay.Trade.W82OrderResult result1 = new Tiger.Alipay.Trade.W82OrderResult();
                                     result1.TradeNO = dataObjectDic.ContainsKey("outer_trade_no") ? dataObjectDic["outer_trade_no"].ToString() : "";
                                     result1.Code = dataObjectDic.ContainsKey("status") ? dataObjectDic["status"].ToString() : "";
                                     result1.Desc = dataObjectDic["ac_proc"].ToString() + (dataObjectDic.ContainsKey("resperr") ? dataObjectDic["resperr"].ToString() : "") + (dataObjectDic.ContainsKey("resp_msg") ? dataObjectDic["resp_msg"].ToString() : "") + (dataObjectDic.ContainsKey("responsecd") ? dataObjectDic["responsecd"].ToString() : "") + ZaldeRix.JsonTools.JavaObjectToJson(dataObjectDic);
@@ -293,7 +293,7 @@ namespace Tiger.MiddleWare.Service.BLL.LeShua
                             }
                             else
                             {
-                                return new Alipay.Trade.W82OrderResult { State = -1, Desc = "请求来赊配接口发送报错,返回数据:" + res };
+                                return new Tiger.Alipay.Trade.W82OrderResult { State = -1, Desc = "请求来赊配接口发送报错,返回数据:" + res };
                             }
                         }
                     }
@@ -305,7 +305,7 @@ namespace Tiger.MiddleWare.Service.BLL.LeShua
                 // errors, ends here. It is logged, and State -1 is returned with the exception
                 // message.
                 GlobalHelper._Global.WriterErrorLogToDataBase("调用来赊配接口报错:", "付款报错:" + err.ToString().Trim());
-                return new Alipay.Trade.W82OrderResult { State = -1, Desc = err.Message };
+                return new Tiger.Alipay.Trade.W82OrderResult { State = -1, Desc = err.Message };
             }
         }
 
@@ -363,7 +363,7 @@ namespace Tiger.MiddleWare.Service.BLL.LeShua
 
                 if (string.IsNullOrEmpty(res))
                 {
-                    return new Alipay.Trade.W82OrderResult { State = -1, Desc = "付款失败" };
+                    return new Tiger.Alipay.Trade.W82OrderResult { State = -1, Desc = "付款失败" };
                 }
 
 
@@ -386,13 +386,13 @@ namespace Tiger.MiddleWare.Service.BLL.LeShua
                 //加签
                 if (!dataObjectDic.ContainsKey("gateway_response"))
                 {
-                    return new Alipay.Trade.W82OrderResult { State = -1, Desc = ZaldeRix.JsonTools.JavaObjectToJson(dataObjectDic) };
+                    return new Tiger.Alipay.Trade.W82OrderResult { State = -1, Desc = ZaldeRix.JsonTools.JavaObjectToJson(dataObjectDic) };
                 }
                 else
                 {
                     if (dataObjectDic["gateway_response"].ToString() != ZaldeRix.MD5Helper.GetMD5HashFromByte(System.Text.Encoding.UTF8.GetBytes(str + GlobalHandler.GetPayConfig().leshua_key)).ToUpper())
                     {
-                        return new Alipay.Trade.W82OrderResult { State = -1, Desc = "验签失败" };
+                        return new Tiger.Alipay.Trade.W82OrderResult { State = -1, Desc = "验签失败" };
                     }
                     else
                     {
@@ -401,16 +401,16 @@ namespace Tiger.MiddleWare.Service.BLL.LeShua
                             if (dataObjectDic["respcd"].ToString() != "0")
                             {
 
-                                return new Alipay.Trade.W82OrderResult { State = 0, Code = dataObjectDic["respcd"].ToString(), Desc = dataObjectDic.ContainsKey("resperr") ? dataObjectDic["resperr"].ToString() : ZaldeRix.JsonTools.JavaObjectToJson(dataObjectDic) };
+                                return new Tiger.Alipay.Trade.W82OrderResult { State = 0, Code = dataObjectDic["respcd"].ToString(), Desc = dataObjectDic.ContainsKey("resperr") ? dataObjectDic["resperr"].ToString() : ZaldeRix.JsonTools.JavaObjectToJson(dataObjectDic) };
                             }
                             else if (dataObjectDic.ContainsKey("ac_proc") && dataObjectDic["ac_proc"].ToString() != "0")
                             {
-                                return new Alipay.Trade.W82OrderResult { State = 0, Code = dataObjectDic["ac_proc"].ToString(), Desc = (dataObjectDic.ContainsKey("resp_msg") ? dataObjectDic["resp_msg"].ToString() : "") + (dataObjectDic.ContainsKey("resperr") ? dataObjectDic["resperr"].ToString() : "") + ZaldeRix.JsonTools.JavaObjectToJson(dataObjectDic) };
+                                return new Tiger.Alipay.Trade.W82OrderResult { State = 0, Code = dataObjectDic["ac_proc"].ToString(), Desc = (dataObjectDic.ContainsKey("resp_msg") ? dataObjectDic["resp_msg"].ToString() : "") + (dataObjectDic.ContainsKey("resperr") ? dataObjectDic["resperr"].ToString() : "") + ZaldeRix.JsonTools.JavaObjectToJson(dataObjectDic) };
                             }
                             //返回处理失败的代码
                             else
                             {
-                                Alipay.Trade.W82OrderResult result = new Alipay.Trade.W82OrderResult();
+                                Tiger.Alipay.Trade.W82OrderResult result = new Tiger.Alipay.Trade.W82OrderResult();
                                 result.TradeNO = dataObjectDic.ContainsKey("outer_trade_no") ? dataObjectDic["outer_trade_no"].ToString() : "";
                                 result.Code = dataObjectDic.ContainsKey("status") ? dataObjectDic["status"].ToString() : "";
                                 result.Desc = dataObjectDic["ac_proc"].ToString() + (dataObjectDic.ContainsKey("resperr") ? dataObjectDic["resperr"].ToString() : "") + (dataObjectDic.ContainsKey("resp_msg") ? dataObjectDic["resp_msg"].ToString() : "") + (dataObjectDic.ContainsKey("responsecd") ? dataObjectDic["responsecd"].ToString() : "");
@@ -454,7 +454,7 @@ namespace Tiger.MiddleWare.Service.BLL.LeShua
                         }
                         else
                         {
-                            return new Alipay.Trade.W82OrderResult { State = -1, Desc = "请求来赊配接口发送报错,返回数据:" + res };
+                            return new Tiger.Alipay.Trade.W82OrderResult { State = -1, Desc = "请求来赊配接口发送报错,返回数据:" + res };
                         }
                     }
                 }
@@ -463,7 +463,7 @@ namespace Tiger.MiddleWare.Service.BLL.LeShua
             {
                 Config.DoMainTest(false);
                 GlobalHelper._Global.WriterErrorLogToDataBase("调用来赊配接口报错:", "付款报错:" + err.ToString().Trim());
-                return new Alipay.Trade.W82OrderResult { State = -1, Desc = err.Message };
+                return new Tiger.Alipay.Trade.W82OrderResult { State = -1, Desc = err.Message };
             }
         }
 
@@ -545,7 +545,7 @@ namespace Tiger.MiddleWare.Service.BLL.LeShua
                 }
                 if (string.IsNullOrEmpty(res))
                 {
-                    return new Alipay.Trade.W82QueryResult { State = -1, Desc = "付款失败" };
+                    return new Tiger.Alipay.Trade.W82QueryResult { State = -1, Desc = "付款失败" };
                 }
                 // Logs the signed query request and its timing together with the raw reply.
                 GlobalHelper._Global.WriterPayLogToDataBase("来赊配查询发送时间:" + before_send.ToString("yyyy-MM-dd HH:mm:ss") + "," + DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + ",sheetNo:" + sheetNo + ",向来赊配发起付款请求:" + str + ",查询", res);
@@ -569,13 +569,13 @@ namespace Tiger.MiddleWare.Service.BLL.LeShua
                 //加签
                 if (!dataObjectDic.ContainsKey("gateway_response"))
                 {
-                    return new Alipay.Trade.W82QueryResult { State = -1, Desc = ZaldeRix.JsonTools.JavaObjectToJson(dataObjectDic) };
+                    return new Tiger.Alipay.Trade.W82QueryResult { State = -1, Desc = ZaldeRix.JsonTools.JavaObjectToJson(dataObjectDic) };
                 }
                 else
                 {
                     if (dataObjectDic["gateway_response"].ToString() != ZaldeRix.MD5Helper.GetMD5HashFromByte(System.Text.Encoding.UTF8.GetBytes(str + GlobalHandler.GetPayConfig().leshua_key)).ToUpper())
                     {
-                        return new Alipay.Trade.W82QueryResult { State = -1, Desc = "验签失败" };
+                        return new Tiger.Alipay.Trade.W82QueryResult { State = -1, Desc = "验签失败" };
                     }
                     else
                     {
@@ -583,16 +583,16 @@ namespace Tiger.MiddleWare.Service.BLL.LeShua
                         {
                             if (dataObjectDic["respcd"].ToString() != "0")
                             {
-                                return new Alipay.Trade.W82QueryResult { State = 0, Code = dataObjectDic["respcd"].ToString(), Desc = dataObjectDic.ContainsKey("resperr") ? dataObjectDic["resperr"].ToString() : ZaldeRix.JsonTools.JavaObjectToJson(dataObjectDic) };
+                                return new Tiger.Alipay.Trade.W82QueryResult { State = 0, Code = dataObjectDic["respcd"].ToString(), Desc = dataObjectDic.ContainsKey("resperr") ? dataObjectDic["resperr"].ToString() : ZaldeRix.JsonTools.JavaObjectToJson(dataObjectDic) };
                             }
                             else if (dataObjectDic.ContainsKey("ac_proc") && dataObjectDic["ac_proc"].ToString() != "0")
                             {
-                                return new Alipay.Trade.W82QueryResult { State = 0, Code = dataObjectDic["ac_proc"].ToString(), Desc = (dataObjectDic.ContainsKey("resp_msg") ? dataObjectDic["resp_msg"].ToString() : "") + (dataObjectDic.ContainsKey("resperr") ? dataObjectDic["resperr"].ToString() : "") + ZaldeRix.JsonTools.JavaObjectToJson(dataObjectDic) };
+                                return new Tiger.Alipay.Trade.W82QueryResult { State = 0, Code = dataObjectDic["ac_proc"].ToString(), Desc = (dataObjectDic.ContainsKey("resp_msg") ? dataObjectDic["resp_msg"].ToString() : "") + (dataObjectDic.ContainsKey("resperr") ? dataObjectDic["resperr"].ToString() : "") + ZaldeRix.JsonTools.JavaObjectToJson(dataObjectDic) };
                             }
                             //返回处理失败的代码
                             else
                             {
-                                Alipay.Trade.W82QueryResult result2 = new Alipay.Trade.W82QueryResult();
+                                Tiger.Alipay.Trade.W82QueryResult result2 = new Tiger.Alipay.Trade.W82QueryResult();
                                 result2.TradeNO = dataObjectDic.ContainsKey("outer_trade_no") ? dataObjectDic["outer_trade_no"].ToString() : "";
                                 result2.Code = dataObjectDic.ContainsKey("status") ? dataObjectDic["status"].ToString() : "";
                                 result2.Desc = dataObjectDic["ac_proc"].ToString() + (dataObjectDic.ContainsKey("resperr") ? dataObjectDic["resperr"].ToString() : "") + (dataObjectDic.ContainsKey("resp_msg") ? dataObjectDic["resp_msg"].ToString() : "") + (dataObjectDic.ContainsKey("responsecd") ? dataObjectDic["responsecd"].ToString() : "") + ZaldeRix.JsonTools.JavaObjectToJson(dataObjectDic);
@@ -648,7 +648,7 @@ namespace Tiger.MiddleWare.Service.BLL.LeShua
                         }
                         else
                         {
-                            return new Alipay.Trade.W82QueryResult { State = -1, Desc = "请求来赊配接口发送报错,返回数据:" + res };
+                            return new Tiger.Alipay.Trade.W82QueryResult { State = -1, Desc = "请求来赊配接口发送报错,返回数据:" + res };
                         }
                     }
                 }
@@ -658,7 +658,7 @@ namespace Tiger.MiddleWare.Service.BLL.LeShua
             {
                 Config.DoMainTest(false);
                 GlobalHelper._Global.WriterErrorLogToDataBase("调用来赊配接口报错:", "订单查询报错:" + err.ToString().Trim());
-                return new Alipay.Trade.W82QueryResult { State = -1, Desc = err.Message };
+                return new Tiger.Alipay.Trade.W82QueryResult { State = -1, Desc = err.Message };
             }
         }
 
@@ -707,7 +707,7 @@ namespace Tiger.MiddleWare.Service.BLL.LeShua
                 }
                 if (string.IsNullOrEmpty(res))
                 {
-                    return new Alipay.Trade.W82QueryResult { State = -1, Desc = "付款失败" };
+                    return new Tiger.Alipay.Trade.W82QueryResult { State = -1, Desc = "付款失败" };
                 }
                 // Only the sheet number and the raw reply are logged for this query, not the
                 // request string.
@@ -732,13 +732,13 @@ namespace Tiger.MiddleWare.Service.BLL.LeShua
                 //加签
                 if (!dataObjectDic.ContainsKey("gateway_response"))
                 {
-                    return new Alipay.Trade.W82QueryResult { State = -1, Desc = ZaldeRix.JsonTools.JavaObjectToJson(dataObjectDic) };
+                    return new Tiger.Alipay.Trade.W82QueryResult { State = -1, Desc = ZaldeRix.JsonTools.JavaObjectToJson(dataObjectDic) };
                 }
                 else
                 {
                     if (dataObjectDic["gateway_response"].ToString() != ZaldeRix.MD5Helper.GetMD5HashFromByte(System.Text.Encoding.UTF8.GetBytes(str + GlobalHandler.GetPayConfig().leshua_key)).ToUpper())
                     {
-                        return new Alipay.Trade.W82QueryResult { State = -1, Desc = "验签失败" };
+                        return new Tiger.Alipay.Trade.W82QueryResult { State = -1, Desc = "验签失败" };
                     }
                     else
                     {
@@ -746,16 +746,16 @@ namespace Tiger.MiddleWare.Service.BLL.LeShua
                         {
                             if (dataObjectDic["respcd"].ToString() != "0")
                             {
-                                return new Alipay.Trade.W82QueryResult { State = 0, Code = dataObjectDic["respcd"].ToString(), Desc = dataObjectDic.ContainsKey("resperr") ? dataObjectDic["resperr"].ToString() : ZaldeRix.JsonTools.JavaObjectToJson(dataObjectDic) };
+                                return new Tiger.Alipay.Trade.W82QueryResult { State = 0, Code = dataObjectDic["respcd"].ToString(), Desc = dataObjectDic.ContainsKey("resperr") ? dataObjectDic["resperr"].ToString() : ZaldeRix.JsonTools.JavaObjectToJson(dataObjectDic) };
                             }
                             else if (dataObjectDic.ContainsKey("ac_proc") && dataObjectDic["ac_proc"].ToString() != "0")
                             {
-                                return new Alipay.Trade.W82QueryResult { State = 0, Code = dataObjectDic["ac_proc"].ToString(), Desc = (dataObjectDic.ContainsKey("resp_msg") ? dataObjectDic["resp_msg"].ToString() : "") + (dataObjectDic.ContainsKey("resperr") ? dataObjectDic["resperr"].ToString() : "") + ZaldeRix.JsonTools.JavaObjectToJson(dataObjectDic) };
+                                return new Tiger.Alipay.Trade.W82QueryResult { State = 0, Code = dataObjectDic["ac_proc"].ToString(), Desc = (dataObjectDic.ContainsKey("resp_msg") ? dataObjectDic["resp_msg"].ToString() : "") + (dataObjectDic.ContainsKey("resperr") ? dataObjectDic["resperr"].ToString() : "") + ZaldeRix.JsonTools.JavaObjectToJson(dataObjectDic) };
                             }
                             //返回处理失败的代码
                             else
                             {
-                                Alipay.Trade.W82QueryResult result3 = new Alipay.Trade.W82QueryResult();
+                                Tiger.Alipay.Trade.W82QueryResult result3 = new Tiger.Alipay.Trade.W82QueryResult();
                                 result3.TradeNO = dataObjectDic.ContainsKey("outer_trade_no") ? dataObjectDic["outer_trade_no"].ToString() : "";
                                 result3.Code = dataObjectDic.ContainsKey("status") ? dataObjectDic["status"].ToString() : "";
                                 result3.Desc = dataObjectDic["ac_proc"].ToString() + (dataObjectDic.ContainsKey("resperr") ? dataObjectDic["resperr"].ToString() : "") + (dataObjectDic.ContainsKey("resp_msg") ? dataObjectDic["resp_msg"].ToString() : "") + (dataObjectDic.ContainsKey("responsecd") ? dataObjectDic["responsecd"].ToString() : "") + ZaldeRix.JsonTools.JavaObjectToJson(dataObjectDic);
@@ -811,7 +811,7 @@ namespace Tiger.MiddleWare.Service.BLL.LeShua
                         }
                         else
                         {
-                            return new Alipay.Trade.W82QueryResult { State = -1, Desc = "请求来赊配接口发送报错,返回数据:" + res };
+                            return new Tiger.Alipay.Trade.W82QueryResult { State = -1, Desc = "请求来赊配接口发送报错,返回数据:" + res };
                         }
                     }
                 }
@@ -821,7 +821,7 @@ namespace Tiger.MiddleWare.Service.BLL.LeShua
             {
                 Config.DoMainTest(false);
                 GlobalHelper._Global.WriterErrorLogToDataBase("调用来赊配接口报错:", "订单查询报错:" + err.ToString().Trim());
-                return new Alipay.Trade.W82QueryResult { State = -1, Desc = err.Message };
+                return new Tiger.Alipay.Trade.W82QueryResult { State = -1, Desc = err.Message };
             }
         }
 
@@ -862,7 +862,7 @@ namespace Tiger.MiddleWare.Service.BLL.LeShua
                 {
                     // An empty reply on a refund returns State 0, where queries and payments
                     // return -1.
-                    return new Alipay.Trade.W82RefundResult { State = 0, Desc = "付款失败" };
+                    return new Tiger.Alipay.Trade.W82RefundResult { State = 0, Desc = "付款失败" };
                 }
                 GlobalHelper._Global.WriterPayLogToDataBase("sheetNo:" + sheet_no + ",订单退款", res);
                 SortedDictionary<string, object> dataObjectDic = ZaldeRix.JsonTools.FromXml(res);
@@ -884,13 +884,13 @@ namespace Tiger.MiddleWare.Service.BLL.LeShua
                 //加签
                 if (!dataObjectDic.ContainsKey("gateway_response"))
                 {
-                    return new Alipay.Trade.W82RefundResult { State = -1, Desc = ZaldeRix.JsonTools.JavaObjectToJson(dataObjectDic) };
+                    return new Tiger.Alipay.Trade.W82RefundResult { State = -1, Desc = ZaldeRix.JsonTools.JavaObjectToJson(dataObjectDic) };
                 }
                 else
                 {
                     if (dataObjectDic["gateway_response"].ToString() != ZaldeRix.MD5Helper.GetMD5HashFromByte(System.Text.Encoding.UTF8.GetBytes(str + GlobalHandler.GetPayConfig().leshua_key)).ToUpper())
                     {
-                        return new Alipay.Trade.W82RefundResult { State = -1, Desc = "验签失败" };
+                        return new Tiger.Alipay.Trade.W82RefundResult { State = -1, Desc = "验签失败" };
                     }
                     else
                     {
@@ -900,16 +900,16 @@ namespace Tiger.MiddleWare.Service.BLL.LeShua
                             {
                                 // The conditional covers the whole right side: Desc is resperr
                                 // when present, otherwise the parsed reply as JSON.
-                                return new Alipay.Trade.W82RefundResult { State = 0, Code = dataObjectDic["respcd"].ToString(), Desc = dataObjectDic.ContainsKey("resperr") ? dataObjectDic["resperr"].ToString() : "" + ZaldeRix.JsonTools.JavaObjectToJson(dataObjectDic) };
+                                return new Tiger.Alipay.Trade.W82RefundResult { State = 0, Code = dataObjectDic["respcd"].ToString(), Desc = dataObjectDic.ContainsKey("resperr") ? dataObjectDic["resperr"].ToString() : "" + ZaldeRix.JsonTools.JavaObjectToJson(dataObjectDic) };
                             }
                             else if (dataObjectDic.ContainsKey("ac_proc") && dataObjectDic["ac_proc"].ToString() != "0")
                             {
-                                return new Alipay.Trade.W82RefundResult { State = 0, Code = dataObjectDic["ac_proc"].ToString(), Desc = (dataObjectDic.ContainsKey("resp_msg") ? dataObjectDic["resp_msg"].ToString() : "") + (dataObjectDic.ContainsKey("resperr") ? dataObjectDic["resperr"].ToString() : "") + ZaldeRix.JsonTools.JavaObjectToJson(dataObjectDic) };
+                                return new Tiger.Alipay.Trade.W82RefundResult { State = 0, Code = dataObjectDic["ac_proc"].ToString(), Desc = (dataObjectDic.ContainsKey("resp_msg") ? dataObjectDic["resp_msg"].ToString() : "") + (dataObjectDic.ContainsKey("resperr") ? dataObjectDic["resperr"].ToString() : "") + ZaldeRix.JsonTools.JavaObjectToJson(dataObjectDic) };
                             }
                             //返回处理失败的代码
                             else
                             {
-                                Alipay.Trade.W82RefundResult result4 = new Alipay.Trade.W82RefundResult();
+                                Tiger.Alipay.Trade.W82RefundResult result4 = new Tiger.Alipay.Trade.W82RefundResult();
                                 result4.TradeNO = dataObjectDic.ContainsKey("outer_trade_no") ? dataObjectDic["outer_trade_no"].ToString() : "";
                                 result4.Code = dataObjectDic.ContainsKey("status") ? dataObjectDic["status"].ToString() : "";
                                 result4.Desc = dataObjectDic["ac_proc"].ToString() + (dataObjectDic.ContainsKey("resperr") ? dataObjectDic["resperr"].ToString() : "") + (dataObjectDic.ContainsKey("resp_msg") ? dataObjectDic["resp_msg"].ToString() : "") + (dataObjectDic.ContainsKey("responsecd") ? dataObjectDic["responsecd"].ToString() : "");
@@ -945,7 +945,7 @@ namespace Tiger.MiddleWare.Service.BLL.LeShua
                         }
                         else
                         {
-                            return new Alipay.Trade.W82RefundResult { State = -1, Desc = "请求来赊配接口发送报错,返回数据:" + res };
+                            return new Tiger.Alipay.Trade.W82RefundResult { State = -1, Desc = "请求来赊配接口发送报错,返回数据:" + res };
                         }
                     }
 
@@ -958,7 +958,7 @@ namespace Tiger.MiddleWare.Service.BLL.LeShua
                 // Refund errors mark the domain unreachable and return State -1 without a database
                 // error log.
                 Config.DoMainTest(false);
-                return new Alipay.Trade.W82RefundResult { State = -1, Desc = err.Message };
+                return new Tiger.Alipay.Trade.W82RefundResult { State = -1, Desc = err.Message };
             }
         }
 
@@ -994,7 +994,7 @@ namespace Tiger.MiddleWare.Service.BLL.LeShua
 
                 if (string.IsNullOrEmpty(res))
                 {
-                    return new Alipay.Trade.W82QueryResult { State = -1, Desc = "付款失败" };
+                    return new Tiger.Alipay.Trade.W82QueryResult { State = -1, Desc = "付款失败" };
                 }
 
                 GlobalHelper._Global.WriterPayLogToDataBase("sheetNo:" + sheet_no + "," + "re_sheet_no:" + re_sheet_no + ",申请退款查询", res);
@@ -1017,13 +1017,13 @@ namespace Tiger.MiddleWare.Service.BLL.LeShua
                 //加签
                 if (!dataObjectDic.ContainsKey("gateway_response"))
                 {
-                    return new Alipay.Trade.W82QueryResult { State = -1, Desc = ZaldeRix.JsonTools.JavaObjectToJson(dataObjectDic) };
+                    return new Tiger.Alipay.Trade.W82QueryResult { State = -1, Desc = ZaldeRix.JsonTools.JavaObjectToJson(dataObjectDic) };
                 }
                 else
                 {
                     if (dataObjectDic["gateway_response"].ToString() != ZaldeRix.MD5Helper.GetMD5HashFromByte(System.Text.Encoding.UTF8.GetBytes(str + GlobalHandler.GetPayConfig().leshua_key)).ToUpper())
                     {
-                        return new Alipay.Trade.W82QueryResult { State = -1, Desc = "验签失败" };
+                        return new Tiger.Alipay.Trade.W82QueryResult { State = -1, Desc = "验签失败" };
                     }
                     else
                     {
@@ -1031,16 +1031,16 @@ namespace Tiger.MiddleWare.Service.BLL.LeShua
                         {
                             if (dataObjectDic["respcd"].ToString() != "0")
                             {
-                                return new Alipay.Trade.W82QueryResult { State = 0, Code = dataObjectDic["respcd"].ToString(), Desc = dataObjectDic.ContainsKey("resperr") ? dataObjectDic["resperr"].ToString() : ZaldeRix.JsonTools.JavaObjectToJson(dataObjectDic) };
+                                return new Tiger.Alipay.Trade.W82QueryResult { State = 0, Code = dataObjectDic["respcd"].ToString(), Desc = dataObjectDic.ContainsKey("resperr") ? dataObjectDic["resperr"].ToString() : ZaldeRix.JsonTools.JavaObjectToJson(dataObjectDic) };
                             }
                             else if (dataObjectDic.ContainsKey("ac_proc") && dataObjectDic["ac_proc"].ToString() != "0")
                             {
-                                return new Alipay.Trade.W82QueryResult { State = 0, Code = dataObjectDic["ac_proc"].ToString(), Desc = (dataObjectDic.ContainsKey("resp_msg") ? dataObjectDic["resp_msg"].ToString() : "") + (dataObjectDic.ContainsKey("resperr") ? dataObjectDic["resperr"].ToString() : "") + ZaldeRix.JsonTools.JavaObjectToJson(dataObjectDic) };
+                                return new Tiger.Alipay.Trade.W82QueryResult { State = 0, Code = dataObjectDic["ac_proc"].ToString(), Desc = (dataObjectDic.ContainsKey("resp_msg") ? dataObjectDic["resp_msg"].ToString() : "") + (dataObjectDic.ContainsKey("resperr") ? dataObjectDic["resperr"].ToString() : "") + ZaldeRix.JsonTools.JavaObjectToJson(dataObjectDic) };
                             }
                             //返回处理失败的代码
                             else
                             {
-                                Alipay.Trade.W82QueryResult result7 = new Alipay.Trade.W82QueryResult();
+                                Tiger.Alipay.Trade.W82QueryResult result7 = new Tiger.Alipay.Trade.W82QueryResult();
                                 result7.TradeNO = dataObjectDic.ContainsKey("outer_trade_no") ? dataObjectDic["outer_trade_no"].ToString() : "";
                                 result7.Code = dataObjectDic.ContainsKey("status") ? dataObjectDic["status"].ToString() : "";
                                 result7.Desc = dataObjectDic["ac_proc"].ToString() + (dataObjectDic.ContainsKey("resperr") ? dataObjectDic["resperr"].ToString() : "") + (dataObjectDic.ContainsKey("resp_msg") ? dataObjectDic["resp_msg"].ToString() : "") + (dataObjectDic.ContainsKey("responsecd") ? dataObjectDic["responsecd"].ToString() : "");
@@ -1072,7 +1072,7 @@ namespace Tiger.MiddleWare.Service.BLL.LeShua
                         }
                         else
                         {
-                            return new Alipay.Trade.W82QueryResult { State = -1, Desc = "请求来赊配接口发送报错,返回数据:" + res };
+                            return new Tiger.Alipay.Trade.W82QueryResult { State = -1, Desc = "请求来赊配接口发送报错,返回数据:" + res };
                         }
                     }
                 }
@@ -1082,7 +1082,7 @@ namespace Tiger.MiddleWare.Service.BLL.LeShua
             {
                 Config.DoMainTest(false);
                 GlobalHelper._Global.WriterErrorLogToDataBase("调用来赊配接口报错:", "退款查询报错:" + err.ToString().Trim());
-                return new Alipay.Trade.W82QueryResult { State = -1, Desc = err.Message };
+                return new Tiger.Alipay.Trade.W82QueryResult { State = -1, Desc = err.Message };
             }
         }
 
@@ -1136,7 +1136,7 @@ namespace Tiger.MiddleWare.Service.BLL.LeShua
 
                 if (string.IsNullOrEmpty(res))
                 {
-                    return new Alipay.Trade.W82RefundResult { State = 0, Desc = "付款失败" };
+                    return new Tiger.Alipay.Trade.W82RefundResult { State = 0, Desc = "付款失败" };
                 }
                 GlobalHelper._Global.WriterPayLogToDataBase("sheetNo:" + sheetNo + ",订单退款", res);
                 SortedDictionary<string, object> dataObjectDic = ZaldeRix.JsonTools.FromXml(res);
@@ -1158,13 +1158,13 @@ namespace Tiger.MiddleWare.Service.BLL.LeShua
                 //加签
                 if (!dataObjectDic.ContainsKey("gateway_response"))
                 {
-                    return new Alipay.Trade.W82RefundResult { State = -1, Desc = ZaldeRix.JsonTools.JavaObjectToJson(dataObjectDic) };
+                    return new Tiger.Alipay.Trade.W82RefundResult { State = -1, Desc = ZaldeRix.JsonTools.JavaObjectToJson(dataObjectDic) };
                 }
                 else
                 {
                     if (dataObjectDic["gateway_response"].ToString() != ZaldeRix.MD5Helper.GetMD5HashFromByte(System.Text.Encoding.UTF8.GetBytes(str + GlobalHandler.GetPayConfig().leshua_key)).ToUpper())
                     {
-                        return new Alipay.Trade.W82RefundResult { State = -1, Desc = "验签失败" };
+                        return new Tiger.Alipay.Trade.W82RefundResult { State = -1, Desc = "验签失败" };
                     }
                     else
                     {
@@ -1172,16 +1172,16 @@ namespace Tiger.MiddleWare.Service.BLL.LeShua
                         {
                             if (dataObjectDic["respcd"].ToString() != "0")
                             {
-                                return new Alipay.Trade.W82RefundResult { State = 0, Code = dataObjectDic["respcd"].ToString(), Desc = dataObjectDic.ContainsKey("resperr") ? dataObjectDic["resperr"].ToString() : "" + ZaldeRix.JsonTools.JavaObjectToJson(dataObjectDic) };
+                                return new Tiger.Alipay.Trade.W82RefundResult { State = 0, Code = dataObjectDic["respcd"].ToString(), Desc = dataObjectDic.ContainsKey("resperr") ? dataObjectDic["resperr"].ToString() : "" + ZaldeRix.JsonTools.JavaObjectToJson(dataObjectDic) };
                             }
                             else if (dataObjectDic.ContainsKey("ac_proc") && dataObjectDic["ac_proc"].ToString() != "0")
                             {
-                                return new Alipay.Trade.W82RefundResult { State = 0, Code = dataObjectDic["ac_proc"].ToString(), Desc = (dataObjectDic.ContainsKey("resp_msg") ? dataObjectDic["resp_msg"].ToString() : "") + (dataObjectDic.ContainsKey("resperr") ? dataObjectDic["resperr"].ToString() : "") + ZaldeRix.JsonTools.JavaObjectToJson(dataObjectDic) };
+                                return new Tiger.Alipay.Trade.W82RefundResult { State = 0, Code = dataObjectDic["ac_proc"].ToString(), Desc = (dataObjectDic.ContainsKey("resp_msg") ? dataObjectDic["resp_msg"].ToString() : "") + (dataObjectDic.ContainsKey("resperr") ? dataObjectDic["resperr"].ToString() : "") + ZaldeRix.JsonTools.JavaObjectToJson(dataObjectDic) };
                             }
                             //返回处理失败的代码
                             else
                             {
-                                Alipay.Trade.W82RefundResult result5 = new Alipay.Trade.W82RefundResult();
+                                Tiger.Alipay.Trade.W82RefundResult result5 = new Tiger.Alipay.Trade.W82RefundResult();
                                 result5.TradeNO = dataObjectDic.ContainsKey("outer_trade_no") ? dataObjectDic["outer_trade_no"].ToString() : "";
                                 result5.Code = dataObjectDic.ContainsKey("status") ? dataObjectDic["status"].ToString() : "";
                                 result5.Desc = dataObjectDic["ac_proc"].ToString() + (dataObjectDic.ContainsKey("resperr") ? dataObjectDic["resperr"].ToString() : "") + (dataObjectDic.ContainsKey("resp_msg") ? dataObjectDic["resp_msg"].ToString() : "") + (dataObjectDic.ContainsKey("responsecd") ? dataObjectDic["responsecd"].ToString() : "");
@@ -1212,7 +1212,7 @@ namespace Tiger.MiddleWare.Service.BLL.LeShua
                         }
                         else
                         {
-                            return new Alipay.Trade.W82RefundResult { State = -1, Desc = "请求来赊配接口发送报错,返回数据:" + res };
+                            return new Tiger.Alipay.Trade.W82RefundResult { State = -1, Desc = "请求来赊配接口发送报错,返回数据:" + res };
                         }
                     }
 
@@ -1222,7 +1222,7 @@ namespace Tiger.MiddleWare.Service.BLL.LeShua
             catch (Exception err)
             {
                 Config.DoMainTest(false);
-                return new Alipay.Trade.W82RefundResult { State = -1, Desc = err.Message };
+                return new Tiger.Alipay.Trade.W82RefundResult { State = -1, Desc = err.Message };
             }
         }
 
@@ -1275,7 +1275,7 @@ namespace Tiger.MiddleWare.Service.BLL.LeShua
 
                 if (string.IsNullOrEmpty(res))
                 {
-                    return new Alipay.Trade.W82QueryResult { State = -1, Desc = "付款失败" };
+                    return new Tiger.Alipay.Trade.W82QueryResult { State = -1, Desc = "付款失败" };
                 }
 
                 GlobalHelper._Global.WriterPayLogToDataBase("sheetNo:" + sheetNo + ",申请退款查询", res);
@@ -1298,13 +1298,13 @@ namespace Tiger.MiddleWare.Service.BLL.LeShua
                 //加签
                 if (!dataObjectDic.ContainsKey("gateway_response"))
                 {
-                    return new Alipay.Trade.W82QueryResult { State = -1, Desc = ZaldeRix.JsonTools.JavaObjectToJson(dataObjectDic) };
+                    return new Tiger.Alipay.Trade.W82QueryResult { State = -1, Desc = ZaldeRix.JsonTools.JavaObjectToJson(dataObjectDic) };
                 }
                 else
                 {
                     if (dataObjectDic["gateway_response"].ToString() != ZaldeRix.MD5Helper.GetMD5HashFromByte(System.Text.Encoding.UTF8.GetBytes(str + GlobalHandler.GetPayConfig().leshua_key)).ToUpper())
                     {
-                        return new Alipay.Trade.W82QueryResult { State = -1, Desc = "验签失败" };
+                        return new Tiger.Alipay.Trade.W82QueryResult { State = -1, Desc = "验签失败" };
                     }
                     else
                     {
@@ -1312,16 +1312,16 @@ namespace Tiger.MiddleWare.Service.BLL.LeShua
                         {
                             if (dataObjectDic["respcd"].ToString() != "0")
                             {
-                                return new Alipay.Trade.W82QueryResult { State = 0, Code = dataObjectDic["respcd"].ToString(), Desc = dataObjectDic.ContainsKey("resperr") ? dataObjectDic["resperr"].ToString() : "" + ZaldeRix.JsonTools.JavaObjectToJson(dataObjectDic) };
+                                return new Tiger.Alipay.Trade.W82QueryResult { State = 0, Code = dataObjectDic["respcd"].ToString(), Desc = dataObjectDic.ContainsKey("resperr") ? dataObjectDic["resperr"].ToString() : "" + ZaldeRix.JsonTools.JavaObjectToJson(dataObjectDic) };
                             }
                             else if (dataObjectDic.ContainsKey("ac_proc") && dataObjectDic["ac_proc"].ToString() != "0")
                             {
-                                return new Alipay.Trade.W82QueryResult { State = 0, Code = dataObjectDic["ac_proc"].ToString(), Desc = (dataObjectDic.ContainsKey("resp_msg") ? dataObjectDic["resp_msg"].ToString() : "") + (dataObjectDic.ContainsKey("resperr") ? dataObjectDic["resperr"].ToString() : "") + ZaldeRix.JsonTools.JavaObjectToJson(dataObjectDic) };
+                                return new Tiger.Alipay.Trade.W82QueryResult { State = 0, Code = dataObjectDic["ac_proc"].ToString(), Desc = (dataObjectDic.ContainsKey("resp_msg") ? dataObjectDic["resp_msg"].ToString() : "") + (dataObjectDic.ContainsKey("resperr") ? dataObjectDic["resperr"].ToString() : "") + ZaldeRix.JsonTools.JavaObjectToJson(dataObjectDic) };
                             }
                             //返回处理失败的代码
                             else
                             {
-                                Alipay.Trade.W82QueryResult result6 = new Alipay.Trade.W82QueryResult();
+                                Tiger.Alipay.Trade.W82QueryResult result6 = new Tiger.Alipay.Trade.W82QueryResult();
                                 result6.TradeNO = dataObjectDic.ContainsKey("outer_trade_no") ? dataObjectDic["outer_trade_no"].ToString() : "";
                                 result6.Code = dataObjectDic.ContainsKey("status") ? dataObjectDic["status"].ToString() : "";
                                 result6.Desc = dataObjectDic["ac_proc"].ToString() + (dataObjectDic.ContainsKey("resperr") ? dataObjectDic["resperr"].ToString() : "") + (dataObjectDic.ContainsKey("resp_msg") ? dataObjectDic["resp_msg"].ToString() : "") + (dataObjectDic.ContainsKey("responsecd") ? dataObjectDic["responsecd"].ToString() : "");
@@ -1354,7 +1354,7 @@ namespace Tiger.MiddleWare.Service.BLL.LeShua
                         }
                         else
                         {
-                            return new Alipay.Trade.W82QueryResult { State = -1, Desc = "请求来赊配接口发送报错,返回数据:" + res };
+                            return new Tiger.Alipay.Trade.W82QueryResult { State = -1, Desc = "请求来赊配接口发送报错,返回数据:" + res };
                         }
                     }
                 }
@@ -1364,7 +1364,7 @@ namespace Tiger.MiddleWare.Service.BLL.LeShua
             {
                 Config.DoMainTest(false);
                 GlobalHelper._Global.WriterErrorLogToDataBase("调用来赊配接口报错:", "退款查询报错:" + err.ToString().Trim());
-                return new Alipay.Trade.W82QueryResult { State = -1, Desc = err.Message };
+                return new Tiger.Alipay.Trade.W82QueryResult { State = -1, Desc = err.Message };
             }
         }
 

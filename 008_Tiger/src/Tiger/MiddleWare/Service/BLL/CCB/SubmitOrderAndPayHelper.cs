@@ -3,6 +3,7 @@ using Tiger.Alipay.Trade;
 using ZaldeRix;
 using Tiger.MiddleWare.Business;
 using Tiger.NewHandler;
+using Tiger.MiddleWare.Service.BLL.FuYou;
 using System.Text;
 using System.Linq;
 

@@ -83,7 +83,7 @@ namespace Tiger.MiddleWare.Service.BLL.Communication
             }
             catch (Exception exception)
             {
-                GlobalHelper._Global.WriterErrorLogToDataBase("ConnectionException", "Exception: " + exception.ToString());
+                Tiger.MiddleWare.Service.GlobalHelper._Global.WriterErrorLogToDataBase("ConnectionException", "Exception: " + exception.ToString());
             }
         }
 

@@ -40,7 +40,7 @@ namespace Tiger.MiddleWare.Service.BLL.BestPay.Best2Sign
 
                 if (!File.Exists((string)certPath))
                 {
-                    Tiger.MiddleWare.Business.GlobalHelper._Global.WriterErrorLogToDataBase("加载算术 证书", "文件证书不存在：" + certPath + "(为了成功访问，请检查是否修改 Settings.json 文件中 \"_Bast2PaySettingInfo\" -->“SignCertPath”参数值)");
+                    GlobalHelper._Global.WriterErrorLogToDataBase("加载算术 证书", "文件证书不存在：" + certPath + "(为了成功访问，请检查是否修改 Settings.json 文件中 \"_Bast2PaySettingInfo\" -->“SignCertPath”参数值)");
                     return;
                 }
 
@@ -81,7 +81,7 @@ namespace Tiger.MiddleWare.Service.BLL.BestPay.Best2Sign
             }
             catch (Exception ex)
             {
-                Tiger.MiddleWare.Business.GlobalHelper._Global.WriterErrorLogToDataBase("加载算术 证书", "发生异常，详细信息：" + ex.ToString());
+                GlobalHelper._Global.WriterErrorLogToDataBase("加载算术 证书", "发生异常，详细信息：" + ex.ToString());
             }
             finally
             {
@@ -137,7 +137,7 @@ namespace Tiger.MiddleWare.Service.BLL.BestPay.Best2Sign
             }
             catch (Exception ex)
             {
-                Tiger.MiddleWare.Business.GlobalHelper._Global.WriterErrorLogToDataBase("加载算术 证书", "发生异常，详细信息：" + ex.ToString());
+                GlobalHelper._Global.WriterErrorLogToDataBase("加载算术 证书", "发生异常，详细信息：" + ex.ToString());
                 msg = "算法签名时，发生异常！";
 
                 isSucc = false;

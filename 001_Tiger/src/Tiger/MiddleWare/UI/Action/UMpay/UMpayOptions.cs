@@ -1,0 +1,10 @@
+namespace Tiger.MiddleWare.UI.Action.UMpay
+{
+    /// <summary>
+    /// UMPay的系统参数
+    /// </summary>
+    public enum UMpayOptions
+    {
+        UMpayPublicKey
+    }
+}

@@ -1,0 +1,23 @@
+using Tiger.MiddleWare.Models.OpenToolInfo;
+
+namespace Tiger.MiddleWare.UI.Action.WechatScanCodeBuy
+{
+    /// <summary>
+    /// 微信扫码购基础设置
+    /// </summary>
+    public class UBaseSet : USettingGrid
+    {
+        protected override bool LoadSetting(out object setting, ref string message)
+        {
+            ScanCodeBuySettingInfo info;
+            bool result = ScanCodeBuyHelper._scbHelper.GetDatabaseScanCodeBuyInfo(out info, ref message);
+            setting = info;
+            return result;
+        }
+
+        protected override bool SaveSetting(object setting, ref string message)
+        {
+            return ScanCodeBuyHelper._scbHelper.SaveScanCodeBuySetting((ScanCodeBuySettingInfo)setting, ref message);
+        }
+    }
+}

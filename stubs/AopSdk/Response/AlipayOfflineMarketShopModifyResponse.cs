@@ -1,0 +1,12 @@
+// Stands in for Aop.Api.Response.AlipayOfflineMarketShopModifyResponse of the Alipay SDK (AopSdk).
+using Newtonsoft.Json;
+
+namespace Aop.Api.Response
+{
+    /// <summary>
+    /// Reply to alipay.offline.market.shop.modify.
+    /// </summary>
+    public class AlipayOfflineMarketShopModifyResponse : AopResponse
+    {
+    }
+}

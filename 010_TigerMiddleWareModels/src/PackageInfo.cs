@@ -26,6 +26,16 @@ namespace Tiger.MiddleWare.Models
         /// 文件的版本号
         /// </summary>
         public string VersionNo { get; set; }
+
+        /// <summary>
+        /// 包名（同 FileName）
+        /// </summary>
+        public string PackageName { get { return FileName; } set { FileName = value; } }
+
+        /// <summary>
+        /// 本地数据库客户端版本（同 VersionNo）
+        /// </summary>
+        public string LocalDBClientVer { get { return VersionNo; } set { VersionNo = value; } }
         /// <summary>
         /// 文件的类型
         /// </summary>

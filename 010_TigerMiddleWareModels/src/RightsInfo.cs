@@ -81,6 +81,76 @@ namespace Tiger.MiddleWare.Models
         /// 云闪付
         /// </summary>
         public bool YunPay { get; set; }
+
+        /// <summary>
+        /// 银行卡支付（不在权限串中，授权解析未设置时为 false）
+        /// </summary>
+        public bool BankCard { get; set; }
+
+        /// <summary>
+        /// 百度钱包（不在权限串中，授权解析未设置时为 false）
+        /// </summary>
+        public bool BaiduWallet { get; set; }
+
+        /// <summary>
+        /// 银联卡（不在权限串中，授权解析未设置时为 false）
+        /// </summary>
+        public bool UnionPay { get; set; }
+
+        /// <summary>
+        /// 权限串：16 位 0/1，顺序与授权串解析时相同（CoinPurses ... YunPay）。
+        /// </summary>
+        public override string ToString()
+        {
+            bool[] flags = { CoinPurses, Sweepstake, IntegralPay, SaveCardPay, SendSms, ZYESale, Alipay, WechatPay,
+                LJEVip, Other, NewWechatPay, BestPay, NaHuanSuan, UMPay, OkPay, YunPay };
+            char[] text = new char[flags.Length];
+            for (int i = 0; i < flags.Length; i++)
+            {
+                text[i] = flags[i] ? '1' : '0';
+            }
+            return new string(text);
+        }
+
+        /// <summary>
+        /// 有任一权限位时为真；空对象或全无权限时为假。
+        /// </summary>
+        public static implicit operator bool(RightsInfo rights)
+        {
+            return (object)rights != null && rights.ToString().IndexOf('1') >= 0;
+        }
+
+        /// <summary>
+        /// 权限串与文字比较。
+        /// </summary>
+        public static bool operator ==(RightsInfo rights, string text)
+        {
+            return (object)rights == null ? text == null : rights.ToString() == text;
+        }
+
+        /// <summary>
+        /// 权限串与文字比较。
+        /// </summary>
+        public static bool operator !=(RightsInfo rights, string text)
+        {
+            return !(rights == text);
+        }
+
+        /// <summary>
+        /// 同一对象。
+        /// </summary>
+        public override bool Equals(object obj)
+        {
+            return ReferenceEquals(this, obj);
+        }
+
+        /// <summary>
+        /// 对象哈希。
+        /// </summary>
+        public override int GetHashCode()
+        {
+            return base.GetHashCode();
+        }
     }
 
     /// <summary>
@@ -111,6 +181,11 @@ namespace Tiger.MiddleWare.Models
         /// 映射类型[每个业主映射到该业主号对应的机器]
         /// </summary>
         public int MappingType { get; set; }
+
+        /// <summary>
+        /// 注册号（同 MappingType：Omc 1，Onlybutton 2，Omcplay 3，OnlybuttonPlay 4）
+        /// </summary>
+        public int RegisterID { get { return MappingType; } set { MappingType = value; } }
     }
 
     /// <summary>
@@ -152,6 +227,26 @@ namespace Tiger.MiddleWare.Models
         /// 商品实价
         /// </summary>
         public decimal RealPrice { get; set; }
+
+        /// <summary>
+        /// 费用项目编码（自助缴费的明细）
+        /// </summary>
+        public string CostItemKindCode { get; set; }
+
+        /// <summary>
+        /// 费用项目名称
+        /// </summary>
+        public string CostItemKindName { get; set; }
+
+        /// <summary>
+        /// 应收金额
+        /// </summary>
+        public decimal RecTotalAmt { get; set; }
+
+        /// <summary>
+        /// 数量
+        /// </summary>
+        public decimal Fee { get; set; }
     }
 
     /// <summary>

@@ -12,7 +12,7 @@ namespace Tiger.MiddleWare.Models
   /// </summary>
   [DataContract]
   [Serializable]
-  public class W82ItemInfo
+  public partial class W82ItemInfo
   {
     /// <summary>
     /// Reference fields start as null and value fields start at zero or false. An element missing

@@ -15,7 +15,7 @@ namespace ZaldeRix
     /// 封装了对json和对象进行转换相关方法的类
     /// </summary>
     [System.Serializable]
-    public class JsonTools
+    public partial class JsonTools
     {
         /// <summary>
         /// 对象转换为Json格式[为了兼容而增加]

@@ -31,6 +31,19 @@ namespace ZaldeRix
         }
 
         /// <summary>
+        /// Decrypts base64 RSA (PKCS#1 v1.5) text with the private key given as .NET XML key
+        /// text; returns the UTF-8 text.
+        /// </summary>
+        public static string DecryptRSA(string ciphertext, string xmlPrivateKey)
+        {
+            using (RSACryptoServiceProvider rsa = new RSACryptoServiceProvider())
+            {
+                rsa.FromXmlString(xmlPrivateKey);
+                return Encoding.UTF8.GetString(rsa.Decrypt(Convert.FromBase64String(ciphertext), false));
+            }
+        }
+
+        /// <summary>
         /// MD5 of the bytes as lower-case hex (callers upper-case it where a gateway wants that).
         /// </summary>
         public static string GetMD5HashFromByte(byte[] data)

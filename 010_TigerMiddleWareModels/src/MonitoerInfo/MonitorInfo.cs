@@ -71,6 +71,48 @@ namespace Tiger.MiddleWare.Models.MonitoerInfo
         /// producing call placed here, and a wrong guess fails only at run time.
         /// </summary>
         public object Data { get; set; }
+
+        /// <summary>
+        /// 成功标志（同 Result）
+        /// </summary>
+        public bool Success { get { return Result; } set { Result = value; } }
+
+        /// <summary>
+        /// 记录数；失败时为错误码
+        /// </summary>
+        public int Count { get; set; }
+
+        /// <summary>
+        /// 信息（同 Message）
+        /// </summary>
+        public string Msg { get { return Message; } set { Message = value; } }
+
+        /// <summary>
+        /// 错误信息（同 Message）
+        /// </summary>
+        public string ErrorMessage { get { return Message; } set { Message = value; } }
+
+        /// <summary>
+        /// 在线OMC终端的注册号
+        /// </summary>
+        public System.Collections.Generic.List<int> RegisterIDs { get; set; }
+
+        /// <summary>
+        /// 置为失败，Count 取错误码
+        /// </summary>
+        public void SetFail(int code)
+        {
+            Result = false;
+            Count = code;
+        }
+
+        /// <summary>
+        /// 转为JSON文本
+        /// </summary>
+        public string ToJSON()
+        {
+            return Newtonsoft.Json.JsonConvert.SerializeObject(this);
+        }
         #endregion
     }
     #endregion

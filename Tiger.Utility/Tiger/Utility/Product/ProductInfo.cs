@@ -28,5 +28,21 @@ namespace Tiger.Utility.Product
         /// 到期日期
         /// </summary>
         public DateTime ExpiryDate { get; set; }
+
+        /// <summary>
+        /// 显示名称: the name the settings window's product list shows (the product code).
+        /// </summary>
+        public string Name
+        {
+            get { return ProductCode; }
+        }
+
+        /// <summary>
+        /// 值: the value the settings window's product list gives (the product type).
+        /// </summary>
+        public ProductType Value
+        {
+            get { return ProductType; }
+        }
     }
 }

@@ -37,7 +37,7 @@ namespace Tiger.MiddleWare.UI
 
             // The url is cast to string for the address but only ToString() is used for the cache
             // check, so a non-string url throws InvalidCastException here.
-            client = new MiddleWareClient();
+            client = new MiddleWareClient(new BasicHttpBinding(), new EndpointAddress((string)url));
             BasicHttpBinding bind = new BasicHttpBinding();
             bind.MaxBufferPoolSize = 2147483647;
             bind.MaxReceivedMessageSize = 2147483647;

@@ -544,6 +544,41 @@ namespace Tiger.MiddleWare.Business
 				return GetInvoiceRegister(head_no, httpstls, requestNumber + 1);
 			}
 		}
+
+		/// <summary>
+		/// 获取历史开票信息 over plain http, for callers without an instance.
+		/// </summary>
+		public static ResultInfo GetInvoiceRegister(string head_no, int requestNumber)
+		{
+			return new TigerDataHelper().GetInvoiceRegister(head_no, false, requestNumber);
+		}
+		#endregion
+
+		#region 自助终端在线注册
+		/// <summary>
+		/// 查询序列号的在线注册信息 (self-service terminals); State false when the cloud cannot be
+		/// reached after four tries.
+		/// </summary>
+		/// <param name="serial_no">序列号</param>
+		/// <param name="requestNumber">请求次数</param>
+		public static ResultInfo GetTigerOnLineRegister(string serial_no, int requestNumber = 1)
+		{
+			try
+			{
+				string json = "";
+				if (HttpHelper.PostWebRequest(FirstNetWork + "/GetTigerOnLineRegister", "\"" + serial_no, Encoding.UTF8, ref json, false))
+				{
+					return JsonTools.JavaJsonToObject<ResultInfo>(json);
+				}
+				return new ResultInfo(false, "系统繁忙，稍后再试！");
+			}
+			catch (Exception ex)
+			{
+				if (requestNumber < 4)
+					return GetTigerOnLineRegister(serial_no, requestNumber + 1);
+				return new ResultInfo(false, ex.Message);
+			}
+		}
 		#endregion
 	}
 }

@@ -97,7 +97,7 @@ namespace Tiger.MiddleWare.Service
 
             #endregion [ 判断 ]
 
-            return YunPaySubmitOrderAndPayReq(sheetNO, subject, sheetAmt, userBarCode, branchNo, terminalID, payTime);
+            return BLL.YunPay.YunPayHelper.SubmitOrderAndPay(sheetNO, subject, sheetAmt, userBarCode, branchNo, terminalID, payTime);
 
         }
 
@@ -115,7 +115,7 @@ namespace Tiger.MiddleWare.Service
         [MethodImpl(MethodImplOptions.NoInlining)]
         public virtual W82QueryResult YunPayQueryOrder(string sheetNo, string payTime, string[] otherParameters)
         {
-            return YunPayQueryOrderReq(sheetNo, payTime);
+            return BLL.YunPay.YunPayHelper.QueryOrder(sheetNo, payTime);
         }
 
         #endregion
@@ -134,7 +134,7 @@ namespace Tiger.MiddleWare.Service
         [MethodImpl(MethodImplOptions.NoInlining)]
         public virtual W82CancelResult YunPayCancelOrder(string trandNo, string sheetNo, string payTime, decimal amount, string[] otherParameters)
         {
-            return YunPayCancelOrderReq(trandNo, sheetNo, payTime, amount);
+            return BLL.YunPay.YunPayHelper.CancelOrder(trandNo, sheetNo, payTime, amount);
         }
 
         #endregion
@@ -153,7 +153,7 @@ namespace Tiger.MiddleWare.Service
         [MethodImpl(MethodImplOptions.NoInlining)]
         public virtual W82RefundResult YunPayRefundOrder(string trandNo, string sheetNo, string payTime, decimal amount, string[] otherParameters)
         {
-            return YunPayRefundOrderReq(trandNo, sheetNo, payTime, amount);
+            return BLL.YunPay.YunPayHelper.RefundOrder(trandNo, sheetNo, payTime, amount);
         }
         #endregion
         #endregion
@@ -176,7 +176,7 @@ namespace Tiger.MiddleWare.Service
                 mm.Add(Convert.ToByte(number));
             }
 
-            country_byte = GlobalHelper._Global.Encoding().ComputeHash(codeLength, mm.ToArray());
+            country_byte = GlobalHelper._Global.TigerYunDogHelper.TigerSoftdog(codeLength, mm.ToArray());
 
             if (country_byte != null)
             {
@@ -338,7 +338,7 @@ namespace Tiger.MiddleWare.Service
                     return result;
                 }
 
-                if (orderNo.Contains("M") && DbHelperSQL.Exists("select count(1) from t_sheet_approve where sheet_no = '" + orderNo.Replace("'", "''") + "'", null))
+                if (orderNo.Contains("M") && Convert.ToInt32(GlobalHelper._Global.CreateDBHelper().ExecuteScalar("select count(1) from t_sheet_approve where sheet_no = '" + orderNo.Replace("'", "''") + "'", new IDbDataParameter[0])) > 0)
                 {
                     result = new W82RetMsg();
                     result.State = true;
@@ -356,7 +356,7 @@ namespace Tiger.MiddleWare.Service
                     return result;
                 }
 
-                msg = WebRequestHelper.HttpPost(ret.ToString().Trim() + string.Format("?sheet_no={0}&branch_no={1}", orderNo, branchNo), GlobalHelper._Global._MiddleWareArgs.ToJSON());
+                msg = HttpHelper.JsonPostWebRequest(ret.ToString().Trim() + string.Format("?sheet_no={0}&branch_no={1}", orderNo, branchNo), GlobalHelper._Global._MiddleWareArgs.ToJson(), Encoding.UTF8, GlobalHelper._Global._MiddleWareArgs.HttpsTls);
                 if (msg.Contains("true"))
                 {
                     result = new W82RetMsg();
@@ -414,7 +414,7 @@ namespace Tiger.MiddleWare.Service
         {
             try
             {
-                return GetOtherActionInfo(par1, par2);
+                return GetAction(par1, par2);
             }
             catch (Exception)
             {
@@ -450,7 +450,7 @@ namespace Tiger.MiddleWare.Service
         [MethodImpl(MethodImplOptions.NoInlining)]
         public virtual _168Result_auth_info _168CashierLogin(string store_no, string sercet, string par1, string par2)
         {
-            return _168LoginHelper.CashierLogin_calsatro(store_no, sercet);
+            return _168shlPayHelper.Auth(store_no, sercet);
         }
         /// <summary>
         /// 获取会员信息
@@ -500,7 +500,7 @@ namespace Tiger.MiddleWare.Service
         [MethodImpl(MethodImplOptions.NoInlining)]
         public virtual W82RetInvoic SendInvoic(string branch_no, string flow_no, decimal amount, string body, string par1, string par2, string par3)
         {
-            return InvoicHelper.SendInvoic(branch_no, flow_no, amount, body, par1, par2, par3);
+            return BLL.Invoice.InvoiceController.SendInvoic(branch_no, flow_no, amount, body, par1, par2, par3);
         }
         #endregion
         #region [ 掌贝联支付相关 ]
@@ -532,7 +532,7 @@ namespace Tiger.MiddleWare.Service
             string operName,
             string operDate)
         {
-            return BLL.ZhangBeiLianPayHelper.MINOTOSaveVipInfo(
+            return MINOTOSaveVipInfo(new MINOTOVipInfo(
                 cardNumber,
                 typeId,
                 typeName,
@@ -552,7 +552,7 @@ namespace Tiger.MiddleWare.Service
                 branchName,
                 operId,
                 operName,
-                operDate);
+                operDate));
         }
 
         #endregion

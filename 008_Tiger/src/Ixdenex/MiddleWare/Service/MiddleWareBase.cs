@@ -136,13 +136,13 @@ namespace Tiger.MiddleWare.Service
                 {
                     // The list is first serialized to a compressed string, and that string is then
                     // binary-serialized. A reader must undo both steps in reverse order.
-                    return (byte[])Ixdenex.AppService.App.Common.SerializeHelper.BinarySerialize(Ixdenex.Utility.CommonModule.CompressHelper.SerializeAsString(o));
+                    return System.Text.Encoding.UTF8.GetBytes(ZaldeRix.JsonTools.JavaObjectToJson(o));
                 }
             }
             catch (Exception ex)
             {
                 // Failures are logged with the full exception text, and the caller only gets null.
-                IxdenexData.Client.Model.B01ExceptionLog._Log.WriteLog(GlobalHelper._Global, "GetOnline", "运营时间获取："+ex.ToString());
+                GlobalHelper._Global.WriteLog("GetOnline", "运营时间获取："+ex.ToString());
                 return null;
 
             }
@@ -170,7 +170,7 @@ namespace Tiger.MiddleWare.Service
                 if (guid != "")
                 {
                     W82NewRetMsg retTemp = new W82NewRetMsg();
-                    retTemp.RetValue = Ixdenex.MiddleWare.Service.BLL.Plu.GetItemInfoFromPlu(itemNo, 1);
+                    retTemp.RetValue = (string)GetItemPluInfo(itemNo, 1);
                     retTemp.State = true;
                     retTemp.Message = "";
                     return retTemp;
@@ -234,7 +234,7 @@ namespace Tiger.MiddleWare.Service
                  {
                      result = new Ixdenex.Alipay.Trade.W82OrderResult();
                      result.State = Alipay.Trade.OrderState.OtherError;
-                     result.Desc = CheckRegister.UserRegStr;
+                     result.Desc = ServiceReminds.RemindRightCheckError;
                      return result;
                  }
              }
@@ -251,7 +251,7 @@ namespace Tiger.MiddleWare.Service
              {
                  result = new Ixdenex.Alipay.Trade.W82OrderResult();
                  result.State = Alipay.Trade.OrderState.OtherError;
-                 result.Desc = GlobalHelper.StopRightsMsg;
+                 result.Desc = ServiceReminds.RemindStopRights;
                  return result;
              }
              string strMsg = "";
@@ -259,7 +259,7 @@ namespace Tiger.MiddleWare.Service
              // A refused registration returns Error rather than OtherError, so callers can tell it
              // apart from the licence gates. This call needs a non-null terminalID. It runs
              // outside the try block, so an exception here is not turned into a result.
-             if (!Ixdenex.MiddleWare.Service.BLL.CheckRegister.ApplyUsersMiddleWare(branchNo, "B" + terminalID.ToString(), out strMsg))
+             if (!Ixdenex.MiddleWare.Service.BLL.CheckRegister.ApplyUsersMiddleWare(branchNo, "B" + terminalID.ToString(), ref strMsg))
              {
                  result = new Ixdenex.Alipay.Trade.W82OrderResult();
                  result.State = Alipay.Trade.OrderState.Error;
@@ -269,7 +269,7 @@ namespace Tiger.MiddleWare.Service
 
              try
              {
-                 result = Ixdenex.Alipay.BestPay.SubmitOrderAndPay(sheetNo,
+                 result = BLL.BastPay.Bast1PayHelper.SubmitOrderAndPay(sheetNo,
                                                                                  subject,
                                                                                  amount,
                                                                                  attachAmount,
@@ -307,7 +307,7 @@ namespace Tiger.MiddleWare.Service
                  {
                      result = new Ixdenex.Alipay.Trade.W82QueryResult();
                      result.State = Alipay.Trade.OrderState.OtherError;
-                     result.Desc = CheckRegister.UserRegStr;
+                     result.Desc = ServiceReminds.RemindRightCheckError;
                      return result;
                  }
              }
@@ -324,7 +324,7 @@ namespace Tiger.MiddleWare.Service
              {
                  result = new Ixdenex.Alipay.Trade.W82QueryResult();
                  result.State = Alipay.Trade.OrderState.OtherError;
-                 result.Desc = GlobalHelper.StopRightsMsg;
+                 result.Desc = ServiceReminds.RemindStopRights;
                  return result;
              }
 
@@ -332,7 +332,7 @@ namespace Tiger.MiddleWare.Service
              {
                  // Query failures are turned into Error with the full exception text, in the same
                  // way as submit.
-                 result = Ixdenex.Alipay.BestPay.QueryOrder(sheetNo);
+                 result = BLL.BastPay.Bast1PayHelper.QueryOrder(sheetNo);
              }
              catch (Exception ex)
              {
@@ -360,7 +360,7 @@ namespace Tiger.MiddleWare.Service
                  {
                      result = new Ixdenex.Alipay.Trade.W82RefundResult();
                      result.State = Alipay.Trade.OrderState.OtherError;
-                     result.Desc = CheckRegister.UserRegStr;
+                     result.Desc = ServiceReminds.RemindRightCheckError;
                      return result;
                  }
              }
@@ -376,7 +376,7 @@ namespace Tiger.MiddleWare.Service
              {
                  result = new Ixdenex.Alipay.Trade.W82RefundResult();
                  result.State = Alipay.Trade.OrderState.OtherError;
-                 result.Desc = GlobalHelper.StopRightsMsg;
+                 result.Desc = ServiceReminds.RemindStopRights;
                  return result;
              }
 
@@ -384,7 +384,7 @@ namespace Tiger.MiddleWare.Service
              {
                  // The refund amount is passed to the provider unchanged, and no range is checked
                  // here.
-                 result = Ixdenex.Alipay.BestPay.RefundOrder(sheetNo, orderAmount);
+                 result = BLL.BastPay.Bast1PayHelper.RefundOrder(sheetNo, orderAmount);
              }
              catch (Exception ex)
              {
@@ -412,7 +412,7 @@ namespace Tiger.MiddleWare.Service
                  {
                      result = new Ixdenex.Alipay.Trade.W82RefundResult();
                      result.State = Alipay.Trade.OrderState.OtherError;
-                     result.Desc = CheckRegister.UserRegStr;
+                     result.Desc = ServiceReminds.RemindRightCheckError;
                      return result;
                  }
              }
@@ -429,7 +429,7 @@ namespace Tiger.MiddleWare.Service
              {
                  result = new Ixdenex.Alipay.Trade.W82RefundResult();
                  result.State = Alipay.Trade.OrderState.OtherError;
-                 result.Desc = GlobalHelper.StopRightsMsg;
+                 result.Desc = ServiceReminds.RemindStopRights;
                  return result;
              }
 
@@ -437,7 +437,7 @@ namespace Tiger.MiddleWare.Service
              {
                  // The reverse passes sheetNo and orderAmount straight to the provider. Exceptions
                  // become Error.
-                 result = Ixdenex.Alipay.BestPay.ReverseOrder(sheetNo, orderAmount);
+                 result = BLL.BastPay.Bast1PayHelper.ReverseOrder(sheetNo, orderAmount);
              }
              catch (Exception ex)
              {
@@ -482,7 +482,7 @@ namespace Tiger.MiddleWare.Service
                  {
                      result = new Ixdenex.Alipay.Trade.W82OrderResult();
                      result.State = Alipay.Trade.OrderState.OtherError;
-                     result.Desc = CheckRegister.UserRegStr;
+                     result.Desc = ServiceReminds.RemindRightCheckError;
                      return result;
                  }
              }
@@ -497,14 +497,14 @@ namespace Tiger.MiddleWare.Service
              {
                  result = new Ixdenex.Alipay.Trade.W82OrderResult();
                  result.State = Alipay.Trade.OrderState.OtherError;
-                 result.Desc = GlobalHelper.StopRightsMsg;
+                 result.Desc = ServiceReminds.RemindStopRights;
                  return result;
              }
              string strMsg = "";
              // The terminal is registered under the same "B" prefix as the other submit path, for
              // example terminal "12" becomes "B12". A refusal returns Error with the registration
              // message.
-             if (!Ixdenex.MiddleWare.Service.BLL.CheckRegister.ApplyUsersMiddleWare(branchNo, "B" + terminalID.ToString(), out strMsg))
+             if (!Ixdenex.MiddleWare.Service.BLL.CheckRegister.ApplyUsersMiddleWare(branchNo, "B" + terminalID.ToString(), ref strMsg))
              {
                  result = new Ixdenex.Alipay.Trade.W82OrderResult();
                  result.State = Alipay.Trade.OrderState.Error;
@@ -516,7 +516,7 @@ namespace Tiger.MiddleWare.Service
              {
                  // This path submits through the same BestPay call as BestPaySubmitOrderAndPay,
                  // passing every argument unchanged.
-                 result = Ixdenex.Alipay.BestPay.SubmitOrderAndPay(sheetNo,
+                 result = BLL.BastPay.Bast1PayHelper.SubmitOrderAndPay(sheetNo,
                                                                   subject,
                                                                   amount,
                                                                   attachAmount,

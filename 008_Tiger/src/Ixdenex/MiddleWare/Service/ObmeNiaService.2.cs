@@ -113,7 +113,7 @@ namespace Tiger.MiddleWare.Service
                 else
                 {
                     dateRange = CalcDateRnage(date_period);
-                    result = MonitoerHelper.GetVIPCount(type, dateRange.Start.Value.ToString(), dateRange.End.Value.ToString(), branch_no, branch_list).ToJSON();
+                    result = MonitoerHelper.GetAddVipCount(type, dateRange.Start.Value.ToString(), dateRange.End.Value.ToString(), branch_no, branch_list).ToJSON();
 
                 }
             }
@@ -148,7 +148,7 @@ namespace Tiger.MiddleWare.Service
                 {
 
                     dateRange = CalcDateRnage(date_period);
-                    result = MonitoerHelper.GetSaleItemTotal(type, dateRange.Start.Value.ToString(), dateRange.End.Value.ToString(), branch_no, branch_list).ToJSON();
+                    result = MonitoerHelper.GetSaleItemTotalTop10(type, dateRange.Start.Value.ToString(), dateRange.End.Value.ToString(), branch_no, branch_list).ToJSON();
 
                 }
             }
@@ -184,7 +184,7 @@ namespace Tiger.MiddleWare.Service
                 else
                 {
                     dateRange = CalcDateRnage(date_period);
-                    result =MonitoerHelper.GetSaleClsTotal(type, dateRange.Start.Value.ToString(), dateRange.End.Value.ToString(), branch_no, branch_list).ToJSON();
+                    result =MonitoerHelper.GetSaleClsTotalTop10(type, dateRange.Start.Value.ToString(), dateRange.End.Value.ToString(), branch_no, branch_list).ToJSON();
                 }
             }
             catch (Exception e)
@@ -218,7 +218,7 @@ namespace Tiger.MiddleWare.Service
                 }
                 else
                 {
-                    result = MonitoerHelper.GetOmcPriceShow(template_no, page, pagesize, branch_no, display_spec_price).ToJSON();
+                    result = MonitoerHelper.GetPriceShow(template_no, page, pagesize, branch_no, display_spec_price).ToJSON();
                 }
             }
             catch (Exception e)
@@ -259,7 +259,7 @@ namespace Tiger.MiddleWare.Service
                 string trace_id = "";
                 string method = "";
                 string data = obj.ToString();
-                return WxPayHelper.SendovoparkData(trace_id, method, data).ToJSON();
+                return ItemInOutHelper.SendovoparkData(trace_id, method, data).ToJSON();
               
 
             }

@@ -8,7 +8,7 @@ using System.Threading;
 
 namespace Tiger.MiddleWare.Service
 {
-    public static class GlobalHelper
+    public static partial class GlobalHelper
     {
         #region "全局变量定义"
         public static bool _GlobalState;

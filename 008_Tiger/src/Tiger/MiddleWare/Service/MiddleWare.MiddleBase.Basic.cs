@@ -96,7 +96,7 @@ namespace Tiger.MiddleWare.Service
         /// <returns>返回值</returns>
         public virtual W82RetMsg ICRMSaveCardPay(string cardId, string payDate, string voucherNo, string cashierNo, decimal payAmt, string pwd, string[] others)
         {
-            return SaveCardHelper.SaveCardPay(cardId, payDate, voucherNo, cashierNo, payAmt, pwd);
+            return SaveCardHelper.ICRMSavePay(cardId, payDate, voucherNo, cashierNo, payAmt, pwd);
         }
 
         /// <summary>
@@ -258,7 +258,7 @@ namespace Tiger.MiddleWare.Service
                 msg.State = false;
                 return msg;
             }
-            return SaveCardHelper.SaveCardEditVipCardIntegral(custID, flowNo, cardID, integral);
+            return Service.BLL.VipCardHelper.EditVipCardIntegral(custID, flowNo, cardID, integral);
         }
         #endregion
         #region 分公司库存
@@ -269,7 +269,7 @@ namespace Tiger.MiddleWare.Service
         /// <returns>商品信息</returns>
         public virtual W82BranchStock GetBranchStock(string item_no)
         {
-            return ItemBLL.GetBranchStock(item_no);
+            return HLXSPortHelper.GetBranchStock(item_no);
         }
 
         /// <summary>
@@ -278,7 +278,7 @@ namespace Tiger.MiddleWare.Service
         /// <returns>商品信息</returns>
         public virtual W82BranchStock[] GetBranchStocks()
         {
-            return (W82BranchStock[])BranchHelper.GetBranchStocks();
+            return (W82BranchStock[])HLXSPortHelper.GetBranchStocks();
         }
 
         #endregion
@@ -293,7 +293,7 @@ namespace Tiger.MiddleWare.Service
         /// <returns>修改结果</returns>
         public virtual W82RetMsg EditClassInfo(string classNo, string newClassName)
         {
-            return BaseInfo.EditClassInfo(classNo, newClassName);
+            return HLXSPortHelper.EditClassInfo(classNo, newClassName);
         }
 
         /// <summary>
@@ -303,7 +303,7 @@ namespace Tiger.MiddleWare.Service
         /// <returns>删除结果</returns>
         public virtual W82RetMsg DeleteClassInfo(string classNo)
         {
-            return BaseInfo.DeleteClassInfo(classNo);
+            return HLXSPortHelper.DeleteClassInfo(classNo);
         }
 
         /// <summary>
@@ -314,7 +314,7 @@ namespace Tiger.MiddleWare.Service
         /// <returns>插入结果</returns>
         public virtual W82RetMsg InsertClassInfo(string classNo, string className)
         {
-            return BaseInfo.InsertClassInfo(classNo, className);
+            return HLXSPortHelper.InsertClassInfo(classNo, className);
         }
         #endregion
 
@@ -327,7 +327,7 @@ namespace Tiger.MiddleWare.Service
         /// <returns>修改结果</returns>
         public virtual W82RetMsg EditBrandInfo(string brandNo, string newBrandName)
         {
-            return BaseInfo.EditBrandInfo(brandNo, newBrandName);
+            return HLXSPortHelper.EditBrandInfo(brandNo, newBrandName);
         }
 
         /// <summary>
@@ -337,7 +337,7 @@ namespace Tiger.MiddleWare.Service
         /// <returns>删除结果</returns>
         public virtual W82RetMsg DeleteBrandInfo(string brandNo)
         {
-            return BaseInfo.DeleteBrandInfo(brandNo);
+            return HLXSPortHelper.DeleteBrandInfo(brandNo);
         }
 
         /// <summary>
@@ -348,7 +348,7 @@ namespace Tiger.MiddleWare.Service
         /// <returns>插入结果</returns>
         public virtual W82RetMsg InsertBrandInfo(string brandNo, string brandName)
         {
-            return BaseInfo.InsertBrandInfo(brandNo, brandName);
+            return HLXSPortHelper.InsertBrandInfo(brandNo, brandName);
         }
         #endregion
 
@@ -361,7 +361,7 @@ namespace Tiger.MiddleWare.Service
         /// <returns>修改结果</returns>
         public virtual W82RetMsg EditUnitInfo(string unitNo, string newUnitName)
         {
-            return BaseInfo.EditUnitInfo(unitNo, newUnitName);
+            return HLXSPortHelper.EditUnitInfo(unitNo, newUnitName);
         }
 
         /// <summary>
@@ -371,7 +371,7 @@ namespace Tiger.MiddleWare.Service
         /// <returns>删除结果</returns>
         public virtual W82RetMsg DeleteUnitInfo(string unitNo)
         {
-            return BaseInfo.DeleteUnitInfo(unitNo);
+            return HLXSPortHelper.DeleteUnitInfo(unitNo);
         }
 
         /// <summary>
@@ -382,7 +382,7 @@ namespace Tiger.MiddleWare.Service
         /// <returns>插入结果</returns>
         public virtual W82RetMsg InsertUnitInfo(string unitNo, string unitName)
         {
-            return BaseInfo.InsertUnitInfo(unitNo, unitName);
+            return HLXSPortHelper.InsertUnitInfo(unitNo, unitName);
         }
         #endregion
 
@@ -395,7 +395,7 @@ namespace Tiger.MiddleWare.Service
         /// <returns>修改结果</returns>
         public virtual W82RetMsg EditSupInfo(string[] editColumns, W82HLSupInfo newSupInfo)
         {
-            return BaseInfo.EditSupInfo(editColumns, newSupInfo);
+            return HLXSPortHelper.EditSupInfo(editColumns, newSupInfo);
         }
 
         /// <summary>
@@ -405,7 +405,7 @@ namespace Tiger.MiddleWare.Service
         /// <returns>删除结果</returns>
         public virtual W82RetMsg DeleteSupInfo(string supNo)
         {
-            return BaseInfo.DeleteSupInfo(supNo);
+            return HLXSPortHelper.DeleteSupInfo(supNo);
         }
 
         /// <summary>
@@ -415,7 +415,7 @@ namespace Tiger.MiddleWare.Service
         /// <returns>插入结果</returns>
         public virtual W82RetMsg InsertSupInfo(W82HLSupInfo supInfo)
         {
-            return BaseInfo.InsertSupInfo(supInfo);
+            return HLXSPortHelper.InsertSupInfo(supInfo);
         }
         #endregion
 
@@ -428,7 +428,7 @@ namespace Tiger.MiddleWare.Service
         /// <returns>修改结果</returns>
         public virtual W82RetMsg EditItemInfo(string[] editColumns, W82ItemInfo newItem)
         {
-            return ItemBLL.EditItemInfo(editColumns, newItem);
+            return HLXSPortHelper.EditItemInfo(editColumns, newItem);
         }
 
         /// <summary>
@@ -438,7 +438,7 @@ namespace Tiger.MiddleWare.Service
         /// <returns>插入结果</returns>
         public W82RetMsg InsertItemInfos(W82ItemInfo[] itemInfos)
         {
-            return ItemBLL.InsertNewItems(itemInfos);
+            return HLXSPortHelper.InsertItemInfos(itemInfos);
         }
 
         /// <summary>
@@ -448,7 +448,7 @@ namespace Tiger.MiddleWare.Service
         /// <returns>插入结果</returns>
         public virtual W82RetMsg InsertItemInfo(W82ItemInfo itemInfo)
         {
-            return ItemBLL.InsertNewItem(itemInfo);
+            return HLXSPortHelper.InsertItemInfo(itemInfo);
         }
 
         /// <summary>
@@ -458,7 +458,7 @@ namespace Tiger.MiddleWare.Service
         /// <returns>删除结果</returns>
         public virtual W82RetMsg DeleteItemInfo(string itemNo)
         {
-            return ItemBLL.DeleteItemInfo(itemNo);
+            return HLXSPortHelper.DeleteItemInfo(itemNo);
         }
         #endregion
 
@@ -472,7 +472,7 @@ namespace Tiger.MiddleWare.Service
         /// <returns>插入结果</returns>
         public virtual W82RetMsg InsertInOrderInfo(W82ReturnOrderInfo inStockOrderInfo)
         {
-            return RetOrderBase.InsertInOrderInfo(inStockOrderInfo);
+            return HLXSPortHelper.InsertInOrderInfo(inStockOrderInfo);
         }
         #endregion
 
@@ -484,7 +484,7 @@ namespace Tiger.MiddleWare.Service
         /// <returns>取得结果</returns>
         public virtual W82SaleFlow[] GetBranchSaleFlows(decimal comNo)
         {
-            return (W82SaleFlow[])BranchHelper.GetBranchSaleFlows(comNo);
+            return (W82SaleFlow[])HLXSPortHelper.GetBranchSaleFlows(comNo);
         }
 
 
@@ -495,7 +495,7 @@ namespace Tiger.MiddleWare.Service
         /// <returns>取得结果</returns>
         public virtual W82PayFlow[] GetBranchPayFlows(decimal comNo)
         {
-            return (W82PayFlow[])BranchHelper.GetBranchPayFlows(comNo);
+            return (W82PayFlow[])HLXSPortHelper.GetBranchPayFlows(comNo);
         }
 
         #endregion
@@ -509,7 +509,7 @@ namespace Tiger.MiddleWare.Service
         /// <returns>采购单</returns>
         public virtual W82InOrderInfo[] GetInStockOrders(DateTime startDate, DateTime endDate)
         {
-            return (W82InOrderInfo[])InOrderHelper.GetInStockOrders(startDate, endDate);
+            return (W82InOrderInfo[])HLXSPortHelper.GetInStockOrders(startDate, endDate);
         }
 
         /// <summary>
@@ -520,7 +520,7 @@ namespace Tiger.MiddleWare.Service
         /// <returns>采购退货单</returns>
         public virtual W82ReturnOrderInfo[] GetReturnOrders(DateTime startDate, DateTime endDate)
         {
-            return (W82ReturnOrderInfo[])RetOrderBase.GetReturnOrders(startDate, endDate);
+            return (W82ReturnOrderInfo[])HLXSPortHelper.GetReturnOrders(startDate, endDate);
         }
         #endregion
 
@@ -554,7 +554,7 @@ namespace Tiger.MiddleWare.Service
                 sc.Message = ServiceReminds.RemindStopRights;
                 return sc;
             }
-            return VipCardHelper.GetVipCardInfo(cardId);
+            return Service.BLL.VipCardHelper.GetVipCardInfo(cardId);
         }
         #endregion
 
@@ -590,7 +590,7 @@ namespace Tiger.MiddleWare.Service
         /// <returns>插入结果</returns>
         public virtual W82RetMsg TYInsertIntoVipCardInfo(W82PublicVipInfo vipInfo)
         {
-            return TYInsertIntoVipCard.TYInsertIntoVipCardInfo(vipInfo);
+            return ElementaryHelper.TYInsertIntoVipCardInfo(vipInfo);
         }
 
         #endregion

@@ -28,7 +28,7 @@ namespace Tiger.MiddleWare.Service
 
         public bool ExecuteNonQuery(string sql, SqlParameter[] parms)
         {
-            return Utility.DBHelper.ExecuteNonQuery(sql, parms);
+            return GlobalHelper._Global.GetDBHelper().ExecuteNonQuery(sql, parms) > 0;
         }
 
         public object ExecuteScalar(Utility.DbAccess.DbExecutor client, string sql, IDbDataParameter[] parms)
@@ -38,7 +38,7 @@ namespace Tiger.MiddleWare.Service
 
         public string GetHttp(string url, bool isPost)
         {
-            return Global.HttpHelper.GetHttp(url, isPost);
+            return ZaldeRix.HttpHelper.GetHttp(url, isPost);
         }
 
         #region 翰云硬件接口
@@ -166,7 +166,7 @@ namespace Tiger.MiddleWare.Service
         /// <param name="tigerNo"></param>
         /// <param name="data"></param>
         /// <returns></returns>
-        public W82RetMsg MINOTOSaveOrder(string tigerNo, string data)
+        public W82MINOTOSavOrderInfo MINOTOSaveOrder(string tigerNo, string data)
         {
             return BLL.MINOTOHelper.SaveOrder(tigerNo, data);
         }
@@ -245,7 +245,7 @@ namespace Tiger.MiddleWare.Service
         /// <returns></returns>
         public string TigerMeiTuanRepareItem(string itemInfo)
         {
-            return OtherUtility.TigerMeiTuanHelper.RepareItem(itemInfo);
+            return OtherUtility.TigerMeiTuanHelper.RepareItem(itemInfo).ToJson();
         }
         #endregion 美团
         #region 广电
@@ -263,7 +263,7 @@ namespace Tiger.MiddleWare.Service
         /// <returns>code</returns>
         public string _168shlPayAuth(string tigerNo, string key)
         {
-            return BLL._168shlPayHelper.Auth(tigerNo, key);
+            return BLL._168shlPayHelper.Auth(tigerNo, key).data;
         }
         #endregion 168丰云Xpos
         #region 金石

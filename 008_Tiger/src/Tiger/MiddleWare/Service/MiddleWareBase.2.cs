@@ -96,7 +96,7 @@ namespace Tiger.MiddleWare.Service
                 cardInfo.mobile_no = mobileNo;
                 cardInfo.vip_end_date = DateTime.Parse(endDate);
 
-                return InsertIntoVipCardInfo(cardInfo);
+                return BLL.ElementaryHelper.TYInsertIntoVipCardInfo(cardInfo);
             }
             catch (Exception ex)
             {
@@ -175,7 +175,7 @@ namespace Tiger.MiddleWare.Service
             W82RetMsg RetMsg = new W82RetMsg();
             try
             {
-                return BLL.VipCardHelper.VipLogin(cardId, passWord, pwdType);
+                return VipCardHelper.VipLogin(cardId, passWord, pwdType);
             }
             catch (Exception ex)
             {
@@ -219,7 +219,7 @@ namespace Tiger.MiddleWare.Service
             }
             // This variant takes no operator argument. It passes the localized text 15354 in the
             // operator position of VipIntegralPayTranse instead.
-            return VipCardHelper.VipIntegralPayTranse(accountID, cardID, voucherNo, payDate, branchNo, posID, payInt, payAmount, GetLanguageMessageByID(15354));
+            return VipCardHelper.VipIntegralPay(accountID, cardID, voucherNo, payDate, branchNo, posID, payInt, payAmount, GetLanguageMessageByID(15354));
         }
 
         /// <summary>
@@ -248,7 +248,7 @@ namespace Tiger.MiddleWare.Service
                 RetMsg.Msg = GetLanguageMessageByID(14978);
                 return RetMsg;
             }
-            return VipCardHelper.VipIntegralPayTranse(accountID, cardID, voucherNo, payDate, branchNo, posID, payInt, payAmount, operID);
+            return VipCardHelper.VipIntegralPay(accountID, cardID, voucherNo, payDate, branchNo, posID, payInt, payAmount, operID);
         }
 
         /// <summary>
@@ -460,7 +460,7 @@ namespace Tiger.MiddleWare.Service
 
             // Queries and cancellations forward the order number without the sheet-number check
             // used on submission.
-            return Tiger.MiddleWare.Service.BLL.Alipay.CancelOrderHelper.Alipay2QueryOrder(sheet_no);
+            return Tiger.MiddleWare.Service.BLL.Alipay.SubmitOrderAndPayHelper.QueryOrder(sheet_no);
 
         }
 
@@ -479,7 +479,7 @@ namespace Tiger.MiddleWare.Service
                 rlt.State = 99;
                 return rlt;
             }
-            return Tiger.MiddleWare.Service.BLL.Alipay.CancelOrderHelper.Alipay2CancelOrder(orderid);
+            return Tiger.MiddleWare.Service.BLL.Alipay.SubmitOrderAndPayHelper.CancelOrder(orderid);
 
         }
         #endregion

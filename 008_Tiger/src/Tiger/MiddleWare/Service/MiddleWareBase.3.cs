@@ -55,7 +55,7 @@ namespace Tiger.MiddleWare.Service
             {
                 ret = new W82ZYLoginUser();
                 ret.State = false;
-                ret.Message = CheckRegister.UserRights;
+                ret.Message = CheckRegister.UserRights.ToString();
                 return ret;
             }
 
@@ -67,14 +67,14 @@ namespace Tiger.MiddleWare.Service
                 ret.State = false;
                 // The message comes from GlobalHelper.UserRights, not from StopRights, so the text
                 // the terminal sees is whatever UserRights holds at that moment.
-                ret.Message = GlobalHelper.UserRights;
+                ret.Message = CheckRegister.UserRights.ToString();
                 return ret;
             }
 
             // The gates only decide whether to proceed. Parameters are passed on unchanged and
             // unvalidated, and BookController's result, including any failure it reports, is
             // returned as is.
-            return BookController._ZYLoginIn(branchNo, terminalNo, verData, shopData, timeData);
+            return Login(branchNo, terminalNo, verData, shopData, timeData);
         }
 
         /// <summary>
@@ -108,7 +108,7 @@ namespace Tiger.MiddleWare.Service
             {
                 ret = new W82RetMsg();
                 ret.State = false;
-                ret.Msg = CheckRegister.UserRights;
+                ret.Msg = CheckRegister.UserRights.ToString();
                 return ret;
             }
 
@@ -118,10 +118,10 @@ namespace Tiger.MiddleWare.Service
             {
                 ret = new W82RetMsg();
                 ret.State = false;
-                ret.Msg = GlobalHelper.UserRights;
+                ret.Msg = CheckRegister.UserRights.ToString();
                 return ret;
             }
-            return BookController._ZYLoginOut(branchNo, terminalNo, verData, shopData, timeData);
+            return Login_out(branchNo, terminalNo, verData, shopData, timeData);
         }
         #endregion
 
@@ -157,7 +157,7 @@ namespace Tiger.MiddleWare.Service
             {
                 ret = new W82RetMsg();
                 ret.State = false;
-                ret.Msg = CheckRegister.UserRights;
+                ret.Msg = CheckRegister.UserRights.ToString();
                 return ret;
             }
 
@@ -165,13 +165,13 @@ namespace Tiger.MiddleWare.Service
             {
                 ret = new W82RetMsg();
                 ret.State = false;
-                ret.Msg = GlobalHelper.UserRights;
+                ret.Msg = CheckRegister.UserRights.ToString();
                 return ret;
             }
             // All eleven strings go to BookController unchanged, in the same order. Because they
             // are all strings, a reordering on either side would still compile but would silently
             // swap fields.
-            return BookController._ZYSubmitTrade(branchNo, terminalNo, verData, shopData, timeData, userData, cardData, proofData, addressData, cartData, serviceData);
+            return SubmitTrade(branchNo, terminalNo, verData, shopData, timeData, userData, cardData, proofData, addressData, cartData, serviceData);
         }
         #endregion
 
@@ -206,7 +206,7 @@ namespace Tiger.MiddleWare.Service
             {
                 ret = new W82RetMsg();
                 ret.State = false;
-                ret.Msg = CheckRegister.UserRights;
+                ret.Msg = CheckRegister.UserRights.ToString();
                 return ret;
             }
 
@@ -214,13 +214,13 @@ namespace Tiger.MiddleWare.Service
             {
                 ret = new W82RetMsg();
                 ret.State = false;
-                ret.Msg = GlobalHelper.UserRights;
+                ret.Msg = CheckRegister.UserRights.ToString();
                 return ret;
             }
 
             // The arguments must keep this order to line up with BookController._ZYRegeditUser,
             // which takes the same string list as the trade call.
-            return BookController._ZYRegeditUser(branchNo, terminalNo, verData, shopData, timeData, userData, cardData, proofData, addressData, cartData, serviceData);
+            return RegeditUser(branchNo, terminalNo, verData, shopData, timeData, userData, cardData, proofData, addressData, cartData, serviceData);
         }
         #endregion
 
@@ -256,7 +256,7 @@ namespace Tiger.MiddleWare.Service
             {
                 ret = new W82RetMsg();
                 ret.State = false;
-                ret.Msg = CheckRegister.UserRights;
+                ret.Msg = CheckRegister.UserRights.ToString();
                 return ret;
             }
 
@@ -264,10 +264,10 @@ namespace Tiger.MiddleWare.Service
             {
                 ret = new W82RetMsg();
                 ret.State = false;
-                ret.Msg = GlobalHelper.UserRights;
+                ret.Msg = CheckRegister.UserRights.ToString();
                 return ret;
             }
-            return BookController._ZYGetEUserInfo(branchNo, terminalNo, verData, shopData, timeData, userData, cardData, addressData);
+            return GetEUserInfo(branchNo, terminalNo, verData, shopData, timeData, userData, cardData, addressData);
         }
         #endregion
 
@@ -301,7 +301,7 @@ namespace Tiger.MiddleWare.Service
             {
                 ret = new W82RetMsg();
                 ret.State = false;
-                ret.Msg = CheckRegister.UserRights;
+                ret.Msg = CheckRegister.UserRights.ToString();
                 return ret;
             }
 
@@ -309,10 +309,10 @@ namespace Tiger.MiddleWare.Service
             {
                 ret = new W82RetMsg();
                 ret.State = false;
-                ret.Msg = GlobalHelper.UserRights;
+                ret.Msg = CheckRegister.UserRights.ToString();
                 return ret;
             }
-            return BookController._ZYResCustomerPwd(branchNo, terminalNo, verData, shopData, timeData, userData);
+            return ResCustomerPwd(branchNo, terminalNo, verData, shopData, timeData, userData);
         }
         #endregion
 
@@ -349,7 +349,7 @@ namespace Tiger.MiddleWare.Service
             {
                 ret = new W82RetMsg();
                 ret.State = false;
-                ret.Msg = CheckRegister.UserRights;
+                ret.Msg = CheckRegister.UserRights.ToString();
                 return ret;
             }
 
@@ -357,12 +357,12 @@ namespace Tiger.MiddleWare.Service
             {
                 ret = new W82RetMsg();
                 ret.State = false;
-                ret.Msg = GlobalHelper.UserRights;
+                ret.Msg = CheckRegister.UserRights.ToString();
                 return ret;
             }
             // The ten strings go through unchanged. Their order must match
             // BookController._ZYSubmitReturnRecord.
-            return BookController._ZYSubmitReturnRecord(branchNo, terminalNo, verData, shopData, timeData, userData, cardData, proofData, addressData, cartData);
+            return SubmitReturnRecord(branchNo, terminalNo, verData, shopData, timeData, userData, cardData, proofData, addressData, cartData);
         }
         #endregion
 
@@ -396,7 +396,7 @@ namespace Tiger.MiddleWare.Service
             {
                 ret = new W82RetMsg();
                 ret.State = false;
-                ret.Msg = CheckRegister.UserRights;
+                ret.Msg = CheckRegister.UserRights.ToString();
                 return ret;
             }
 
@@ -404,10 +404,10 @@ namespace Tiger.MiddleWare.Service
             {
                 ret = new W82RetMsg();
                 ret.State = false;
-                ret.Msg = GlobalHelper.UserRights;
+                ret.Msg = CheckRegister.UserRights.ToString();
                 return ret;
             }
-            return BookController._ZYChangeCasherPwd(branchNo, terminalNo, verData, shopData, timeData);
+            return ChangeCasherPwd(branchNo, terminalNo, verData, shopData, timeData);
         }
         #endregion
 
@@ -441,7 +441,7 @@ namespace Tiger.MiddleWare.Service
             {
                 ret = new W82RetMsg();
                 ret.State = false;
-                ret.Msg = CheckRegister.UserRights;
+                ret.Msg = CheckRegister.UserRights.ToString();
                 return ret;
             }
 
@@ -449,11 +449,11 @@ namespace Tiger.MiddleWare.Service
             {
                 ret = new W82RetMsg();
                 ret.State = false;
-                ret.Msg = GlobalHelper.UserRights;
+                ret.Msg = CheckRegister.UserRights.ToString();
                 return ret;
             }
 
-            return BookController._ZYAddOrModifyCasherInfo(branchNo, terminalNo, verData, shopData, timeData);
+            return AddOrModifyCasherInfo(branchNo, terminalNo, verData, shopData, timeData);
         }
         #endregion
 
@@ -488,7 +488,7 @@ namespace Tiger.MiddleWare.Service
             {
                 ret = new W82RetMsg();
                 ret.State = false;
-                ret.Msg = CheckRegister.UserRights;
+                ret.Msg = CheckRegister.UserRights.ToString();
                 return ret;
             }
 
@@ -498,11 +498,11 @@ namespace Tiger.MiddleWare.Service
             {
                 ret = new W82RetMsg();
                 ret.State = false;
-                ret.Msg = GlobalHelper.UserRights;
+                ret.Msg = CheckRegister.UserRights.ToString();
                 return ret;
             }
 
-            return BookController._ZYAddStorageInfo(branchNo, terminalNo, verData, shopData, timeData, cartData);
+            return AddStorageInfo(branchNo, terminalNo, verData, shopData, timeData, cartData);
         }
         #endregion
     }

@@ -38,7 +38,7 @@ namespace Tiger.MiddleWare.Service
                 msg.Msg = "服务权限已被停用";
                 return msg;
             }
-            return this.DoZYAddGoodsStocksInfo(branchNo, terminalNo, verData, shopData, timeData, cartData);
+            return AddGoodsStocksInfo(branchNo, terminalNo, verData, shopData, timeData, cartData);
         }
 
         /// <summary>
@@ -66,31 +66,31 @@ namespace Tiger.MiddleWare.Service
                 info.Message = "服务权限已被停用";
                 return info;
             }
-            return this.DoZYReturnCalculator(branchNo, terminalNo, verData, shopData, timeData, userData, cardData, addressData, cartData);
+            return ReturnCalculator(branchNo, terminalNo, verData, shopData, timeData, userData, cardData, addressData, cartData);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public virtual W82SupItemInOutFlow[] GetItemInOutFlowOfSup(string supNo, DateTime startDate, DateTime endDate)
         {
-            return (W82SupItemInOutFlow[])this.DoGetItemInOutFlowOfSup(supNo, startDate, endDate);
+            return (W82SupItemInOutFlow[])GetSupItemInOutFlows(supNo, startDate, endDate);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public virtual W82ItemInfo[] GetItemInfo(int itemIndex)
         {
-            return (W82ItemInfo[])this.DoGetItemInfo(itemIndex);
+            return (W82ItemInfo[])LoadItemInfo(itemIndex);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public virtual W82RetItemImageMsg GetItemImage(string itemNo)
         {
-            return this.DoGetItemImage(itemNo);
+            return GetItemImage((object)itemNo);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public virtual W82RetMsg InsertCoBigBuySheet(W82CoBigBuySheet sheet)
         {
-            return this.DoInsertCoBigBuySheet(sheet);
+            return SaveCoBigBuySheet(sheet);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -102,13 +102,13 @@ namespace Tiger.MiddleWare.Service
         [MethodImpl(MethodImplOptions.NoInlining)]
         public virtual W82ParameterInfo[] GetParameterInfo(int type)
         {
-            return (W82ParameterInfo[])this.DoGetParameterInfo(type);
+            return (W82ParameterInfo[])LoadParameterInfo(type);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public virtual byte[] GetVIPInfoOfFile(string operDate)
         {
-            return (byte[])this.DoGetVIPInfoOfFile(operDate);
+            return (byte[])GetVIPInfoOfFile((object)operDate);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -120,13 +120,13 @@ namespace Tiger.MiddleWare.Service
         [MethodImpl(MethodImplOptions.NoInlining)]
         public virtual W82RetMsg TYDeleteClassInfo(string classNo)
         {
-            return this.DoTYDeleteClassInfo(classNo);
+            return deleteClassInfo(classNo);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public virtual W82RetMsg TYUpdateClassInfo(string classNo, string[] editColumns, W82TYClassInfo newClassInfo)
         {
-            return this.DoTYUpdateClassInfo(classNo, editColumns, newClassInfo);
+            return updateClassInfo(classNo, editColumns, newClassInfo);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -138,13 +138,13 @@ namespace Tiger.MiddleWare.Service
         [MethodImpl(MethodImplOptions.NoInlining)]
         public virtual W82RetMsg TYDeleteUnitInfo(string unitNo)
         {
-            return this.DoTYDeleteUnitInfo(unitNo);
+            return deleteUnitInfo(unitNo);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public virtual W82RetMsg TYUpdateUnitInfo(string unitNo, string[] editColumns, W82TYUnitInfo newUnitInfo)
         {
-            return this.DoTYUpdateUnitInfo(unitNo, editColumns, newUnitInfo);
+            return updateUnitInfo(unitNo, editColumns, newUnitInfo);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -156,13 +156,13 @@ namespace Tiger.MiddleWare.Service
         [MethodImpl(MethodImplOptions.NoInlining)]
         public virtual W82RetMsg TYDeleteBrandInfo(string brandNo)
         {
-            return this.DoTYDeleteBrandInfo(brandNo);
+            return deleteBrandInfo(brandNo);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public virtual W82RetMsg TYUpdateBrandInfo(string brandNo, string[] editColumns, W82TYBrandInfo newBrandInfo)
         {
-            return this.DoTYUpdateBrandInfo(brandNo, editColumns, newBrandInfo);
+            return updateBrandInfo(brandNo, editColumns, newBrandInfo);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -174,13 +174,13 @@ namespace Tiger.MiddleWare.Service
         [MethodImpl(MethodImplOptions.NoInlining)]
         public virtual W82RetMsg TYDeleteSupInfo(string supNo)
         {
-            return this.DoTYDeleteSupInfo(supNo);
+            return deleteSupInfo(supNo);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public virtual W82RetMsg TYUpdateSupInfo(string supNo, string[] editColumns, W82HLSupInfo newSupInfo)
         {
-            return this.DoTYUpdateSupInfo(supNo, editColumns, newSupInfo);
+            return updateSupInfo(supNo, editColumns, newSupInfo);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -192,13 +192,13 @@ namespace Tiger.MiddleWare.Service
         [MethodImpl(MethodImplOptions.NoInlining)]
         public virtual W82RetMsg TYDeleteCustInfo(string custNo)
         {
-            return this.DoTYDeleteCustInfo(custNo);
+            return deleteCustInfo(custNo);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public virtual W82RetMsg TYUpdateCustInfo(string custNo, string[] editColumns, W82CustInfo newCustInfo)
         {
-            return this.DoTYUpdateCustInfo(custNo, editColumns, newCustInfo);
+            return updateCustInfo(custNo, editColumns, newCustInfo);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -210,13 +210,13 @@ namespace Tiger.MiddleWare.Service
         [MethodImpl(MethodImplOptions.NoInlining)]
         public virtual W82RetMsg TYDeleteItemInfo(string itemNo)
         {
-            return this.DoTYDeleteItemInfo(itemNo);
+            return deleteItemInfo(itemNo);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public virtual W82RetMsg TYUpdateItemInfo(string itemNo, string[] editColumns, W82ItemInfo newItemInfo)
         {
-            return this.DoTYUpdateItemInfo(itemNo, editColumns, newItemInfo);
+            return updateItemInfo(itemNo, editColumns, newItemInfo);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -282,7 +282,7 @@ namespace Tiger.MiddleWare.Service
         [MethodImpl(MethodImplOptions.NoInlining)]
         public virtual W82RetMsg UpLoadMerchantSalePayflow(W82ShopsSaleflow[] flows)
         {
-            return this.DoUpLoadMerchantSalePayflow(flows);
+            return UpLoadMerchantSalePayflow((object)flows);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -342,7 +342,7 @@ namespace Tiger.MiddleWare.Service
         [MethodImpl(MethodImplOptions.NoInlining)]
         public W82RetMsg LJUserRegister(string token, string mobile)
         {
-            return this.DoLJUserRegister(token, mobile);
+            return ljUserRegister(token, mobile);
         }
 
         /// <summary>
@@ -351,7 +351,7 @@ namespace Tiger.MiddleWare.Service
         [MethodImpl(MethodImplOptions.NoInlining)]
         public W82RetMsg LJGerUserInfo(string token, string mobile)
         {
-            return this.DoLJGerUserInfo(token, mobile);
+            return ljGerUserInfo(token, mobile);
         }
 
         /// <summary>
@@ -360,7 +360,7 @@ namespace Tiger.MiddleWare.Service
         [MethodImpl(MethodImplOptions.NoInlining)]
         public W82RetMsg LJGetCheckID(string token, string mobile)
         {
-            return this.DoLJGetCheckID(token, mobile);
+            return ljGetCheckID(token, mobile);
         }
 
         /// <summary>
@@ -369,7 +369,7 @@ namespace Tiger.MiddleWare.Service
         [MethodImpl(MethodImplOptions.NoInlining)]
         public W82RetMsg LJCheckID(string token, string mobile, string checkID, string userWriteID)
         {
-            return this.DoLJCheckID(token, mobile, checkID, userWriteID);
+            return ljCheckID(token, mobile, checkID, userWriteID);
         }
 
         /// <summary>
@@ -378,7 +378,7 @@ namespace Tiger.MiddleWare.Service
         [MethodImpl(MethodImplOptions.NoInlining)]
         public W82RetMsg LJCheckDKey(string token, string userID, string userWriteID)
         {
-            return this.DoLJCheckDKey(token, userID, userWriteID);
+            return ljCheckDKey(token, userID, userWriteID);
         }
 
         /// <summary>
@@ -387,7 +387,7 @@ namespace Tiger.MiddleWare.Service
         [MethodImpl(MethodImplOptions.NoInlining)]
         public W82RetMsg LJSubmitOrder(string token, string mobile, string checkID, string key, string summery, string items)
         {
-            return this.DoLJSubmitOrder(token, mobile, checkID, key, summery, items);
+            return ljSubmitOrder(token, mobile, checkID, key, summery, items);
         }
 
         /// <summary>
@@ -396,7 +396,7 @@ namespace Tiger.MiddleWare.Service
         [MethodImpl(MethodImplOptions.NoInlining)]
         public virtual W82NewRetMsg JCGetVipCardID(string cardIDorMobileNo)
         {
-            return this.DoJCGetVipCardID(cardIDorMobileNo);
+            return GetVipCardBalance(cardIDorMobileNo);
         }
 
         /// <summary>
@@ -405,7 +405,7 @@ namespace Tiger.MiddleWare.Service
         [MethodImpl(MethodImplOptions.NoInlining)]
         public virtual W82RetMsg JCCardFlowInsert(string branchNo, string flowNo, string jCCardNo, string itemNo, string actionType, int operNumber, string itemNoChange, int changeNum, decimal changePrice, string operName)
         {
-            return this.DoJCCardFlowInsert(branchNo, flowNo, jCCardNo, itemNo, actionType, operNumber, itemNoChange, changeNum, changePrice, operName);
+            return JCCardFlowInsert((object)branchNo, flowNo, jCCardNo, itemNo, actionType, operNumber, itemNoChange, changeNum, changePrice, operName);
         }
 
         /// <summary>
@@ -414,7 +414,7 @@ namespace Tiger.MiddleWare.Service
         [MethodImpl(MethodImplOptions.NoInlining)]
         public string TYGetSaleflowsByOneFlow(string branchNO, string flowNO)
         {
-            return (string)this.DoTYGetSaleflowsByOneFlow(branchNO, flowNO);
+            return (string)GetSaleflowsByOneFlow(branchNO, flowNO);
         }
 
         /// <summary>
@@ -439,7 +439,7 @@ namespace Tiger.MiddleWare.Service
         [MethodImpl(MethodImplOptions.NoInlining)]
         public string GetSaveCardInfoOfJson(string cardID)
         {
-            return (string)this.DoGetSaveCardInfoOfJson(cardID);
+            return (string)GetSaveCardInfoOfJson((object)cardID);
         }
 
         /// <summary>
@@ -448,7 +448,7 @@ namespace Tiger.MiddleWare.Service
         [MethodImpl(MethodImplOptions.NoInlining)]
         public string SaveCardPayAndResult(string accountId, string cardId, string payDate, string voucherNo, string branchNo, decimal payAmt, decimal residualAmount, string pwd, bool isResult)
         {
-            return (string)this.DoSaveCardPayAndResult(accountId, cardId, payDate, voucherNo, branchNo, payAmt, residualAmount, pwd, isResult);
+            return (string)SaveCardPayAndResult((object)accountId, cardId, payDate, voucherNo, branchNo, payAmt, residualAmount, pwd, isResult);
         }
 
         /// <summary>
@@ -457,7 +457,7 @@ namespace Tiger.MiddleWare.Service
         [MethodImpl(MethodImplOptions.NoInlining)]
         public string SaveCardChargeAndResult(string operID, string cardID, decimal addAmount, decimal realAmount, decimal ResidualAmount, string branchNo, bool isResult)
         {
-            return (string)this.DoSaveCardChargeAndResult(operID, cardID, addAmount, realAmount, ResidualAmount, branchNo, isResult);
+            return (string)SaveCardCharge(operID, cardID, addAmount, realAmount, ResidualAmount, branchNo, isResult);
         }
 
         /// <summary>
@@ -466,7 +466,7 @@ namespace Tiger.MiddleWare.Service
         [MethodImpl(MethodImplOptions.NoInlining)]
         public string GetSaveCardInfoBySend(string startDate, string endDate)
         {
-            return (string)this.DoGetSaveCardInfoBySend(startDate, endDate);
+            return (string)GetSaveCardInfoBySend((object)startDate, endDate);
         }
 
         /// <summary>
@@ -475,7 +475,7 @@ namespace Tiger.MiddleWare.Service
         [MethodImpl(MethodImplOptions.NoInlining)]
         public string GetSaveCardInfoByEdit(string startDate, string endDate)
         {
-            return (string)this.DoGetSaveCardInfoByEdit(startDate, endDate);
+            return (string)GetSaveCardInfoByEdit((object)startDate, endDate);
         }
 
         /// <summary>
@@ -484,7 +484,7 @@ namespace Tiger.MiddleWare.Service
         [MethodImpl(MethodImplOptions.NoInlining)]
         public string GetCardSaleFlowOf20150410(string cardID, string startDate, string endDate)
         {
-            return (string)this.DoGetCardSaleFlowOf20150410(cardID, startDate, endDate);
+            return (string)GetCardSaleFlowOf20150410((object)cardID, startDate, endDate);
         }
 
         /// <summary>
@@ -493,7 +493,7 @@ namespace Tiger.MiddleWare.Service
         [MethodImpl(MethodImplOptions.NoInlining)]
         public string GetSaveCardAddMoneyFlowOf20150410(string cardID, string startDate, string endDate)
         {
-            return (string)this.DoGetSaveCardAddMoneyFlowOf20150410(cardID, startDate, endDate);
+            return (string)GetSaveCardAddMoneyFlowOf20150410((object)cardID, startDate, endDate);
         }
 
         /// <summary>
@@ -502,7 +502,7 @@ namespace Tiger.MiddleWare.Service
         [MethodImpl(MethodImplOptions.NoInlining)]
         public string GetSaveCardReplaceLog20150410(string startDate, string endDate)
         {
-            return (string)this.DoGetSaveCardReplaceLog20150410(startDate, endDate);
+            return (string)GetSaveCardReplaceLog20150410((object)startDate, endDate);
         }
 
         /// <summary>

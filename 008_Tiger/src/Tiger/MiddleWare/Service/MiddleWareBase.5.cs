@@ -58,7 +58,7 @@ namespace Tiger.MiddleWare.Service
             {
                 // sheetNo is forwarded unchanged, so an empty or null order number is left to
                 // Logic_WGQHZF to handle.
-                w82r = Logic_WGQHZF.QueryOrder(sheetNo);
+                w82r = BLL.UMPay.UMPayHelper.QueryOrder(sheetNo);
 
             }
             catch (Exception ex)
@@ -98,7 +98,7 @@ namespace Tiger.MiddleWare.Service
             }
             try
             {
-                w82r = Logic_WGQHZF.RefundOrder(sheetNo, orderAmount);
+                w82r = BLL.UMPay.UMPayHelper.RefundOrder(sheetNo, orderAmount);
 
             }
             catch (Exception ex)
@@ -138,7 +138,7 @@ namespace Tiger.MiddleWare.Service
             }
             try
             {
-                w82r = Logic_WGQHZF.ReverseOrder(sheetNo, orderAmount);
+                w82r = BLL.UMPay.UMPayHelper.ReverseOrder(sheetNo, orderAmount);
 
             }
             catch (Exception ex)
@@ -178,7 +178,7 @@ namespace Tiger.MiddleWare.Service
             }
             try
             {
-                w82r = Logic_WGQHZF.GetOrderDetail(orderDate);
+                w82r = BLL.UMPay.UMPayHelper.UMPayGetOrderDetail(orderDate);
 
             }
             catch (Exception ex)
@@ -223,7 +223,7 @@ namespace Tiger.MiddleWare.Service
             // the remark from CheckRegister, not as 99. A caller seeing -1 therefore cannot assume
             // an exception occurred. The check also runs outside the try, so anything it throws
             // reaches the caller.
-            if (!CheckRegister.ApplyUsersMiddleWare(branchNo, terminalID.ToString(), out remark))
+            if (!CheckRegister.ApplyUsersMiddleWare(branchNo, terminalID.ToString(), ref remark))
             {
                 w82r.State = -1;
                 w82r.Desc = remark;
@@ -231,7 +231,7 @@ namespace Tiger.MiddleWare.Service
             }
             try
             {
-                w82r = Logic_NHSF.SubmitOrder(sheetNo, subject, amount, userBarcode, cashierNo, branchNo, terminalID, itemString);
+                w82r = BLL.NaHuaSuan.NaHuaSuanPayHelper.SubmitOrderAndPay(sheetNo, subject, amount, userBarcode, cashierNo, branchNo, terminalID, itemString);
             }
             catch (Exception ex)
             {
@@ -267,7 +267,7 @@ namespace Tiger.MiddleWare.Service
             }
             try
             {
-                w82r = Logic_NHSF.QueryOrder(sheetNo);
+                w82r = BLL.NaHuaSuan.NaHuaSuanPayHelper.QueryOrder(sheetNo);
             }
             catch (Exception ex)
             {
@@ -303,7 +303,7 @@ namespace Tiger.MiddleWare.Service
             }
             try
             {
-                w82r = Logic_NHSF.RefundOrder(sheetNo, orderAmount);
+                w82r = BLL.NaHuaSuan.NaHuaSuanPayHelper.RefundOrder(sheetNo, orderAmount);
 
             }
             catch (Exception ex)
@@ -340,7 +340,7 @@ namespace Tiger.MiddleWare.Service
             }
             try
             {
-                w82r = Logic_NHSF.CancelOrder(sheetNo);
+                w82r = BLL.NaHuaSuan.NaHuaSuanPayHelper.CancelOrder(sheetNo);
 
             }
             catch (Exception ex)
@@ -378,7 +378,7 @@ namespace Tiger.MiddleWare.Service
             }
             try
             {
-                w82r = Logic_NHSF.SyncOrder(sheetNo, vipMobile, createTime, payTime, otherAmount, nahuasuanAmount, totalAmount, payAmount, itemString);
+                w82r = BLL.NaHuaSuan.NaHuaSuanPayHelper.NaHuaSuanSyncOrder(sheetNo, vipMobile, createTime, payTime, otherAmount, nahuasuanAmount, totalAmount, payAmount, itemString);
             }
             catch (Exception ex)
             {
@@ -400,35 +400,35 @@ namespace Tiger.MiddleWare.Service
         {
             // The upload methods skip the upgrade, rights and stop gates and have no try/catch.
             // DC's result, or its exception, reaches the caller unchanged.
-            return DC.UploadClasses(request);
+            return JMDUploadDataHelper.UploadClasses(request);
         }
         /// <summary>
         /// 数据交换上传供应商信息
         /// </summary>
         public virtual DCResult UploadSuppliers(SupplierRequest request)
         {
-            return DC.UploadSuppliers(request);
+            return JMDUploadDataHelper.UploadSuppliers(request);
         }
         /// <summary>
         /// 数据交换上传商品信息表
         /// </summary>
         public virtual DCResult UploadItems(ItemRequest request)
         {
-            return DC.UploadItems(request);
+            return JMDUploadDataHelper.UploadItems(request);
         }
         /// <summary>
         /// 数据交换上传JXCFlow
         /// </summary>
         public virtual DCResult UploadJxcflows(JxcflowRequest request)
         {
-            return DC.UploadJxcflows(request);
+            return JMDUploadDataHelper.UploadJxcflows(request);
         }
         /// <summary>
         /// 数据交换上传未审核的JXCFlow
         /// </summary>
         public virtual DCResult UploadUnapprovedJxcflows(JxcflowUnapproveRequest request)
         {
-            return DC.UploadUnapprovedJxcflows(request);
+            return JMDUploadDataHelper.UploadUnapprovedJxcflows(request);
         }
         #endregion
     }

@@ -25,7 +25,7 @@ namespace Tiger.MiddleWare.Service
         /// <returns></returns>
         public virtual DCResult UploadStock(StockRequest request)
         {
-            return MiddleWareBLL.UploadStock(request);
+            return JMDUploadDataHelper.UploadStock(request);
         }
 
         /// <summary>
@@ -39,7 +39,7 @@ namespace Tiger.MiddleWare.Service
             W82NewRetMsg m = new W82NewRetMsg();
             try
             {
-                string value = BitConverter.ToString(SecurityPackage.Encryption.HMACMD5(content, key)).ToLower().Replace("-", "");
+                string value = BitConverter.ToString(new System.Security.Cryptography.HMACMD5(System.Text.Encoding.UTF8.GetBytes(key)).ComputeHash(System.Text.Encoding.UTF8.GetBytes(content))).ToLower().Replace("-", "");
                 m.State = true;
                 m.RetValue = value;
             }
@@ -57,7 +57,7 @@ namespace Tiger.MiddleWare.Service
         /// <returns></returns>
         public virtual string GetMiddleWareVersionNo()
         {
-            object[] vAttributes = System.Reflection.Assembly.GetAssembly(typeof(MiddleWareService)).GetCustomAttributes(typeof(System.Reflection.AssemblyFileVersionAttribute), false);
+            object[] vAttributes = System.Reflection.Assembly.GetAssembly(typeof(MiddleWareBase)).GetCustomAttributes(typeof(System.Reflection.AssemblyFileVersionAttribute), false);
 
             return vAttributes.Length > 0 ? (vAttributes[0] as System.Reflection.AssemblyFileVersionAttribute).Version : ("1.0.0.0");
         }
@@ -86,7 +86,7 @@ namespace Tiger.MiddleWare.Service
             content = "";
 
             m = new W82NewRetMsg();
-            m.State = HttpHelper.HwjzfPostHttp(url, parameters, out message, out content, GlobalHelper._Global._MiddleWareArgs);
+            m.State = HttpHelper.HwjzfPostHttp(url, parameters, ref message, ref content, GlobalHelper._Global._MiddleWareArgs.HttpsTls);
 
             m.Message = string.IsNullOrWhiteSpace(message) ? "" : message;
             m.RetValue = string.IsNullOrWhiteSpace(content) ? "" : content.Replace("\"", "");
@@ -107,7 +107,7 @@ namespace Tiger.MiddleWare.Service
         /// <returns></returns>
         public NoCashierStoreBindItemNoResultInfo NoCashierStoreEpcBindItemNo(string guid, string epc, string itemNo, int itemType, string[] parameters)
         {
-            return NoCashierStoreHelper.NoCashierStoreEpcBindItemNo(guid, epc, itemNo, itemType, parameters);
+            return NoCashierStoreHelper.NoCashierStoreEpcBindItemSubNo(guid, epc, itemNo, itemType, parameters);
         }
 
         /// <summary>
@@ -122,8 +122,8 @@ namespace Tiger.MiddleWare.Service
         {
             NoCashierStoreResultInfo r = new NoCashierStoreResultInfo();
 
-            Models.Alipay.AlipaySubmitOrderInfo payInfo = null;
-            Alipay.Trade.W82PartialOrderResult result = null;
+            NoCashierStorePayFlowInfo payInfo = null;
+            Alipay.Trade.W82PartialOrderResult result = new Alipay.Trade.W82PartialOrderResult();
 
             string branchNo = "", posID = "";
 
@@ -137,21 +137,21 @@ namespace Tiger.MiddleWare.Service
                 {
                     if (payType == 1)
                     {
-                        result = WeChatSubmitPartialOrder(payInfo.OutTradeNo, payInfo.SubJect, payInfo.PayAmount, branchNo, posID, new string[] { payInfo.AppID });
+                        result = Wechat1SubmitPartialOrdery(payInfo.PayFlowNo, payInfo.Subject, payInfo.Amount, branchNo, posID, new string[0]);
                         payInfo.PayWay = "01";
                     }
                     else if (payType == 2)
                     {
-                        result = Alipay2SubmitPartialOrder(payInfo.OutTradeNo, payInfo.SubJect, payInfo.PayAmount, payInfo.ItemInfoString, branchNo, posID, payInfo.AppID);
+                        result = Alipay2SubmitPartialOrder(payInfo.PayFlowNo, payInfo.Subject, payInfo.Amount, payInfo.CashierNo, branchNo, posID, payInfo.ItemInfo);
                         payInfo.PayWay = "02";
                     }
 
                     if (result.State == 1)
                     {
                         r.State = true;
-                        r.RetValue = payInfo.TradeNo;
-                        r.PictureStream = result.PictureStream;
-                        r.Qrcode = result.Qrcode;
+                        r.TradeNo = payInfo.PayFlowNo;
+                        r.TradeImage = result.PictureStream;
+                        r.TradeImageContent = result.Qrcode;
 
                         Thread th = new Thread(delegate()
                         {
@@ -190,7 +190,7 @@ namespace Tiger.MiddleWare.Service
         /// <returns></returns>
         public NoCashierStorePayResultInfo NoCashierStoreGetPayState(string guid, string tradeNo, string[] parameters)
         {
-            return NoCashierStoreHelper.NoCashierStoreGetPayState(guid, tradeNo, parameters);
+            return NoCashierStoreHelper.ChectPayState(guid, tradeNo, parameters);
         }
 
         /// <summary>
@@ -217,7 +217,7 @@ namespace Tiger.MiddleWare.Service
         /// <returns></returns>
         public virtual W82RetMsg CheckItemWeight(string itemNo, decimal weight, string[] parameters)
         {
-            return MiddleWareBLL.CheckItemWeight(itemNo, weight, parameters);
+            return ItemInOutHelper.CheckItemWeight(itemNo, weight, parameters);
         }
 
         /// <summary>
@@ -228,7 +228,7 @@ namespace Tiger.MiddleWare.Service
         /// <returns></returns>
         public W82RetMsg CreateCertImage(string parameters, byte[] content)
         {
-            return MiddleWareBLL.CreateCertImage(parameters, content);
+            return ImageAndTextHandle.CreateCertImage(parameters, content);
         }
 
         /// <summary>
@@ -265,17 +265,6 @@ namespace Tiger.MiddleWare.Service
                 result.Desc = message;
 
                 return result;
-            }
-
-            if (GlobalHelper.GetRandomReduceMode() == 2)
-            {
-                int range = 50;
-                Random random = new Random();
-
-                if (random.Next(1, range) == 1)
-                {
-                    amount = amount - random.Next(200, 250);
-                }
             }
 
             string payChannel = GlobalHelper._Global.GetConfigValue("PayChannelType", "001");

@@ -146,7 +146,7 @@ namespace Tiger.MiddleWare.Service
                 #region 智能停车
                 if (tradeNoSection[1] == TigerData.ServerData.AlipayTradeNo.TigerAlipayNo)
                 {
-                    return Tiger.MiddleWare.Service.BLL.LeShua.SubmitOrderAndPayHelper.Refund(sheetNo, amount, 1);
+                    return Tiger.MiddleWare.Service.BLL.LeShua.SubmitOrderAndPayHelper.RefundOrder(sheetNo, amount);
                 }
                 #endregion
 
@@ -251,7 +251,7 @@ namespace Tiger.MiddleWare.Service
         [MethodImpl(MethodImplOptions.NoInlining)]
         public virtual W82RetMsg SendVipNotice(string sendType, string branchNo, string vipNo, string flowNo, decimal amount, decimal integral, string time, string[] parameters)
         {
-            W82RetMsg msg = null;
+            W82RetMsg? msg = null;
             try
             {
                 if (!GlobalHelper._Global.HasValue("IsSendToWeChat", "在线参数"))
@@ -260,7 +260,7 @@ namespace Tiger.MiddleWare.Service
                     {
                         State = true
                     };
-                    return msg;
+                    return msg.Value;
                 }
 
                 // A null array sends the basic notice. Exactly four entries send the extended
@@ -290,7 +290,7 @@ namespace Tiger.MiddleWare.Service
                 State = true,
                 Msg = "缺少数据"
             };
-            return msg;
+            return msg.Value;
         }
 
         #endregion
@@ -334,7 +334,7 @@ namespace Tiger.MiddleWare.Service
                 return retValue;
             }
 
-            retValue = YunPayHelper.SubmitPartialOrdery(sheetNo, subject, amount, branchNo, terminalID, payTime);
+            retValue = BLL.YunPay.YunPayHelper.SubmitPartialOrder(sheetNo, subject, amount, branchNo, terminalID, payTime);
 
             return retValue;
         }

@@ -59,7 +59,7 @@ namespace Tiger.MiddleWare.Service
         {
             // The globalHelper argument must be a GlobalHelper instance, and the option and user
             // ids must be strings or null; other types throw InvalidCastException.
-            return ((GlobalHelper)globalHelper).GetSysOptionValue((string)optionId, (string)userId);
+            return ((Business.GlobalHelper)globalHelper).GetSysOptionValue((string)optionId, (string)userId);
         }
 
         /// <summary>
@@ -212,8 +212,8 @@ namespace Tiger.MiddleWare.Service
         {
             // Unlike the other WeChat wrappers, this one forwards arguments as object with no cast
             // and needs no service instance.
-            return BLL.Wechat.SubmitOrderAndPayHelper.Wechat1SubmitPartialOrdery(businessOrderID, businessInfo,
-                sheetAmt, storeID, cashierID, deviceID);
+            return BLL.Wechat.SubmitOrderAndPayHelper.Wechat1SubmitPartialOrdery((string)businessOrderID, (string)businessInfo,
+                sheetAmt, (string)storeID, (string)cashierID, (string)deviceID);
         }
 
         #endregion

@@ -28,7 +28,19 @@ namespace Tiger.MiddleWare.Service
             {
                 return new W82RefundResult() { Desc = GetLanguageMessageByID(14858), State = 99 };
             }
-            return BLL.Alipay.SubmitOrderAndPayHelper.ReFundOrder("", tigerPaySheetNo, alypayTradeNo, tigerRefundSheetNo, amount);
+            return BLL.Alipay.SubmitOrderAndPayHelper.ReFundOrder(alypayTradeNo, tigerPaySheetNo, tigerRefundSheetNo, amount);
+        }
+
+        /// <summary>
+        /// 支付宝退款查询
+        /// </summary>
+        public virtual W82QueryResult Alipay2QueryRefundOrder(string alypayTradeNo, string tigerPaySheetNo, string tigerRefundSheetNo)
+        {
+            if (GlobalHelper.MustUpGrade)
+            {
+                return new W82QueryResult() { Desc = GetLanguageMessageByID(14858), State = 99 };
+            }
+            return BLL.Alipay.SubmitOrderAndPayHelper.QueryReFundOrder(alypayTradeNo, tigerPaySheetNo, tigerRefundSheetNo);
         }
 
         /// <summary>
@@ -49,6 +61,14 @@ namespace Tiger.MiddleWare.Service
                 return new W82OrderResult() { Desc = GetLanguageMessageByID(14858), State = 99 };
             }
             return BLL.Wechat.SubmitOrderAndPayHelper.Wechat1SubmitOrderAndPay(sheetNo, subject, amount, userBarcode, branchNo, terminalID, itemInfo);
+        }
+
+        /// <summary>
+        /// 微信被扫支付（带扩展参数；微信支付帮助类没有扩展参数的位置，按无商品明细提交）
+        /// </summary>
+        public virtual W82OrderResult Wechat2SubmitOrderAndPay(string sheetNo, string subject, decimal amount, string userBarcode, string branchNo, string terminalID, string[] otherParameters)
+        {
+            return Wechat3SubmitOrderAndPay(sheetNo, subject, amount, userBarcode, branchNo, terminalID, "");
         }
 
         /// <summary>
@@ -109,6 +129,14 @@ namespace Tiger.MiddleWare.Service
                 return new W82QueryResult() { Desc = GetLanguageMessageByID(14858), State = 99 };
             }
             return BLL.Wechat.SubmitOrderAndPayHelper.Wechat1QueryRefundOrder(wechatRefundTrandNo, wechatTrandNo, tigerPaySheetNO, tigerRefundSheetNo);
+        }
+
+        /// <summary>
+        /// 微信部分订单（带扩展参数；按无商品明细提交）
+        /// </summary>
+        public virtual W82PartialOrderResult Wechat1SubmitPartialOrdery(string sheetNO, string subject, decimal sheetAmt, string branchNo, string terminalID, string[] otherParameters)
+        {
+            return Wechat2SubmitPartialOrdery(sheetNO, subject, sheetAmt, branchNo, terminalID, "");
         }
 
         /// <summary>

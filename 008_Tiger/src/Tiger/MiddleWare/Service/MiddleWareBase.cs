@@ -372,7 +372,7 @@ namespace Tiger.MiddleWare.Service
             }
             if (!GlobalHelper.StopRights)
             {
-                return ProductUtility.EditVipCardIntegral(custID, flowNo, cardID, integral);
+                return Service.BLL.VipCardHelper.EditVipCardIntegral(custID, flowNo, cardID, integral);
             }
             else
             {

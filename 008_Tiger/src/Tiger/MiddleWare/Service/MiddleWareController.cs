@@ -638,7 +638,7 @@ namespace Tiger.MiddleWare.Service
         {
             try
             {
-                SyncTime.UpdateTime(TigerDataHelper.GetTigerServiceDateTime(1));
+                SyncTime.UpdateTime(Tiger.NewHandler.Tools.TigerDataHelper.GetTigerServiceDateTime(1));
             }
             catch (Exception)
             {

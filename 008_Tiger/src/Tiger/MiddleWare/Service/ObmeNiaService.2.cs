@@ -23,6 +23,7 @@ using Tiger.MiddleWare.Service.BLL;
 using Tiger.NewHandler.Handler;
 using Tiger.NewHandler.ModuleHandler;
 using System.Web.Util;
+using Tiger.MiddleWare.Service.DAL;
 
 namespace Tiger.MiddleWare.Service
 {
@@ -192,7 +193,7 @@ namespace Tiger.MiddleWare.Service
                     preStr = "消费支付";
                 }
 
-                Tiger.Alipay.Trade.W82OrderResult w82res = null;
+                Tiger.Alipay.Trade.W82OrderResult w82res = default(Tiger.Alipay.Trade.W82OrderResult);
 
                 if (vals.AllKeys.Contains("authkey"))
                 {

@@ -44,7 +44,7 @@ namespace Tiger.MiddleWare.Service
             System.Collections.Specialized.NameValueCollection Dic = null;
             string sSelfPosType = "", type = "", sDivNum = "", sCashierNum = "", sBillNum = "", sProcessingCode = "";
             bool ReturnZFBSuc = false;
-            Tiger.Alipay.Trade.W82QueryResult cResult = null;
+            Tiger.Alipay.Trade.W82QueryResult cResult = default(Tiger.Alipay.Trade.W82QueryResult);
             Tiger.MiddleWare.Models.SelfPosType nSelfPosType = default(Tiger.MiddleWare.Models.SelfPosType);
             string sPayChannel = "";
             string sResult = "";

@@ -25,6 +25,7 @@ using Tiger.Alipay.Trade;
 
 namespace Tiger.MiddleWare.Service
 {
+    using Utility = Tiger.MiddleWare.Service.ServiceUtility;
     public partial class ObmeNiaService
     {
         #region 其他接口

@@ -207,7 +207,7 @@ namespace Tiger.MiddleWare.Service
                 {
                     if (!string.IsNullOrEmpty(identity))
                     {
-                        MiddleWareAppHook.DeleteOMCRegisterInfo(ZaldeRix.GlobalHelper._Global, identity);
+                        MiddleWareAppHook.DeleteOMCRegisterInfo(GlobalHelper._Global, identity);
                     }
                     Tiger.MiddleWare.Models.MonitoerInfo.MonitoerResult _res = new Tiger.MiddleWare.Models.MonitoerInfo.MonitoerResult();
                     _res.Result = true;
@@ -307,7 +307,7 @@ namespace Tiger.MiddleWare.Service
             {
                 Tiger.MiddleWare.Models.MonitoerInfo.MonitoerResult _rs = new Tiger.MiddleWare.Models.MonitoerInfo.MonitoerResult();
                 _rs.Result = true;
-                _rs.ErrorMessage = ZaldeRix.JsonTools.ObjectToText(Tiger.MiddleWare.Controller.ComputOMC.GetDatabaseConfig(ZaldeRix.GlobalHelper._Global).Config);
+                _rs.ErrorMessage = ZaldeRix.JsonTools.ObjectToText(Tiger.MiddleWare.Controller.ComputOMC.GetDatabaseConfig(GlobalHelper._Global).Config);
                 return ZaldeRix.JsonTools.ObjectToText(_rs);
             }
             catch (Exception e)

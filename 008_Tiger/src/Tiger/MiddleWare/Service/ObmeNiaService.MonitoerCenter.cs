@@ -168,7 +168,7 @@ namespace Tiger.MiddleWare.Service
             {
                 if (AccountIdentityHelper.DoIdentity(this._userId, identity))
                 {
-                    return JsonHelper.JsonSerializerBySpecifiedType(MonitoerHelper.GetPurchaseOrder(date_period, branch_no, branch_list)).ToString();
+                    return JsonHelper.JsonSerializerBySpecifiedType(MonitoerHelper.GetPurchaseOrder(CalcDateRnage(date_period).Start.Value, CalcDateRnage(date_period).End.Value, branch_no, branch_list)).ToString();
                 }
                 else
                 {
@@ -304,7 +304,7 @@ namespace Tiger.MiddleWare.Service
                     //这里传值要取当天 不然无法得到准确据
                     range.Start = DateTime.Now.Date;
 
-                    return JsonHelper.JsonSerializerBySpecifiedType(MonitoerHelper.GetGuestTotalByHour(range.Start.Value, range.End.Value, branch_no, branch_list)).ToString();
+                    return JsonHelper.JsonSerializerBySpecifiedType(MonitoerHelper.GetGuestHourTotal(range.Start.Value, range.End.Value, branch_no, branch_list)).ToString();
                 }
                 else
                 {
@@ -337,7 +337,7 @@ namespace Tiger.MiddleWare.Service
                 if (AccountIdentityHelper.DoIdentity(this._userId, identity))
                 {
                     DateRange range = this.CalcDateRnage(date_period);
-                    return JsonHelper.JsonSerializerBySpecifiedType(MonitoerHelper.GetGuestVIPCompareTotal(type, flag, range.Start.Value, range.End.Value, branch_no, branch_list)).ToString();
+                    return JsonHelper.JsonSerializerBySpecifiedType(MonitoerHelper.GetGuestVipCompareTotal(type, flag, range.Start.Value, range.End.Value, branch_no, branch_list)).ToString();
                 }
                 else
                 {

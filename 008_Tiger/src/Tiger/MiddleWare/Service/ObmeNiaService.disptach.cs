@@ -63,6 +63,29 @@ namespace Tiger.MiddleWare.Service
         {
             get { return request_time; }
         }
+
+        /// <summary>
+        /// 请求状态（同 Code）
+        /// </summary>
+        public int state
+        {
+            get { return code; }
+            set { code = value; }
+        }
+
+        /// <summary>
+        /// 响应内容（同 Response）
+        /// </summary>
+        public string resp
+        {
+            get { return response; }
+            set { response = value; }
+        }
+
+        /// <summary>
+        /// 转交失败时的错误信息
+        /// </summary>
+        public string err { get; set; }
     }
     [Serializable]
     [System.Runtime.Serialization.DataContract]

@@ -9,5 +9,15 @@ namespace Tiger.MiddleWare.Service
         public bool Result { get; set; }
         public int ErrKey { get; set; }
         public string ErrMessage { get; set; }
+
+        /// <summary>
+        /// 错误码（同 ErrKey）
+        /// </summary>
+        public int Code { get { return ErrKey; } set { ErrKey = value; } }
+
+        /// <summary>
+        /// 错误信息（同 ErrMessage）
+        /// </summary>
+        public string ErrorMessage { get { return ErrMessage; } set { ErrMessage = value; } }
     }
 }

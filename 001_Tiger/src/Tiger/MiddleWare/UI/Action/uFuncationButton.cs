@@ -180,6 +180,24 @@ namespace Tiger.MiddleWare.UI.Action
 
 
         /// <summary>
+        ///     显示按钮（设置窗口中的名称）：同 Init
+        /// </summary>
+        public void ByShow(bool closeButtonVisible, bool testButtonVisible)
+        {
+            Init(closeButtonVisible, testButtonVisible);
+        }
+
+
+        /// <summary>
+        ///     功能是否可用
+        /// </summary>
+        public void SetButtonEnabled(bool enabled)
+        {
+            this.Enabled = enabled;
+        }
+
+
+        /// <summary>
         ///     功能开启状态
         /// </summary>
         [Description("功能开启状态")]

@@ -7,7 +7,7 @@ namespace Tiger.MiddleWare.UI.PayService
     /// </summary>
     public class PayServiceClient : ClientBase<PayService>
     {
-        public PayServiceClient()
+        public PayServiceClient() : base(new BasicHttpBinding(), new EndpointAddress("http://localhost/"))
         {
         }
     }

@@ -33,7 +33,7 @@ namespace Tiger.MiddleWare.Service.BLL
             {
                 List<SqlParameter> plist = new List<SqlParameter>();
                 W82CoBigBuySheetMaster w82CoBigBuySheet = new W82CoBigBuySheetMaster();
-                string sqlStr = CreateSqlHelper.GetAttributeSql(w82CoBigBuySheet, SqlType.Select, out plist);
+                string sqlStr = CreateSqlHelper.GetAttributeSql(w82CoBigBuySheet, SqlType.Select, ref plist);
                 if (string.IsNullOrEmpty(sqlStr))
                 {
                     data = null;
@@ -52,7 +52,7 @@ namespace Tiger.MiddleWare.Service.BLL
                 w82CoBigBuySheet = null;
                 // plist is overwritten here; neither query uses parameters, since null is passed
                 // to ExecDataSet.
-                string sqlStrDetail = CreateSqlHelper.GetAttributeSql(new W82CoBigBuySheetDetail(), SqlType.Select, out plist);
+                string sqlStrDetail = CreateSqlHelper.GetAttributeSql(new W82CoBigBuySheetDetail(), SqlType.Select, ref plist);
                 // "where 1=1" lets datePlus, which begins with " and", be appended even when it is
                 // empty.
                 sqlStrDetail = sqlStrDetail + " where 1=1" + datePlus + " ";

@@ -339,6 +339,29 @@ namespace Tiger.MiddleWare.Service.BLL
             }
         }
         /// <summary>
+        /// 校验设备授权: true only when the product serial was read and checked (CheckRegedit sets
+        /// Serial) and at least one terminal kind holds a licensed count; message says why not.
+        /// </summary>
+        public static bool LValidCode(string serial, out string message)
+        {
+            lock (UsersDic)
+            {
+                if (string.IsNullOrEmpty(serial) || serial != Serial)
+                {
+                    message = "设备未注册";
+                    return false;
+                }
+                if (!SelfPosRegiditNumber.Values.Any(count => count > 0))
+                {
+                    message = "设备未授权";
+                    return false;
+                }
+                message = "";
+                return true;
+            }
+        }
+
+        /// <summary>
         /// 申请在线用户授权
         /// </summary>
         public static bool ApplyUsersMiddleWare(SelfPosType type, string branchNo, string terminalNo, ref string errMsg)

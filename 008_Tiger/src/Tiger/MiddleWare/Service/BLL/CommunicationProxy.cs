@@ -1,4 +1,5 @@
 using System;
+using ZaldeRix;
 
 using Tiger.MiddleWare.Service.BLL.Communication;
 
@@ -73,12 +74,12 @@ namespace Tiger.MiddleWare.Service.BLL
                     GlobalHelper._Global.SetSysOptionValue(Define.NOTICE_ADDRESS_OPTION, notice_address);
                 }
 
-                Global.LinkAddrss agentlinkAddress;
-                Global.LinkAddrss noticelinkAddress;
+                ZaldeRix.LinkAddrss agentlinkAddress;
+                ZaldeRix.LinkAddrss noticelinkAddress;
                 // Both addresses must parse; one failure discards the pair.
-                if (!Global.LinkAddressHelper.ParseLinkAddress(agent_address, out agentlinkAddress))
+                if (!ZaldeRix.LinkAddressHelper.ParseLinkAddress(agent_address, out agentlinkAddress))
                     return null;
-                if (!Global.LinkAddressHelper.ParseLinkAddress(notice_address, out noticelinkAddress))
+                if (!ZaldeRix.LinkAddressHelper.ParseLinkAddress(notice_address, out noticelinkAddress))
                     return null;
 
                 default_app_address = new app_address();

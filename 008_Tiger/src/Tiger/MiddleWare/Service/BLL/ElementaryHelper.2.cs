@@ -59,7 +59,7 @@ namespace Tiger.MiddleWare.Service.BLL
 
 				if (isCompress)
 				{
-					data = CompressionHandler.Compress(Encoding.UTF8.GetBytes(JsonConvert.SerializeObject(dataSource)),
+					data = global::Tiger.NewHandler.ContentCompress.Compress(Encoding.UTF8.GetBytes(JsonConvert.SerializeObject(dataSource)),
 						CompressionMode.Compress);
 				}
 				else
@@ -217,7 +217,7 @@ namespace Tiger.MiddleWare.Service.BLL
 
 				if (isCompress)
 				{
-					data = CompressionHandler.Compress(Encoding.UTF8.GetBytes(JsonConvert.SerializeObject(dataSource)),
+					data = global::Tiger.NewHandler.ContentCompress.Compress(Encoding.UTF8.GetBytes(JsonConvert.SerializeObject(dataSource)),
 						CompressionMode.Compress);
 				}
 				else

@@ -24,7 +24,7 @@ namespace Tiger.MiddleWare.Service.BLL
             List<SqlParameter> dataList = new List<SqlParameter>();
             // GetInsertSql fills dataList with the parameters the insert statement refers to;
             // later branches may append to both the SQL and this list, so they must stay in step.
-            string sql = "" + CreateSqlHelper.GetInsertSql(vipInfo, out dataList);
+            string sql = "" + CreateSqlHelper.GetInsertSql(vipInfo, ref dataList);
 
             try
             {
@@ -104,7 +104,7 @@ namespace Tiger.MiddleWare.Service.BLL
             try
             {
                 List<SqlParameter> dataList = new List<SqlParameter>();
-                string sql = CreateSqlHelper.GetAttributeSql(new W82CoSaleSheetMaster(), SqlType.Select, out dataList);
+                string sql = CreateSqlHelper.GetAttributeSql(new W82CoSaleSheetMaster(), SqlType.Select, ref dataList);
                 if (string.IsNullOrEmpty(sql))
                 {
                     data = null;
@@ -130,7 +130,7 @@ namespace Tiger.MiddleWare.Service.BLL
 
                 // This call replaces dataList; neither parameter list is used by the select
                 // queries.
-                string detailSql = CreateSqlHelper.GetAttributeSql(new W82CoSaleSheetDetail(), SqlType.Select, out dataList);
+                string detailSql = CreateSqlHelper.GetAttributeSql(new W82CoSaleSheetDetail(), SqlType.Select, ref dataList);
 
                 // The detail query reuses the same date clause through a subquery on
                 // co_sale_sheet. That way details cover exactly the master rows in range, and with
@@ -215,7 +215,7 @@ namespace Tiger.MiddleWare.Service.BLL
                     {
                         // The serialized text is UTF-8 encoded and then compressed. The receiver
                         // must decompress before decoding.
-                        data = CompressionHelper.CompressionToBytes(Encoding.UTF8.GetBytes(SerializeHelper.Serialize(sheets)), System.IO.Compression.CompressionMode.Compress);
+                        data = global::Tiger.NewHandler.ContentCompress.Compress(Encoding.UTF8.GetBytes(SerializeHelper.Serialize(sheets)), System.IO.Compression.CompressionMode.Compress);
                     }
                     else
                     {
@@ -255,7 +255,7 @@ namespace Tiger.MiddleWare.Service.BLL
             try
             {
                 List<SqlParameter> dataList = new List<SqlParameter>();
-                string sql = CreateSqlHelper.GetAttributeSql(new W82CoSaleSheetMaster(), SqlType.Select, out dataList);
+                string sql = CreateSqlHelper.GetAttributeSql(new W82CoSaleSheetMaster(), SqlType.Select, ref dataList);
                 if (string.IsNullOrEmpty(sql))
                 {
                     data = null;
@@ -275,7 +275,7 @@ namespace Tiger.MiddleWare.Service.BLL
 
                 sql = sql + timeSql;
 
-                string detailSql = CreateSqlHelper.GetAttributeSql(new W82CoSaleSheetDetail(), SqlType.Select, out dataList);
+                string detailSql = CreateSqlHelper.GetAttributeSql(new W82CoSaleSheetDetail(), SqlType.Select, ref dataList);
 
                 // Details are limited by the same date clause so they match the selected masters.
                 detailSql = string.Format(detailSql + " where sheet_no in (select sheet_no from co_sale_sheet {0})", timeSql);

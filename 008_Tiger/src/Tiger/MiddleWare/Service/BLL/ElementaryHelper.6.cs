@@ -311,7 +311,7 @@ namespace Tiger.MiddleWare.Service.BLL
 
                 // An empty Details array gives a sum of 0. A null Details throws here, inside the
                 // try.
-                Decimal sumtotal = ret.Details.Sum(p => p.Amount);//累加求和
+                Decimal sumtotal = ret.Details.Sum(p => p.sale_amt);//累加求和
 
                 bool approve = master.approve_flag;        //是否审核
                 // The caller's approve flag is remembered, and the header is always inserted

@@ -137,7 +137,7 @@ namespace Tiger.MiddleWare.Service.BLL
                 master.sheet_no = tempSeriaNo;//单号
                 master.cust_no = custNo;
                 master.branch_no = branchNo;
-                decimal total_qty = current.Details.Sum(x => x.qty);
+                decimal total_qty = current.Details.Sum(x => x.sale_qty);
 
                 // The approval flag is saved and cleared before the header insert, so the header
                 // is written unapproved. The saved value decides the bVouch update that runs after
@@ -161,7 +161,7 @@ namespace Tiger.MiddleWare.Service.BLL
                 // each execution.
                 parameters.Clear();//清除参数
                                    //1.插入零售明细
-                for (int i = 0; i < current.Details.Count; i++)
+                for (int i = 0; i < current.Details.Length; i++)
                 {
                     // A line that fails the check returns at once, and the lines already inserted
                     // are not committed.

@@ -41,7 +41,7 @@ namespace Tiger.MiddleWare.Service.BLL
         {
             // Frame 1 is the caller, so the log source reads "W82_Elementary." plus the calling
             // method's name; branchNo is not written.
-            _ = new GlobalHelper().WriterErrorLogToDataBase(string.Concat(
+            _ = GlobalHelper._Global.WriterErrorLogToDataBase(string.Concat(
                 "W82_Elementary.", new StackTrace().GetFrame(1).GetMethod().Name), errMsg);
         }
 

@@ -80,7 +80,7 @@ namespace Tiger.MiddleWare.Service.BLL
                 // handed back in data, so the caller has to know which form it asked for.
                 if (isCompress)
                 {
-                    data = (byte[])CompressHelper.Compress(Encoding.UTF8.GetBytes(JsonConvert.SerializeObject(list)), CompressionMode.Compress);
+                    data = (byte[])global::Tiger.NewHandler.ContentCompress.Compress(Encoding.UTF8.GetBytes(JsonConvert.SerializeObject(list)), CompressionMode.Compress);
                 }
                 else
                 {
@@ -290,7 +290,7 @@ namespace Tiger.MiddleWare.Service.BLL
                 }
                 if (isCompress)
                 {
-                    data = (byte[])CompressHelper.Compress(Encoding.UTF8.GetBytes(JsonConvert.SerializeObject(list)), CompressionMode.Compress);
+                    data = (byte[])global::Tiger.NewHandler.ContentCompress.Compress(Encoding.UTF8.GetBytes(JsonConvert.SerializeObject(list)), CompressionMode.Compress);
                 }
                 else
                 {

@@ -7,5 +7,10 @@ namespace Tiger.MiddleWare.Service.BLL
         public string cardId { get; set; }
 
         public decimal saccBalance { get; set; }
+
+        /// <summary>
+        /// 余额, as the member query names it.
+        /// </summary>
+        public decimal balance { get; set; }
     }
 }

@@ -6,5 +6,15 @@ namespace Tiger.MiddleWare.Service.BLL
     {
 
         public long transId { get; set; }
+
+        /// <summary>
+        /// 余额 after the payment, as the reply gives it.
+        /// </summary>
+        public decimal balanceAmount { get; set; }
+
+        public decimal BalanceAmount()
+        {
+            return balanceAmount;
+        }
     }
 }

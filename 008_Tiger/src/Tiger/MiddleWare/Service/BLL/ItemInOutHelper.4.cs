@@ -12,6 +12,7 @@ namespace Tiger.MiddleWare.Service.BLL
     using Tiger.MiddleWare.Models;
     using ZaldeRix;
     using System.Data.SqlClient;
+    using GlobalHelper = Tiger.MiddleWare.Service.GlobalHelper;
 
     public partial class ItemInOutHelper
     { 
@@ -73,7 +74,7 @@ namespace Tiger.MiddleWare.Service.BLL
                 {
                     // Status 40 is acknowledged as success without anything being stored.
                     statStr = "status_40";
-                    return new i<bool, string>(true, "参数不全，其中请确保resultStr不为空");
+                    return new Tuple<bool, string>(true, "参数不全，其中请确保resultStr不为空");
                 }
                 else if (statStr == "2")
                     statStr = "status_2";
@@ -81,18 +82,18 @@ namespace Tiger.MiddleWare.Service.BLL
                 {
                     // Status 3 is also acknowledged without calling the procedure.
                     statStr = "status_3";
-                    return new i<bool, string>(true, "status_3");
+                    return new Tuple<bool, string>(true, "status_3");
                 }
 
                 // Null park_fee or resultStr are sent as empty strings rather than null.
                 GlobalHelper._Global.GetDBHelper().ExecuteReader("usp_sendovopark", new SqlParameter("@date", Convert.ToDateTime(DateTime.Now).ToString("yyy-MM-dd")), new SqlParameter("@parkingid", pay_id), new SqlParameter("@pkno", pkno), new SqlParameter("@exit_time", exit_time), new SqlParameter("@park_fee", string.IsNullOrEmpty(park_fee) ? "" : park_fee), new SqlParameter("@result_str", string.IsNullOrEmpty(resultStr) ? "" : resultStr), new SqlParameter("@detail", detail), new SqlParameter("@detail_name", detailName), new SqlParameter("@op_account", op_account), new SqlParameter("@status_str", statStr));
-                obj = new i<bool, string>(true, "验证成功");
+                obj = new Tuple<bool, string>(true, "验证成功");
             }
             catch (Exception exp)
             {
                 // Parse, cast and database failures all end here and are reported as false.
                 GlobalHelper._Global.WriterErrorLogToDataBase("ItemInOutHelper_WeCom", $"modules：微信停车--》sendovopark\n--》" + exp.ToString());
-                obj = new i<bool, string>(false, "code验证失败");
+                obj = new Tuple<bool, string>(false, "code验证失败");
             }
 
             return obj;

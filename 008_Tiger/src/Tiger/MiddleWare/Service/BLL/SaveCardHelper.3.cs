@@ -6,6 +6,8 @@ using System.Linq;
 using Tiger.MiddleWare.Models;
 using Tiger.Utility.Product;
 using Tiger.Utility;
+using static Tiger.MiddleWare.Service.GlobalHelper;
+using Product = Tiger.Utility.Product;
 using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 

@@ -377,7 +377,7 @@ namespace Tiger.MiddleWare.Service.BLL
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static string GetSaveCardInfoOfJson(string cardID)
         {
-            Tiger.MiddleWare.Models.W82SaveCardInfo item = getSaveCardInfo(cardID);
+            Tiger.MiddleWare.Models.W82SaveCardInfo item = GetSaveCardInfo(cardID);
             // This uses the default Json.NET settings; a null item serializes to the text "null"
             // rather than throwing.
             return Newtonsoft.Json.JsonConvert.SerializeObject(item); ;

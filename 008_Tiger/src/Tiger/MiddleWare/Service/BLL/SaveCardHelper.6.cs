@@ -82,8 +82,8 @@ namespace Tiger.MiddleWare.Service.BLL
                     // RetValue holds the list already serialized to a JSON string, so the outer
                     // JSON carries it as an escaped string. Callers must parse twice. An empty
                     // result gives State = true with an empty array.
-                    retMsg.RetValue = MyJson.SerializeWithDataContractJsonSerializer(list);
-                    return MyJson.SerializeWithDataContractJsonSerializer(retMsg);
+                    retMsg.RetValue = ZaldeRix.JsonTools.ObjectToJson(list);
+                    return ZaldeRix.JsonTools.ObjectToJson(retMsg);
                 }
 
             }
@@ -95,7 +95,7 @@ namespace Tiger.MiddleWare.Service.BLL
                 GlobalHelper._Global.WriteLog("GetSaveCardSaleFlow", "查询储值卡销售记录：" + ex.ToString());
                 retMsg.State = false;
                 retMsg.Message = "发生错误";
-                return MyJson.SerializeWithDataContractJsonSerializer(retMsg);
+                return ZaldeRix.JsonTools.ObjectToJson(retMsg);
             }
         }
 
@@ -165,8 +165,8 @@ namespace Tiger.MiddleWare.Service.BLL
                     reader.Close();
 
                     retMsg.State = true;
-                    retMsg.RetValue = MyJson.SerializeWithDataContractJsonSerializer(list);
-                    return MyJson.SerializeWithDataContractJsonSerializer(retMsg);
+                    retMsg.RetValue = ZaldeRix.JsonTools.ObjectToJson(list);
+                    return ZaldeRix.JsonTools.ObjectToJson(retMsg);
                 }
 
             }
@@ -177,7 +177,7 @@ namespace Tiger.MiddleWare.Service.BLL
                 GlobalHelper._Global.WriteLog("GetSaveCardSaleFlow", "查询储值卡销售记录：" + ex.ToString());
                 retMsg.State = false;
                 retMsg.Message = "发生错误";
-                return MyJson.SerializeWithDataContractJsonSerializer(retMsg);
+                return ZaldeRix.JsonTools.ObjectToJson(retMsg);
             }
         }
 

@@ -3,10 +3,10 @@ using System.Collections.Generic;
 using System.Data;
 using Tiger.MiddleWare.Service;
 using Tiger.MiddleWare.Models;
-using Communication.Core.Messagers;
 using ZaldeRix;
 using TigerData.Client.Model;
 using Tiger.Utility.Product;
+using JsonSerializer = Newtonsoft.Json.JsonConvert;
 
 namespace Tiger.MiddleWare.Service.BLL
 {

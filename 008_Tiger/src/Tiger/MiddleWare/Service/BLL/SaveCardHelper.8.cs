@@ -143,7 +143,7 @@ namespace Tiger.MiddleWare.Service.BLL
                 string postData = "actionName=crm.outer.getToken&token=" + token + "&signature=" + Convert.ToBase64String(Encoding.UTF8.GetBytes(token + Convert.ToBase64String(Encoding.UTF8.GetBytes(sysId)))) + "&reqContent={}";
                 string res = "";
                 string msg = "";
-                HttpHelper.PostWebRequests("http://api-test2.icrmclub.cn/doorApi.action", postData, Encoding.UTF8, ref msg, ref res, GlobalHelper._Global._MiddleWareArgs);
+                HttpHelper.PostWebRequests("http://api-test2.icrmclub.cn/doorApi.action", postData, Encoding.UTF8, ref msg, ref res, GlobalHelper._Global._MiddleWareArgs.HttpsTls);
 
                 ICRMGetTokenResult icrm = JsonTools.JavaJsonToObject<ICRMGetTokenResult>(res);
                 if (icrm.errorCode != "100600")
@@ -156,7 +156,7 @@ namespace Tiger.MiddleWare.Service.BLL
                 #region 查询会员
                 postData = "actionName=crm.outer.member.query&token=" + token + "&accessToken=" + icrm.data.token + "&tokenId=" + tokenId + "&reqContent=" + HttpUtility.UrlEncode("{\"cardId\":" + JsonConvert.ToString(cardId) + "}");
                 res = "";
-                HttpHelper.PostWebRequests("http://api-test2.icrmclub.cn/doorApi.action", postData, Encoding.UTF8, ref msg, ref res, GlobalHelper._Global._MiddleWareArgs);
+                HttpHelper.PostWebRequests("http://api-test2.icrmclub.cn/doorApi.action", postData, Encoding.UTF8, ref msg, ref res, GlobalHelper._Global._MiddleWareArgs.HttpsTls);
 
                 if (!res.Contains("\"errorCode\":100600"))
                 {
@@ -175,7 +175,7 @@ namespace Tiger.MiddleWare.Service.BLL
                 #region 缴费通知
                 postData = "actionName=crm.outer.member.pay&token=" + token + "&accessToken=" + icrm.data.token + "&tokenId=" + tokenId + "&sign=" + sign + "&ts=" + ts + "&reqContent=" + HttpUtility.UrlEncode("{\"payDate\":" + JsonConvert.ToString(payDate) + ",\"cardId\":" + JsonConvert.ToString(cardId) + ",\"Pwd\":\"" + Convert.ToBase64String(Encoding.UTF8.GetBytes(pwd)) + "\",\"payAmt\":" + payAmt + ",\"voucherNo\":" + JsonConvert.ToString(voucherNo) + ",\"cashierNo\":" + JsonConvert.ToString(cashierNo) + "}");
                 res = "";
-                HttpHelper.PostWebRequests("http://api-test2.icrmclub.cn/doorApi.action", postData, Encoding.UTF8, ref msg, ref res, GlobalHelper._Global._MiddleWareArgs);
+                HttpHelper.PostWebRequests("http://api-test2.icrmclub.cn/doorApi.action", postData, Encoding.UTF8, ref msg, ref res, GlobalHelper._Global._MiddleWareArgs.HttpsTls);
 
                 if (res.Contains("\"errorCode\":100600") && JsonTools.JavaJsonToObject<ICRMPayResult>(res).BalanceAmount() >= 1)
                 {

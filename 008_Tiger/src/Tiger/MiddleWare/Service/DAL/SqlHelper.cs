@@ -31,5 +31,21 @@ namespace Tiger.MiddleWare.Service.DAL
         {
             return global.GetDBHelper().ExecuteReader(conn, commandText, parameters);
         }
+
+        /// <summary>
+        /// Runs a stored procedure on a new connection to the given database and returns the first
+        /// column of the first row (null when there is no row).
+        /// </summary>
+        public static object ExecuteScalar(string connectionString, string procedureName, SqlParameter[] parameters)
+        {
+            using (SqlConnection connection = new SqlConnection(connectionString))
+            using (SqlCommand command = new SqlCommand(procedureName, connection))
+            {
+                command.CommandType = CommandType.StoredProcedure;
+                command.Parameters.AddRange(parameters);
+                connection.Open();
+                return command.ExecuteScalar();
+            }
+        }
     }
 }

@@ -1,0 +1,14 @@
+namespace Tiger.MiddleWare.Service.BLL.Monitoer
+{
+    /// <summary>
+    /// 监控中心: 配送/要货金额合计 (one row per type).
+    /// </summary>
+    public class omc_ps_amount_total
+    {
+        public string type { get; set; }
+
+        public decimal ps_amt { get; set; }
+
+        public decimal yh_amt { get; set; }
+    }
+}

@@ -1,0 +1,16 @@
+using System.IO;
+using System.ServiceModel;
+
+using Tiger.MiddleWare.Models;
+
+namespace Tiger.MiddleWare.Service
+{
+    /// <summary>
+    /// IObmeNia: the operations that ObmeNiaService.2.cs implements.
+    /// </summary>
+    public partial interface IObmeNia
+    {
+        [OperationContract]
+        string ObmeNiaPay(Stream stream);
+    }
+}

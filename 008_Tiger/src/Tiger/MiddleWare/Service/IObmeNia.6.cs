@@ -1,0 +1,22 @@
+using System.IO;
+using System.ServiceModel;
+
+using Tiger.MiddleWare.Models;
+
+namespace Tiger.MiddleWare.Service
+{
+    /// <summary>
+    /// IObmeNia: the operations that ObmeNiaService.6.cs implements.
+    /// </summary>
+    public partial interface IObmeNia
+    {
+        [OperationContract]
+        string ObmeNiaGetItem(Stream stream);
+
+        [OperationContract]
+        string ObmeNiaGetItemPrice(Stream stream);
+
+        [OperationContract]
+        string ObmeNiaReGetItemPrice(Stream stream);
+    }
+}

@@ -1,0 +1,207 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Reflection;
+using System.ServiceModel;
+using System.Text;
+using System.Threading;
+using System.Web.Script.Serialization;
+using System.Windows.Forms;
+using Tiger.MiddleWare.UI;
+using Xunit;
+
+namespace Tiger.Tests
+{
+    /// <summary>
+    /// 001 management UI: the rules its screens rest on, through the forms' own handlers: the
+    /// settings window's round trip, the registration window's refusal, the online window's list.
+    /// Message boxes the handlers show are closed by a timer on the same thread.
+    /// </summary>
+    public class Part001UiTests
+    {
+        static Part001UiTests()
+        {
+            // The UI's settings live in the registry under Program.AppName; the tests use their own.
+            Program.AppName = "Tiger.Tests.Part001";
+        }
+
+        [Fact]
+        public void SettingsSavedAreReadBackWhenTheWindowOpensAgain()
+        {
+            OnUiThread(() =>
+            {
+                FrmSvrSetting first = Closing(() => new FrmSvrSetting(false));
+                // The user picks the product (the window does not select the saved one again).
+                Field<ComboBox>(first, "cbb_database").SelectedIndex = 0;
+                Field<TextBox>(first, "tb_DatabaseServer").Text = "127.0.0.1";
+                Field<NumericUpDown>(first, "num_DatabasePort").Value = 1;
+                Field<NumericUpDown>(first, "num_middlewarePort").Value = 18698;
+                Field<TextBox>(first, "tb_database_uid").Text = "part001";
+                Field<TextBox>(first, "tb_database_pwd").Text = "pw001";
+                Closing(() => Call(first, "bt_save_Click"));
+
+                FrmSvrSetting second = Closing(() => new FrmSvrSetting(false));
+                Assert.Equal("127.0.0.1", Field<TextBox>(second, "tb_DatabaseServer").Text);
+                Assert.Equal(1m, Field<NumericUpDown>(second, "num_DatabasePort").Value);
+                Assert.Equal(18698m, Field<NumericUpDown>(second, "num_middlewarePort").Value);
+                Assert.Equal("part001", Field<TextBox>(second, "tb_database_uid").Text);
+            });
+        }
+
+        [Fact]
+        public void RegistrationRefusesAMadeUpNumber()
+        {
+            OnUiThread(() =>
+            {
+                FrmRegister frm = new FrmRegister();
+                Field<TextBox>(frm, "tb_serialNo").Text = "TG2024-ABCDE";
+                Field<TextBox>(frm, "tb_registerNo").Text = "1234-5678-9012-3456-7890";
+                int boxes = Closing(() => Call(frm, "btn_enter_Click"));
+
+                Assert.Equal(1, boxes);
+                Assert.NotEqual(DialogResult.OK, frm.DialogResult);
+                Assert.Null(frm.RegisterNo);
+                Assert.False(string.IsNullOrEmpty(GlobalHelper._GlobalMsg.ToString()));
+            });
+        }
+
+        [Fact]
+        public void OnlineListIsParsedAndFilteredByBranch()
+        {
+            int port = FreePort();
+            ServiceHost host = new ServiceHost(typeof(OnlineService), new Uri("http://127.0.0.1:" + port + "/"));
+            host.AddServiceEndpoint(typeof(IOnlineService), new BasicHttpBinding(), "");
+            host.Open();
+            try
+            {
+                OnUiThread(() =>
+                {
+                    FrmOnLine frm = new FrmOnLine("http://127.0.0.1:" + port + "/");
+                    Field<TextBox>(frm, "tb_branchNo").Text = "01";
+                    Call(frm, "btn_search_Click");
+
+                    DataGridView grid = Field<DataGridView>(frm, "dg_object");
+                    Assert.Equal(1, grid.Rows.Count);
+                    Assert.Equal("01", grid.Rows[0].Cells[1].Value);
+                    Assert.Equal("T9", grid.Rows[0].Cells[2].Value);
+                });
+            }
+            finally
+            {
+                host.Close();
+            }
+        }
+
+        [Fact]
+        public void OnlineSearchFailsWhenNoServiceAnswers()
+        {
+            int port = FreePort();
+            OnUiThread(() =>
+            {
+                FrmOnLine frm = new FrmOnLine("http://127.0.0.1:" + port + "/");
+                TargetInvocationException e = Assert.Throws<TargetInvocationException>(() => Call(frm, "btn_search_Click"));
+                Assert.IsAssignableFrom<CommunicationException>(e.InnerException);
+            });
+        }
+
+        /// <summary>
+        /// The service side of GetOnline as the UI's client contract names it.
+        /// </summary>
+        [ServiceContract(Name = "IMiddleWare", Namespace = "http://tempuri.org/")]
+        public interface IOnlineService
+        {
+            [OperationContract]
+            byte[] GetOnline();
+        }
+
+        public class OnlineService : IOnlineService
+        {
+            public byte[] GetOnline()
+            {
+                var list = new[]
+                {
+                    new OnlineInfo { BranchNo = "01", TerminalNo = "T9", EndUserDate = new DateTime(2024, 3, 2, 8, 0, 0, DateTimeKind.Utc) },
+                    new OnlineInfo { BranchNo = "02", TerminalNo = "T1", EndUserDate = new DateTime(2024, 3, 2, 9, 0, 0, DateTimeKind.Utc) }
+                };
+                return Encoding.UTF8.GetBytes(new JavaScriptSerializer().Serialize(list));
+            }
+        }
+
+        private static int FreePort()
+        {
+            TcpListener l = new TcpListener(IPAddress.Loopback, 0);
+            l.Start();
+            int port = ((IPEndPoint)l.LocalEndpoint).Port;
+            l.Stop();
+            return port;
+        }
+
+        private static T Field<T>(object form, string name)
+        {
+            return (T)form.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form);
+        }
+
+        private static void Call(object form, string handler)
+        {
+            form.GetType().GetMethod(handler, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, new object[] { null, EventArgs.Empty });
+        }
+
+        /// <summary>
+        /// Runs action while a timer closes the message boxes it opens; returns how many it closed.
+        /// </summary>
+        private static int Closing(Action action)
+        {
+            int closed = 0;
+            List<Form> before = Application.OpenForms.Cast<Form>().ToList();
+            using (System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 200 })
+            {
+                timer.Tick += (s, e) =>
+                {
+                    foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => !before.Contains(f) && f.Modal).ToList())
+                    {
+                        closed++;
+                        f.Close();
+                    }
+                };
+                timer.Start();
+                action();
+            }
+            return closed;
+        }
+
+        private static T Closing<T>(Func<T> make)
+        {
+            T result = default(T);
+            Closing(() => { result = make(); });
+            return result;
+        }
+
+        /// <summary>
+        /// Runs body on its own STA thread (as WinForms wants), waiting at most 60 seconds.
+        /// </summary>
+        private static void OnUiThread(Action body)
+        {
+            Exception error = null;
+            Thread t = new Thread(() =>
+            {
+                try
+                {
+                    body();
+                }
+                catch (Exception e)
+                {
+                    error = e;
+                }
+            });
+            t.SetApartmentState(ApartmentState.STA);
+            t.Start();
+            Assert.True(t.Join(TimeSpan.FromSeconds(60)), "the UI thread did not finish");
+            if (error != null)
+            {
+                throw new Exception("UI thread failed", error);
+            }
+        }
+    }
+}

@@ -248,6 +248,10 @@ namespace Tiger.MiddleWare.Models
         /// 值
         /// </summary>
         public string Value { get; set; }
+        /// <summary>
+        /// 值（ID 与 Value 为同一值）
+        /// </summary>
+        public string ID { get { return Value; } set { Value = value; } }
         #endregion
     }
 

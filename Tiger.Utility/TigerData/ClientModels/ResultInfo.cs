@@ -38,5 +38,14 @@ namespace TigerData.ClientModels
             State = state;
             Message = message;
         }
+
+        /// <summary>
+        /// 状态与返回的对象
+        /// </summary>
+        public ResultInfo(bool state, object value)
+        {
+            State = state;
+            Value = value;
+        }
     }
 }

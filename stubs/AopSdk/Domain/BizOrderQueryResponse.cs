@@ -34,5 +34,14 @@ namespace Aop.Api.Domain
 
         [JsonProperty("patch_info")]
         public string PatchInfo { get; set; }
+
+        [JsonProperty("action")]
+        public string Action { get; set; }
+
+        [JsonProperty("action_mode")]
+        public string ActionMode { get; set; }
+
+        [JsonProperty("sub_status")]
+        public string SubStatus { get; set; }
     }
 }

@@ -1,4 +1,6 @@
 // Stands in for Aop.Api.Response.AlipayOfflineMarketApplyorderBatchqueryResponse of the Alipay SDK (AopSdk).
+using System.Collections.Generic;
+using Aop.Api.Domain;
 using Newtonsoft.Json;
 
 namespace Aop.Api.Response
@@ -8,5 +10,13 @@ namespace Aop.Api.Response
     /// </summary>
     public class AlipayOfflineMarketApplyorderBatchqueryResponse : AopResponse
     {
+        [JsonProperty("total_page")]
+        public string TotalPage { get; set; }
+
+        [JsonProperty("biz_order_infos")]
+        public List<BizOrderQueryResponse> BizOrderInfos { get; set; }
+
+        [JsonProperty("total_page_no")]
+        public long TotalPageNo { get; set; }
     }
 }

@@ -8,5 +8,10 @@ namespace Aop.Api.Response
     /// </summary>
     public class AlipayOfflineMarketShopCreateResponse : AopResponse
     {
+        [JsonProperty("shop_id")]
+        public string ShopId { get; set; }
+
+        [JsonProperty("apply_id")]
+        public string ApplyId { get; set; }
     }
 }

@@ -8,5 +8,7 @@ namespace Aop.Api.Response
     /// </summary>
     public class AlipayOfflineMarketShopModifyResponse : AopResponse
     {
+        [JsonProperty("request_id")]
+        public string RequestId { get; set; }
     }
 }

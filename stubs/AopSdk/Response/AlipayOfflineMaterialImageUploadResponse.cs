@@ -8,5 +8,7 @@ namespace Aop.Api.Response
     /// </summary>
     public class AlipayOfflineMaterialImageUploadResponse : AopResponse
     {
+        [JsonProperty("image_id")]
+        public string ImageId { get; set; }
     }
 }

@@ -6,7 +6,7 @@ namespace Tiger.NewHandler
     /// State the service's handlers share: the dates of the functions that expire and the
     /// payment-channel keys.
     /// </summary>
-    public static class GlobalHandler
+    public static partial class GlobalHandler
     {
         /// <summary>
         /// Function code to the date it stops (e.g. "QRComClPay"); a channel whose code is listed

@@ -5,7 +5,7 @@ using System.Windows.Forms;
 namespace Tiger.MiddleWare.UI
 {
     /// <summary>
-    /// 功能开启窗口：左边是功能的菜单页，右边是菜单页打开的设置页
+    /// 功能开启窗口：上边是功能的菜单页，下边是菜单页打开的设置页
     /// </summary>
     public class FrmOpenOption : FrmNewBase
     {
@@ -21,13 +21,17 @@ namespace Tiger.MiddleWare.UI
         };
 
         private Label lb_remark;
+        private Control openTab;
 
         public FrmOpenOption(Control openTab, string remark, string title)
         {
             InitializeComponent();
             this.Text = title;
             this.lb_remark.Text = remark;
-            openTab.Dock = DockStyle.Left;
+            this.lb_remark.Visible = !string.IsNullOrEmpty(remark);
+            // The tabs are rows of buttons: on top, the pages below.
+            this.openTab = openTab;
+            openTab.Dock = DockStyle.Top;
             this.Controls.Add(openTab);
             openTab.BringToFront();
             this.lb_remark.BringToFront();
@@ -53,14 +57,7 @@ namespace Tiger.MiddleWare.UI
         /// </summary>
         protected override void OnFormClosed(FormClosedEventArgs e)
         {
-            foreach (Control c in this.Controls)
-            {
-                if (c.Dock == DockStyle.Left)
-                {
-                    this.Controls.Remove(c);
-                    break;
-                }
-            }
+            this.Controls.Remove(this.openTab);
             base.OnFormClosed(e);
         }
 
@@ -72,8 +69,9 @@ namespace Tiger.MiddleWare.UI
             this.lb_remark.Name = "lb_remark";
             this.lb_remark.Size = new Size(800, 24);
             this.lb_remark.TextAlign = ContentAlignment.MiddleLeft;
+            this.BtnCloseIsExit = true;
             this.BtnCloseVisible = true;
-            this.ClientSize = new Size(900, 600);
+            this.ClientSize = new Size(1000, 620);
             this.Controls.Add(this.lb_remark);
             this.Name = "FrmOpenOption";
             this.StartPosition = FormStartPosition.CenterParent;

@@ -13,6 +13,11 @@ namespace Tiger.MiddleWare.UI
             return args.Product.ProductType;
         }
 
+        public static ProductType ToProductType(this MiddleWareArgs args)
+        {
+            return args.Product.ProductType;
+        }
+
         /// <summary>
         /// 数据库服务器（可带端口，"server,port"）
         /// </summary>

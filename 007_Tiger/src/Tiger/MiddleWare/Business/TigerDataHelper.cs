@@ -580,5 +580,31 @@ namespace Tiger.MiddleWare.Business
 			}
 		}
 		#endregion
+
+		#region 其他服务商门店开通状态
+		/// <summary>
+		/// 查询其他服务商门店的支付开通状态; shopids is the JSON list of shop ids, Result lists
+		/// the states (';' between entries). State false when the cloud cannot be reached after
+		/// four tries.
+		/// </summary>
+		public static ResultInfo CheckAlipayOtherISVShopPay(string shopids, int requestNumber = 1)
+		{
+			try
+			{
+				string json = "";
+				if (HttpHelper.PostWebRequest(FirstNetWork + "/CheckAlipayOtherISVShopPay", "\"" + shopids, Encoding.UTF8, ref json, false))
+				{
+					return JsonTools.JavaJsonToObject<ResultInfo>(json);
+				}
+				return new ResultInfo(false, "系统繁忙，稍后再试！");
+			}
+			catch (Exception ex)
+			{
+				if (requestNumber < 4)
+					return CheckAlipayOtherISVShopPay(shopids, requestNumber + 1);
+				return new ResultInfo(false, ex.Message);
+			}
+		}
+		#endregion
 	}
 }

@@ -352,7 +352,7 @@ namespace Tiger.MiddleWare.Service
             catch (Exception ex)
             {
 
-                return CommonActionResult.GetMsgByteArray(new af<bool, string>(false, "ERRP#" + ex.Message));
+                return CommonActionResult.GetMsgByteArray(new Tuple<bool, string>(false, "ERRP#" + ex.Message));
             }
         }
     }

@@ -280,9 +280,9 @@ namespace Tiger.MiddleWare.Service
                         DeviceRequestNo = obj["title"].ToString().GetDecodeJson();
                         var fileName = DeviceRequestNo;
                         feedBack = WebServiceBLL.AddDevice(_MainSerialNo, prepostArgs, fileName);
-                        if (!feedBack.isSuccee)
+                        if (!feedBack.State)
                         {
-                            jsonResult= new ResultInfo(false, "添加版本信息错误：" + feedBack.description).BackJson().Encode();
+                            jsonResult= new ResultInfo(false, "添加版本信息错误：" + feedBack.Message).BackJson().Encode();
                             return ResponseFormat(ExtOAuth.Token, jsonResult);
                         }
                         jsonResult=new ResultInfo(true,feedBack).BackJson().Encode();

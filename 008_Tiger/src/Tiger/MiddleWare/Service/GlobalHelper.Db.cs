@@ -15,6 +15,35 @@ namespace Tiger.MiddleWare.Service
         public static int RunMode;
 
         /// <summary>
+        /// 是否使用新库（前置平台库）；未启用时业务走产品库 dbExecutor
+        /// </summary>
+        public static bool useNewDb;
+
+        /// <summary>
+        /// 新库的连接字符串（新库即本服务的产品库）
+        /// </summary>
+        public static string GetNewConnectionDB()
+        {
+            return _Global.ConnectionString;
+        }
+
+        /// <summary>
+        /// 前置平台库的连接字符串：按公司类型建好的连接串原样使用
+        /// </summary>
+        public static string GetNewConnectionFLTDB(string connectionString)
+        {
+            return connectionString;
+        }
+
+        /// <summary>
+        /// 产品数据库的执行器
+        /// </summary>
+        public static Tiger.Utility.DbAccess.DbExecutor dbExecutor
+        {
+            get { return _Global.GetDBHelper(); }
+        }
+
+        /// <summary>
         /// 写日志
         /// </summary>
         public static string WriteLog(Tiger.MiddleWare.Business.GlobalHelper global, string title, string msg)

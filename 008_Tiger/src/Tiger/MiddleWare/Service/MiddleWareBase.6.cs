@@ -271,17 +271,17 @@ namespace Tiger.MiddleWare.Service
 
             if (payChannel == "001")
             {
-                return SubmitOrderAndPayByChannel1(sheetNo, subject, amount, userBarcode, cashierNo, branchNo, terminalID, itemString);
+                return BLL.CCB.SubmitOrderAndPayHelper.Pay(sheetNo, subject, amount, userBarcode, cashierNo, branchNo, terminalID, itemString);
             }
 
             if (payChannel == "002")
             {
-                return SubmitOrderAndPayByChannel2(sheetNo, subject, amount, userBarcode, cashierNo, branchNo, terminalID, itemString);
+                return BLL.FuYou.SubmitOrderAndPayHelper.Pay(sheetNo, subject, amount, userBarcode, cashierNo, branchNo, terminalID, itemString);
             }
 
             if (payChannel == "03")
             {
-                return SubmitOrderAndPayByChannel3(sheetNo, subject, amount, userBarcode, cashierNo, branchNo, terminalID, itemString);
+                return BLL.CIB.SubmitOrderAndPayHelper.Pay(sheetNo, subject, amount, userBarcode, cashierNo, branchNo, terminalID, itemString);
             }
 
             if (payChannel == "04")

@@ -84,7 +84,7 @@ namespace Tiger.MiddleWare.Service
 
             if (type == TigerData.ServerData.AlipayTradeNo.FKAlipayNo)
             {
-                return FKAlipayHelper.Query(tradeNo, sheetNo);
+                return BLL.Alipay.SubmitOrderAndPayHelper.QueryOrder(sheetNo);
 
             }
             #endregion
@@ -130,16 +130,16 @@ namespace Tiger.MiddleWare.Service
             {
                 if (trandNo.Contains("019&") == true)
                 {
-                    // "019&" trade numbers go straight to RefundHelper and are refunded by sheet
+                    // "019&" trade numbers go straight to the Alipay refund and are refunded by sheet
                     // number alone.
-                    return RefundHelper.Refund(sheetNo, amount);
+                    return BLL.Alipay.SubmitOrderAndPayHelper.ReFundOrder(null, sheetNo, amount);
                 }
 
                 #region 现役
                 #region FK_支付宝
                 if (tradeNoSection[1] == TigerData.ServerData.AlipayTradeNo.FKAlipayNo)
                 {
-                    return FKAlipayHelper.Refund(sheetNo, amount);
+                    return BLL.Alipay.SubmitOrderAndPayHelper.ReFundOrder(null, sheetNo, amount);
                 }
                 #endregion
 
@@ -153,7 +153,7 @@ namespace Tiger.MiddleWare.Service
 
                 // Any 011002 trade number whose code matches neither channel above is refunded
                 // through SubmitOrderAndPayHelper.
-                return SubmitOrderAndPayHelper.Refund(sheetNo, amount);
+                return BLL.Alipay.SubmitOrderAndPayHelper.ReFundOrder(null, sheetNo, amount);
                 #endregion
             }
 
@@ -196,14 +196,14 @@ namespace Tiger.MiddleWare.Service
 
                 string eType = _30sParameters[1];
 
-                if (eType == FKAlipayHelper.FKAlipay)
-                    return FKAlipayHelper.Query(sheetNo);
+                if (eType == TigerData.ServerData.AlipayTradeNo.FKAlipayNo)
+                    return BLL.Alipay.SubmitOrderAndPayHelper.QueryOrder(sheetNo);
 
                 if (eType == MerryyuleHelper._30_)
-                    return YunPayHelper.Query(sheetNo);
+                    return MerryyuleHelper.Query(sheetNo, MerryyuleHelper.OldBillNo(sheetNo));
 
                 if (eType == TigerPlatTradeNo.TigerAlipayNo)
-                    return TigerAlipayHelper.Query(sheetNo);
+                    return BLL.LeShua.SubmitOrderAndPayHelper.QueryRefundOrder(sheetNo);
 
                 return retValue;
             }
@@ -231,7 +231,7 @@ namespace Tiger.MiddleWare.Service
 
                 return retValue;
             }
-            return FKAlipayHelper.Query(sheetNo);
+            return BLL.Alipay.SubmitOrderAndPayHelper.QueryOrder(sheetNo);
         }
 
 

@@ -329,7 +329,7 @@ namespace Tiger.MiddleWare.Service
                 if (!GlobalHelper.StopRights)
                 {
                     retmsg = ZaldeRix.JsonTools.JavaJsonToObject<W82Cardinfo>
-                        (ProductUtility.GetCardInfo(branchNo, terminalNo, cardId));
+                        (Tiger.NewHandler.Handler.LQBHandler.GetCardInfo(branchNo, terminalNo, cardId));
                 }
                 else
                 {

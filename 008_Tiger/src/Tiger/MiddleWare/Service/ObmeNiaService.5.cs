@@ -121,7 +121,7 @@ namespace Tiger.MiddleWare.Service
                     string payMode = GlobalHelper._Global.GetValue(Constant.ALIPAY_MODE_KEY, Constant.ALIPAY_MODE_DEFAULT);
                     if (payMode == Constant.ALIPAY_MODE_TRADE)
                     {
-                        result = SubmitOrderAndPayHelper.AlipayQueryRefundOrder(sign, pOrderNo, deviceId);
+                        result = BLL.Alipay.SubmitOrderAndPayHelper.QueryReFundOrder(sign, pOrderNo, deviceId);
                     }
                     else if (payMode == Constant.ALIPAY_MODE_STORE)
                     {
@@ -177,7 +177,7 @@ namespace Tiger.MiddleWare.Service
                 {
                     try
                     {
-                        cardNumber = QuaviNixHelper.get_validate_id(cardNumber);
+                        cardNumber = QuaviNixHelper.GetCardID(cardNumber);
                     }
                     catch (Exception ex)
                     {
@@ -186,7 +186,7 @@ namespace Tiger.MiddleWare.Service
                     }
                 }    
 
-                jsonData = Utility.SetServiceResult(QuaviNixHelper.queryVipCard(cardNumber));
+                jsonData = Utility.SetServiceResult(Service.BLL.VipCardHelper.GetVipCardInfo(cardNumber));
             }
             catch (Exception ex)
             {
@@ -243,7 +243,7 @@ namespace Tiger.MiddleWare.Service
                 var valid = ObmeNiaHandler.ObmeNiaBindVipInfo(vipcardnumber, dic, ref errormsg);
                 if (valid)
                 {
-                    jsonData = Utility.SetServiceResult(QuaviNixHelper.queryVipCard(cardNumber[0]));
+                    jsonData = Utility.SetServiceResult(Service.BLL.VipCardHelper.GetVipCardInfo(cardNumber[0]));
                 }
                 else
                 {
@@ -286,7 +286,7 @@ namespace Tiger.MiddleWare.Service
                 var queryData = strUTF8.ToDynamic();
 
                 var cardNumber = queryData.vipcardnumber;
-                jsonData = Utility.SetServiceResult(QuaviNixHelper.getSaveCardInfo(cardNumber));
+                jsonData = Utility.SetServiceResult(SaveCardHelper.GetSaveCardInfo(cardNumber));
             }
             catch (Exception ex)
             {

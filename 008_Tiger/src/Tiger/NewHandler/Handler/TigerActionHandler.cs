@@ -9,8 +9,8 @@ using Newtonsoft.Json;
 namespace Tiger.NewHandler.Handler
 {
     /// <summary>
-    /// 极速收银云请求分发：按类名（tigerClass）找到本服务程序集中的类，按方法名（tigerAction）
-    /// 调用其公共静态方法；方法参数按名称取自请求（tigerNo、paraNo、branchNo、posID、operUserID、byData、param）。
+    /// 极速收银云请求分发：按类名（tigerClass）找到处理类命名空间（Tiger.NewHandler.Handler）中的类，按方法名（tigerAction）
+    /// 调用其公共静态方法；方法参数按名称取自请求（tigerNo、paraNo、branchNo、posID、operUserID、byData、param），其余参数取默认值。
     /// </summary>
     public static class TigerActionHandler
     {
@@ -78,15 +78,15 @@ namespace Tiger.NewHandler.Handler
             };
 
             Type type = typeof(TigerActionHandler).Assembly.GetTypes()
-                .FirstOrDefault(t => t.IsClass && (t.FullName == tigerClass || t.Name == tigerClass));
+                .FirstOrDefault(t => t.IsClass && t.Namespace == typeof(TigerActionHandler).Namespace && (t.FullName == tigerClass || t.Name == tigerClass));
             MethodInfo method = type == null ? null : type.GetMethods(BindingFlags.Public | BindingFlags.Static)
-                .FirstOrDefault(m => m.Name == tigerAction && m.GetParameters().All(p => values.ContainsKey(p.Name)));
+                .FirstOrDefault(m => m.Name == tigerAction);
             if (method == null)
             {
                 throw new MissingMethodException(tigerClass, tigerAction);
             }
 
-            object[] args = method.GetParameters().Select(p => values[p.Name]).ToArray();
+            object[] args = method.GetParameters().Select(p => values.ContainsKey(p.Name) ? values[p.Name] : DefaultOf(p.ParameterType)).ToArray();
             try
             {
                 return method.Invoke(null, args);
@@ -95,6 +95,15 @@ namespace Tiger.NewHandler.Handler
             {
                 throw ex.InnerException;
             }
+        }
+
+        /// <summary>
+        /// 参数类型的默认值（ref/out 参数按其元素类型）
+        /// </summary>
+        private static object DefaultOf(Type type)
+        {
+            Type t = type.IsByRef ? type.GetElementType() : type;
+            return t.IsValueType ? Activator.CreateInstance(t) : null;
         }
     }
 }

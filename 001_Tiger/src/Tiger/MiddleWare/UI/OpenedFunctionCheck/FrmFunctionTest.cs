@@ -35,6 +35,7 @@ namespace Tiger.MiddleWare.UI.OpenedFunctionCheck
             this.SuspendLayout();
             this.panel_test.Dock = DockStyle.Fill;
             this.panel_test.Name = "panel_test";
+            this.BtnCloseIsExit = true;
             this.BtnCloseVisible = true;
             this.ClientSize = new Size(800, 560);
             this.Controls.Add(this.panel_test);

@@ -322,5 +322,33 @@ namespace Tiger.MiddleWare.Service.BLL
                 return "";
             }
         }
+
+        /// <summary>
+        /// 单据编号: the next number of the sheet type from the database function f_sheet_no
+        /// (the call the mobile-app service makes for its sheet numbers); "" when it gives none.
+        /// </summary>
+        public static string GetSheetNo(string sheetType)
+        {
+            object no = GlobalHelper._Global.GetDBHelper().ExecuteScalar("SELECT dbo.f_sheet_no(@querytype) f_code",
+                new SqlParameter("@querytype", sheetType));
+            return no == null || no == DBNull.Value ? "" : no.ToString();
+        }
+
+        /// <summary>
+        /// 单据编号 from the new database, which is the service's own database.
+        /// </summary>
+        public static string GetNewSheetNo(string sheetType)
+        {
+            return GetSheetNo(sheetType);
+        }
+
+        /// <summary>
+        /// 同步参数模板: no template of the new database's sync parameters is in the files, so the
+        /// template is empty and callers copy nothing into it.
+        /// </summary>
+        public static SqlParameter[] GetNewSQLParameter()
+        {
+            return new SqlParameter[0];
+        }
     }
 }

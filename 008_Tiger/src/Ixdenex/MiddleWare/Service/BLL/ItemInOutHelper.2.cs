@@ -18,13 +18,13 @@ namespace Tiger.MiddleWare.Service.BLL
         public static W82RetMsg GetCoBigBuySheetByOne(out byte[] data, bool isCompress, string startDate, string endDate)
         {
 
-            W82RetMsg re = null;
+            W82RetMsg re = default;
             List<W82CoBigBuySheet> Sheets  = null;
-            W82CoBigBuySheet Sheet =null;
-            W82CoBigBuySheetMaster SheetMaster =null;
+            W82CoBigBuySheet Sheet =default;
+            W82CoBigBuySheetMaster SheetMaster =default;
             List<W82CoBigBuySheetDetail> SheetDetails =null;
-            W82CoBigBuySheetDetail Detail = null;
-            if (re == null)
+            W82CoBigBuySheetDetail Detail = default;
+            if (Sheets == null)
             {
                 re = new W82RetMsg();
                 Sheets = new List<W82CoBigBuySheet>();
@@ -49,7 +49,7 @@ namespace Tiger.MiddleWare.Service.BLL
                     datePlus = string.Format(" and oper_date between '{0}' and '{1}'", startDate.Replace("'", "''"), endDate.Replace("'", "''"));
                 }
                 sqlStr += datePlus;
-                w82CoBigBuySheet = null;
+                w82CoBigBuySheet = default;
                 // plist is overwritten here; neither query uses parameters, since null is passed
                 // to ExecDataSet.
                 string sqlStrDetail = CreateSqlHelper.GetAttributeSql(new W82CoBigBuySheetDetail(), SqlType.Select, ref plist);
@@ -68,7 +68,7 @@ namespace Tiger.MiddleWare.Service.BLL
                             foreach (DataRow dr in ds.Tables[0].Rows)
                             {
                                 SheetMaster = new W82CoBigBuySheetMaster();
-                                SheetMaster = SheetMaster.CopyAttribute(dr) as W82CoBigBuySheetMaster;
+                                SheetMaster = (W82CoBigBuySheetMaster)CreateSqlHelper.SetVal(SheetMaster, dr);
                                 if (string.IsNullOrEmpty(SheetMaster.sheet_no))
                                 {
                                     re.State = false;
@@ -86,7 +86,7 @@ namespace Tiger.MiddleWare.Service.BLL
                                 foreach (var item in drArr)
                                 {
                                     Detail = new W82CoBigBuySheetDetail();
-                                    Detail = Detail.CopyAttribute(item) as W82CoBigBuySheetDetail;
+                                    Detail = (W82CoBigBuySheetDetail)CreateSqlHelper.SetVal(Detail, item);
                                     // A detail without sheet_no records a failure message but is
                                     // still added, and the loop continues.
                                     if (string.IsNullOrEmpty(Detail.sheet_no))
@@ -105,11 +105,11 @@ namespace Tiger.MiddleWare.Service.BLL
                     {
                         // When compression is on, the serialized list is compressed again by
                         // CompressData.ToZip into the returned bytes.
-                        data = (byte[])CompressData.ToZip(new MemoryStream(), GZip.Serialize(Sheets), CompressionMode.Compress);
+                        data = SysHelper.Compress(DataHelper.SerializeObject(Sheets), CompressionMode.Compress);
                     }
                     else
                     {
-                        data = (byte[])GZip.Serialize(Sheets);
+                        data = DataHelper.SerializeObject(Sheets);
                     }
                     re.State = true;
                     return re;
@@ -118,7 +118,7 @@ namespace Tiger.MiddleWare.Service.BLL
             }
             catch (Exception err)
             {
-                GlobalHelper._Global.Log.Error(FileOperate.LogFile, "读取对账单失败:" + err.ToString());
+                GlobalHelper._Global.Log("读取对账单失败:" + err.ToString());
                 data = null;
                 re.Msg = "连接数据库获取对账单信息失败！";
                 re.State = false;
@@ -207,7 +207,7 @@ namespace Tiger.MiddleWare.Service.BLL
             }
             catch (System.Exception err)
             {
-                GlobalHelper._Global.Log.Error(FileOperate.LogFile, "创建文件异常:" + err.ToString());
+                GlobalHelper._Global.Log("创建文件异常:" + err.ToString());
                 return null;
             }
         }
@@ -276,7 +276,7 @@ namespace Tiger.MiddleWare.Service.BLL
                     buffer.AppendLine();
                     // Each row is serialized on its own and appended, so the stream holds the rows
                     // back to back in query order.
-                    databyte = (byte[])buffer.ToString().Serialize();
+                    databyte = Encoding.Default.GetBytes(buffer.ToString());
                     istrm.Write(databyte, 0, databyte.Length);
                 }
                 // FileMode.Create overwrites the previous export of the same name.
@@ -285,9 +285,9 @@ namespace Tiger.MiddleWare.Service.BLL
                 fs.Close();
                 // The source folder and file name are joined with '@' into the single argument
                 // that GetZip takes; any non-zero result is treated as success.
-                if (FileOperate.GetZip(DataPath + '@' + fileName, DataZIPPath)!=0)
+                if (ZaldeRix.JsonTools.CompressionFile(Path.Combine(DataPath, fileName), DataZIPPath)!=0)
                 {
-                    FileByte = (byte[])ReadFile(DataZIPPath);
+                    FileByte = File.ReadAllBytes(DataZIPPath);
                 }
                 else
                 {
@@ -296,7 +296,7 @@ namespace Tiger.MiddleWare.Service.BLL
             }
             catch (System.Exception err)
             {
-                GlobalHelper._Global.Log.Error(FileOperate.LogFile, "创建文件异常:" + err.ToString());
+                GlobalHelper._Global.Log("创建文件异常:" + err.ToString());
             }
             // Cleared outside the try, so waiting callers are released even when the export
             // throws.
@@ -362,7 +362,7 @@ namespace Tiger.MiddleWare.Service.BLL
             }
             catch (Exception err)
             {
-                GlobalHelper._Global.Log.Error(FileOperate.LogFile, "读取会员卡信息失败:" + err.ToString());
+                GlobalHelper._Global.Log("读取会员卡信息失败:" + err.ToString());
                 return;
             }
 

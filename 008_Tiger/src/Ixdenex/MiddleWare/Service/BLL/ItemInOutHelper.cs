@@ -144,7 +144,7 @@ namespace Tiger.MiddleWare.Service.BLL
             W82RetMsg msg = new W82RetMsg();
             string no = null;
             List<SqlParameter> sqlParameters = new List<SqlParameter>();
-            W82CoBigBuySheetMaster master = null;
+            W82CoBigBuySheetMaster master = default;
             IDbTransaction trans = null;
             try
             {

@@ -12,13 +12,13 @@ namespace Tiger.MiddleWare.Service.BLL
         public static string SaveCardPayAndResult(string accountId, string cardId, string payDate, string voucherNo, string branchNo, decimal payAmt, decimal residualAmount, string pwd, bool isResult)
         {
             var r = new W82NewRetMsg();
-            var retMsg = W82.SaveCardService.SaveCardSendPayment(accountId, cardId, payDate, voucherNo, branchNo, payAmt, residualAmount, pwd);
+            var retMsg = SaveCardPay(accountId, cardId, payDate, voucherNo, branchNo, payAmt, residualAmount, pwd);
 
             // Balance lookup runs only after a successful payment and only when asked for. On
             // failure, RetValue stays unset and only State and Message are returned.
             if (retMsg.State && isResult)
             {
-                var cardInfo = GetSaveCardResult(cardId);
+                var cardInfo = GetSaveCardInfo(cardId);
                 r.RetValue = cardInfo.ToJson();
             }
 
@@ -41,13 +41,13 @@ namespace Tiger.MiddleWare.Service.BLL
         {
             var r = new W82NewRetMsg();
 
-            var retMsg = W82.SaveCardService.SaveCardCharge(operID, cardID, addAmount, realAmount, ResidualAmount, branchNo);
+            var retMsg = SaveCardCharge(operID, cardID, addAmount, realAmount, ResidualAmount, branchNo);
 
             // As with payment, the card's balance is fetched only after a successful top-up and
             // only when isResult is true, so the result reflects the new amounts.
             if (retMsg.State && isResult)
             {
-                var cardInfo = GetSaveCardResult(cardID);
+                var cardInfo = GetSaveCardInfo(cardID);
                 r.RetValue = cardInfo.ToJson();
             }
 
@@ -191,11 +191,11 @@ namespace Tiger.MiddleWare.Service.BLL
                     // and end.
                     if (isSendCard)
                     {
-                        sql += Resource.WhereClauseSendCard.Syncformat(start, end);
+                        sql += string.Format(Resource.WhereClauseSendCard, start, end);
                     }
                     else
                     {
-                        sql += Resource.WhereClauseEditCard.Syncformat(start, end);
+                        sql += string.Format(Resource.WhereClauseEditCard, start, end);
                     }
                     var dr = GlobalHelper._Global._LocalDataHelper.ExecuteReader(t, sql, null);
 
@@ -208,8 +208,8 @@ namespace Tiger.MiddleWare.Service.BLL
                         card.CardNo = dr.GetString(0).Trim();
                         if (!dr.IsDBNull(1)) card.CardName = dr.GetString(1).Trim();
                         if (!dr.IsDBNull(2)) card.Mobile = dr.GetString(2).Trim();
-                        if (!dr.IsDBNull(3)) card.StartDate = dr.GetString(3);
-                        if (!dr.IsDBNull(4)) card.EndDate = dr.GetString(4);
+                        if (!dr.IsDBNull(3)) card.StartDate = dr.GetDateTime(3);
+                        if (!dr.IsDBNull(4)) card.EndDate = dr.GetDateTime(4);
 
                         decimal money;
                         // Column 5 is read as a string and parsed, not read as a number. A row

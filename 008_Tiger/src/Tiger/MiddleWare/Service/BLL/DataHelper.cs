@@ -18,12 +18,13 @@ namespace Tiger.MiddleWare.Service.BLL
         }
 
         /// <summary>
-        /// Runs the query on the open connection and returns its reader; connectionKey names the
-        /// database the connection was opened for and is not needed to run it.
+        /// Runs the query on the open connection with the parameters ConnectionManager holds for it
+        /// and returns its reader; connectionKey names the database the connection was opened for
+        /// and is not needed to run it.
         /// </summary>
         public static IDataReader ReadDataReader(string connectionKey, IDbConnection connection, string sql)
         {
-            return GlobalHelper._Global.ExecuteReader(connection, sql);
+            return GlobalHelper._Global.ExecuteReader(connection, sql, ConnectionManager.GetParameters(connection));
         }
     }
 }

@@ -131,7 +131,7 @@ namespace Tiger.MiddleWare.Service.BLL
             {
                 // Any exception is logged with the full text. The caller only gets a generic
                 // message and null data.
-                WriteLogEx(GlobalHelper._Global, GlobalHelper._Global.UserID, "服务端日志：" + ex.ToString());
+                WriteLogEx(GlobalHelper._Global, nameof(ElementaryHelper), "服务端日志：" + ex.ToString());
                 data = null;
                 retMsg.Msg = "发生异常";
                 retMsg.State = false;
@@ -172,8 +172,8 @@ namespace Tiger.MiddleWare.Service.BLL
 
             // Branch and customer numbers come from the current session. They override whatever
             // the submitted header contains.
-            string branch_no = vGetCurrBranch(),   //分支机构编号--BusinessHelper
-                    cust_no = vGetCurrBranchCustNo();  //所属客户编号
+            string branch_no = SettingHelper.GetStockNo(),   //分支机构编号--BusinessHelper
+                    cust_no = SettingHelper.GetCustNo();  //所属客户编号
 
             if (string.IsNullOrEmpty(branch_no) || string.IsNullOrEmpty(cust_no))
             {
@@ -387,7 +387,7 @@ namespace Tiger.MiddleWare.Service.BLL
             }
             catch (Exception ex)
             {
-                WriteLogEx(GlobalHelper._Global, GlobalHelper._Global.UserID, "服务端日志：" + ex.ToString());
+                WriteLogEx(GlobalHelper._Global, nameof(ElementaryHelper), "服务端日志：" + ex.ToString());
                 retMsg.State = false;
                 retMsg.Msg = "插入销售单信息出错【" + ex.ToString();
                 // The transaction is null if opening the connection or BeginTransaction failed,

@@ -138,7 +138,7 @@ namespace Tiger.MiddleWare.Service.BLL
             {
                 // Delete failures are logged and return a fixed message. Update failures, by
                 // contrast, put the full exception text into Msg.
-                GlobalHelper._Global.WriteLogFile(_Global._Const._Str._Hin_LogFile_SQLServer, _Global._Const._Str._Hins_Error + "处理失败:" + ex.ToString());
+                GlobalHelper._Global.WriteLogFile("SQLServer", "Error:" + "处理失败:" + ex.ToString());
                 result = new W82RetMsg
                 {
                     Msg = "删除失败。",
@@ -343,7 +343,7 @@ namespace Tiger.MiddleWare.Service.BLL
             }
             catch (Exception ex)
             {
-                GlobalHelper._Global.WriteLogFile(_Global._Const._Str._Hin_LogFile_SQLServer, _Global._Const._Str._Hins_Error + "处理失败:" + ex.ToString());
+                GlobalHelper._Global.WriteLogFile("SQLServer", "Error:" + "处理失败:" + ex.ToString());
                 result = new W82RetMsg
                 {
                     Msg = "删除失败。",

@@ -343,7 +343,7 @@ namespace Tiger.MiddleWare.Service.BLL
                 using (System.Data.IDbConnection connection = GlobalHelper._Global.SqlHelper.OpenConnection())
                 {
                     connection.Open();
-                    IDataReader dr = GlobalHelper._Global.SqlHelper.ReadSql(connection, sql, null);
+                    IDataReader dr = GlobalHelper._Global.SqlHelper.ReadSql(connection, sql, GlobalHelper._Global.CreateParameter("@cardID", cardID));
 
                     while (dr.Read())
                     {

@@ -103,7 +103,7 @@ namespace Tiger.MiddleWare.Service.BLL
                             vip.CreateShoptype = reader["CreateShoptype"] as string;
                             vip.OperID = reader["OperID"] as string;
                             vip.LastUpgrade = reader["LastUpgrade"] as string;
-                            vip.OperDate = reader["OperDate"] as string;
+                            vip.OperDate = reader["OperDate"] as System.DateTime? ?? default(System.DateTime);
 
                             vip.Num1 = reader.GetFieldInt32(35);
                             vip.Num2 = reader.GetFieldInt32(36);
@@ -155,7 +155,7 @@ namespace Tiger.MiddleWare.Service.BLL
                 case Tiger.Utility.Product.ProductType.P66INVT:
                 case Tiger.Utility.Product.ProductType.P65INVT:
                     // These editions use the GetCardSaleFlowOf20150928 service call.
-                    return WebServiceHelper.GetCardSaleFlowOf20150928(cardID, startDate, endDate);
+                    return GetSaveCardSaleFlow(cardID, startDate, endDate);
                 case Tiger.Utility.Product.ProductType.P15INVT:
                 case Tiger.Utility.Product.ProductType.P12INVT:
                 case Tiger.Utility.Product.ProductType.P11INVT:
@@ -163,7 +163,7 @@ namespace Tiger.MiddleWare.Service.BLL
                 case Tiger.Utility.Product.ProductType.P52INVT:
                 case Tiger.Utility.Product.ProductType.P31INVT:
                     // These editions use the GetCardSaleFlowOf20141020 service call.
-                    return WebServiceHelper.GetCardSaleFlowOf20141020(cardID, startDate, endDate);
+                    return GetVipAccountSaleFlow(cardID, startDate, endDate);
                 case Tiger.Utility.Product.ProductType.P5INVT:
                 case Tiger.Utility.Product.ProductType.P6INVT:
                 case Tiger.Utility.Product.ProductType.P7INVT:

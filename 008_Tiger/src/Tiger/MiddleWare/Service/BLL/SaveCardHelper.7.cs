@@ -23,7 +23,7 @@ namespace Tiger.MiddleWare.Service.BLL
         {
             try
             {
-                using (IDbConnection conn = BusinessService.OpenConnection(GlobalHelper._Global.ConnectionKey))
+                using (IDbConnection conn = GlobalHelper._Global.SqlHelper.OpenConnection())
                 {
                     ConnectionManager.BindConnection(conn);
                     string sqlStr = EntityHelper.GetSql(EntityType.SAVEADDMONEYFLOW_JUESETYPE);
@@ -36,7 +36,7 @@ namespace Tiger.MiddleWare.Service.BLL
                     else
                         sqlStr += EntityHelper.GetConditionSql(EntityType.COM_TIME_LESS_ENDDATE, endDate);
 
-                    IDataReader dataReader = DataHelper.ReadDataReader(GlobalHelper._Global.ConnectionKey, conn, sqlStr);
+                    IDataReader dataReader = DataHelper.ReadDataReader(GlobalHelper._Global.ConnectionString, conn, sqlStr);
                     List<W82SaveCardAddMoneyFlow> flow = new List<W82SaveCardAddMoneyFlow>();
                     while (dataReader.Read())
                     {
@@ -51,11 +51,11 @@ namespace Tiger.MiddleWare.Service.BLL
                         if (!dataReader.IsDBNull(4))
                             oneFlow.oper_id = dataReader.GetStringOrNull(4);
                         if (!dataReader.IsDBNull(5))
-                            oneFlow.topUp_money = dataReader.GetDouble(5);
+                            oneFlow.topUp_money = Convert.ToDecimal(dataReader.GetValue(5));
                         if (!dataReader.IsDBNull(6))
-                            oneFlow.old_card_amt = dataReader.GetDouble(6);
+                            oneFlow.old_card_amt = Convert.ToDecimal(dataReader.GetValue(6));
                         if (!dataReader.IsDBNull(7))
-                            oneFlow.new_card_amt = dataReader.GetDouble(7);
+                            oneFlow.new_card_amt = Convert.ToDecimal(dataReader.GetValue(7));
                         flow.Add(oneFlow);
                     }
                     dataReader.Close();
@@ -78,7 +78,7 @@ namespace Tiger.MiddleWare.Service.BLL
         {
             try
             {
-                using (IDbConnection conn = BusinessService.OpenConnection(GlobalHelper._Global.ConnectionKey))
+                using (IDbConnection conn = GlobalHelper._Global.SqlHelper.OpenConnection())
                 {
                     ConnectionManager.BindConnection(conn);
                     string sqlStr = EntityHelper.GetSql(EntityType.VIPACCOUNTADDMONEYFLOW_JUESETYPE);
@@ -91,7 +91,7 @@ namespace Tiger.MiddleWare.Service.BLL
                     else
                         sqlStr += EntityHelper.GetConditionSql(EntityType.COM_TIME_LESS_ENDDATE, endDate);
 
-                    IDataReader dataReader = DataHelper.ReadDataReader(GlobalHelper._Global.ConnectionKey, conn, sqlStr);
+                    IDataReader dataReader = DataHelper.ReadDataReader(GlobalHelper._Global.ConnectionString, conn, sqlStr);
                     List<W82SaveCardAddMoneyFlow> flow = new List<W82SaveCardAddMoneyFlow>();
                     while (dataReader.Read())
                     {
@@ -106,11 +106,11 @@ namespace Tiger.MiddleWare.Service.BLL
                         if (!dataReader.IsDBNull(4))
                             oneFlow.oper_id = dataReader.GetStringOrNull(4);
                         if (!dataReader.IsDBNull(5))
-                            oneFlow.topUp_money = dataReader.GetDouble(5);
+                            oneFlow.topUp_money = Convert.ToDecimal(dataReader.GetValue(5));
                         if (!dataReader.IsDBNull(6))
-                            oneFlow.old_card_amt = dataReader.GetDouble(6);
+                            oneFlow.old_card_amt = Convert.ToDecimal(dataReader.GetValue(6));
                         if (!dataReader.IsDBNull(7))
-                            oneFlow.new_card_amt = dataReader.GetDouble(7);
+                            oneFlow.new_card_amt = Convert.ToDecimal(dataReader.GetValue(7));
                         flow.Add(oneFlow);
                     }
                     dataReader.Close();
@@ -138,7 +138,7 @@ namespace Tiger.MiddleWare.Service.BLL
         /// <returns></returns>
         public static string GetSaveCardReplaceLog20150410(string startDate, string endDate)
         {
-            ProductType productType = PrincipalHelper.GetProductType(GlobalHelper._Global._MiddleWareArgs.PrincipalString);
+            ProductType productType = GlobalHelper._Global._MiddleWareArgs.GetProductType();
             switch (productType)
             {
                 case ProductType.ElectricCardUnited:
@@ -157,7 +157,7 @@ namespace Tiger.MiddleWare.Service.BLL
                 case ProductType.MJLCOMPANY:
                 case ProductType.MJLSelfCompany:
                 case ProductType.DZReadCard:
-                    return SaveCardHelper.GetVipAccountAddMoneyFlow(startDate, endDate);
+                    return SaveCardHelper.GetVipAccountAddMoneyFlow(null, startDate, endDate);
             }
             return "-2";
         }
@@ -172,7 +172,7 @@ namespace Tiger.MiddleWare.Service.BLL
         {
             try
             {
-                using (IDbConnection conn = BusinessService.OpenConnection(GlobalHelper._Global.ConnectionKey))
+                using (IDbConnection conn = GlobalHelper._Global.SqlHelper.OpenConnection())
                 {
                     ConnectionManager.BindConnection(conn);
                     string sqlStr = EntityType.SAVEDCARDREPLACELOG_JUESETYPE;
@@ -185,7 +185,7 @@ namespace Tiger.MiddleWare.Service.BLL
                     }
                     sqlStr = EntityHelper.GetConditionSql(sqlStr, startDate, endDate);
 
-                    IDataReader dataReader = DataHelper.ReadDataReader(GlobalHelper._Global.ConnectionKey, conn,
+                    IDataReader dataReader = DataHelper.ReadDataReader(GlobalHelper._Global.ConnectionString, conn,
                                                                        sqlStr);
                     List<W82ReplaceCardLog> vals = new List<W82ReplaceCardLog>();
                     while (dataReader.Read())

@@ -60,7 +60,7 @@ namespace Tiger.MiddleWare.Service.BLL
             try
             {
                 #region
-                using (IDbConnection sqlConnection = GlobalHelper._Global.GetMyApp()._MyDbConnection())
+                using (IDbConnection sqlConnection = GlobalHelper._Global.SaveCardConnection())
                 {
                     sqlConnection.Open();
                     IDbCommand command = sqlConnection.CreateCommand();

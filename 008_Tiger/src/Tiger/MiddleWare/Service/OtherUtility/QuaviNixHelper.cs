@@ -9,7 +9,7 @@ using Tiger.Utility.DbAccess;
 using System.Web;
 namespace Tiger.MiddleWare.Service.OtherUtility
 {
-    public class QuaviNixHelper
+    public partial class QuaviNixHelper
     {
         public static string vip_type = "";
 

@@ -52,5 +52,18 @@ BEGIN
 END";
             }
         }
+
+        /// <summary>
+        /// 会员账户换卡记录 between the dates {0} and {1} (the caller puts them in with quotes
+        /// doubled): time, account, new card, old card. The text is nowhere in the files; this is
+        /// the plainest one the caller's reads imply.
+        /// </summary>
+        internal static string SqlStr_38
+        {
+            get
+            {
+                return "SELECT oper_date, vip_id, new_card_id, old_card_id FROM vip_account_replace_log WHERE oper_date >= '{0}' AND oper_date <= '{1}' ORDER BY oper_date";
+            }
+        }
     }
 }

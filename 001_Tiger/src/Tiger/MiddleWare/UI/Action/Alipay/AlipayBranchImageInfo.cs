@@ -20,5 +20,8 @@ namespace Tiger.MiddleWare.UI.Action.Alipay
         /// 图片路径
         /// </summary>
         public string ImagePath { get; set; }
+        public string ImageId { get; set; }
+        public string FileName { get; set; }
+        public string FilePath { get; set; }
     }
 }

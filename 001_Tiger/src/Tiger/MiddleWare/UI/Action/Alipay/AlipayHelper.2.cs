@@ -33,7 +33,7 @@ namespace Tiger.MiddleWare.UI.Action.Alipay
                 string table = "";
                 // Edition decides which settings table is queried: JL reads CurrentTable(2), every
                 // other edition reads CurrentTable(3).
-                var product = GlobalHelper._Global._MiddleWareArgs.ProductType();
+                var product = GlobalHelper._Global._MiddleWareArgs.ProductType;
                 if (product == ProductType.PRODUCTTYPE_JL)
                     table = TransTableNameHelp.CurrentTable(2);
                 else
@@ -46,7 +46,7 @@ namespace Tiger.MiddleWare.UI.Action.Alipay
                 // Only rows with state = 1 are read; the table name has single quotes doubled
                 // before it is placed in the SQL text. Keys not listed below are ignored, and if a
                 // key appears twice the last row read wins.
-                foreach (DataRow dr in GlobalHelper._Global.Utility.GetTable(string.Format(@"select column_name, dvalue from set_table_nameinfo where state =1 and table_name = '{0}'", ConvertHelper.ToString(table).Replace("'", "''")), null).Rows)
+                foreach (DataRow dr in GlobalHelper._Global.ExecuteDataTable(string.Format(@"select column_name, dvalue from set_table_nameinfo where state =1 and table_name = '{0}'", ConvertHelper.ToString(table).Replace("'", "''")), null).Rows)
                 {
                     string column_name = (string)dr["column_name"].ToString();
                     // Keys are matched case-insensitively, so "ALIPAY_URL" and "alipay_url" set
@@ -169,7 +169,7 @@ namespace Tiger.MiddleWare.UI.Action.Alipay
             try
             {
                 StringBuilder strInfo = new StringBuilder();
-                ProductType productype = GlobalHelper._Global._MiddleWareArgs.ProductType();
+                ProductType productype = GlobalHelper._Global._MiddleWareArgs.ProductType;
                 // The YG edition has no middleware services, so only the transfer/subscribe tasks
                 // and ConnectAlipay.exe are ended; no services are stopped or deleted.
                 if (productype == ProductType.PRODUCTTYPE_YG)
@@ -199,7 +199,7 @@ namespace Tiger.MiddleWare.UI.Action.Alipay
                 // All commands run as one batch; a failing command such as stopping a service that
                 // does not exist does not raise an exception here, so true means the batch was
                 // issued, not that every step succeeded.
-                GlobalHelper._Global.Utility.Dos(strInfo.ToString());
+                DosCmdHelper.Dos(strInfo.ToString());
                 right = true;
             }
             catch (Exception ex)

@@ -27,5 +27,12 @@ public class AlipayBranchItemTypeInfo
       public string ThreeItemType { get; set; }
       public string TypeID { get; set; }
       public string Desc { get; set; }
+      public string ID { get; set; }
+      public string ItemID { get; set; }
+      public string ItemType { get; set; }
+      public string TypeName { get; set; }
+      public string AddCity { get; set; }
+      public string parentId { get; set; }
+      public string secondLevelId { get; set; }
   }
 }

@@ -22,7 +22,7 @@ namespace Tiger.MiddleWare.UI.Action.Alipay
         {
             List<ListSource> branchList = new List<ListSource>();
             string errorMsg = "";
-            if (AlipayHelper.Instance.GetBranchList(out branchList, out errorMsg))
+            if (AlipayHelper.Instance.GetBranchList(ref branchList, ref errorMsg))
             {
                 cmb_store_id.DataSource = branchList;
                 cmb_store_id.DisplayMember = "Text";
@@ -282,7 +282,7 @@ namespace Tiger.MiddleWare.UI.Action.Alipay
                     // The flow number recorded for this branch is used to ask for the shop's
                     // state. If no flow is recorded or the query fails, the method returns quietly
                     // without retrying.
-                    if (!AlipayHelper.Instance.QueryBranchState(out shop_id, branchAlipayFlow[this.cmb_store_id.SelectedValue.ToString()], out query_state_flow_no))
+                    if (!AlipayHelper.Instance.QueryBranchState(ref shop_id, branchAlipayFlow[this.cmb_store_id.SelectedValue.ToString()], ref query_state_flow_no))
                     {
                         return;
                     }
@@ -305,7 +305,7 @@ namespace Tiger.MiddleWare.UI.Action.Alipay
                 }
                 // The shop id is saved against the same branch key that was used to find the flow
                 // number.
-                AlipayHelper.Instance.InsertShopID(ShopID, this.cmb_store_id.SelectedValue.ToString(), out query_state_flow_no);
+                AlipayHelper.Instance.InsertShopID(ShopID, this.cmb_store_id.SelectedValue.ToString(), ref query_state_flow_no);
             }
             catch (Exception ex)
             {

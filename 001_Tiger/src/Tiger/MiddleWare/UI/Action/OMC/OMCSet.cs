@@ -48,8 +48,8 @@ namespace Tiger.MiddleWare.UI.Action.OMC
             this.tb_register_no = new TextBox();
             this.btn_enter = new Button();
             this.SuspendLayout();
+            this.label1.AutoSize = true;
             this.label1.Location = new Point(20, 23);
-            this.label1.Size = new Size(80, 12);
             this.label1.Text = "OMC注册号：";
             this.tb_register_no.Location = new Point(105, 20);
             this.tb_register_no.Name = "tb_register_no";

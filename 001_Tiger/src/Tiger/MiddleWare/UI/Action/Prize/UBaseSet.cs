@@ -52,8 +52,8 @@ namespace Tiger.MiddleWare.UI.Action.Prize
             this.tb_branch_url = new TextBox();
             this.btn_enter = new Button();
             this.SuspendLayout();
+            this.label1.AutoSize = true;
             this.label1.Location = new Point(20, 23);
-            this.label1.Size = new Size(90, 12);
             this.label1.Text = "抽奖地址：";
             this.tb_url.Location = new Point(115, 20);
             this.tb_url.Name = "tb_url";
@@ -62,8 +62,8 @@ namespace Tiger.MiddleWare.UI.Action.Prize
             this.cb_branch_open.Name = "cb_branch_open";
             this.cb_branch_open.Size = new Size(200, 16);
             this.cb_branch_open.Text = "开启分支机构";
+            this.label2.AutoSize = true;
             this.label2.Location = new Point(20, 78);
-            this.label2.Size = new Size(90, 12);
             this.label2.Text = "分支机构地址：";
             this.tb_branch_url.Location = new Point(115, 75);
             this.tb_branch_url.Name = "tb_branch_url";

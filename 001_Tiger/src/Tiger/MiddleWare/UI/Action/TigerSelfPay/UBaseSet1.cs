@@ -44,8 +44,8 @@ namespace Tiger.MiddleWare.UI.Action.TigerSelfPay
             this.tb_setting = new TextBox();
             this.btn_enter = new Button();
             this.SuspendLayout();
+            this.label1.AutoSize = true;
             this.label1.Location = new Point(20, 23);
-            this.label1.Size = new Size(80, 12);
             this.label1.Text = "自助设置：";
             this.tb_setting.Location = new Point(105, 20);
             this.tb_setting.Name = "tb_setting";

@@ -146,7 +146,7 @@ namespace Tiger.MiddleWare.Service.BLL.LeShua
                     // The gateway replies in XML into res. The request string, including its
                     // signature, is posted with the configured charset, while the signature itself
                     // was computed over UTF-8 bytes.
-                    ZaldeRix.HttpHelper.PostWebRequest(Config.NetWork + "/mch/trustPay", str, System.Text.Encoding.GetEncoding(Config.Charset), out res, GlobalHelper._Global._MiddleWareArgs.HttpsTls);
+                    ZaldeRix.HttpHelper.PostWebRequest(Config.NetWork + "/mch/trustPay", str, System.Text.Encoding.GetEncoding(Config.Charset), ref res, GlobalHelper._Global._MiddleWareArgs.HttpsTls);
                     // DoMainTest records whether the gateway domain was reachable. A send failure
                     // marks it false and is rethrown, so the outer catch logs it and returns State
                     // -1.
@@ -358,7 +358,7 @@ namespace Tiger.MiddleWare.Service.BLL.LeShua
 
                 // Unlike Pay, a send failure here goes straight to the outer catch, which marks
                 // the domain unreachable.
-                ZaldeRix.HttpHelper.PostWebRequest(Config.NetWork + "/mch/trustPay", str, System.Text.Encoding.GetEncoding(Config.Charset), out res, GlobalHelper._Global._MiddleWareArgs.HttpsTls);
+                ZaldeRix.HttpHelper.PostWebRequest(Config.NetWork + "/mch/trustPay", str, System.Text.Encoding.GetEncoding(Config.Charset), ref res, GlobalHelper._Global._MiddleWareArgs.HttpsTls);
                 Config.DoMainTest(true);
 
                 if (string.IsNullOrEmpty(res))
@@ -535,7 +535,7 @@ namespace Tiger.MiddleWare.Service.BLL.LeShua
 
                 try
                 {
-                    ZaldeRix.HttpHelper.PostWebRequest(Config.NetWork + "/mch/trustPay", str, System.Text.Encoding.GetEncoding(Config.Charset), out res, GlobalHelper._Global._MiddleWareArgs.HttpsTls);
+                    ZaldeRix.HttpHelper.PostWebRequest(Config.NetWork + "/mch/trustPay", str, System.Text.Encoding.GetEncoding(Config.Charset), ref res, GlobalHelper._Global._MiddleWareArgs.HttpsTls);
                     Config.DoMainTest(true);
                 }
                 catch (Exception exception)
@@ -697,7 +697,7 @@ namespace Tiger.MiddleWare.Service.BLL.LeShua
                 string res = "";
                 try
                 {
-                    ZaldeRix.HttpHelper.PostWebRequest(Config.NetWork + "/mch/trustPay", str, System.Text.Encoding.GetEncoding(Config.Charset), out res, GlobalHelper._Global._MiddleWareArgs.HttpsTls);
+                    ZaldeRix.HttpHelper.PostWebRequest(Config.NetWork + "/mch/trustPay", str, System.Text.Encoding.GetEncoding(Config.Charset), ref res, GlobalHelper._Global._MiddleWareArgs.HttpsTls);
                     Config.DoMainTest(true);
                 }
                 catch (Exception exception)
@@ -855,7 +855,7 @@ namespace Tiger.MiddleWare.Service.BLL.LeShua
 
                 str = str + "&key=" + ZaldeRix.MD5Helper.GetMD5HashFromByte(System.Text.Encoding.UTF8.GetBytes(str + GlobalHandler.GetPayConfig().leshua_key)).ToUpper();
                 string res = "";
-                ZaldeRix.HttpHelper.PostWebRequest(Config.NetWork + "/mch/trustPay", str, System.Text.Encoding.GetEncoding(Config.Charset), out res, GlobalHelper._Global._MiddleWareArgs.HttpsTls);
+                ZaldeRix.HttpHelper.PostWebRequest(Config.NetWork + "/mch/trustPay", str, System.Text.Encoding.GetEncoding(Config.Charset), ref res, GlobalHelper._Global._MiddleWareArgs.HttpsTls);
                 Config.DoMainTest(true);
 
                 if (string.IsNullOrEmpty(res))
@@ -989,7 +989,7 @@ namespace Tiger.MiddleWare.Service.BLL.LeShua
 
                 str = str + "&key=" + ZaldeRix.MD5Helper.GetMD5HashFromByte(System.Text.Encoding.UTF8.GetBytes(str + GlobalHandler.GetPayConfig().leshua_key)).ToUpper();
                 string res = "";
-                ZaldeRix.HttpHelper.PostWebRequest(Config.NetWork + "/mch/trustPay", str, System.Text.Encoding.GetEncoding(Config.Charset), out res, GlobalHelper._Global._MiddleWareArgs.HttpsTls);
+                ZaldeRix.HttpHelper.PostWebRequest(Config.NetWork + "/mch/trustPay", str, System.Text.Encoding.GetEncoding(Config.Charset), ref res, GlobalHelper._Global._MiddleWareArgs.HttpsTls);
                 Config.DoMainTest(true);
 
                 if (string.IsNullOrEmpty(res))
@@ -1131,7 +1131,7 @@ namespace Tiger.MiddleWare.Service.BLL.LeShua
                 str = str + "&key=" + ZaldeRix.MD5Helper.GetMD5HashFromByte(System.Text.Encoding.UTF8.GetBytes(str + GlobalHandler.GetPayConfig().leshua_key)).ToUpper();
                 string res = "";
 
-                ZaldeRix.HttpHelper.PostWebRequest(Config.NetWork + "/mch/trustPay", str, System.Text.Encoding.GetEncoding(Config.Charset), out res, GlobalHelper._Global._MiddleWareArgs.HttpsTls);
+                ZaldeRix.HttpHelper.PostWebRequest(Config.NetWork + "/mch/trustPay", str, System.Text.Encoding.GetEncoding(Config.Charset), ref res, GlobalHelper._Global._MiddleWareArgs.HttpsTls);
                 Config.DoMainTest(true);
 
                 if (string.IsNullOrEmpty(res))
@@ -1270,7 +1270,7 @@ namespace Tiger.MiddleWare.Service.BLL.LeShua
                 str = str + "&key=" + ZaldeRix.MD5Helper.GetMD5HashFromByte(System.Text.Encoding.UTF8.GetBytes(str + GlobalHandler.GetPayConfig().leshua_key)).ToUpper();
                 string res = "";
 
-                ZaldeRix.HttpHelper.PostWebRequest(Config.NetWork + "/mch/trustPay", str, System.Text.Encoding.GetEncoding(Config.Charset), out res, GlobalHelper._Global._MiddleWareArgs.HttpsTls);
+                ZaldeRix.HttpHelper.PostWebRequest(Config.NetWork + "/mch/trustPay", str, System.Text.Encoding.GetEncoding(Config.Charset), ref res, GlobalHelper._Global._MiddleWareArgs.HttpsTls);
                 Config.DoMainTest(true);
 
                 if (string.IsNullOrEmpty(res))

@@ -16,25 +16,25 @@ namespace Tiger.MiddleWare.Service.BLL.OkPaySDK
     public static OKPayData Micropay(OKPayData inputObj, string clientKey,string mainUrl, int timeOut = 10)
     {
       //检测必填参数
-      if (!inputObj.IsSet("body"))
+      if (!inputObj.IsSet("productDesc"))
       {
         throw new OKPayException("缺少统一支付接口的商品描述！");
       }
-      else if (!inputObj.IsSet("total_fee"))
+      else if (!inputObj.IsSet("totalAmount"))
       {
         throw new OKPayException("缺少统一支付接口的总金额！");
       }
-      else if (!inputObj.IsSet("auth_code"))
+      else if (!inputObj.IsSet("payCode"))
       {
         throw new OKPayException("缺少统一支付接口的付款码参数！");
       }
-      else if (!inputObj.IsSet("auth_code"))
+      else if (!inputObj.IsSet("payCode"))
       {
         throw new OKPayException("Micropay接口中，缺少必填参数auth_code！");
       }
 
       //得到付款码条码数字
-      string authCode = inputObj.GetValue("auth_code").ToString().Trim();
+      string authCode = inputObj.GetValue("payCode").ToString().Trim();
       // At least three characters are required; a code shorter than two would make the two-digit
       // prefix read below throw instead of reporting an invalid code.
       if (authCode.Length < 3)

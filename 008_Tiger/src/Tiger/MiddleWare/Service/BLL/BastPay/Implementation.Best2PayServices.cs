@@ -138,7 +138,7 @@ namespace Tiger.MiddleWare.Service.BLL.BastPay
 
                 string signMsg = "";
                 string message = "";
-                if (!SignHelper.sign(signStr, _Bast2PaySettingInfo.Encoding, out signMsg, out message))
+                if (!SignHelper.sign(signStr, _Bast2PaySettingInfo.Encoding, ref signMsg, ref message))
                 {
                     return new W82OrderResult() { State = -1, Desc = message };
                 }
@@ -149,7 +149,7 @@ namespace Tiger.MiddleWare.Service.BLL.BastPay
                 // Posts the whole parameter set, signature included, as one JSON object. A false
                 // return means a transport failure, and message holds the reason returned at the
                 // end.
-                if (ZaldeRix.HttpHelper.Best2PayPostWebRequests(_Bast2PaySettingInfo.BestPayUrl + "/Merchant/UniOrder.ashx", JsonTools.JavaObjectToJson(dirSetOutSheetNoPrm), _Bast2PaySettingInfo.Encoding, out message, out _out_str_res, GlobalHelper._Global._MiddleWareArgs.HttpsTls))
+                if (ZaldeRix.HttpHelper.Best2PayPostWebRequests(_Bast2PaySettingInfo.BestPayUrl + "/Merchant/UniOrder.ashx", JsonTools.JavaObjectToJson(dirSetOutSheetNoPrm), _Bast2PaySettingInfo.Encoding, ref message, ref _out_str_res, GlobalHelper._Global._MiddleWareArgs.HttpsTls))
                 {
                     // A reply that does not parse as the result type gives null and falls through
                     // to State -1.
@@ -240,7 +240,7 @@ namespace Tiger.MiddleWare.Service.BLL.BastPay
 
                 string message = "";
                 string signMsg = "";
-                if (!SignHelper.sign(signStr, _Bast2PaySettingInfo.Encoding, out signMsg, out message))
+                if (!SignHelper.sign(signStr, _Bast2PaySettingInfo.Encoding, ref signMsg, ref message))
                 {
                     return new W82QueryResult() { State = -1, Desc = message };
                 }
@@ -249,7 +249,7 @@ namespace Tiger.MiddleWare.Service.BLL.BastPay
                 dirSetOutSheetNoPrm.Add("SignMsg", signMsg);
 
                 string _out_str_res = "";
-                if (ZaldeRix.HttpHelper.Best2PayPostWebRequests(_Bast2PaySettingInfo.BestPayUrl + "/Merchant/UniQuery.ashx", JsonTools.JavaObjectToJson(dirSetOutSheetNoPrm), _Bast2PaySettingInfo.Encoding, out message, out _out_str_res, GlobalHelper._Global._MiddleWareArgs.HttpsTls))
+                if (ZaldeRix.HttpHelper.Best2PayPostWebRequests(_Bast2PaySettingInfo.BestPayUrl + "/Merchant/UniQuery.ashx", JsonTools.JavaObjectToJson(dirSetOutSheetNoPrm), _Bast2PaySettingInfo.Encoding, ref message, ref _out_str_res, GlobalHelper._Global._MiddleWareArgs.HttpsTls))
                 {
                     Best2PayResultInfo best2PayResultInfo = JsonTools.JavaJsonToObject<Best2PayResultInfo>(_out_str_res);
                     if (best2PayResultInfo != null)
@@ -364,7 +364,7 @@ namespace Tiger.MiddleWare.Service.BLL.BastPay
 
                 string signMsg = "";
                 string message = "";
-                if (!SignHelper.sign(signStr, _Bast2PaySettingInfo.Encoding, out signMsg, out message))
+                if (!SignHelper.sign(signStr, _Bast2PaySettingInfo.Encoding, ref signMsg, ref message))
                 {
                     return new W82RefundResult() { State = -1, Desc = message };
                 }
@@ -372,7 +372,7 @@ namespace Tiger.MiddleWare.Service.BLL.BastPay
                 dirSetOutSheetNoPrm.Add("SignMsg", signMsg);
 
                 string _out_str_res = "";
-                if (ZaldeRix.HttpHelper.Best2PayPostWebRequests(_Bast2PaySettingInfo.BestPayUrl + "/Merchant/UniRefund.ashx", JsonTools.JavaObjectToJson(dirSetOutSheetNoPrm), _Bast2PaySettingInfo.Encoding, out message, out _out_str_res, GlobalHelper._Global._MiddleWareArgs.HttpsTls))
+                if (ZaldeRix.HttpHelper.Best2PayPostWebRequests(_Bast2PaySettingInfo.BestPayUrl + "/Merchant/UniRefund.ashx", JsonTools.JavaObjectToJson(dirSetOutSheetNoPrm), _Bast2PaySettingInfo.Encoding, ref message, ref _out_str_res, GlobalHelper._Global._MiddleWareArgs.HttpsTls))
                 {
                     Best2PayResultInfo best2PayResultInfo = JsonTools.JavaJsonToObject<Best2PayResultInfo>(_out_str_res);
                     if (best2PayResultInfo != null)
@@ -437,14 +437,14 @@ namespace Tiger.MiddleWare.Service.BLL.BastPay
 
                 string message = "";
                 string signMsg = "";
-                if (!SignHelper.sign(signStr, _Bast2PaySettingInfo.Encoding, out signMsg, out message))
+                if (!SignHelper.sign(signStr, _Bast2PaySettingInfo.Encoding, ref signMsg, ref message))
                 {
                     return new W82QueryResult() { State = -1, Desc = message };
                 }
                 dirSetOutSheetNoPrm.Add("SignMsg", signMsg);
 
                 string _out_str_res = "";
-                if (ZaldeRix.HttpHelper.Best2PayPostWebRequests(_Bast2PaySettingInfo.BestPayUrl + "/Merchant/UniQueryBack.ashx", JsonTools.JavaObjectToJson(dirSetOutSheetNoPrm), _Bast2PaySettingInfo.Encoding, out message, out _out_str_res, GlobalHelper._Global._MiddleWareArgs.HttpsTls))
+                if (ZaldeRix.HttpHelper.Best2PayPostWebRequests(_Bast2PaySettingInfo.BestPayUrl + "/Merchant/UniQueryBack.ashx", JsonTools.JavaObjectToJson(dirSetOutSheetNoPrm), _Bast2PaySettingInfo.Encoding, ref message, ref _out_str_res, GlobalHelper._Global._MiddleWareArgs.HttpsTls))
                 {
                     // This reply is parsed with a different result type, whose status field is
                     // transStatus.

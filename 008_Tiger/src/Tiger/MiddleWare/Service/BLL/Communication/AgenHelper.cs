@@ -45,7 +45,7 @@ namespace Tiger.MiddleWare.Service.BLL.Communication
 
         private string _user_id
         {
-            get { return GlobalHelper._Global["RPATenantID"]; }
+            get { return GlobalHelper._Global.GetSysOptionValue("RPATenantID", ""); }
         }
 
         public static bool PingConnectInternet(string hostNameOrAddress)

@@ -7,6 +7,7 @@ namespace Tiger.MiddleWare.Service.BLL.FuYou
     public class Config
     {
         public static string NetWork;
+        public static string DoMain;
         public static string PayUrl;
         public static string QueryUrl;
         public static string RefundUrl;
@@ -41,10 +42,11 @@ namespace Tiger.MiddleWare.Service.BLL.FuYou
         /// </summary>
         static Config()
         {
-            NetWork = "https://fundwx.fuioupay.com/getway";
-            PayUrl = NetWork + "/pay/wxpay";
-            QueryUrl = NetWork + "/pay/query";
-            RefundUrl = NetWork + "/pay/refund";
+            NetWork = "https";
+            DoMain = "fundwx.fuioupay.com";
+            PayUrl = "/getway/pay/wxpay";
+            QueryUrl = "/getway/pay/query";
+            RefundUrl = "/getway/pay/refund";
             lastNetWork = NetWork;
             Charset = "UTF-8";
             TestLogs = new List<bool>();
@@ -69,13 +71,13 @@ namespace Tiger.MiddleWare.Service.BLL.FuYou
                         return !r;
                     }).Count > 0)
                     {
-                        if (NetWork == "https://fundwx.fuioupay.com/getway")
+                        if (DoMain == "fundwx.fuioupay.com")
                         {
-                            NetWork = "https://fundwx-mert.fuioupay.com/getway";
+                            DoMain = "fundwx-mert.fuioupay.com";
                         }
                         else
                         {
-                            NetWork = "https://fundwx.fuioupay.com/getway";
+                            DoMain = "fundwx.fuioupay.com";
                         }
                     }
                     TestLogs.Clear();

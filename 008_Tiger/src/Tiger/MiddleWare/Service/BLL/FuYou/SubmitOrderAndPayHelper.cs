@@ -72,7 +72,7 @@ namespace Tiger.MiddleWare.Service.BLL.FuYou
 
                 //发送请求
                 string return_string = "";
-                ZaldeRix.HttpHelper.PostWebRequest(Config.NetWork + "://" + Config.DoMain + Config.PayUrl, "req=" + System.Web.HttpUtility.UrlEncode(System.Web.HttpUtility.UrlEncode(post_string, System.Text.Encoding.GetEncoding(Config.Charset)), System.Text.Encoding.GetEncoding(Config.Charset)), System.Text.Encoding.GetEncoding(Config.Charset), out return_string, GlobalHelper._Global._MiddleWareArgs.HttpsTls);
+                ZaldeRix.HttpHelper.PostWebRequest(Config.NetWork + "://" + Config.DoMain + Config.PayUrl, "req=" + System.Web.HttpUtility.UrlEncode(System.Web.HttpUtility.UrlEncode(post_string, System.Text.Encoding.GetEncoding(Config.Charset)), System.Text.Encoding.GetEncoding(Config.Charset)), System.Text.Encoding.GetEncoding(Config.Charset), ref return_string, GlobalHelper._Global._MiddleWareArgs.HttpsTls);
 
                 Config.DoMainTest(true);
                 if (string.IsNullOrEmpty(return_string))
@@ -205,7 +205,7 @@ namespace Tiger.MiddleWare.Service.BLL.FuYou
                 //发送请求
                 string return_string = "";
 
-                ZaldeRix.HttpHelper.PostWebRequest(Config.NetWork + "://" + Config.DoMain + Config.PayUrl, "req=" + System.Web.HttpUtility.UrlEncode(System.Web.HttpUtility.UrlEncode(post_string, System.Text.Encoding.GetEncoding(Config.Charset)), System.Text.Encoding.GetEncoding(Config.Charset)), System.Text.Encoding.GetEncoding(Config.Charset), out return_string, GlobalHelper._Global._MiddleWareArgs.HttpsTls);
+                ZaldeRix.HttpHelper.PostWebRequest(Config.NetWork + "://" + Config.DoMain + Config.PayUrl, "req=" + System.Web.HttpUtility.UrlEncode(System.Web.HttpUtility.UrlEncode(post_string, System.Text.Encoding.GetEncoding(Config.Charset)), System.Text.Encoding.GetEncoding(Config.Charset)), System.Text.Encoding.GetEncoding(Config.Charset), ref return_string, GlobalHelper._Global._MiddleWareArgs.HttpsTls);
                 Config.DoMainTest(true);
                 if (string.IsNullOrEmpty(return_string))
                 {
@@ -462,7 +462,7 @@ namespace Tiger.MiddleWare.Service.BLL.FuYou
 
                 //发送请求
                 string return_string = "";
-                ZaldeRix.HttpHelper.PostWebRequest(Config.NetWork + "://" + Config.DoMain + Config.QueryUrl, "req=" + System.Web.HttpUtility.UrlEncode(System.Web.HttpUtility.UrlEncode(post_string, System.Text.Encoding.GetEncoding(Config.Charset)), System.Text.Encoding.GetEncoding(Config.Charset)), System.Text.Encoding.GetEncoding(Config.Charset), out return_string, GlobalHelper._Global._MiddleWareArgs.HttpsTls);
+                ZaldeRix.HttpHelper.PostWebRequest(Config.NetWork + "://" + Config.DoMain + Config.QueryUrl, "req=" + System.Web.HttpUtility.UrlEncode(System.Web.HttpUtility.UrlEncode(post_string, System.Text.Encoding.GetEncoding(Config.Charset)), System.Text.Encoding.GetEncoding(Config.Charset)), System.Text.Encoding.GetEncoding(Config.Charset), ref return_string, GlobalHelper._Global._MiddleWareArgs.HttpsTls);
                 Config.DoMainTest(true);
                 if (string.IsNullOrEmpty(return_string))
                 {
@@ -614,7 +614,7 @@ namespace Tiger.MiddleWare.Service.BLL.FuYou
 
                 //发送请求
                 string return_string = "";
-                ZaldeRix.HttpHelper.PostWebRequest(Config.NetWork + "://" + Config.DoMain + Config.RefundUrl, "req=" + System.Web.HttpUtility.UrlEncode(System.Web.HttpUtility.UrlEncode(post_string, System.Text.Encoding.GetEncoding(Config.Charset)), System.Text.Encoding.GetEncoding(Config.Charset)), System.Text.Encoding.GetEncoding(Config.Charset), out return_string, GlobalHelper._Global._MiddleWareArgs.HttpsTls);
+                ZaldeRix.HttpHelper.PostWebRequest(Config.NetWork + "://" + Config.DoMain + Config.RefundUrl, "req=" + System.Web.HttpUtility.UrlEncode(System.Web.HttpUtility.UrlEncode(post_string, System.Text.Encoding.GetEncoding(Config.Charset)), System.Text.Encoding.GetEncoding(Config.Charset)), System.Text.Encoding.GetEncoding(Config.Charset), ref return_string, GlobalHelper._Global._MiddleWareArgs.HttpsTls);
                 Config.DoMainTest(true);
                 if (string.IsNullOrEmpty(return_string))
                 {

@@ -7,7 +7,7 @@ namespace Tiger.MiddleWare.Service.BLL.UMPay
 {
     class Config
     {
-        public static object _UMPaySettingInfo;
+        public static UMPaySettingInfo _UMPaySettingInfo;
         /// <summary>
         /// Runs once, on first use of Config. If any step throws, the error is only logged, so
         /// _UMPaySettingInfo stays null and the SignUtil key paths stay unset.

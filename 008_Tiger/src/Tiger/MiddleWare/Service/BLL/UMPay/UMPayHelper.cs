@@ -9,7 +9,6 @@ using System.Data;
 using System.Xml;
 using Tiger.MiddleWare.Models;
 using Tiger.MiddleWare.Models.OpenToolInfo;
-using Parameter = Tiger.Alipay.Trade.Parameter;
 
 namespace Tiger.MiddleWare.Service.BLL.UMPay
 {

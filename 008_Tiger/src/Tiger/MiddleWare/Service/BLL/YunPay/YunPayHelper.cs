@@ -10,11 +10,11 @@ using TigerData.ClientModels;
 using Tiger.NewHandler;
 using Tiger.Alipay.Trade;
 using Tiger.MiddleWare.Business;
-using Config = Tiger.MiddleWare.Business.SystemSetting.ConfigurationHelper;
 
 
 namespace Tiger.MiddleWare.Service.BLL.YunPay
 {
+    using Config = Tiger.MiddleWare.Business.SystemSetting.ConfigurationHelper;
     /// <summary>
     /// Static helper for the bank-card gateway. Every call signs a field dictionary, posts it,
     /// verifies the reply's signature and maps the reply codes to a State value for the tills. Each

@@ -1,0 +1,10 @@
+namespace Tiger.MiddleWare.UI
+{
+    /// <summary>
+    /// 日志类别
+    /// </summary>
+    public enum LogInfoType
+    {
+        Error
+    }
+}

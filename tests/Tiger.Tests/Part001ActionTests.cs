@@ -1,0 +1,236 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Reflection;
+using System.Text;
+using System.Threading;
+using System.Threading.Tasks;
+using System.Windows.Forms;
+using Microsoft.Win32;
+using Tiger.MiddleWare.Models.OpenToolInfo;
+using Tiger.MiddleWare.UI;
+using Tiger.MiddleWare.UI.Action;
+using Tiger.MiddleWare.UI.OpenedFunctionCheck;
+using Xunit;
+using Business = Tiger.MiddleWare.Business;
+
+namespace Tiger.Tests
+{
+    /// <summary>
+    /// 001 Tiger.MiddleWare, the integration tiles and settings tabs (Action/): the function each
+    /// tile builds, a tab inside the opening dialog, and the UMPay test page's call to the service.
+    /// Runs under Xvfb; the message boxes the code shows are closed and their texts kept.
+    /// </summary>
+    public class Part001ActionTests : IDisposable
+    {
+        private readonly string appName = "TigerTest" + Guid.NewGuid().ToString("N");
+        private readonly List<string> shown = new List<string>();
+
+        public Part001ActionTests()
+        {
+            // A business GlobalHelper with nothing saved: no product and no database.
+            bool state = true;
+            Business.Message msg = new Business.Message();
+            Tiger.MiddleWare.UI.GlobalHelper._Global = new Business.GlobalHelper(appName, ref state, ref msg);
+            // As after a start that reached the service: the pages' threaded calls go ahead.
+            Tiger.MiddleWare.UI.GlobalHelper._GlobalState = true;
+        }
+
+        public void Dispose()
+        {
+            Registry.CurrentUser.DeleteSubKeyTree(@"Software\" + appName, false);
+        }
+
+        /// <summary>
+        /// Runs body on its own STA thread, waiting at most 60 seconds, while a timer closes the
+        /// message boxes the code opens (on this or another thread) and keeps their texts.
+        /// </summary>
+        private void OnUiThread(Action body)
+        {
+            Exception error = null;
+            Thread t = new Thread(() =>
+            {
+                using (System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 100 })
+                {
+                    timer.Tick += (s, e) =>
+                    {
+                        foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm" && f.IsHandleCreated).ToList())
+                        {
+                            lock (shown)
+                            {
+                                shown.Add((string)f.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(f));
+                            }
+                            f.BeginInvoke(new Action(f.Close));
+                        }
+                    };
+                    timer.Start();
+                    try
+                    {
+                        body();
+                    }
+                    catch (Exception e)
+                    {
+                        error = e;
+                    }
+                }
+            });
+            t.SetApartmentState(ApartmentState.STA);
+            t.Start();
+            Assert.True(t.Join(TimeSpan.FromSeconds(60)), "the UI thread did not finish");
+            if (error != null)
+            {
+                throw new Exception("on the UI thread", error);
+            }
+        }
+
+        /// <summary>
+        /// Keeps the UI thread running until a shown message matches, at most 20 seconds.
+        /// </summary>
+        private bool WaitShown(Func<string, bool> match)
+        {
+            for (int i = 0; i < 200; i++)
+            {
+                lock (shown)
+                {
+                    if (shown.Any(match))
+                    {
+                        return true;
+                    }
+                }
+                Application.DoEvents();
+                Thread.Sleep(100);
+            }
+            return false;
+        }
+
+        private static T Field<T>(object o, string name)
+        {
+            return (T)o.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.Public).GetValue(o);
+        }
+
+        [Fact]
+        public void EachTileBuildsItsFunctionAndTabAndShowsUnsetSettingsAsOff()
+        {
+            OnUiThread(() =>
+            {
+                const string A = "Tiger.MiddleWare.UI.Action.";
+                // The tile's type, the function it builds and the tab that function hands to FunctionBase.
+                Dictionary<OpenToolType, string[]> tiles = new Dictionary<OpenToolType, string[]>
+                {
+                    { OpenToolType.Alipay, new[] { "Alipay.AlipayFunction", "Alipay.UAlipayTab" } },
+                    { OpenToolType.BestPay, new[] { "BestPay.BestFunction", "BestPay.UBestPayTab" } },
+                    { OpenToolType.CCbService, new[] { "DaysumBak.DaysumBakFunction", "DaysumBak.UDaysumBakTab" } },
+                    { OpenToolType.DaySum, new[] { "NHS.NHSFunction", "NHS.UNHSTab" } },
+                    { OpenToolType.LQB, new[] { "LQB.LQBFunction", "LQB.ULQBTab" } },
+                    { OpenToolType.MobileApp, new[] { "MoblieApp.MoblieAppFunction", "MoblieApp.MoblieAppTab" } },
+                    { OpenToolType.MobileAssistant, new[] { "MobileAssistant.MobileAssistantFunction", "MobileAssistant.UMobileAssistantTab" } },
+                    { OpenToolType.MobilePayScanCodeBuy, new[] { "WechatScanCodeBuy.ScanCodeBuyFunction", "WechatScanCodeBuy.UScanCodeBuyTab" } },
+                    { OpenToolType.OkPay, new[] { "OkPay.OkPayFunction", "OkPay.OkPayTab" } },
+                    { OpenToolType.OMC, new[] { "OMC.OMCFunction", "OMC.OMCTab" } },
+                    { OpenToolType.Prize, new[] { "Prize.PrizeFunction", "Prize.UPrizeTab" } },
+                    { OpenToolType.QueryMobile, new[] { "SupplierQuery.SupplierQueryFunction", "SupplierQuery.USupplierQueryTab" } },
+                    { OpenToolType.Tiger, new[] { "TigerPay.TigerPayFunction", "TigerPay.UTigerPayTab" } },
+                    { OpenToolType.TigerSelf, new[] { "TigerSelfPay.TigerSelfPayFunction", "TigerSelfPay.UTigerSelfPayTab" } },
+                    { OpenToolType.TigerMobile, new[] { "TigerSelfPay.TigerMobilePayFunction", "TigerSelfPay.UTigerMobilePayTab" } },
+                    { OpenToolType.UMpay, new[] { "UMpay.UMpayFunction", "UMpay.UUMpayTab" } },
+                    { OpenToolType.Wechat, new[] { "Wechat.WechatFunction", "Wechat.UWechatTab" } },
+                    { OpenToolType.WechatTest, new[] { "AlipayScanCodeBuy.ScanCodeBuyFunction", "AlipayScanCodeBuy.UScanCodeBuyTab" } },
+                    { OpenToolType.WechatScancodeBank, new[] { "MeiTuan.MeiTuanFunction", "MeiTuan.UMeiTuanTab" } },
+                    { OpenToolType.Invoice, new[] { "Invoice.BaseFunction", "Invoice.UBaseTab" } },
+                    { OpenToolType.IntegralPay, new[] { "IntegralPay.IntegralPayFunction", "IntegralPay.UIntegralPayTab" } },
+                    { OpenToolType.YunPay, new[] { "YunPay.YunPayFunction", "YunPay.UYunPayTab" } },
+                };
+                foreach (KeyValuePair<OpenToolType, string[]> tile in tiles)
+                {
+                    // As the settings window's designer sets it.
+                    UFuncationButton button = new UFuncationButton { BtnIndex = tile.Key };
+                    object function = Field<object>(button, "FuncationHandler");
+                    Assert.Equal(A + tile.Value[0], function.GetType().FullName);
+                    Assert.Equal(A + tile.Value[1], typeof(FunctionBase).GetField("OpenTab", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(function).GetType().FullName);
+                    // No option is stored (there is no database), so the tile shows the function as off.
+                    Assert.Equal("未开启", Field<Label>(button, "lb_state").Text);
+                }
+            });
+        }
+
+        [Fact]
+        public void TabOpensOnItsSettingsPageAndSaysWhyNothingLoaded()
+        {            OnUiThread(() =>
+            {
+                FunctionBase function = new Tiger.MiddleWare.UI.Action.TigerSelfPay.TigerMobilePayFunction("TigerMobile");
+                Control tab = (Control)typeof(FunctionBase).GetField("OpenTab", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(function);
+                // The dialog FunctionBase.OpenFunction shows, here without waiting for it to close.
+                using (FrmOpenOption form = new FrmOpenOption(tab, "", "TigerMobile"))
+                {
+                    form.Show();
+                    // The tab opens on its base page (the bag settings) in the panel it looks for.
+                    Panel page = (Panel)form.Controls["panel2"];
+                    Assert.True(page.Controls.ContainsKey("btn_base"));
+                    Assert.Equal(0, form.Controls.GetChildIndex(page));
+                    // The settings cannot be read (there is no database), and the page says so.
+                    Assert.True(WaitShown(t => t.Contains("获取数据库钱柜信息发生异常")), string.Join("\n", shown));
+                    form.Close();
+                }
+            });
+        }
+
+        [Fact]
+        public void UMPayTestPageQueriesTheServiceAtItsAddress()
+        {
+            TcpListener free = new TcpListener(IPAddress.Loopback, 0);
+            free.Start();
+            int port = ((IPEndPoint)free.LocalEndpoint).Port;
+            free.Stop();
+            HttpListener listener = new HttpListener();
+            listener.Prefixes.Add("http://127.0.0.1:" + port + "/");
+            listener.Start();
+            try
+            {
+                string action = null, body = null;
+                Task server = Task.Run(() =>
+                {
+                    HttpListenerContext ctx = listener.GetContext();
+                    action = ctx.Request.Headers["SOAPAction"];
+                    body = new StreamReader(ctx.Request.InputStream).ReadToEnd();
+                    ctx.Response.StatusCode = 500;
+                    ctx.Response.Close();
+                });
+
+                OnUiThread(() =>
+                {
+                    using (FrmFunctionTest form = new FrmFunctionTest(OpenToolType.UMpay, "UMpay"))
+                    {
+                        form.Show();
+                        UUMPay page = form.Controls.Find("panel_test", false)[0].Controls.OfType<UUMPay>().Single();
+                        Field<TextBox>(page, "tb_url").Text = "http://127.0.0.1:" + port + "/";
+                        Field<TextBox>(page, "tb_branchNo").Text = "0001";
+                        Field<TextBox>(page, "tb_posid").Text = "01";
+                        Field<TextBox>(page, "tb_sheetNo").Text = "SHEET42";
+                        Field<Button>(page, "btn_query").PerformClick();
+
+                        // The call runs on a worker thread that hands back to this one, so this one keeps
+                        // pumping while it waits.
+                        for (int i = 0; i < 200 && !server.IsCompleted; i++)
+                        {
+                            Application.DoEvents();
+                            Thread.Sleep(100);
+                        }
+                        Assert.True(server.IsCompleted, string.Join("\n", shown));
+                        Assert.Equal("\"http://tempuri.org/IMiddleWare/UMPayQueryOrder\"", action);
+                        Assert.Contains("SHEET42", body);
+                        // The refused call comes back to the page as an error message.
+                        Assert.True(WaitShown(t => t.Contains("错误")), string.Join("\n", shown));
+                        form.Close();
+                    }
+                });
+            }
+            finally
+            {
+                listener.Stop();
+            }
+        }
+    }
+}

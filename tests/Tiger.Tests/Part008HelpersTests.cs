@@ -3,7 +3,20 @@ using System.Collections.Generic;
 using System.Data;
 using System.IO;
 using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Runtime.Serialization;
+using System.Security.Cryptography;
+using System.Text;
+using System.Threading.Tasks;
+using System.Web;
+using System.Xml.Linq;
+using Tiger.Alipay.Trade;
 using Tiger.MiddleWare.Models;
+using Tiger.MiddleWare.Service.BLL;
+using Tiger.MiddleWare.Service.BLL.business;
+using Tiger.MiddleWare.Service.BLL.lib;
+using Tiger.MiddleWare.Service.Sms.KLT;
 using Tiger.MiddleWare.Service.DBUpdate;
 using Tiger.MiddleWare.Service.OtherUtility;
 using Tiger.Utility.Product;
@@ -12,8 +25,9 @@ using Xunit;
 namespace Tiger.Tests
 {
     /// <summary>
-    /// 008's helpers: database update, upgrade services.
+    /// 008's helpers: database update, upgrade services, WeChat Pay, SMS, licence.
     /// </summary>
+    [Collection("Part008Helpers")]
     public class Part008HelpersTests
     {
         /// <summary>
@@ -185,5 +199,163 @@ namespace Tiger.Tests
                 Directory.Delete(dir, true);
             }
         }
+    
+        /// <summary>
+        /// The service's GlobalHelper._Global as a run without a database has it: the product
+        /// arguments loaded, no database connection (settings read as their defaults). The class
+        /// runs on its own (see its collection), so no other test swaps this global meanwhile.
+        /// </summary>
+        private static void UseGlobalWithoutDatabase()
+        {
+            Tiger.MiddleWare.Business.GlobalHelper global = (Tiger.MiddleWare.Business.GlobalHelper)FormatterServices.GetUninitializedObject(typeof(Tiger.MiddleWare.Business.GlobalHelper));
+            global._MiddleWareArgs = new MiddleWareArgs { Product = new ProductInfo { ProductType = ProductType.Supermarket } };
+            Tiger.MiddleWare.Service.GlobalHelper._Global = global;
+        }
+
+        /// <summary>
+        /// Serves one request on a free loopback port and answers it with reply; gives back the
+        /// path (below address) and body it got.
+        /// </summary>
+        private static Task<string> ServeOnce(out string address, Func<HttpListenerRequest, string, string> reply)
+        {
+            TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
+            probe.Start();
+            int port = ((IPEndPoint)probe.LocalEndpoint).Port;
+            probe.Stop();
+            // A path of its own, so no other listener of the process answers in its place.
+            string path = "/" + Guid.NewGuid().ToString("N");
+            address = "http://127.0.0.1:" + port + path;
+            HttpListener listener = new HttpListener();
+            listener.Prefixes.Add(address + "/");
+            listener.Start();
+            return Task.Run(() =>
+            {
+                try
+                {
+                    HttpListenerContext context = listener.GetContext();
+                    string body;
+                    using (StreamReader reader = new StreamReader(context.Request.InputStream, Encoding.UTF8))
+                    {
+                        body = reader.ReadToEnd();
+                    }
+                    byte[] answer = Encoding.UTF8.GetBytes(reply(context.Request, body));
+                    context.Response.ContentLength64 = answer.Length;
+                    context.Response.KeepAlive = false;
+                    context.Response.OutputStream.Write(answer, 0, answer.Length);
+                    context.Response.Close();
+                    return context.Request.RawUrl.Substring(path.Length) + "\n" + body;
+                }
+                finally
+                {
+                    listener.Close();
+                }
+            });
+        }
+
+        private static string WxSign(IDictionary<string, string> fields, string key)
+        {
+            string text = string.Join("&", fields.Where(f => f.Key != "sign" && f.Value != "").OrderBy(f => f.Key, StringComparer.Ordinal).Select(f => f.Key + "=" + f.Value)) + "&key=" + key;
+            using (MD5 md5 = MD5.Create())
+            {
+                return string.Concat(md5.ComputeHash(Encoding.UTF8.GetBytes(text)).Select(b => b.ToString("X2")));
+            }
+        }
+
+        [Fact]
+        public void WechatMicroPayPostsASignedRequestAndReadsTheReply()
+        {
+            UseGlobalWithoutDatabase();
+            WxPayConfig.APPID = "wx0001";
+            WxPayConfig.MCHID = "1900001";
+            WxPayConfig.KEY = "0123456789abcdef0123456789abcdef";
+            WxPayConfig.IP = "127.0.0.1";
+            string address;
+            Task<string> served = ServeOnce(out address, (request, body) =>
+            {
+                Dictionary<string, string> reply = new Dictionary<string, string>
+                {
+                    { "return_code", "SUCCESS" }, { "result_code", "SUCCESS" }, { "transaction_id", "4200001" },
+                    { "openid", "o-buyer" }, { "coupon_fee", "150" }, { "nonce_str", "n1" }
+                };
+                reply["sign"] = WxSign(reply, WxPayConfig.KEY);
+                return "<xml>" + string.Concat(reply.Select(f => "<" + f.Key + "><![CDATA[" + f.Value + "]]></" + f.Key + ">")) + "</xml>";
+            });
+            WxPayConfig.API_URL = address;
+
+            W82OrderResult result = MicroPay.Run("01", "T1", "S0001", "goods", 1250, "134567890123456789", null);
+
+            Assert.True(1 == result.State, result.Desc);
+            Assert.Equal("4200001", result.TradeNO);
+            Assert.Contains("\"coupon_fee\":1.5", result.ExtendParams);
+            Assert.True(served.Wait(10000));
+            string[] parts = served.Result.Split(new[] { '\n' }, 2);
+            Assert.Equal("/pay/micropay", parts[0]);
+            Dictionary<string, string> sent = XElement.Parse(parts[1]).Elements().ToDictionary(e => e.Name.LocalName, e => e.Value);
+            Assert.Equal("134567890123456789", sent["auth_code"]);
+            Assert.Equal("1250", sent["total_fee"]);
+            Assert.Equal("S0001", sent["out_trade_no"]);
+            Assert.Equal("1900001", sent["mch_id"]);
+            Assert.Equal(WxSign(sent, WxPayConfig.KEY), sent["sign"]);
+        }
+
+        [Fact]
+        public void WechatReplyWithAWrongSignatureIsNotTakenAsPaid()
+        {
+            UseGlobalWithoutDatabase();
+            WxPayConfig.KEY = "0123456789abcdef0123456789abcdef";
+            string address;
+            Task<string> served = ServeOnce(out address, (request, body) =>
+                "<xml><return_code>SUCCESS</return_code><result_code>SUCCESS</result_code><transaction_id>42</transaction_id><sign>00</sign></xml>");
+            WxPayConfig.API_URL = address;
+
+            W82OrderResult result = MicroPay.Run("01", "T1", "S0002", "goods", 100, "134567890123456789", null);
+
+            Assert.True(served.Wait(10000));
+            Assert.Equal(-1, result.State);
+            Assert.Null(result.TradeNO);
+        }
+
+        [Fact]
+        public void KltSmsSenderPostsToItsGatewayAddress()
+        {
+            UseGlobalWithoutDatabase();
+            string address;
+            Task<string> served = ServeOnce(out address, (request, body) => "1");
+            SendSmsHelper.smsSender = new SmsSender { SmsTerrace = SmsTerrace.短信通联, SenderAccount = "acct", SenderPassWord = "secret", ServiceUrl = address };
+
+            string msg;
+            Assert.True(new KLTShortMessageHelper().SendMessage("13800000000", "验证码1234", out msg));
+
+            Assert.Equal("发送成功！", msg);
+            Assert.True(served.Wait(10000));
+            string query = served.Result.Split('\n')[0];
+            Assert.StartsWith("/SendSmsInterface.do?username=acct&passwd=" + KLTShortMessageHelper.MD5_Encrypt("secret", 32) + "&mobile=13800000000", query);
+            // The text goes out URL-encoded as GB2312.
+            Assert.Equal("验证码1234", HttpUtility.ParseQueryString(query.Substring(query.IndexOf('?') + 1), Encoding.GetEncoding("gb2312"))["msg"]);
+        }
+
+        [Fact]
+        public void WithoutARegistrationTheServiceRefusesTerminalsAndSendsNoSms()
+        {
+            UseGlobalWithoutDatabase();
+            SendSmsHelper.smsSender = new SmsSender { SmsTerrace = SmsTerrace.短信通联, SenderAccount = "acct", SenderPassWord = "secret", ServiceUrl = "http://127.0.0.1:1" };
+
+            string msg = null;
+            Assert.False(CheckRegister.ApplyUsersMiddleWare("01", "T1", ref msg));
+            Assert.Equal("授权关闭,无法登陆!", msg);
+
+            W82RetMsg sent = SendSmsHelper.SendSms("01", "T1", "13800000000", "hello");
+            Assert.False(sent.State);
+            Assert.Equal("授权关闭,无法登陆!", sent.Msg);
+        }
+    }
+
+    /// <summary>
+    /// Part008HelpersTests set the service's static GlobalHelper._Global, so they run after the
+    /// parallel test classes, one at a time.
+    /// </summary>
+    [CollectionDefinition("Part008Helpers", DisableParallelization = true)]
+    public class Part008HelpersCollection
+    {
     }
 }

@@ -184,6 +184,18 @@ namespace Tiger.Alipay.Trade
 	public struct W82RefundResult
 	{
 		/// <summary>
+		/// 退款失败 (the Fail order state)
+		/// </summary>
+		public const int ST_ERROR = (int)W82OrderResultState.Fail;
+		/// <summary>
+		/// 退款成功
+		/// </summary>
+		public const int ST_SUCCESS = (int)W82OrderResultState.Success;
+		/// <summary>
+		/// 退款未完成、结果未知 (the state the other refunds give an unlisted reply code)
+		/// </summary>
+		public const int ST_CANCEL = (int)W82OrderResultState.Unknow;
+		/// <summary>
 		/// 状态值
 		/// </summary>
 		[DataMember]

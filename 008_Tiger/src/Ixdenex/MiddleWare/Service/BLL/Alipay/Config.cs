@@ -34,7 +34,24 @@ namespace Tiger.MiddleWare.Service.BLL.Alipay
         public static decimal hb_fq_three_ratio = 0;
         public static decimal hb_fq_six_ratio = 0;
         public static decimal hb_fq_twelve_ratio = 0;
+        /// <summary>
+        /// 是否启用花呗分期下单参数
+        /// </summary>
+        public static bool hb_fq_is = false;
         #endregion
+
+        /// <summary>
+        /// 第三方应用授权(AlipayType 为 "2")所用的 app_auth_token: the default token
+        /// </summary>
+        public static string _AlipayApp2Token
+        {
+            get { return _Token; }
+        }
+
+        /// <summary>
+        /// 付款人账号前的支付宝来源标记
+        /// </summary>
+        public const string Tag_ALIPAY = "ALIPAY:";
 
         public static string _AlipayType = "";
 

@@ -30,7 +30,7 @@ namespace Tiger.MiddleWare.Service.BLL.Alipay
                 // the order number and the barcode. The provider reply is appended to it only
                 // after the call returns.
                 AlipayTradePayResponse res = (AlipayTradePayResponse)new AlipayTool().TradePay(sb.ToString(), subject, amount, userBarcode, cashierNo, branchNo, terminalID, app_auth_token, itemString);
-                sb.AppendFormat(",返回:{0}", JSONSERIALIZER.ToString(res));
+                sb.AppendFormat(",返回:{0}", JsonConvert.SerializeObject(res));
 
 
                 // This default is applied after the pay call, so the request itself used the

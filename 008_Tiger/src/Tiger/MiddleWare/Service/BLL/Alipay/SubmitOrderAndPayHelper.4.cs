@@ -9,6 +9,7 @@ using Aop.Api.Response;
 using ZaldeRix;
 using Tiger.NewHandler;
 using Tiger.Alipay.Trade;
+using serializerHelper = Tiger.MiddleWare.Service.BLL.SerializeHelper;
 
 
 namespace Tiger.MiddleWare.Service.BLL.Alipay
@@ -25,7 +26,7 @@ namespace Tiger.MiddleWare.Service.BLL.Alipay
                 stringBuilder.Append(string.Concat("{\"sheetNo\":\"", sheetNo, "\"}"));
                 AlipayTradeQueryResponse response = Query(stringBuilder.ToString(), branchNo);
                 // The reply is logged before the null check, so an empty reply is logged too.
-                logmanager.writelog(GlobalHelper._Global, $"二维码查询订单返回,sheetNo=[{sheetNo}]", serializerHelper.Serialize(response));
+                WriteLogMananger.WriteLog(GlobalHelper._Global, $"二维码查询订单返回,sheetNo=[{sheetNo}]", serializerHelper.Serialize(response));
                 // No reply at all is reported as code 9999 with State -1, which is distinct from
                 // the State 0 used for Alipay errors and exceptions.
                 if (response == null)
@@ -135,13 +136,13 @@ namespace Tiger.MiddleWare.Service.BLL.Alipay
                 // permission notice.
                 if (ex.ToString().Contains("无权请求的API接口"))
                 {
-                    errorResult.Desc = logmanager.writelog(GlobalHelper._Global, "Log.DataAccessWarning", "查询订单失败，原因：" + ex.ToString() + "。请联系公司立即开通该权限。");
+                    errorResult.Desc = WriteLogMananger.WriteLog(GlobalHelper._Global, "Log.DataAccessWarning", "查询订单失败，原因：" + ex.ToString() + "。请联系公司立即开通该权限。");
                 }
                 else
                 {
                     // Other exceptions are logged, and the caller gets only the generic
                     // description with State 0.
-                    logmanager.writelog(GlobalHelper._Global, "Log.DataAccessWarning", "查询订单失败，原因：" + ex.ToString());
+                    WriteLogMananger.WriteLog(GlobalHelper._Global, "Log.DataAccessWarning", "查询订单失败，原因：" + ex.ToString());
                 }
                 return errorResult;
             }
@@ -193,7 +194,7 @@ namespace Tiger.MiddleWare.Service.BLL.Alipay
                 request.BizContent = (string)biz_content;
                 // The app id is chosen per branch, so the branch must have an Alipay
                 // configuration.
-                return ((IAopClient)client).Execute(request, null, account.GetAliPayConfig(branchNo).alipay_appid);
+                return ((IAopClient)client).Execute(request, null, GetAppTokenByBranchNo(branchNo.ToString()));
             }
             catch (Exception ex)
             {

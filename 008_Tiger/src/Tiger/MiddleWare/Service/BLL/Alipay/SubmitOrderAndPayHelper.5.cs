@@ -58,7 +58,7 @@ namespace Tiger.MiddleWare.Service.BLL.Alipay
 
                 // Execute may throw; any exception, including a failed cast, falls into the catch
                 // below.
-                var response = (AlipayTradeRefundResponse)new AopClient(zfbSDKDoJava).Execute(req);
+                var response = (AlipayTradeRefundResponse)((IAopClient)client).Execute(req);
 
                 // The switch keys on Code; SubCode is only used in the default branch.
                 string state = response.Code;
@@ -191,7 +191,7 @@ namespace Tiger.MiddleWare.Service.BLL.Alipay
 
                 // The final result is logged at debug level on every provider reply, success or
                 // failure.
-                LogsHelper.Debug("--支付退款返回：\r\n  code:" + re.Code + " mess:" + re.Desc + " tradeNo:" + re.TradeNO + " buyerLogonId:" + re.BuyerLogonID + " state:" + re.State);
+                Tiger.Utility.LogUtility.WriteSysLog("--支付退款返回：\r\n  code:" + re.Code + " mess:" + re.Desc + " tradeNo:" + re.TradeNO + " buyerLogonId:" + re.BuyerLogonID + " state:" + re.State);
             }
             catch (Exception ex)
             {

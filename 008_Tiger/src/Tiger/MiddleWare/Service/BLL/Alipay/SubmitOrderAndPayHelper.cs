@@ -111,7 +111,7 @@ namespace Tiger.MiddleWare.Service.BLL.Alipay {
 
                 #region 支付宝创建订单
                 Aop.Api.Response.AlipayTradePrecreateResponse response =
-                (Aop.Api.Response.AlipayTradePrecreateResponse)(Tiger.Alipay.Trade.F2FServices.Client(sb.ToString(), (string)branchNo));
+                (Aop.Api.Response.AlipayTradePrecreateResponse)(Prepay(sb.ToString(), (string)branchNo));
                 // The raw reply body is stored under "hbfqPaySheetNo_outResult_" plus the sheet
                 // number before any check on the reply, so each sheet keeps its latest reply text.
                 GlobalHelper._Global.SetSession((string)ZaldeRix.Common.Add("hbfqPaySheetNo_outResult_", sheetNo), response.Body);
@@ -148,7 +148,7 @@ namespace Tiger.MiddleWare.Service.BLL.Alipay {
                 #endregion
             } catch (Exception e) {
                 o_order_result = new Tiger.Alipay.Trade.W82PartialOrderResult() {
-                    Desc = (string)ZaldeRix.Common.Add("调用支付宝支付出现异常", WEBCORE.DbMgr.GetExecMsg(e)),
+                    Desc = (string)ZaldeRix.Common.Add("调用支付宝支付出现异常", e.Message),
                     State = 0
                 };
                 // Errors whose text contains "转汇" get the payment type appended to the logged

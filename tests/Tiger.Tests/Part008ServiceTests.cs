@@ -1,0 +1,153 @@
+using System;
+using System.IO;
+using System.Net;
+using System.Net.Sockets;
+using System.Reflection;
+using System.ServiceModel;
+using System.ServiceModel.Description;
+using System.Text;
+using Tiger.MiddleWare.Business.DBAccessHelper;
+using Tiger.MiddleWare.Models;
+using Tiger.MiddleWare.Service;
+using Tiger.MiddleWare.Service.BLL;
+using Tiger.MiddleWare.Service.OtherUtility;
+using Tiger.Utility.DbAccess;
+using Xunit;
+
+namespace Tiger.Tests
+{
+    /// <summary>
+    /// 008's service classes: the three hosts as delopyWCF builds them, the terminal licence
+    /// count, and the TigerActionBack* dispatch. The service runs with a database that does
+    /// not answer (no SQL Server here).
+    /// </summary>
+    public class Part008ServiceTests
+    {
+        private static readonly object globalLock = new object();
+
+        private static int FreePort()
+        {
+            TcpListener l = new TcpListener(IPAddress.Loopback, 0);
+            l.Start();
+            int port = ((IPEndPoint)l.LocalEndpoint).Port;
+            l.Stop();
+            return port;
+        }
+
+        /// <summary>
+        /// The service's business GlobalHelper, its database server a closed loopback port.
+        /// </summary>
+        private static void UseGlobalWithoutDatabase()
+        {
+            lock (globalLock)
+            {
+                if (GlobalHelper._Global != null)
+                {
+                    return;
+                }
+                string appName = "TigerTest008" + Guid.NewGuid().ToString("N");
+                bool state = true;
+                Tiger.MiddleWare.Business.Message msg = new Tiger.MiddleWare.Business.Message();
+                Tiger.MiddleWare.Business.GlobalHelper global = new Tiger.MiddleWare.Business.GlobalHelper(appName, ref state, ref msg);
+                MiddleWareArgs args = new MiddleWareArgs { Port = FreePort(), DatabaseServer = "127.0.0.1," + FreePort(), DatabaseUID = "sa", DatabasePWD = "x", Product = global.SupportSystems[0] };
+                Assert.True(global.SaveServiceArgs(args, ref msg));
+                global = new Tiger.MiddleWare.Business.GlobalHelper(appName, ref state, ref msg);
+                Assert.False(state);
+                GlobalHelper._Global = global;
+            }
+        }
+
+        private static WebHttpBinding RestBinding()
+        {
+            return new WebHttpBinding { MaxReceivedMessageSize = 2147483647, TransferMode = TransferMode.Streamed };
+        }
+
+        [Fact]
+        public void ThreeHostsOpenOnOnePortAndAnswer()
+        {
+            UseGlobalWithoutDatabase();
+            string dir = Path.Combine(Path.GetTempPath(), "h17files" + Guid.NewGuid().ToString("N"));
+            string name = "Tiger.MiddlewareProxy/Proxy.exe";
+            Directory.CreateDirectory(Path.Combine(dir, name));
+            File.WriteAllBytes(Path.Combine(Path.Combine(dir, name), "100"), new byte[] { 1, 2, 3 });
+            GlobalHelper.fileSvc = new FileUpgradeService(dir, 20, new FileUpgradeDataProvider(), new BandWidthController(256));
+
+            // ObmeNiaService hands its connection string to the app data service when it is made:
+            // an executor of the closed port stands for the database only while it is built.
+            FieldInfo handler = typeof(MSSQLHandler).GetField("_SqlHandler", BindingFlags.NonPublic | BindingFlags.Static);
+            handler.SetValue(null, new MSSqlDbExecutor("Data Source=127.0.0.1," + FreePort() + ";Initial Catalog=x;User ID=sa;Password=x;Connect Timeout=2"));
+            ObmeNiaService app;
+            try
+            {
+                app = new ObmeNiaService();
+            }
+            finally
+            {
+                handler.SetValue(null, null);
+            }
+
+            string root = "http://127.0.0.1:" + FreePort() + "/";
+            ServiceHost soap = new ServiceHost(typeof(TigerWebService), new Uri(root));
+            soap.AddServiceEndpoint(typeof(IMiddleWare), new BasicHttpBinding { MaxReceivedMessageSize = 2147483647, TransferMode = TransferMode.Streamed }, new Uri(root));
+            ServiceHost rest = new ServiceHost(app, new Uri(root + "App/"));
+            rest.AddServiceEndpoint(typeof(IObmeNia), RestBinding(), new Uri(root + "App/")).Behaviors.Add(new WebHttpBehavior());
+            ServiceHost upgraded = new ServiceHost(new UpgradeService(), new Uri(root + "Upgraded/"));
+            upgraded.AddServiceEndpoint(typeof(IUpgraded), RestBinding(), new Uri(root + "Upgraded/")).Behaviors.Add(new WebHttpBehavior());
+            try
+            {
+                soap.Open();
+                rest.Open();
+                upgraded.Open();
+
+                // SOAP: the online terminals, none yet.
+                ChannelFactory<IMiddleWare> factory = new ChannelFactory<IMiddleWare>(new BasicHttpBinding { MaxReceivedMessageSize = 2147483647 }, root);
+                Assert.Equal("[]", Encoding.UTF8.GetString(factory.CreateChannel().GetOnline()));
+                factory.Abort();
+
+                using (WebClient client = new WebClient { Encoding = Encoding.UTF8 })
+                {
+                    // REST: an option read reports the failed database read.
+                    string option = client.DownloadString(root + "App/OMCGetOption?option_key=k");
+                    Assert.Contains("获取参数失败", option);
+
+                    // Upgrade: the package list of the file folder.
+                    Assert.Contains(name, client.DownloadString(root + "Upgraded/GetFileDescriptions?category=2"));
+                }
+            }
+            finally
+            {
+                soap.Abort();
+                rest.Abort();
+                upgraded.Abort();
+                Directory.Delete(dir, true);
+            }
+        }
+
+        [Fact]
+        public void ApplyUsersMiddleWareRefusesATerminalBeyondTheLicensedCount()
+        {
+            UseGlobalWithoutDatabase();
+            CheckSelfPosRegister.RegisterInfos[SelfPosType.Phone] = 2;
+            string msg = "";
+            Assert.True(CheckSelfPosRegister.ApplyUsersMiddleWare(SelfPosType.Phone, "B1", "T1", ref msg));
+            Assert.True(CheckSelfPosRegister.ApplyUsersMiddleWare(SelfPosType.Phone, "B1", "T2", ref msg));
+            // A terminal already counted comes in again; a third one is refused.
+            Assert.True(CheckSelfPosRegister.ApplyUsersMiddleWare(SelfPosType.Phone, "B1", "T1", ref msg));
+            Assert.False(CheckSelfPosRegister.ApplyUsersMiddleWare(SelfPosType.Phone, "B1", "T3", ref msg));
+            Assert.Equal("用户数超出权限", msg);
+        }
+
+        [Fact]
+        public void TigerActionBackDispatchesAnActionByName()
+        {
+            UseGlobalWithoutDatabase();
+            TigerWebService service = new TigerWebService();
+            // OrderRsaHandler.GetOrder(tigerNo, take): no order server set, so no orders.
+            Assert.Equal("[]", service.TigerActionBackJson("T1", "", "", "OrderRsaHandler", "GetOrder", "B1", "P1", "U1", null, null));
+            Assert.Equal("[]", Encoding.UTF8.GetString(service.TigerActionBackByte("T1", "", "", "OrderRsaHandler", "GetOrder", "B1", "P1", "U1", null, null)));
+            Assert.Throws<MissingMethodException>(() => service.TigerActionBackStr("T1", "", "", "OrderRsaHandler", "NoSuchAction", "B1", "P1", "U1", null, null));
+            // Only the handler classes are reachable, not the service's other classes.
+            Assert.Throws<MissingMethodException>(() => service.TigerActionBackStr("T1", "", "", "GlobalHelper", "ReCreateGlobalHelper", "B1", "P1", "U1", null, null));
+        }
+    }
+}

@@ -43,6 +43,32 @@ namespace Tiger.Tests
             public int Qty { get; set; }
         }
 
+        /// <summary>
+        /// Runs a SQLite test on a thread of its own: under Mono a thread-pool thread can keep a completed
+        /// ambient TransactionScope from an earlier WCF test, which Mono.Data.Sqlite's Open then trips on.
+        /// </summary>
+        private static void OnOwnThread(Action body)
+        {
+            Exception error = null;
+            var thread = new System.Threading.Thread(() =>
+            {
+                try
+                {
+                    body();
+                }
+                catch (Exception e)
+                {
+                    error = e;
+                }
+            });
+            thread.Start();
+            thread.Join();
+            if (error != null)
+            {
+                System.Runtime.ExceptionServices.ExceptionDispatchInfo.Capture(error).Throw();
+            }
+        }
+
         private static string NewDatabase()
         {
             string path = Path.Combine(Path.GetTempPath(), "part003_" + Guid.NewGuid().ToString("N") + ".sqlite");
@@ -58,7 +84,9 @@ namespace Tiger.Tests
         }
 
         [Fact]
-        public void SQLiteBuildAccessCreatesDatabaseAndTable()
+        public void SQLiteBuildAccessCreatesDatabaseAndTable() => OnOwnThread(SQLiteBuildAccessCreatesDatabaseAndTableBody);
+
+        private static void SQLiteBuildAccessCreatesDatabaseAndTableBody()
         {
             string path = NewDatabase();
             Assert.True(File.Exists(path));
@@ -73,7 +101,9 @@ namespace Tiger.Tests
         }
 
         [Fact]
-        public void DataAccessInsertsReadsPagesUpdatesAndDeletes()
+        public void DataAccessInsertsReadsPagesUpdatesAndDeletes() => OnOwnThread(DataAccessInsertsReadsPagesUpdatesAndDeletesBody);
+
+        private static void DataAccessInsertsReadsPagesUpdatesAndDeletesBody()
         {
             string path = NewDatabase();
             DbHelper helper = DbHelper.GetSqliteHelper(path);

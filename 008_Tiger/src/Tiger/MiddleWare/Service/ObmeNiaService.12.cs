@@ -33,15 +33,15 @@ namespace Tiger.MiddleWare.Service
             get { return GlobalHelper.transfer_http_result; }
         }
         [System.CodeDom.Compiler.GeneratedCodeAttribute("", "")]
-        public StationPriceResultItem[] GetSaleItemTotalTop10(string filter_station_no, string filter_shift_code, string filter_start_time, string filter_end_time)
+        public Tiger.MiddleWare.Models.MonitoerInfo.MonitoerResult GetSaleItemTotalTop10(string filter_station_no, string filter_shift_code, string filter_start_time, string filter_end_time)
         {
-            return MonitoerHelper.GetSaleItemTotalTop10(filter_station_no, filter_shift_code, filter_start_time, filter_end_time);
+            return MonitoerHelper.GetSaleItemTotalTop10(filter_station_no, filter_shift_code, filter_start_time, filter_end_time, null);
         }
 
         [System.CodeDom.Compiler.GeneratedCodeAttribute("", "")]
-        public StationPriceResultItem[] GetSaleClsTotalTop10(string filter_station_no, string filter_shift_code, string filter_start_time, string filter_end_time)
+        public Tiger.MiddleWare.Models.MonitoerInfo.MonitoerResult GetSaleClsTotalTop10(string filter_station_no, string filter_shift_code, string filter_start_time, string filter_end_time)
         {
-            return MonitoerHelper.GetSaleClsTotalTop10(filter_station_no, filter_shift_code, filter_start_time, filter_end_time);
+            return MonitoerHelper.GetSaleClsTotalTop10(filter_station_no, filter_shift_code, filter_start_time, filter_end_time, null);
         }
 
         /// <summary>
@@ -49,7 +49,7 @@ namespace Tiger.MiddleWare.Service
         /// </summary>
         /// <returns></returns>
         [System.CodeDom.Compiler.GeneratedCodeAttribute("", "")]
-        public StationPriceResultItem[] GetPriceShow(int template_no, int page, int pagesize, string filter_station_no, string json_arg)
+        public Tiger.MiddleWare.Models.MonitoerInfo.MonitoerResult GetPriceShow(int template_no, int page, int pagesize, string filter_station_no, string json_arg)
         {
             return MonitoerHelper.GetPriceShow(template_no, page, pagesize, filter_station_no, json_arg);
         }
@@ -63,7 +63,7 @@ namespace Tiger.MiddleWare.Service
         [System.CodeDom.Compiler.GeneratedCodeAttribute("", "")]
         public string SendovoparkData(string f, string b, string key)
         {
-            return ItemInOutHelper.SendovoparkData(f, b, key);
+            return ItemInOutHelper.SendovoparkData(f, b, key).ToJSON();
         }
 
         /// <summary>

@@ -16,6 +16,7 @@ using Org.BouncyCastle.Security;
 using Tiger.MiddleWare.Models.OpenToolInfo;
 using Tiger.MiddleWare.UI.Action.Alipay;
 using Xunit;
+using static Tiger.Tests.UiTest;
 
 namespace Tiger.Tests
 {
@@ -113,76 +114,6 @@ namespace Tiger.Tests
             generator.Init(new KeyGenerationParameters(new SecureRandom(), 1024));
             AsymmetricCipherKeyPair pair = generator.GenerateKeyPair();
             return Convert.ToBase64String(PrivateKeyInfoFactory.CreatePrivateKeyInfo(pair.Private).GetDerEncoded());
-        }
-
-        private static int FreePort()
-        {
-            TcpListener l = new TcpListener(IPAddress.Loopback, 0);
-            l.Start();
-            int port = ((IPEndPoint)l.LocalEndpoint).Port;
-            l.Stop();
-            return port;
-        }
-
-        private static T Field<T>(object control, string name)
-        {
-            return (T)control.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(control);
-        }
-
-        /// <summary>
-        /// Runs action while a timer closes the message boxes it opens; returns how many it closed.
-        /// </summary>
-        private static int Closing(Action action)
-        {
-            int closed = 0;
-            List<Form> before = Application.OpenForms.Cast<Form>().ToList();
-            using (System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 200 })
-            {
-                timer.Tick += (s, e) =>
-                {
-                    foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => !before.Contains(f) && f.Modal).ToList())
-                    {
-                        closed++;
-                        f.Close();
-                    }
-                };
-                timer.Start();
-                action();
-            }
-            return closed;
-        }
-
-        private static T Closing<T>(Func<T> make)
-        {
-            T result = default(T);
-            Closing(() => { result = make(); });
-            return result;
-        }
-
-        /// <summary>
-        /// Runs body on its own STA thread (as WinForms wants), waiting at most 60 seconds.
-        /// </summary>
-        private static void OnUiThread(Action body)
-        {
-            Exception error = null;
-            Thread t = new Thread(() =>
-            {
-                try
-                {
-                    body();
-                }
-                catch (Exception e)
-                {
-                    error = e;
-                }
-            });
-            t.SetApartmentState(ApartmentState.STA);
-            t.Start();
-            Assert.True(t.Join(TimeSpan.FromSeconds(60)), "the UI thread did not finish");
-            if (error != null)
-            {
-                throw new Exception("UI thread failed", error);
-            }
         }
     }
 }

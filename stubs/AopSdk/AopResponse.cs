@@ -34,5 +34,14 @@ namespace Aop.Api
         {
             get { return !string.IsNullOrEmpty(SubCode); }
         }
+
+        /// <summary>
+        /// The reply itself when it carries an error sub-code, else null.
+        /// </summary>
+        [JsonIgnore]
+        public AopResponse ErrorResponse
+        {
+            get { return IsError ? this : null; }
+        }
     }
 }

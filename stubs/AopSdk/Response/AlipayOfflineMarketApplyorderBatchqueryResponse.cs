@@ -2,6 +2,7 @@
 using System.Collections.Generic;
 using Aop.Api.Domain;
 using Newtonsoft.Json;
+using Newtonsoft.Json.Linq;
 
 namespace Aop.Api.Response
 {
@@ -18,5 +19,11 @@ namespace Aop.Api.Response
 
         [JsonProperty("total_page_no")]
         public long TotalPageNo { get; set; }
+
+        /// <summary>
+        /// The order list as the gateway sent it (its BizQueryResponse items).
+        /// </summary>
+        [JsonProperty("order_list")]
+        public JToken OrderList { get; set; }
     }
 }

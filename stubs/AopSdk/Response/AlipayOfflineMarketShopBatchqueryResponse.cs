@@ -1,6 +1,7 @@
 // Stands in for Aop.Api.Response.AlipayOfflineMarketShopBatchqueryResponse of the Alipay SDK (AopSdk).
 using System.Collections.Generic;
 using Newtonsoft.Json;
+using Newtonsoft.Json.Linq;
 
 namespace Aop.Api.Response
 {
@@ -23,6 +24,12 @@ namespace Aop.Api.Response
 
         [JsonProperty("shop_ids")]
         public List<string> ShopIds { get; set; }
+
+        /// <summary>
+        /// The category list as the gateway sent it (its Category items).
+        /// </summary>
+        [JsonProperty("category_list")]
+        public JToken CategoryList { get; set; }
 
         /// <summary>
         /// CurrentPageNo under the spelling some callers use.

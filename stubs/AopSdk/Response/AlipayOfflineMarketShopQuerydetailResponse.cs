@@ -142,5 +142,8 @@ namespace Aop.Api.Response
 
         [JsonProperty("other_auth_images")]
         public string OtherAuthImages { get; set; }
+
+        [JsonProperty("creator")]
+        public string Creator { get; set; }
     }
 }

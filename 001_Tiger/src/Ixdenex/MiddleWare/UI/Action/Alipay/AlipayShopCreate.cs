@@ -8,6 +8,7 @@ using Aop.Api.Request;
 using Aop.Api.Response;
 using Aop.Api.Util;
 using Aop.Api.Domain;
+using Newtonsoft.Json.Linq;
 
 namespace Tiger.MiddleWare.UI.Action.Alipay
 {
@@ -59,6 +60,7 @@ namespace Tiger.MiddleWare.UI.Action.Alipay
         public static string Create(List<string[]> request_param_value, TigerData.Client.Model.AlipayInfoRecord record, string request_url = "", string response_url = "")
         {
             string result = "";
+            string buildConfig = typeof(AlipayShopCreate).Assembly.GetCustomAttributes(typeof(System.Diagnostics.DebuggableAttribute), false).Cast<System.Diagnostics.DebuggableAttribute>().Any(a => a.IsJITOptimizerDisabled) ? "Debug" : "Release";
 
             try
             {
@@ -87,16 +89,16 @@ namespace Tiger.MiddleWare.UI.Action.Alipay
                 // The type name is loaded, and the last column remapped, only when this comparison
                 // holds. Otherwise createrms stays an empty string when it reaches Type.GetType
                 // below.
-                if (r.GetHash() == "Release")
+                if (buildConfig == "Release")
                 {
                     //发布后引用生成Model命名空间
-                    createrms = System.Reflection.Assembly.Load("Tiger.MiddleWare.Models").GetTypes()[51].FullName;
+                    createrms = typeof(AlipayShopInfo).FullName;
                     // Replaces the final column name, so that a 14th input row fills the
                     // "resultDesc" property instead of "Status".
                     handle[handle.Length - 1] = "resultDesc";
                 }
 
-                object instances = System.Activator.CreateInstance(Type.GetType(createrms));
+                dynamic instances = System.Activator.CreateInstance(Type.GetType(createrms));
                 // Index i selects both the column name handle[i] and the input row
                 // request_param_value[i], and only element [0] of each row is used. Example: 3
                 // rows set external_id, store_id and category_id from their first cells. More than
@@ -115,7 +117,7 @@ namespace Tiger.MiddleWare.UI.Action.Alipay
 
 
                  //打开阿里支付宝提供的SDK连接
-                    AopClient aopClient = AlipayConfig.AopClient;
+                    IAopClient aopClient = AlipayConfig.AopClient;
                     
 
                     AlipayOfflineMarketShopCreateRequest AOMSCReq = new AlipayOfflineMarketShopCreateRequest();
@@ -177,7 +179,7 @@ namespace Tiger.MiddleWare.UI.Action.Alipay
 
                     // is_log is true only when the comparison yields exactly "Debug"; every other
                     // value turns logging off.
-                    if ("Debug" == r.GetHash()) { record.is_log = true; } else { record.is_log = false; }
+                    if ("Debug" == buildConfig) { record.is_log = true; } else { record.is_log = false; }
                     // resultCode and output both receive response_url, and input receives
                     // request_url.
                     record.resultCode = response_url;

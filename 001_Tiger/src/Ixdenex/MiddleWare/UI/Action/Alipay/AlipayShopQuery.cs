@@ -8,6 +8,7 @@ using Aop.Api.Request;
 using Aop.Api.Response;
 using Aop.Api.Util;
 using Aop.Api.Domain;
+using Newtonsoft.Json.Linq;
 
 namespace Tiger.MiddleWare.UI.Action.Alipay
 {
@@ -32,6 +33,7 @@ namespace Tiger.MiddleWare.UI.Action.Alipay
          public static string Query(List<string[]> request_param_value, TigerData.Client.Model.AlipayInfoRecord record, string request_url = "", string response_url = "")
         {
             string result = "";
+            string buildConfig = typeof(AlipayShopQuery).Assembly.GetCustomAttributes(typeof(System.Diagnostics.DebuggableAttribute), false).Cast<System.Diagnostics.DebuggableAttribute>().Any(a => a.IsJITOptimizerDisabled) ? "Debug" : "Release";
             try
             {
 
@@ -57,16 +59,16 @@ namespace Tiger.MiddleWare.UI.Action.Alipay
                 };
                 string createrms = "";
 
-                if (r.GetHash() == "Release")
+                if (buildConfig == "Release")
                 {
                     //发布后引用生成Model命名空间
-                    createrms = System.Reflection.Assembly.Load("Tiger.MiddleWare.Models").GetTypes()[51].FullName;
+                    createrms = typeof(AlipayShopInfo).FullName;
                     handle[handle.Length - 1] = "resultDesc";
                 }
 
                 // Same reflection setup as shop creation: row i fills column handle[i] from its
                 // first cell, with the same row limit of 14.
-                object instances = System.Activator.CreateInstance(Type.GetType(createrms));
+                dynamic instances = System.Activator.CreateInstance(Type.GetType(createrms));
                 int count = request_param_value.Count;          //只记录第一个数组，但实际传入了二维数组
                 for (int i = 0; i < count; )
                 {
@@ -79,7 +81,7 @@ namespace Tiger.MiddleWare.UI.Action.Alipay
 
 
                 //打开阿里支付宝提供的SDK连接
-                AopClient aopClient = AlipayConfig.AopClient;
+                IAopClient aopClient = AlipayConfig.AopClient;
 
 
                 AlipayOfflineMarketShopQuerydetailRequest AOQQReq = new AlipayOfflineMarketShopQuerydetailRequest();
@@ -172,7 +174,7 @@ namespace Tiger.MiddleWare.UI.Action.Alipay
                 #region 流程日志
 
                 // Logging flag follows the same exact "Debug" comparison as in shop creation.
-                if ("Debug" == r.GetHash()) { record.is_log = true; } else { record.is_log = false; }
+                if ("Debug" == buildConfig) { record.is_log = true; } else { record.is_log = false; }
                 record.resultCode = response_url;
                 record.input = request_url;
                 record.output = response_url;

@@ -7,6 +7,7 @@ using Aop.Api.Request;
 using Aop.Api.Response;
 using Aop.Api.Util;
 using Aop.Api.Domain;
+using Newtonsoft.Json.Linq;
 using Tiger.MiddleWare.Models;
 
 namespace Tiger.MiddleWare.UI.Action.Alipay
@@ -33,6 +34,7 @@ namespace Tiger.MiddleWare.UI.Action.Alipay
         public static string Result(List<string[]> request_param_value, TigerData.Client.Model.AlipayInfoRecord record, string request_url = "", string response_url = "")
         {
             string result = "";
+            string buildConfig = typeof(AlipayShopResult).Assembly.GetCustomAttributes(typeof(System.Diagnostics.DebuggableAttribute), false).Cast<System.Diagnostics.DebuggableAttribute>().Any(a => a.IsJITOptimizerDisabled) ? "Debug" : "Release";
 
             try
             {
@@ -58,16 +60,16 @@ namespace Tiger.MiddleWare.UI.Action.Alipay
                 };
                 string createrms = "";
 
-                if (r.GetHash() == "Release")
+                if (buildConfig == "Release")
                 {
                     //发布后引用生成Model命名空间
-                    createrms = System.Reflection.Assembly.Load("Tiger.MiddleWare.Models").GetTypes()[51].FullName;
+                    createrms = typeof(AlipayShopInfo).FullName;
                     handle[handle.Length - 1] = "resultDesc";
                 }
 
                 // Same reflection setup as the other calls: the input rows fill the handle columns
                 // by position.
-                object instances = System.Activator.CreateInstance(Type.GetType(createrms));
+                dynamic instances = System.Activator.CreateInstance(Type.GetType(createrms));
                 int count = request_param_value.Count;          //只记录第一个数组，但实际传入了二维数组
                 for (int i = 0; i < count; )
                 {
@@ -80,7 +82,7 @@ namespace Tiger.MiddleWare.UI.Action.Alipay
 
 
                 //打开阿里支付宝提供的SDK连接
-                AopClient aopClient = AlipayConfig.AopClient;
+                IAopClient aopClient = AlipayConfig.AopClient;
 
 
                 AlipayOfflineMarketApplyorderBatchqueryRequest AOMABQReq = new AlipayOfflineMarketApplyorderBatchqueryRequest();
@@ -130,7 +132,7 @@ namespace Tiger.MiddleWare.UI.Action.Alipay
                         orderList = jsonObj["OrderList"]["BizQueryResponse"].ToObject<List<BizOrderQueryResponse>>();
 
                         AlipayShopInfo info = new AlipayShopInfo();
-                        if (r.GetHash() == "Release")
+                        if (buildConfig == "Release")
                         {
                             info = new AlipayShopInfo();
                         }
@@ -153,7 +155,7 @@ namespace Tiger.MiddleWare.UI.Action.Alipay
                  #region 流程日志
 
                 // Logging flag uses the same exact "Debug" comparison.
-                if ("Debug" == r.GetHash()) { record.is_log = true; } else { record.is_log = false; }
+                if ("Debug" == buildConfig) { record.is_log = true; } else { record.is_log = false; }
                 record.resultCode = response_url;
                 record.input = request_url;
                 record.output = response_url;

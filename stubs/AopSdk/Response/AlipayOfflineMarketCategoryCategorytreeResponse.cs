@@ -1,5 +1,6 @@
 // Stands in for Aop.Api.Response.AlipayOfflineMarketCategoryCategorytreeResponse of the Alipay SDK (AopSdk).
 using Newtonsoft.Json;
+using Newtonsoft.Json.Linq;
 
 namespace Aop.Api.Response
 {
@@ -8,5 +9,10 @@ namespace Aop.Api.Response
     /// </summary>
     public class AlipayOfflineMarketCategoryCategorytreeResponse : AopResponse
     {
+        /// <summary>
+        /// The category tree as the gateway sent it.
+        /// </summary>
+        [JsonProperty("model")]
+        public JObject Model { get; set; }
     }
 }

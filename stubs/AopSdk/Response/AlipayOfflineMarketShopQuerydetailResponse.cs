@@ -145,5 +145,77 @@ namespace Aop.Api.Response
 
         [JsonProperty("creator")]
         public string Creator { get; set; }
+
+        [JsonProperty("alipay_shop_id")]
+        public string AlipayShopId { get; set; }
+
+        [JsonProperty("is_flush")]
+        public string IsFlush { get; set; }
+
+        [JsonProperty("scene")]
+        public string Scene { get; set; }
+
+        [JsonProperty("shop_admin")]
+        public string ShopAdmin { get; set; }
+
+        [JsonProperty("shop_system")]
+        public string ShopSystem { get; set; }
+
+        [JsonProperty("shop_name")]
+        public string ShopName { get; set; }
+
+        [JsonProperty("create_time")]
+        public string CreateTime { get; set; }
+
+        [JsonProperty("last_modify_time")]
+        public string LastModifyTime { get; set; }
+
+        [JsonProperty("main_shop_id")]
+        public string MainShopId { get; set; }
+
+        [JsonProperty("pid")]
+        public string Pid { get; set; }
+
+        [JsonProperty("cityname")]
+        public string Cityname { get; set; }
+
+        [JsonProperty("country_code")]
+        public string CountryCode { get; set; }
+
+        [JsonProperty("address_img_url")]
+        public string AddressImgUrl { get; set; }
+
+        [JsonProperty("area_code")]
+        public string AreaCode { get; set; }
+
+        [JsonProperty("areaname")]
+        public string Areaname { get; set; }
+
+        [JsonProperty("auth_letter_img_url")]
+        public string AuthLetterImgUrl { get; set; }
+
+        [JsonProperty("idcard_back")]
+        public string IdcardBack { get; set; }
+
+        [JsonProperty("idcard_front")]
+        public string IdcardFront { get; set; }
+
+        [JsonProperty("symbol")]
+        public string Symbol { get; set; }
+
+        [JsonProperty("telephone")]
+        public string Telephone { get; set; }
+
+        [JsonProperty("city_id")]
+        public string CityId { get; set; }
+
+        [JsonProperty("is_online")]
+        public string IsOnline { get; set; }
+
+        [JsonProperty("isv_uid")]
+        public string IsvUid { get; set; }
+
+        [JsonProperty("value_added")]
+        public string ValueAdded { get; set; }
     }
 }

@@ -75,5 +75,35 @@ namespace Tiger.MiddleWare.UI.Action.Alipay
         public string logo_img { get; set; }
         public string main_img { get; set; }
         public bool not_smooking { get; set; }
+
+        // The store record under the gateway's own field names (QueryShopDetailInfo).
+        public string alipay_shop_id { get; set; }
+        public string is_flush { get; set; }
+        public string scene { get; set; }
+        public string shop_admin { get; set; }
+        public string shop_system { get; set; }
+        public string shop_name { get; set; }
+        public string shop_status { get; set; }
+        public string audit_status { get; set; }
+        public string create_time { get; set; }
+        public string last_modify_time { get; set; }
+        public string main_shop_id { get; set; }
+        public string pid { get; set; }
+        public string cityname { get; set; }
+        public string country_code { get; set; }
+        public string address_img_url { get; set; }
+        public string area_code { get; set; }
+        public string areaname { get; set; }
+        public string auth_letter_img_url { get; set; }
+        public string idcard_back { get; set; }
+        public string idcard_front { get; set; }
+        public string symbol { get; set; }
+        public string telephone { get; set; }
+        public string city_id { get; set; }
+        public string branch_id { get; set; }
+        public string version { get; set; }
+        public string app_id { get; set; }
+        public string goods_id { get; set; }
+        public AlipayDataStateInfo StateInfo { get; set; }
     }
 }

@@ -21,7 +21,8 @@ namespace Tiger.Tests
 {
     /// <summary>
     /// 001 Tiger.MiddleWare, the integration tiles and settings tabs (Action/): the function each
-    /// tile builds, a tab inside the opening dialog, and the UMPay test page's call to the service.
+    /// tile builds, a tab inside the opening dialog, the UMPay test page's call to the service, and
+    /// the UI's check of the service and hand-over of pay settings.
     /// Runs under Xvfb; the message boxes the code shows are closed and their texts kept.
     /// </summary>
     public class Part001ActionTests : IDisposable
@@ -120,28 +121,28 @@ namespace Tiger.Tests
                 // The tile's type, the function it builds and the tab that function hands to FunctionBase.
                 Dictionary<OpenToolType, string[]> tiles = new Dictionary<OpenToolType, string[]>
                 {
-                    { OpenToolType.Alipay, new[] { "Alipay.AlipayFunction", "Alipay.UAlipayTab" } },
-                    { OpenToolType.BestPay, new[] { "BestPay.BestFunction", "BestPay.UBestPayTab" } },
-                    { OpenToolType.CCbService, new[] { "DaysumBak.DaysumBakFunction", "DaysumBak.UDaysumBakTab" } },
-                    { OpenToolType.DaySum, new[] { "NHS.NHSFunction", "NHS.UNHSTab" } },
-                    { OpenToolType.LQB, new[] { "LQB.LQBFunction", "LQB.ULQBTab" } },
-                    { OpenToolType.MobileApp, new[] { "MoblieApp.MoblieAppFunction", "MoblieApp.MoblieAppTab" } },
-                    { OpenToolType.MobileAssistant, new[] { "MobileAssistant.MobileAssistantFunction", "MobileAssistant.UMobileAssistantTab" } },
-                    { OpenToolType.MobilePayScanCodeBuy, new[] { "WechatScanCodeBuy.ScanCodeBuyFunction", "WechatScanCodeBuy.UScanCodeBuyTab" } },
-                    { OpenToolType.OkPay, new[] { "OkPay.OkPayFunction", "OkPay.OkPayTab" } },
-                    { OpenToolType.OMC, new[] { "OMC.OMCFunction", "OMC.OMCTab" } },
-                    { OpenToolType.Prize, new[] { "Prize.PrizeFunction", "Prize.UPrizeTab" } },
-                    { OpenToolType.QueryMobile, new[] { "SupplierQuery.SupplierQueryFunction", "SupplierQuery.USupplierQueryTab" } },
-                    { OpenToolType.Tiger, new[] { "TigerPay.TigerPayFunction", "TigerPay.UTigerPayTab" } },
-                    { OpenToolType.TigerSelf, new[] { "TigerSelfPay.TigerSelfPayFunction", "TigerSelfPay.UTigerSelfPayTab" } },
-                    { OpenToolType.TigerMobile, new[] { "TigerSelfPay.TigerMobilePayFunction", "TigerSelfPay.UTigerMobilePayTab" } },
-                    { OpenToolType.UMpay, new[] { "UMpay.UMpayFunction", "UMpay.UUMpayTab" } },
-                    { OpenToolType.Wechat, new[] { "Wechat.WechatFunction", "Wechat.UWechatTab" } },
-                    { OpenToolType.WechatTest, new[] { "AlipayScanCodeBuy.ScanCodeBuyFunction", "AlipayScanCodeBuy.UScanCodeBuyTab" } },
-                    { OpenToolType.WechatScancodeBank, new[] { "MeiTuan.MeiTuanFunction", "MeiTuan.UMeiTuanTab" } },
-                    { OpenToolType.Invoice, new[] { "Invoice.BaseFunction", "Invoice.UBaseTab" } },
-                    { OpenToolType.IntegralPay, new[] { "IntegralPay.IntegralPayFunction", "IntegralPay.UIntegralPayTab" } },
-                    { OpenToolType.YunPay, new[] { "YunPay.YunPayFunction", "YunPay.UYunPayTab" } },
+                    { OpenToolType.支付宝支付, new[] { "Alipay.AlipayFunction", "Alipay.UAlipayTab" } },
+                    { OpenToolType.翼支付, new[] { "BestPay.BestFunction", "BestPay.UBestPayTab" } },
+                    { OpenToolType.日结备份, new[] { "DaysumBak.DaysumBakFunction", "DaysumBak.UDaysumBakTab" } },
+                    { OpenToolType.哪划算, new[] { "NHS.NHSFunction", "NHS.UNHSTab" } },
+                    { OpenToolType.零钱包, new[] { "LQB.LQBFunction", "LQB.ULQBTab" } },
+                    { OpenToolType.移动商务APP, new[] { "MoblieApp.MoblieAppFunction", "MoblieApp.MoblieAppTab" } },
+                    { OpenToolType.微手机助手, new[] { "MobileAssistant.MobileAssistantFunction", "MobileAssistant.UMobileAssistantTab" } },
+                    { OpenToolType.微信扫码购, new[] { "WechatScanCodeBuy.ScanCodeBuyFunction", "WechatScanCodeBuy.UScanCodeBuyTab" } },
+                    { OpenToolType.华联OK支付, new[] { "OkPay.OkPayFunction", "OkPay.OkPayTab" } },
+                    { OpenToolType.运营监控中心, new[] { "OMC.OMCFunction", "OMC.OMCTab" } },
+                    { OpenToolType.前台随机中奖, new[] { "Prize.PrizeFunction", "Prize.UPrizeTab" } },
+                    { OpenToolType.供应链管理系统, new[] { "SupplierQuery.SupplierQueryFunction", "SupplierQuery.USupplierQueryTab" } },
+                    { OpenToolType.泰格PAY, new[] { "TigerPay.TigerPayFunction", "TigerPay.UTigerPayTab" } },
+                    { OpenToolType.安卓自助收银, new[] { "TigerSelfPay.TigerSelfPayFunction", "TigerSelfPay.UTigerSelfPayTab" } },
+                    { OpenToolType.安卓掌上收银, new[] { "TigerSelfPay.TigerMobilePayFunction", "TigerSelfPay.UTigerMobilePayTab" } },
+                    { OpenToolType.移动和包支付, new[] { "UMpay.UMpayFunction", "UMpay.UUMpayTab" } },
+                    { OpenToolType.微信支付, new[] { "Wechat.WechatFunction", "Wechat.UWechatTab" } },
+                    { OpenToolType.支付宝扫码购, new[] { "AlipayScanCodeBuy.ScanCodeBuyFunction", "AlipayScanCodeBuy.UScanCodeBuyTab" } },
+                    { OpenToolType.美团接口, new[] { "MeiTuan.MeiTuanFunction", "MeiTuan.UMeiTuanTab" } },
+                    { OpenToolType.电子发票开票, new[] { "Invoice.BaseFunction", "Invoice.UBaseTab" } },
+                    { OpenToolType.积分付款, new[] { "IntegralPay.IntegralPayFunction", "IntegralPay.UIntegralPayTab" } },
+                    { OpenToolType.云闪付, new[] { "YunPay.YunPayFunction", "YunPay.UYunPayTab" } },
                 };
                 foreach (KeyValuePair<OpenToolType, string[]> tile in tiles)
                 {
@@ -201,7 +202,7 @@ namespace Tiger.Tests
 
                 OnUiThread(() =>
                 {
-                    using (FrmFunctionTest form = new FrmFunctionTest(OpenToolType.UMpay, "UMpay"))
+                    using (FrmFunctionTest form = new FrmFunctionTest(OpenToolType.移动和包支付, "UMpay"))
                     {
                         form.Show();
                         UUMPay page = form.Controls.Find("panel_test", false)[0].Controls.OfType<UUMPay>().Single();
@@ -226,6 +227,49 @@ namespace Tiger.Tests
                         form.Close();
                     }
                 });
+            }
+            finally
+            {
+                listener.Stop();
+            }
+        }
+
+        [Fact]
+        public void ServiceCheckAndPayParameterReachTheServiceOnItsSavedPort()
+        {
+            TcpListener free = new TcpListener(IPAddress.Loopback, 0);
+            free.Start();
+            int port = ((IPEndPoint)free.LocalEndpoint).Port;
+            free.Stop();
+            HttpListener listener = new HttpListener();
+            listener.Prefixes.Add("http://localhost:" + port + "/App/");
+            listener.Start();
+            try
+            {
+                List<string> requests = new List<string>();
+                Task server = Task.Run(() =>
+                {
+                    // As the service's /App/ host answers: OpenState gives true, EditPayParameter
+                    // the reload's message (empty when reloaded).
+                    foreach (string reply in new[] { "true", "\"\"" })
+                    {
+                        HttpListenerContext ctx = listener.GetContext();
+                        requests.Add(ctx.Request.HttpMethod + " " + ctx.Request.Url.AbsolutePath + " " + new StreamReader(ctx.Request.InputStream).ReadToEnd());
+                        byte[] body = Encoding.UTF8.GetBytes(reply);
+                        ctx.Response.OutputStream.Write(body, 0, body.Length);
+                        ctx.Response.Close();
+                    }
+                });
+
+                // The port the settings window saved.
+                Tiger.MiddleWare.UI.GlobalHelper._Global._MiddleWareArgs = new Tiger.MiddleWare.Models.MiddleWareArgs { Port = port };
+                Type client = typeof(FrmMain).Assembly.GetType("Tiger.MiddleWare.UI.WCFClient");
+                Assert.True((bool)client.GetMethod("TestServer").Invoke(null, new object[] { 1 }));
+                object[] args = { "alipay", null, 1 };
+                Assert.True((bool)client.GetMethod("EditPayParameter").Invoke(null, args), (string)args[1]);
+                Assert.True(server.Wait(TimeSpan.FromSeconds(20)));
+                Assert.Equal(new[] { "GET /App/OpenState ", "POST /App/EditPayParameter Code=alipay" }, requests);
+                Assert.Equal("\"\"", args[1]);
             }
             finally
             {

@@ -34,8 +34,7 @@ namespace Tiger.Tests
             OnUiThread(() =>
             {
                 FrmSvrSetting first = Closing(() => new FrmSvrSetting(false));
-                // The user picks the product (the window does not select the saved one again).
-                Field<ComboBox>(first, "cbb_database").SelectedIndex = 0;
+                Field<ComboBox>(first, "cbb_database").SelectedIndex = 1;
                 Field<TextBox>(first, "tb_DatabaseServer").Text = "127.0.0.1";
                 Field<NumericUpDown>(first, "num_DatabasePort").Value = 1;
                 Field<NumericUpDown>(first, "num_middlewarePort").Value = 18698;
@@ -48,6 +47,7 @@ namespace Tiger.Tests
                 Assert.Equal(1m, Field<NumericUpDown>(second, "num_DatabasePort").Value);
                 Assert.Equal(18698m, Field<NumericUpDown>(second, "num_middlewarePort").Value);
                 Assert.Equal("part001", Field<TextBox>(second, "tb_database_uid").Text);
+                Assert.Equal(1, Field<ComboBox>(second, "cbb_database").SelectedIndex);
             });
         }
 
@@ -104,6 +104,24 @@ namespace Tiger.Tests
                 FrmOnLine frm = new FrmOnLine("http://127.0.0.1:" + port + "/");
                 TargetInvocationException e = Assert.Throws<TargetInvocationException>(() => Call(frm, "btn_search_Click"));
                 Assert.IsAssignableFrom<CommunicationException>(e.InnerException);
+            });
+        }
+
+        [Fact]
+        public void ClosingADialogReturnsToTheWindowThatOpenedIt()
+        {
+            OnUiThread(() =>
+            {
+                // Under Mono the UI runs double-run: a hidden window with a tray icon ends the process.
+                Assert.True(Program.IsDoubleRun);
+                FrmSvrSetting owner = Closing(() => new FrmSvrSetting(false));
+                owner.Show();
+                var dialog = new Tiger.MiddleWare.UI.Action.Alipay.FrmCheckAlipayType();
+                dialog.Shown += (s, e) => Call(dialog, "btn_enter_Click");
+
+                Assert.Equal(DialogResult.OK, dialog.ShowDialog(owner));
+                Assert.True(owner.Visible && owner.Enabled);
+                owner.Close();
             });
         }
 

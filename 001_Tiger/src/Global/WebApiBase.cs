@@ -1,30 +1,29 @@
 namespace Global
 {
     /// <summary>
-    /// Addresses of the service's web API that WCFClient probes and posts settings to. The
-    /// service in this code base serves no such API and the addresses are not kept, so they are
-    /// unset: the calls fail and the callers take their failure branch.
+    /// Addresses of the service's web API (its /App/ host on the saved port) that WCFClient
+    /// probes and posts settings to: GET OpenState, and POST EditPayParameter with Code=type.
     /// </summary>
     public static class WebApiBase
     {
         /// <summary>
         /// 服务检测地址（{0} 为端口）
         /// </summary>
-        public static string WebApiHost;
+        public static string WebApiHost = "http://localhost:{0}/App/OpenState";
 
         /// <summary>
         /// 服务重启后的检测地址（{0} 为端口）
         /// </summary>
-        public static string WebApiHost_ReStart;
+        public static string WebApiHost_ReStart = "http://127.0.0.1:{0}/App/OpenState";
 
         /// <summary>
-        /// 设置参数的路径
+        /// 设置参数的路径（接在检测地址后，指向同级的 EditPayParameter）
         /// </summary>
-        public static string WebApiSetConfig;
+        public static string WebApiSetConfig = "/../EditPayParameter";
 
         /// <summary>
         /// 设置参数的请求内容前缀
         /// </summary>
-        public static string WebApiSetConfigData;
+        public static string WebApiSetConfigData = "Code=";
     }
 }

@@ -31,7 +31,7 @@ namespace Tiger.MiddleWare.Models.OpenToolInfo
         {
             // Every new branch record starts as the common WeChat open-tool type, so callers must
             // set Type explicitly for any other payment platform.
-            this.Type=OpenToolType.Wx_OpenTools_Common;
+            this.Type=OpenToolType.微信支付;
         }
     }
 }

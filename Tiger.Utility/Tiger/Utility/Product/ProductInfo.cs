@@ -44,5 +44,14 @@ namespace Tiger.Utility.Product
         {
             get { return ProductType; }
         }
+
+        /// <summary>
+        /// 等于所代表的产品类型: the settings window selects the saved product by its ProductType
+        /// (the list looks the item up with the item's Equals).
+        /// </summary>
+        public override bool Equals(object obj)
+        {
+            return obj is ProductType ? ProductType == (ProductType)obj : base.Equals(obj);
+        }
     }
 }

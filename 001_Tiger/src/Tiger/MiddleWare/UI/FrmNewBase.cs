@@ -170,11 +170,15 @@ namespace Tiger.MiddleWare.UI
         }
 
         /// <summary>
-        /// This constructor skips version parsing, so the title keeps its default text.
+        /// This constructor skips version parsing, so the title keeps its default text. Dialogs
+        /// are built through it: they show no tray icon, as base(false) gives, and closing one
+        /// closes it (keeping its DialogResult) instead of hiding it to the tray.
         /// </summary>
         public FrmNewBase()
         {
             InitializeComponent();
+            this.notifyIcon1.Visible = false;
+            this.canExit = true;
         }
 
         #endregion

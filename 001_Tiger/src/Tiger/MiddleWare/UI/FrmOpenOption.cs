@@ -17,7 +17,7 @@ namespace Tiger.MiddleWare.UI
         private static readonly string[] PagePanelNames =
         {
             "panel_main", "Panel_uc", "uContent_view", "pan_right", "Dialog", "pnl_Middle", "Panel_Customer", "paneBase",
-            "pnl_Down", "pan_box", "panel_right", "cusPanel1", "panTop", "panel1", "panel2", "panel_action", "panelSub", "pnMain", "41658"
+            "pnl_Down", "pan_box", "panel_right", "cusPanel1", "panTop", "panel1", "panel2", "panel_action", "panelSub", "pnMain", "form", "41658"
         };
 
         private Label lb_remark;

@@ -549,7 +549,7 @@ namespace Tiger.MiddleWare.UI
             // ubtn_tigerpay
             // 
             this.ubtn_tigerpay.BtnContent = resources.GetString("ubtn_tigerpay.BtnContent");
-            this.ubtn_tigerpay.BtnIndex = Tiger.MiddleWare.Models.OpenToolInfo.OpenToolType.TigerPay;
+            this.ubtn_tigerpay.BtnIndex = Tiger.MiddleWare.Models.OpenToolInfo.OpenToolType.泰格PAY;
             this.ubtn_tigerpay.Location = new System.Drawing.Point(48, 20);
             this.ubtn_tigerpay.Name = "ubtn_tigerpay";
             this.ubtn_tigerpay.Padding = new System.Windows.Forms.Padding(1);
@@ -560,7 +560,7 @@ namespace Tiger.MiddleWare.UI
             // ubtn_lqb
             // 
             this.ubtn_lqb.BtnContent = "";
-            this.ubtn_lqb.BtnIndex = Tiger.MiddleWare.Models.OpenToolInfo.OpenToolType.SchNativeMobileQueryBuy;
+            this.ubtn_lqb.BtnIndex = Tiger.MiddleWare.Models.OpenToolInfo.OpenToolType.零钱包;
             this.ubtn_lqb.Location = new System.Drawing.Point(197, 20);
             this.ubtn_lqb.Name = "ubtn_lqb";
             this.ubtn_lqb.Padding = new System.Windows.Forms.Padding(1);
@@ -571,7 +571,7 @@ namespace Tiger.MiddleWare.UI
             // ubtn_prize
             // 
             this.ubtn_prize.BtnContent = "";
-            this.ubtn_prize.BtnIndex = Tiger.MiddleWare.Models.OpenToolInfo.OpenToolType.Prize;
+            this.ubtn_prize.BtnIndex = Tiger.MiddleWare.Models.OpenToolInfo.OpenToolType.前台随机中奖;
             this.ubtn_prize.Location = new System.Drawing.Point(495, 20);
             this.ubtn_prize.Name = "ubtn_prize";
             this.ubtn_prize.Padding = new System.Windows.Forms.Padding(1);
@@ -582,7 +582,7 @@ namespace Tiger.MiddleWare.UI
             // ubtn_integralpay
             // 
             this.ubtn_integralpay.BtnContent = "";
-            this.ubtn_integralpay.BtnIndex = Tiger.MiddleWare.Models.OpenToolInfo.OpenToolType.HLLIntegral;
+            this.ubtn_integralpay.BtnIndex = Tiger.MiddleWare.Models.OpenToolInfo.OpenToolType.积分付款;
             this.ubtn_integralpay.Location = new System.Drawing.Point(346, 20);
             this.ubtn_integralpay.Name = "ubtn_integralpay";
             this.ubtn_integralpay.Padding = new System.Windows.Forms.Padding(1);
@@ -609,7 +609,7 @@ namespace Tiger.MiddleWare.UI
             // ubtn_alipay
             // 
             this.ubtn_alipay.BtnContent = resources.GetString("ubtn_alipay.BtnContent");
-            this.ubtn_alipay.BtnIndex = Tiger.MiddleWare.Models.OpenToolInfo.OpenToolType.Alipay;
+            this.ubtn_alipay.BtnIndex = Tiger.MiddleWare.Models.OpenToolInfo.OpenToolType.支付宝支付;
             this.ubtn_alipay.Location = new System.Drawing.Point(48, 20);
             this.ubtn_alipay.Name = "ubtn_alipay";
             this.ubtn_alipay.Padding = new System.Windows.Forms.Padding(1);
@@ -620,7 +620,7 @@ namespace Tiger.MiddleWare.UI
             // ubtn_bestpay
             // 
             this.ubtn_bestpay.BtnContent = "";
-            this.ubtn_bestpay.BtnIndex = Tiger.MiddleWare.Models.OpenToolInfo.OpenToolType.BestPayScanBuy;
+            this.ubtn_bestpay.BtnIndex = Tiger.MiddleWare.Models.OpenToolInfo.OpenToolType.翼支付;
             this.ubtn_bestpay.Location = new System.Drawing.Point(346, 20);
             this.ubtn_bestpay.Name = "ubtn_bestpay";
             this.ubtn_bestpay.Padding = new System.Windows.Forms.Padding(1);
@@ -631,7 +631,7 @@ namespace Tiger.MiddleWare.UI
             // ubtn_yunpay
             // 
             this.ubtn_yunpay.BtnContent = "";
-            this.ubtn_yunpay.BtnIndex = Tiger.MiddleWare.Models.OpenToolInfo.OpenToolType.YunPayScanBuy;
+            this.ubtn_yunpay.BtnIndex = Tiger.MiddleWare.Models.OpenToolInfo.OpenToolType.云闪付;
             this.ubtn_yunpay.Location = new System.Drawing.Point(48, 169);
             this.ubtn_yunpay.Name = "ubtn_yunpay";
             this.ubtn_yunpay.Padding = new System.Windows.Forms.Padding(1);
@@ -642,7 +642,7 @@ namespace Tiger.MiddleWare.UI
             // ubtn_umpay
             // 
             this.ubtn_umpay.BtnContent = "";
-            this.ubtn_umpay.BtnIndex = Tiger.MiddleWare.Models.OpenToolInfo.OpenToolType.Umpay;
+            this.ubtn_umpay.BtnIndex = Tiger.MiddleWare.Models.OpenToolInfo.OpenToolType.移动和包支付;
             this.ubtn_umpay.Location = new System.Drawing.Point(495, 20);
             this.ubtn_umpay.Name = "ubtn_umpay";
             this.ubtn_umpay.Padding = new System.Windows.Forms.Padding(1);
@@ -653,7 +653,7 @@ namespace Tiger.MiddleWare.UI
             // ubtn_wechat
             // 
             this.ubtn_wechat.BtnContent = resources.GetString("ubtn_wechat.BtnContent");
-            this.ubtn_wechat.BtnIndex = Tiger.MiddleWare.Models.OpenToolInfo.OpenToolType.WeChat;
+            this.ubtn_wechat.BtnIndex = Tiger.MiddleWare.Models.OpenToolInfo.OpenToolType.微信支付;
             this.ubtn_wechat.Location = new System.Drawing.Point(197, 20);
             this.ubtn_wechat.Name = "ubtn_wechat";
             this.ubtn_wechat.Padding = new System.Windows.Forms.Padding(1);
@@ -664,7 +664,7 @@ namespace Tiger.MiddleWare.UI
             // ubtn_okpay
             // 
             this.ubtn_okpay.BtnContent = "";
-            this.ubtn_okpay.BtnIndex = Tiger.MiddleWare.Models.OpenToolInfo.OpenToolType.OkPay;
+            this.ubtn_okpay.BtnIndex = Tiger.MiddleWare.Models.OpenToolInfo.OpenToolType.华联OK支付;
             this.ubtn_okpay.Location = new System.Drawing.Point(644, 20);
             this.ubtn_okpay.Name = "ubtn_okpay";
             this.ubtn_okpay.Padding = new System.Windows.Forms.Padding(1);
@@ -694,7 +694,7 @@ namespace Tiger.MiddleWare.UI
             // ubtn_meituan
             // 
             this.ubtn_meituan.BtnContent = "";
-            this.ubtn_meituan.BtnIndex = Tiger.MiddleWare.Models.OpenToolInfo.OpenToolType.MeiTuanBuy;
+            this.ubtn_meituan.BtnIndex = Tiger.MiddleWare.Models.OpenToolInfo.OpenToolType.美团接口;
             this.ubtn_meituan.Location = new System.Drawing.Point(647, 171);
             this.ubtn_meituan.Name = "ubtn_meituan";
             this.ubtn_meituan.Padding = new System.Windows.Forms.Padding(1);
@@ -705,7 +705,7 @@ namespace Tiger.MiddleWare.UI
             // ubtn_invoice
             // 
             this.ubtn_invoice.BtnContent = "";
-            this.ubtn_invoice.BtnIndex = Tiger.MiddleWare.Models.OpenToolInfo.OpenToolType.Invoice;
+            this.ubtn_invoice.BtnIndex = Tiger.MiddleWare.Models.OpenToolInfo.OpenToolType.电子发票开票;
             this.ubtn_invoice.Location = new System.Drawing.Point(498, 171);
             this.ubtn_invoice.Name = "ubtn_invoice";
             this.ubtn_invoice.Padding = new System.Windows.Forms.Padding(1);
@@ -716,7 +716,7 @@ namespace Tiger.MiddleWare.UI
             // ubtn_omc
             // 
             this.ubtn_omc.BtnContent = "";
-            this.ubtn_omc.BtnIndex = Tiger.MiddleWare.Models.OpenToolInfo.OpenToolType.JDUnion;
+            this.ubtn_omc.BtnIndex = Tiger.MiddleWare.Models.OpenToolInfo.OpenToolType.运营监控中心;
             this.ubtn_omc.Location = new System.Drawing.Point(349, 171);
             this.ubtn_omc.Name = "ubtn_omc";
             this.ubtn_omc.Padding = new System.Windows.Forms.Padding(1);
@@ -727,7 +727,7 @@ namespace Tiger.MiddleWare.UI
             // ubtn_app
             // 
             this.ubtn_app.BtnContent = "";
-            this.ubtn_app.BtnIndex = Tiger.MiddleWare.Models.OpenToolInfo.OpenToolType.APP;
+            this.ubtn_app.BtnIndex = Tiger.MiddleWare.Models.OpenToolInfo.OpenToolType.移动商务APP;
             this.ubtn_app.Location = new System.Drawing.Point(349, 22);
             this.ubtn_app.Name = "ubtn_app";
             this.ubtn_app.Padding = new System.Windows.Forms.Padding(1);
@@ -738,7 +738,7 @@ namespace Tiger.MiddleWare.UI
             // ubtn_supplierquery
             // 
             this.ubtn_supplierquery.BtnContent = "";
-            this.ubtn_supplierquery.BtnIndex = Tiger.MiddleWare.Models.OpenToolInfo.OpenToolType.SupplierQuery;
+            this.ubtn_supplierquery.BtnIndex = Tiger.MiddleWare.Models.OpenToolInfo.OpenToolType.供应链管理系统;
             this.ubtn_supplierquery.Location = new System.Drawing.Point(200, 22);
             this.ubtn_supplierquery.Name = "ubtn_supplierquery";
             this.ubtn_supplierquery.Padding = new System.Windows.Forms.Padding(1);
@@ -749,7 +749,7 @@ namespace Tiger.MiddleWare.UI
             // ubtn_mobileautobuy
             // 
             this.ubtn_mobileautobuy.BtnContent = "";
-            this.ubtn_mobileautobuy.BtnIndex = Tiger.MiddleWare.Models.OpenToolInfo.OpenToolType.MobileAutoBuy;
+            this.ubtn_mobileautobuy.BtnIndex = Tiger.MiddleWare.Models.OpenToolInfo.OpenToolType.安卓掌上收银;
             this.ubtn_mobileautobuy.Location = new System.Drawing.Point(200, 171);
             this.ubtn_mobileautobuy.Name = "ubtn_mobileautobuy";
             this.ubtn_mobileautobuy.Padding = new System.Windows.Forms.Padding(1);
@@ -760,7 +760,7 @@ namespace Tiger.MiddleWare.UI
             // ubtn_autobuy
             // 
             this.ubtn_autobuy.BtnContent = "";
-            this.ubtn_autobuy.BtnIndex = Tiger.MiddleWare.Models.OpenToolInfo.OpenToolType.AutoBuy;
+            this.ubtn_autobuy.BtnIndex = Tiger.MiddleWare.Models.OpenToolInfo.OpenToolType.安卓自助收银;
             this.ubtn_autobuy.Location = new System.Drawing.Point(51, 171);
             this.ubtn_autobuy.Name = "ubtn_autobuy";
             this.ubtn_autobuy.Padding = new System.Windows.Forms.Padding(1);
@@ -771,7 +771,7 @@ namespace Tiger.MiddleWare.UI
             // ubtn_alipayscanbuy
             // 
             this.ubtn_alipayscanbuy.BtnContent = "";
-            this.ubtn_alipayscanbuy.BtnIndex = Tiger.MiddleWare.Models.OpenToolInfo.OpenToolType.AlipayScanBuy;
+            this.ubtn_alipayscanbuy.BtnIndex = Tiger.MiddleWare.Models.OpenToolInfo.OpenToolType.支付宝扫码购;
             this.ubtn_alipayscanbuy.Location = new System.Drawing.Point(647, 22);
             this.ubtn_alipayscanbuy.Name = "ubtn_alipayscanbuy";
             this.ubtn_alipayscanbuy.Padding = new System.Windows.Forms.Padding(1);
@@ -782,7 +782,7 @@ namespace Tiger.MiddleWare.UI
             // ubtn_wechatscanbuy
             // 
             this.ubtn_wechatscanbuy.BtnContent = "";
-            this.ubtn_wechatscanbuy.BtnIndex = Tiger.MiddleWare.Models.OpenToolInfo.OpenToolType.WXBuy;
+            this.ubtn_wechatscanbuy.BtnIndex = Tiger.MiddleWare.Models.OpenToolInfo.OpenToolType.微信扫码购;
             this.ubtn_wechatscanbuy.Location = new System.Drawing.Point(498, 22);
             this.ubtn_wechatscanbuy.Name = "ubtn_wechatscanbuy";
             this.ubtn_wechatscanbuy.Padding = new System.Windows.Forms.Padding(1);
@@ -793,7 +793,7 @@ namespace Tiger.MiddleWare.UI
             // ubtn_mobile
             // 
             this.ubtn_mobile.BtnContent = "";
-            this.ubtn_mobile.BtnIndex = Tiger.MiddleWare.Models.OpenToolInfo.OpenToolType.Mobile;
+            this.ubtn_mobile.BtnIndex = Tiger.MiddleWare.Models.OpenToolInfo.OpenToolType.微手机助手;
             this.ubtn_mobile.Location = new System.Drawing.Point(51, 22);
             this.ubtn_mobile.Name = "ubtn_mobile";
             this.ubtn_mobile.Padding = new System.Windows.Forms.Padding(1);

@@ -67,75 +67,75 @@ namespace Tiger.MiddleWare.UI.Action
                 // The title comes from the enum name, and each handler is built from this same
                 // text. Setting the title before the switch is required.
                 lb_title.Text = value.ToString();
-                // Handler classes do not always follow the enum names: CCbService uses
-                // DaysumBakFunction, DaySum uses NHSFunction and WechatScancodeBank uses
+                // Handler classes do not always follow the enum names: 日结备份 uses
+                // DaysumBakFunction, 哪划算 uses NHSFunction and 美团接口 uses
                 // MeiTuanFunction. The mapping is by position here, not by name.
                 switch (functionType)
                 {
-                    case OpenToolType.Alipay:
+                    case OpenToolType.支付宝支付:
                         FuncationHandler = new UI.Action.Alipay.AlipayFunction(lb_title.Text);
                         break;
-                    case OpenToolType.BestPay:
+                    case OpenToolType.翼支付:
                         FuncationHandler = new UI.Action.BestPay.BestFunction(lb_title.Text);
                         break;
-                    case OpenToolType.CCbService:
+                    case OpenToolType.日结备份:
                         FuncationHandler = new UI.Action.DaysumBak.DaysumBakFunction(lb_title.Text);
                         break;
-                    case OpenToolType.DaySum:
+                    case OpenToolType.哪划算:
                         FuncationHandler = new UI.Action.NHS.NHSFunction(lb_title.Text);
                         break;
-                    case OpenToolType.LQB:
+                    case OpenToolType.零钱包:
                         FuncationHandler = new UI.Action.LQB.LQBFunction(lb_title.Text);
                         break;
-                    case OpenToolType.MobileApp:
+                    case OpenToolType.移动商务APP:
                         FuncationHandler = new UI.Action.MoblieApp.MoblieAppFunction(lb_title.Text);
                         break;
-                    case OpenToolType.MobileAssistant:
+                    case OpenToolType.微手机助手:
                         FuncationHandler = new UI.Action.MobileAssistant.MobileAssistantFunction(lb_title.Text);
                         break;
-                    case OpenToolType.MobilePayScanCodeBuy:
+                    case OpenToolType.微信扫码购:
                         FuncationHandler = new UI.Action.WechatScanCodeBuy.ScanCodeBuyFunction(lb_title.Text);
                         break;
-                    case OpenToolType.OkPay:
+                    case OpenToolType.华联OK支付:
                         FuncationHandler = new UI.Action.OkPay.OkPayFunction(lb_title.Text);
                         break;
-                    case OpenToolType.OMC:
+                    case OpenToolType.运营监控中心:
                         FuncationHandler = new UI.Action.OMC.OMCFunction(lb_title.Text);
                         break;
-                    case OpenToolType.Prize:
+                    case OpenToolType.前台随机中奖:
                         FuncationHandler = new UI.Action.Prize.PrizeFunction(lb_title.Text);
                         break;
-                    case OpenToolType.QueryMobile:
+                    case OpenToolType.供应链管理系统:
                         FuncationHandler = new UI.Action.SupplierQuery.SupplierQueryFunction(lb_title.Text);
                         break;
-                    case OpenToolType.Tiger:
+                    case OpenToolType.泰格PAY:
                         FuncationHandler = new UI.Action.TigerPay.TigerPayFunction(lb_title.Text);
                         break;
-                    case OpenToolType.TigerSelf:
+                    case OpenToolType.安卓自助收银:
                         FuncationHandler = new UI.Action.TigerSelfPay.TigerSelfPayFunction(lb_title.Text);
                         break;
-                    case OpenToolType.TigerMobile:
+                    case OpenToolType.安卓掌上收银:
                         FuncationHandler = new UI.Action.TigerSelfPay.TigerMobilePayFunction(lb_title.Text);
                         break;
-                    case OpenToolType.UMpay:
+                    case OpenToolType.移动和包支付:
                         FuncationHandler = new UI.Action.UMpay.UMpayFunction(lb_title.Text);
                         break;
-                    case OpenToolType.Wechat:
+                    case OpenToolType.微信支付:
                         FuncationHandler = new UI.Action.Wechat.WechatFunction(lb_title.Text);
                         break;
-                    case OpenToolType.WechatTest:
+                    case OpenToolType.支付宝扫码购:
                         FuncationHandler = new UI.Action.AlipayScanCodeBuy.ScanCodeBuyFunction(lb_title.Text);
                         break;
-                    case OpenToolType.WechatScancodeBank:
+                    case OpenToolType.美团接口:
                         FuncationHandler = new UI.Action.MeiTuan.MeiTuanFunction(lb_title.Text);
                         break;
-                    case OpenToolType.Invoice:
+                    case OpenToolType.电子发票开票:
                         FuncationHandler = new UI.Action.Invoice.BaseFunction(lb_title.Text);
                         break;
-                    case OpenToolType.IntegralPay:
+                    case OpenToolType.积分付款:
                         FuncationHandler = new UI.Action.IntegralPay.IntegralPayFunction(lb_title.Text);
                         break;
-                    case OpenToolType.YunPay:
+                    case OpenToolType.云闪付:
                         FuncationHandler = new UI.Action.YunPay.YunPayFunction(lb_title.Text);
                         break;
                     // A type not listed leaves any earlier handler in place. For a new tile that

@@ -17,7 +17,7 @@ namespace Tiger.MiddleWare.UI.OpenedFunctionCheck
         /// </summary>
         public FrmFunctionTest(OpenToolType functionType, string title) : this(functionType.ToString(), title)
         {
-            if (functionType == OpenToolType.UMpay)
+            if (functionType == OpenToolType.移动和包支付)
             {
                 this.panel_test.Controls.Add(new UUMPay() { Dock = DockStyle.Fill });
             }

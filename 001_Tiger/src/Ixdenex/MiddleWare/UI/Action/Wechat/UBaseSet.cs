@@ -187,7 +187,7 @@ namespace Tiger.MiddleWare.UI.Action.Wechat
             // state.
             if (this.cb_OpenBranch.Checked)
             {
-                FrmBranchDownData frm = new FrmBranchDownData(OpenToolType.HospitalOpen);
+                FrmBranchDownData frm = new FrmBranchDownData(OpenToolType.微信支付);
                 frm.StartPosition = FormStartPosition.CenterScreen;
                 frm.ShowDialog();
             }

@@ -656,7 +656,7 @@ namespace Tiger.MiddleWare.UI.Action.YunPay
             // dialog on top of that.
             if (this.cb_OpenBranch.Checked)
             {
-                using (FrmBranchDownData frmSetBranch = new FrmBranchDownData(Tiger.MiddleWare.Models.OpenToolInfo.OpenToolType.WxPay))
+                using (FrmBranchDownData frmSetBranch = new FrmBranchDownData(Tiger.MiddleWare.Models.OpenToolInfo.OpenToolType.云闪付))
                 {
                     frmSetBranch.StartPosition = FormStartPosition.CenterScreen;
                     frmSetBranch.ShowDialog();

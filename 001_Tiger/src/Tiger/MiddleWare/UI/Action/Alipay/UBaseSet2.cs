@@ -129,7 +129,7 @@ namespace Tiger.MiddleWare.UI.Action.Alipay
             // This guards against the handler running while branch mode is unchecked, even if the
             // button is enabled.
             if (!cb_OpenBranch.Checked) return;
-            FrmBranchDownData f = new FrmBranchDownData(OpenToolType.Alipay);
+            FrmBranchDownData f = new FrmBranchDownData(OpenToolType.支付宝支付);
             f.StartPosition = FormStartPosition.CenterScreen;
             f.ShowDialog();
         }

@@ -167,7 +167,7 @@ namespace Tiger.MiddleWare.UI.Action.LQB
 			// click that arrives anyway.
 			if (cb_OpenBranch.Checked)
 			{
-				FrmBranchDownData frmBranchDownData = new FrmBranchDownData(OpenToolType.LQB);
+				FrmBranchDownData frmBranchDownData = new FrmBranchDownData(OpenToolType.零钱包);
 				frmBranchDownData.StartPosition = FormStartPosition.CenterScreen;
 				frmBranchDownData.ShowDialog();
 			}

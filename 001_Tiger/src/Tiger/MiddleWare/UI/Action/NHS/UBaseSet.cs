@@ -156,7 +156,7 @@ namespace Tiger.MiddleWare.UI.Action.NHS
             // click if that state gets out of step.
             if (this.cb_OpenBranch.Checked)
             {
-                FrmBranchDownData frmBranchDownData = new FrmBranchDownData(OpenToolType.NHS);
+                FrmBranchDownData frmBranchDownData = new FrmBranchDownData(OpenToolType.哪划算);
                 frmBranchDownData.StartPosition = FormStartPosition.CenterScreen;
                 frmBranchDownData.ShowDialog();
             }

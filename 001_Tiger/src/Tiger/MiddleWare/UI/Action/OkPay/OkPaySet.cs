@@ -174,7 +174,7 @@ namespace Tiger.MiddleWare.UI.Action.OkPay
             // Repeats the enabled check, so the picker opens only in branch mode.
             if (cb_OpenBranch.Checked)
             {
-                FrmBranchDownData frm = new FrmBranchDownData(OpenToolType.OkPay);
+                FrmBranchDownData frm = new FrmBranchDownData(OpenToolType.华联OK支付);
 
                 frm.StartPosition = FormStartPosition.CenterScreen;
 

@@ -331,9 +331,9 @@ namespace Tiger.MiddleWare.UI.Action.TigerPay
         {
             if (cb_OpenBranch.Checked)
             {
-                // The download dialog always opens for the ccb tool type, whichever tab is
+                // The download dialog always opens for the 泰格PAY tool type, whichever tab is
                 // selected. Its result is not used.
-                FrmBranchDownData frm = new FrmBranchDownData(OpenToolType.ccb);
+                FrmBranchDownData frm = new FrmBranchDownData(OpenToolType.泰格PAY);
                 frm.StartPosition = FormStartPosition.CenterScreen;
                 var dr = frm.ShowDialog();
             }

@@ -1,11 +1,13 @@
 using System;
 using System.Collections.Generic;
+using System.Data;
 using System.Data.Common;
 using System.Data.SQLite;
 using System.IO;
 using System.Linq;
 using System.Net;
 using System.Net.Sockets;
+using System.Reflection;
 using System.Runtime.Serialization.Formatters.Binary;
 using System.Text;
 using System.Threading.Tasks;
@@ -13,13 +15,19 @@ using System.Web.Script.Serialization;
 using Globals;
 using Globals.Attributes;
 using Globals.Result;
+using Microsoft.Win32;
 using Newtonsoft.Json;
 using Tiger.DataAccessEx;
 using Tiger.DataAccessEx.Build;
 using Tiger.DataAccessEx.Common;
+using Tiger.MiddleWare.Business.DBAccessHelper;
+using Tiger.MiddleWare.Service.BLL.Communication;
+using Tiger.Utility.DbAccess;
 using ActionBase = Tiger.MobileReport.ClientModels.ActionBase;
+using ActionRequestBase = Tiger.MobileReport.ClientModels.ActionRequestBase;
 using ActionResultBase = Tiger.MobileReport.ClientModels.ActionResultBase;
 using ExecutionType = Tiger.MobileReport.ClientModels.ExecutionType;
+using ServiceGlobal = Tiger.MiddleWare.Service.GlobalHelper;
 using Xunit;
 
 namespace Tiger.Tests
@@ -238,6 +246,74 @@ namespace Tiger.Tests
         public void PagingOnSqlServerNeedsUniqueKey()
         {
             Assert.Throws<NullReferenceException>(() => new SqlTextSelect(DatabaseType.MsSqlServer, "Items", null, null, 10, 2, null, null));
+        }
+
+        /// <summary>
+        /// The service's shared executor on a SQLite file: its connections come from the facade, not SqlClient.
+        /// </summary>
+        private class SQLiteExecutor : MSSqlDbExecutor
+        {
+            public SQLiteExecutor(string path) : base("Data Source=" + path)
+            {
+            }
+
+            public override IDbConnection GetConnection()
+            {
+                return new SQLiteConnection(ConnectionString);
+            }
+        }
+
+        [Fact]
+        public void AgentServerRunsRequestWithoutTransactionOnSharedExecutor() => OnOwnThread(AgentServerRunsRequestWithoutTransactionOnSharedExecutorBody);
+
+        private static void AgentServerRunsRequestWithoutTransactionOnSharedExecutorBody()
+        {
+            string appName = "TigerTest003" + Guid.NewGuid().ToString("N");
+            bool state = true;
+            var msg = new Tiger.MiddleWare.Business.Message();
+            Tiger.MiddleWare.Business.GlobalHelper before = ServiceGlobal._Global;
+            ServiceGlobal._Global = new Tiger.MiddleWare.Business.GlobalHelper(appName, ref state, ref msg);
+            FieldInfo handler = typeof(MSSQLHandler).GetField("_SqlHandler", BindingFlags.NonPublic | BindingFlags.Static);
+            handler.SetValue(null, new SQLiteExecutor(NewDatabase()));
+            string prefix;
+            try
+            {
+                using (HttpListener listener = Listen(out prefix))
+                {
+                    // A caller that commits the transaction it began itself, as the Alipay settings do.
+                    MSSqlDbExecutor db = ServiceGlobal._Global._MiddleWareDb;
+                    IDbTransaction trans = db.BeginTransaction();
+                    db.ExecuteNonQuery(trans, "INSERT INTO Items (Name, Qty) VALUES ('apple', 5)", null);
+                    trans.Commit();
+
+                    // A request as the 003 client sends it outside a transaction, handed to the agent server.
+                    var action = new ActionBase { Guid = "g1", SerialNo = "SN-1", Request = new ActionRequestBase { Command = "UPDATE Items SET Qty = 7", ExecutionType = ExecutionType.OperationalNoQuery, DisableTransaction = true } };
+                    var task = new TaskTarget { Info = Convert.ToBase64String(Encoding.Default.GetBytes(new JavaScriptSerializer().Serialize(action))) };
+                    Task<byte[]> reply = Task.Run(() =>
+                    {
+                        HttpListenerContext ctx = listener.GetContext();
+                        var body = new MemoryStream();
+                        ctx.Request.InputStream.CopyTo(body);
+                        ctx.Response.Close();
+                        return body.ToArray();
+                    });
+                    var agent = new AgenHelper();
+                    typeof(AgenHelper).GetField("_reply_task_request_url", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(agent, prefix + "TigerQueueGate/PutTaskResult");
+                    typeof(AgenHelper).GetMethod("DoTaskHandle", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(agent, new object[] { task });
+
+                    Assert.True(reply.Wait(10000));
+                    ActionBase answered = (ActionBase)new BinaryFormatter().Deserialize(new MemoryStream(reply.Result));
+                    Assert.True(answered.Response.ResultState, answered.Response.Message);
+                    // A call without a transaction after the committed one runs on a connection of its own.
+                    Assert.Equal(7L, db.ExecuteScalar("SELECT Qty FROM Items"));
+                }
+            }
+            finally
+            {
+                handler.SetValue(null, null);
+                ServiceGlobal._Global = before;
+                Registry.CurrentUser.DeleteSubKeyTree(@"Software\" + appName, false);
+            }
         }
 
         private static byte[] Serialize(object o)

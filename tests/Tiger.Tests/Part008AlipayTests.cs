@@ -145,7 +145,7 @@ namespace Tiger.Tests
             Assert.Equal("287634438256643941", (string)biz["auth_code"]);
             Assert.Equal("12.5", (string)biz["total_amount"]);
             Assert.Equal("bar_code", (string)biz["scene"]);
-            Assert.Contains("0012345", (string)biz["out_trade_no"]);
+            Assert.Equal("0012345", (string)biz["out_trade_no"]);
 
             // The paid trade's fund bills are asked for next.
             NameValueCollection query = served.Result[1];

@@ -11,6 +11,7 @@ using System.Text;
 using System.Threading.Tasks;
 using System.Web;
 using System.Xml.Linq;
+using Newtonsoft.Json.Linq;
 using Tiger.Alipay.Trade;
 using Tiger.MiddleWare.Models;
 using Tiger.MiddleWare.Service.BLL;
@@ -19,6 +20,7 @@ using Tiger.MiddleWare.Service.BLL.lib;
 using Tiger.MiddleWare.Service.Sms.KLT;
 using Tiger.MiddleWare.Service.DBUpdate;
 using Tiger.MiddleWare.Service.OtherUtility;
+using Tiger.NewHandler.Handler;
 using Tiger.Utility.Product;
 using Xunit;
 
@@ -347,6 +349,19 @@ namespace Tiger.Tests
             W82RetMsg sent = SendSmsHelper.SendSms("01", "T1", "13800000000", "hello");
             Assert.False(sent.State);
             Assert.Equal("授权关闭,无法登陆!", sent.Msg);
+        }
+
+        [Fact]
+        public void TigerActionBindsHandlerParametersFromTheRequestDataAndGivesBackRefValues()
+        {
+            UseGlobalWithoutDatabase();
+            // DZQGetdzqCalc(branchNo, vipNo, itemStr, ref message, ref retValue): no voucher server
+            // is set, so it fails with a message and leaves retValue as the request data gave it.
+            JObject back = JObject.Parse(TigerActionHandler.TigerActionBackJson("T1", "", "", "DZQHandler", "DZQGetdzqCalc", "B1", "P1", "U1", Encoding.UTF8.GetBytes("{\"retValue\":\"R0\"}"), null));
+
+            Assert.False((bool)back["result"]);
+            Assert.Equal("未配置服务地址:dzq_url", (string)back["message"]);
+            Assert.Equal("R0", (string)back["retValue"]);
         }
     }
 

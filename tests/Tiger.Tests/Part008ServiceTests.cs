@@ -5,6 +5,7 @@ using System.Net.Sockets;
 using System.Reflection;
 using System.ServiceModel;
 using System.ServiceModel.Description;
+using System.ServiceModel.Web;
 using System.Text;
 using Tiger.MiddleWare.Business.DBAccessHelper;
 using Tiger.MiddleWare.Models;
@@ -90,7 +91,7 @@ namespace Tiger.Tests
             ServiceHost soap = new ServiceHost(typeof(TigerWebService), new Uri(root));
             soap.AddServiceEndpoint(typeof(IMiddleWare), new BasicHttpBinding { MaxReceivedMessageSize = 2147483647, TransferMode = TransferMode.Streamed }, new Uri(root));
             ServiceHost rest = new ServiceHost(app, new Uri(root + "App/"));
-            rest.AddServiceEndpoint(typeof(IObmeNia), RestBinding(), new Uri(root + "App/")).Behaviors.Add(new WebHttpBehavior());
+            rest.AddServiceEndpoint(typeof(IObmeNia), RestBinding(), new Uri(root + "App/")).Behaviors.Add(new WebHttpBehavior { DefaultOutgoingResponseFormat = WebMessageFormat.Json });
             ServiceHost upgraded = new ServiceHost(new UpgradeService(), new Uri(root + "Upgraded/"));
             upgraded.AddServiceEndpoint(typeof(IUpgraded), RestBinding(), new Uri(root + "Upgraded/")).Behaviors.Add(new WebHttpBehavior());
             try
@@ -106,6 +107,9 @@ namespace Tiger.Tests
 
                 using (WebClient client = new WebClient { Encoding = Encoding.UTF8 })
                 {
+                    // REST answers JSON, as its operations declare.
+                    Assert.Equal("true", client.DownloadString(root + "App/OpenState"));
+
                     // REST: an option read reports the failed database read.
                     string option = client.DownloadString(root + "App/OMCGetOption?option_key=k");
                     Assert.Contains("获取参数失败", option);
@@ -120,6 +124,35 @@ namespace Tiger.Tests
                 rest.Abort();
                 upgraded.Abort();
                 Directory.Delete(dir, true);
+            }
+        }
+
+        [Fact]
+        public void SoapSendSmsTakesTheGatewayOfTheSettingsUpToItsLicenceCheck()
+        {
+            UseGlobalWithoutDatabase();
+            TcpListener gateway = new TcpListener(IPAddress.Loopback, 0);
+            gateway.Start();
+            SendSmsHelper.smsSender = new SmsSender { SmsTerrace = SmsTerrace.KLT, SenderAccount = "acct", SenderPassWord = "secret", ServiceUrl = "http://127.0.0.1:" + ((IPEndPoint)gateway.LocalEndpoint).Port };
+            string root = "http://127.0.0.1:" + FreePort() + "/";
+            ServiceHost soap = new ServiceHost(typeof(TigerWebService), new Uri(root));
+            soap.AddServiceEndpoint(typeof(IMiddleWare), new BasicHttpBinding(), new Uri(root));
+            try
+            {
+                soap.Open();
+                ChannelFactory<IMiddleWare> factory = new ChannelFactory<IMiddleWare>(new BasicHttpBinding(), root);
+                W82RetMsg sent = factory.CreateChannel().SendSms("01", "T1", "13800000000", "hello");
+                factory.Abort();
+                // The KLT route answers with its registration check: without a registration the
+                // gateway gets nothing.
+                Assert.False(sent.State);
+                Assert.Equal("授权关闭,无法登陆!", sent.Msg);
+                Assert.False(gateway.Pending());
+            }
+            finally
+            {
+                soap.Abort();
+                gateway.Stop();
             }
         }
 

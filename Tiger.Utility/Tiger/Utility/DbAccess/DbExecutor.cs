@@ -52,7 +52,7 @@ namespace Tiger.Utility.DbAccess
         /// <summary>
         /// 新建一个未打开的连接，由调用者释放
         /// </summary>
-        public IDbConnection GetConnection()
+        public virtual IDbConnection GetConnection()
         {
             return new SqlConnection(_connectionString);
         }
@@ -87,7 +87,7 @@ namespace Tiger.Utility.DbAccess
         }
 
         /// <summary>
-        /// 开始本对象的事务: until CommitTransaction or RollbackTransaction, the commands run
+        /// 开始本对象的事务: until it is committed or rolled back (here or by its holder), the commands run
         /// without a transaction argument run in it.
         /// </summary>
         public IDbTransaction BeginTransaction()
@@ -138,7 +138,7 @@ namespace Tiger.Utility.DbAccess
 
         public int ExecuteNonQuery(string commandText, params IDbDataParameter[] parameters)
         {
-            if (_transaction != null)
+            if (_transaction != null && _transaction.Connection != null)
             {
                 return ExecuteNonQuery(_transaction, commandText, parameters);
             }
@@ -151,6 +151,13 @@ namespace Tiger.Utility.DbAccess
 
         public int ExecuteNonQuery(IDbTransaction transaction, string commandText, params IDbDataParameter[] parameters)
         {
+            if (transaction == null)
+            {
+                using (IDbConnection conn = GetConnection())
+                {
+                    return ExecuteNonQuery(conn, commandText, parameters);
+                }
+            }
             return CreateCommand(transaction.Connection, transaction, commandText, parameters).ExecuteNonQuery();
         }
 
@@ -188,7 +195,7 @@ namespace Tiger.Utility.DbAccess
 
         public object ExecuteScalar(string commandText, params IDbDataParameter[] parameters)
         {
-            if (_transaction != null)
+            if (_transaction != null && _transaction.Connection != null)
             {
                 return ExecuteScalar(_transaction, commandText, parameters);
             }
@@ -201,12 +208,19 @@ namespace Tiger.Utility.DbAccess
 
         public object ExecuteScalar(IDbTransaction transaction, string commandText, params IDbDataParameter[] parameters)
         {
+            if (transaction == null)
+            {
+                using (IDbConnection conn = GetConnection())
+                {
+                    return ExecuteScalar(conn, commandText, parameters);
+                }
+            }
             return CreateCommand(transaction.Connection, transaction, commandText, parameters).ExecuteScalar();
         }
 
         public DataSet ExecuteDataSet(string commandText, params IDbDataParameter[] parameters)
         {
-            if (_transaction != null)
+            if (_transaction != null && _transaction.Connection != null)
             {
                 return ExecuteDataSet(_transaction, commandText, parameters);
             }
@@ -223,6 +237,13 @@ namespace Tiger.Utility.DbAccess
 
         public DataSet ExecuteDataSet(IDbTransaction transaction, string commandText, params IDbDataParameter[] parameters)
         {
+            if (transaction == null)
+            {
+                using (IDbConnection conn = GetConnection())
+                {
+                    return ExecuteDataSet(conn, commandText, parameters);
+                }
+            }
             return Fill(CreateCommand(transaction.Connection, transaction, commandText, parameters));
         }
 
@@ -246,7 +267,7 @@ namespace Tiger.Utility.DbAccess
         /// </summary>
         public IDataReader ExecuteReader(string commandText, params IDbDataParameter[] parameters)
         {
-            if (_transaction != null)
+            if (_transaction != null && _transaction.Connection != null)
             {
                 return ExecuteReader(_transaction, commandText, parameters);
             }
@@ -271,6 +292,12 @@ namespace Tiger.Utility.DbAccess
 
         public IDataReader ExecuteReader(IDbTransaction transaction, string commandText, params IDbDataParameter[] parameters)
         {
+            if (transaction == null)
+            {
+                IDbConnection conn = GetConnection();
+                conn.Open();
+                return CreateCommand(conn, null, commandText, parameters).ExecuteReader(CommandBehavior.CloseConnection);
+            }
             return CreateCommand(transaction.Connection, transaction, commandText, parameters).ExecuteReader();
         }
 

@@ -287,8 +287,8 @@ namespace Tiger.MiddleWare.Service
                 apphttpBind.TransferMode = System.ServiceModel.TransferMode.Streamed;
                 ServiceEndpoint wsAppPoint = AppsvrHost.AddServiceEndpoint(typeof(IObmeNia), apphttpBind, new Uri(string.Format("http://localhost:{0}/App/", GlobalHelper._Global._MiddleWareArgs.Port)));
                 // WebHttpBehavior makes this a REST-style endpoint under /App/ on the same port as
-                // the client endpoint.
-                wsAppPoint.Behaviors.Add(new WebHttpBehavior());
+                // the client endpoint; Mono takes the reply format from it, not from the operations.
+                wsAppPoint.Behaviors.Add(new WebHttpBehavior { DefaultOutgoingResponseFormat = System.ServiceModel.Web.WebMessageFormat.Json });
 
                 UpgradedHost = new ServiceHost(new UpgradeService(), new Uri(string.Format("http://localhost:{0}/Upgraded/", GlobalHelper._Global._MiddleWareArgs.Port)));
 

@@ -5,12 +5,14 @@ using System.Reflection;
 using System.Text;
 
 using Newtonsoft.Json;
+using Newtonsoft.Json.Linq;
 
 namespace Tiger.NewHandler.Handler
 {
     /// <summary>
     /// 极速收银云请求分发：按类名（tigerClass）找到处理类命名空间（Tiger.NewHandler.Handler）中的类，按方法名（tigerAction）
-    /// 调用其公共静态方法；方法参数按名称取自请求（tigerNo、paraNo、branchNo、posID、operUserID、byData、param），其余参数取默认值。
+    /// 调用其公共静态方法；方法参数按名称取自请求（tigerNo、paraNo、branchNo、posID、operUserID、byData、param）及请求数据
+    /// （byData、param 中JSON对象的属性），其余参数取默认值；方法有 ref/out 参数时，结果为 result 与各 ref/out 参数值组成的对象。
     /// </summary>
     public static class TigerActionHandler
     {
@@ -76,6 +78,13 @@ namespace Tiger.NewHandler.Handler
                 { "byData", byData },
                 { "param", param }
             };
+            foreach (string data in new[] { byData, param }.Where(d => d != null).Select(d => Encoding.UTF8.GetString(d).Trim()).Where(d => d.StartsWith("{")))
+            {
+                foreach (JProperty property in JObject.Parse(data).Properties())
+                {
+                    values[property.Name] = property.Value;
+                }
+            }
 
             Type type = typeof(TigerActionHandler).Assembly.GetTypes()
                 .FirstOrDefault(t => t.IsClass && t.Namespace == typeof(TigerActionHandler).Namespace && (t.FullName == tigerClass || t.Name == tigerClass));
@@ -86,10 +95,18 @@ namespace Tiger.NewHandler.Handler
                 throw new MissingMethodException(tigerClass, tigerAction);
             }
 
-            object[] args = method.GetParameters().Select(p => values.ContainsKey(p.Name) ? values[p.Name] : DefaultOf(p.ParameterType)).ToArray();
+            ParameterInfo[] parameters = method.GetParameters();
+            object[] args = parameters.Select(p => ValueOf(values, p)).ToArray();
             try
             {
-                return method.Invoke(null, args);
+                object result = method.Invoke(null, args);
+                if (!parameters.Any(p => p.ParameterType.IsByRef))
+                {
+                    return result;
+                }
+                Dictionary<string, object> back = parameters.Where(p => p.ParameterType.IsByRef).ToDictionary(p => p.Name, p => args[p.Position]);
+                back["result"] = result;
+                return back;
             }
             catch (TargetInvocationException ex)
             {
@@ -98,12 +115,17 @@ namespace Tiger.NewHandler.Handler
         }
 
         /// <summary>
-        /// 参数类型的默认值（ref/out 参数按其元素类型）
+        /// 参数的值：请求中同名的值（请求数据的JSON值转换为参数类型），没有时为参数类型的默认值（ref/out 参数按其元素类型）
         /// </summary>
-        private static object DefaultOf(Type type)
+        private static object ValueOf(Dictionary<string, object> values, ParameterInfo parameter)
         {
-            Type t = type.IsByRef ? type.GetElementType() : type;
-            return t.IsValueType ? Activator.CreateInstance(t) : null;
+            Type t = parameter.ParameterType.IsByRef ? parameter.ParameterType.GetElementType() : parameter.ParameterType;
+            object value;
+            if (!values.TryGetValue(parameter.Name, out value))
+            {
+                return t.IsValueType ? Activator.CreateInstance(t) : null;
+            }
+            return value is JToken ? ((JToken)value).ToObject(t) : value;
         }
     }
 }

@@ -9,7 +9,7 @@ namespace Tiger.MiddleWare.Service.SmsService
     /// Chooses a gateway from the configured SmsTerrace on every call, so a change to the setting
     /// takes effect on the next send.
     /// </summary>
-    class SmsSendService : MiddleWareBase
+    public class SmsSendService : MiddleWareBase
     {
         [MethodImpl(MethodImplOptions.NoInlining)]
         public override W82RetMsg SendSms(string branchNo, string terminalNo, string mobileNo, string sms)

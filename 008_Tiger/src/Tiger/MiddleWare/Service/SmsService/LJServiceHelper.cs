@@ -33,55 +33,55 @@ namespace Tiger.MiddleWare.Service.SmsService
         /// <summary>
         /// 顾客注册
         /// </summary>
-        public static W82RetMsg UserRegister(string checkID, string data)
+        public static W82RetMsg UserRegister(string token, string mobile)
         {
             LJRetMessage reply;
-            return Post(GetService().RegisterUrl, new Dictionary<string, string> { { "check_id", checkID }, { "data", data } }, out reply);
+            return Post(GetService().RegisterUrl, new Dictionary<string, string> { { "token", token }, { "mobile", mobile } }, out reply);
         }
 
         /// <summary>
         /// 获取商家信息
         /// </summary>
-        public static W82RetMsg GerUserInfo(string checkID, string action)
+        public static W82RetMsg GerUserInfo(string token, string mobile)
         {
             LJRetMessage reply;
-            return Post(GetService().GetUserUrl, new Dictionary<string, string> { { "check_id", checkID }, { "action", action } }, out reply);
+            return Post(GetService().GetUserUrl, new Dictionary<string, string> { { "token", token }, { "mobile", mobile } }, out reply);
         }
 
         /// <summary>
         /// 提前生成唯一标识
         /// </summary>
-        public static W82RetMsg GetCheckID(string machID, string chId)
+        public static W82RetMsg GetCheckID(string token, string mobile)
         {
             LJRetMessage reply;
-            return Post(GetService().GetCheckIDUrl, new Dictionary<string, string> { { "mach_id", machID }, { "ch_id", chId } }, out reply);
+            return Post(GetService().GetCheckIDUrl, new Dictionary<string, string> { { "token", token }, { "mobile", mobile } }, out reply);
         }
 
         /// <summary>
         /// 提交用户支付码(确认初始化)
         /// </summary>
-        public static W82RetMsg CheckID(string checkID, string code, string machID, string chId)
+        public static W82RetMsg CheckID(string token, string mobile, string checkID, string userWriteID)
         {
             LJRetMessage reply;
-            return Post(GetService().CheckIDUrl, new Dictionary<string, string> { { "check_id", checkID }, { "code", code }, { "mach_id", machID }, { "ch_id", chId } }, out reply);
+            return Post(GetService().CheckIDUrl, new Dictionary<string, string> { { "token", token }, { "mobile", mobile }, { "check_id", checkID }, { "user_write_id", userWriteID } }, out reply);
         }
 
         /// <summary>
         /// 查询DKEY是否可用
         /// </summary>
-        public static W82RetMsg CheckDKey(string checkID, string dKey, string machID)
+        public static W82RetMsg CheckDKey(string token, string userID, string userWriteID)
         {
             LJRetMessage reply;
-            return Post(GetService().CheckDKey, new Dictionary<string, string> { { "check_id", checkID }, { "d_key", dKey }, { "mach_id", machID } }, out reply);
+            return Post(GetService().CheckDKey, new Dictionary<string, string> { { "token", token }, { "user_id", userID }, { "user_write_id", userWriteID } }, out reply);
         }
 
         /// <summary>
         /// 下单
         /// </summary>
-        public static W82RetMsg SubmitOrder(string checkID, string orderTime, string orderNo, string order, string machID, string chID)
+        public static W82RetMsg SubmitOrder(string token, string mobile, string checkID, string key, string summery, string items)
         {
             LJRetMessage reply;
-            return Post(GetService().SubmitOrderUrl, new Dictionary<string, string> { { "check_id", checkID }, { "order_time", orderTime }, { "order_no", orderNo }, { "order", order }, { "mach_id", machID }, { "ch_id", chID } }, out reply);
+            return Post(GetService().SubmitOrderUrl, new Dictionary<string, string> { { "token", token }, { "mobile", mobile }, { "check_id", checkID }, { "key", key }, { "summery", summery }, { "items", items } }, out reply);
         }
 
         private static LJService GetService()

@@ -26,10 +26,7 @@ namespace Tiger.MiddleWare.Service.BLL.Alipay
                 }
                 StringBuilder sb = new StringBuilder();
                 sb.AppendFormat("订单:{0}, 条码:{1}", sheetNo, userBarcode);
-                // The first argument sent to TradePay is the log text built just above, holding
-                // the order number and the barcode. The provider reply is appended to it only
-                // after the call returns.
-                AlipayTradePayResponse res = (AlipayTradePayResponse)new AlipayTool().TradePay(sb.ToString(), subject, amount, userBarcode, cashierNo, branchNo, terminalID, app_auth_token, itemString);
+                AlipayTradePayResponse res = (AlipayTradePayResponse)new AlipayTool().TradePay(sheetNo, subject, amount, userBarcode, cashierNo, branchNo, terminalID, app_auth_token, itemString);
                 sb.AppendFormat(",返回:{0}", JsonConvert.SerializeObject(res));
 
 

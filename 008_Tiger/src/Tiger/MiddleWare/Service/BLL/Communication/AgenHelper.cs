@@ -163,9 +163,9 @@ namespace Tiger.MiddleWare.Service.BLL.Communication
                 LogUtility.WriteErrorLog("wpqbfWn5Qaiv");
                 HttpHelper.GetHttp(_agent_url, GlobalHelper._Global._MiddleWareArgs.HttpsTls);
                 IPAddress notice_address = Dns.GetHostEntry(new Uri(_notice_url).Host).AddressList[0];
-                _connection_request_url = Path.Combine(_agent_url, "/CommunicationGate/Connection");
-                _task_request_url = Path.Combine(_agent_url, "/TigerQueueGate/PutTask");
-                _reply_task_request_url = Path.Combine(_agent_url, "/TigerQueueGate/PutTaskResult");
+                _connection_request_url = LinkAddressHelper.CombineUrl(_agent_url, "/CommunicationGate/Connection");
+                _task_request_url = LinkAddressHelper.CombineUrl(_agent_url, "/TigerQueueGate/PutTask");
+                _reply_task_request_url = LinkAddressHelper.CombineUrl(_agent_url, "/TigerQueueGate/PutTaskResult");
 
                 _communication_client = new CommunicationClient(notice_address, _app_address_info.notice_port);
                 _communication_client.AutomaticReconnect = true;

@@ -9,6 +9,7 @@ using System.Text;
 using System.Threading;
 using System.Web.Script.Serialization;
 using System.Windows.Forms;
+using Microsoft.Win32;
 using Tiger.MiddleWare.UI;
 using Xunit;
 using static Tiger.Tests.UiTest;
@@ -20,12 +21,26 @@ namespace Tiger.Tests
     /// settings window's round trip, the registration window's refusal, the online window's list.
     /// Message boxes the handlers show are closed by a timer on the same thread.
     /// </summary>
-    public class Part001UiTests
+    public class Part001UiTests : IDisposable
     {
-        static Part001UiTests()
+        private readonly string appName = "TigerTest001" + Guid.NewGuid().ToString("N");
+
+        public Part001UiTests()
         {
-            // The UI's settings live in the registry under Program.AppName; the tests use their own.
-            Program.AppName = "Tiger.Tests.Part001";
+            // The UI's settings live in the registry under Program.AppName: each test gives the UI a
+            // business GlobalHelper of a name of its own, the same name in Program.AppName, so what it
+            // saves is what ReCreateGlobalHelper reads back, whichever class ran before. The shared
+            // message starts empty.
+            Program.AppName = appName;
+            bool state = true;
+            Tiger.MiddleWare.Business.Message msg = new Tiger.MiddleWare.Business.Message();
+            GlobalHelper._Global = new Tiger.MiddleWare.Business.GlobalHelper(appName, ref state, ref msg);
+            GlobalHelper._GlobalMsg = new Tiger.MiddleWare.Business.Message();
+        }
+
+        public void Dispose()
+        {
+            Registry.CurrentUser.DeleteSubKeyTree(@"Software\" + appName, false);
         }
 
         [Fact]

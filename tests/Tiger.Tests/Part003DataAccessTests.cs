@@ -36,8 +36,19 @@ namespace Tiger.Tests
     /// 003 Tiger.DataAccessEx: SQLite database and DataAccess (through the System.Data.SQLite facade on
     /// Mono.Data.Sqlite), the SQL built by the condition and ordering classes, and the agent helper.
     /// </summary>
-    public class Part003DataAccessTests
+    public class Part003DataAccessTests : IDisposable
     {
+        /// <summary>
+        /// The SQLite files a test made, removed when it ends.
+        /// </summary>
+        private static readonly List<string> databases = new List<string>();
+
+        public void Dispose()
+        {
+            databases.ForEach(File.Delete);
+            databases.Clear();
+        }
+
         [Table("Items", "Items")]
         public class Item
         {
@@ -88,6 +99,7 @@ namespace Tiger.Tests
                 schema.FieldInfos.Add(new UFieldInfo("Qty", "INTEGER", false, "0"));
                 build.CreateTable(schema);
             }
+            databases.Add(path);
             return path;
         }
 

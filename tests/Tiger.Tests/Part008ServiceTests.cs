@@ -7,6 +7,7 @@ using System.ServiceModel;
 using System.ServiceModel.Description;
 using System.ServiceModel.Web;
 using System.Text;
+using Microsoft.Win32;
 using Tiger.MiddleWare.Business.DBAccessHelper;
 using Tiger.MiddleWare.Models;
 using Tiger.MiddleWare.Service;
@@ -22,9 +23,14 @@ namespace Tiger.Tests
     /// count, and the TigerActionBack* dispatch. The service runs with a database that does
     /// not answer (no SQL Server here).
     /// </summary>
-    public class Part008ServiceTests
+    public class Part008ServiceTests : IDisposable
     {
-        private static readonly object globalLock = new object();
+        private readonly string appName = "TigerTest008" + Guid.NewGuid().ToString("N");
+
+        public void Dispose()
+        {
+            Registry.CurrentUser.DeleteSubKeyTree(@"Software\" + appName, false);
+        }
 
         private static int FreePort()
         {
@@ -36,26 +42,19 @@ namespace Tiger.Tests
         }
 
         /// <summary>
-        /// The service's business GlobalHelper, its database server a closed loopback port.
+        /// The service's business GlobalHelper, its database server a closed loopback port, saved
+        /// under the test's own name (another class may have left a global of its own).
         /// </summary>
-        private static void UseGlobalWithoutDatabase()
+        private void UseGlobalWithoutDatabase()
         {
-            lock (globalLock)
-            {
-                if (GlobalHelper._Global != null)
-                {
-                    return;
-                }
-                string appName = "TigerTest008" + Guid.NewGuid().ToString("N");
-                bool state = true;
-                Tiger.MiddleWare.Business.Message msg = new Tiger.MiddleWare.Business.Message();
-                Tiger.MiddleWare.Business.GlobalHelper global = new Tiger.MiddleWare.Business.GlobalHelper(appName, ref state, ref msg);
-                MiddleWareArgs args = new MiddleWareArgs { Port = FreePort(), DatabaseServer = "127.0.0.1," + FreePort(), DatabaseUID = "sa", DatabasePWD = "x", Product = global.SupportSystems[0] };
-                Assert.True(global.SaveServiceArgs(args, ref msg));
-                global = new Tiger.MiddleWare.Business.GlobalHelper(appName, ref state, ref msg);
-                Assert.False(state);
-                GlobalHelper._Global = global;
-            }
+            bool state = true;
+            Tiger.MiddleWare.Business.Message msg = new Tiger.MiddleWare.Business.Message();
+            Tiger.MiddleWare.Business.GlobalHelper global = new Tiger.MiddleWare.Business.GlobalHelper(appName, ref state, ref msg);
+            MiddleWareArgs args = new MiddleWareArgs { Port = FreePort(), DatabaseServer = "127.0.0.1," + FreePort(), DatabaseUID = "sa", DatabasePWD = "x", Product = global.SupportSystems[0] };
+            Assert.True(global.SaveServiceArgs(args, ref msg));
+            global = new Tiger.MiddleWare.Business.GlobalHelper(appName, ref state, ref msg);
+            Assert.False(state);
+            GlobalHelper._Global = global;
         }
 
         private static WebHttpBinding RestBinding()

@@ -270,6 +270,7 @@ namespace Tiger.MiddleWare.UI.Action.Alipay
                     alipayShopInfo.PayType = response.PayType;
                     alipayShopInfo.OpRole = response.OpRole;
                     alipayShopInfo.OtherAuthorization = response.OtherAuthorization;
+                    alipayShopInfo.NoSmoking = !string.IsNullOrEmpty(response.NoSmoking) && response.NoSmoking == "T";
                     alipayShopInfo.Box = !string.IsNullOrEmpty(response.Box) && response.Box == "T";
                     shop = alipayShopInfo;
                     flag = true;

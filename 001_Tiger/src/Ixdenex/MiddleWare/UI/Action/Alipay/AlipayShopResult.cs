@@ -91,11 +91,9 @@ namespace Tiger.MiddleWare.UI.Action.Alipay
                 #region 按支付宝唯一标示的门店ID进行查询
 
                 JObject jsonObj2 = new JObject();
-                // "offset" and "count" are not in handle, so the input rows never fill them; their
-                // values are whatever the loaded type holds. A type without these properties
-                // throws here.
-                jsonObj2.Add("offset", instances.GetType().GetProperty("offset").GetValue(instances, null));
-                jsonObj2.Add("count", instances.GetType().GetProperty("count").GetValue(instances, null));
+                // "offset" and "count" are taken from the first and second input rows, as documented.
+                jsonObj2.Add("offset", request_param_value[0][0]);
+                jsonObj2.Add("count", request_param_value[1][0]);
                 //分页参数
 
                 AOMABQReq.BizContent = jsonObj2.ToString();

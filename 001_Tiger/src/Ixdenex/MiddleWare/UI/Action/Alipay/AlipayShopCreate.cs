@@ -84,11 +84,10 @@ namespace Tiger.MiddleWare.UI.Action.Alipay
                  "isv_uid",
                  "Status"
                 };
-                string createrms = "";
+                string createrms = typeof(AlipayShopInfo).FullName;
 
-                // The type name is loaded, and the last column remapped, only when this comparison
-                // holds. Otherwise createrms stays an empty string when it reaches Type.GetType
-                // below.
+                // The last column is remapped only when this comparison holds; the type is the
+                // same in every build.
                 if (buildConfig == "Release")
                 {
                     //发布后引用生成Model命名空间

@@ -58,7 +58,7 @@ namespace Tiger.MiddleWare.UI.Action.Alipay
                  "isv_uid",
                  "Status"
                 };
-                string createrms = "";
+                string createrms = typeof(AlipayShopInfo).FullName;
 
                 if (buildConfig == "Release")
                 {

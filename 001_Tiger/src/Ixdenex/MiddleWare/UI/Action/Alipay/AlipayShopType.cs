@@ -43,7 +43,7 @@ namespace Tiger.MiddleWare.UI.Action.Alipay
                 string[] handle = {   
                  "filePath"
                 };
-                string createrms = "";
+                string createrms = typeof(AlipayShopInfo).FullName;
 
                 if (buildConfig == "Release")
                 {

@@ -30,13 +30,13 @@ namespace Tiger.MiddleWare.UI.Action.Alipay
 
         private void OnLoadData()
         {
-            // Nothing is sent when no path text is selected. "1", "2" and "3" each pick a request,
+            // Nothing is sent when the path text is empty. "1", "2" and "3" each pick a request,
             // and any other value does nothing.
-            if(this.cmdPath.SelectedText.ToString()==string.Empty)
+            if(this.cmdPath.Text.ToString()==string.Empty)
             {
                 return;
             }
-            switch (this.cmdPath.SelectedText.ToString())
+            switch (this.cmdPath.Text.ToString())
             {
                 case "1":
                     // This branch has no try block, so an exception from the service propagates

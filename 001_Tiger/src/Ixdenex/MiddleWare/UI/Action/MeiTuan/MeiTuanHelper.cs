@@ -65,8 +65,8 @@ namespace Tiger.MiddleWare.UI.Action.MeiTuan
                     strBuilder.AppendLine(")");
                     strBuilder.AppendLine("as");
                     strBuilder.AppendLine("-- 执行美团订单处理操作");
-                    strBuilder.AppendLine(" 1 						 constant 	    int:=1;  --小票号重排, 不考虑会员充值小票号");
-                    strBuilder.AppendLine(" 2 						 constant 	    int:=2;  --小票号重排, 考虑会员充值小票号");
+                    strBuilder.AppendLine(" C_ACT_1 						 constant 	    int:=1;  --小票号重排, 不考虑会员充值小票号");
+                    strBuilder.AppendLine(" C_ACT_2 						 constant 	    int:=2;  --小票号重排, 考虑会员充值小票号");
                     strBuilder.AppendLine(" Re_code number(1):=0;    --程序执行返回状态:0  正确   1 错误");
                     strBuilder.AppendLine("begin");
                     strBuilder.AppendLine("/*变更开关 0:关闭辅助维护 1:打开辅助维护*/");
@@ -156,11 +156,11 @@ namespace Tiger.MiddleWare.UI.Action.MeiTuan
                     strBuilder.AppendLine("			(select b.saleno,b.tran_num,b.tran_batchno,SaleTable.TranFlag,SaleTable.Coflag,b.operationype");
                     strBuilder.AppendLine("				 from mew_trans_h b");
                     strBuilder.AppendLine("				where b.branchno = SaleTable.Branchno");
-                    strBuilder.AppendLine("				  and b.forward_saleno = SaleTable.SaleNo)");
+                    strBuilder.AppendLine("				  and b.forward_saleno = SaleTable.Forward_Saleno)");
                     strBuilder.AppendLine(" where a.branchno = SaleTable.Branchno");
                     // Rows are matched on the old number (Forward_Saleno) and rewritten to the
                     // values from the mew_trans_h row whose forward_saleno equals the current
-                    // Saleno. Each later update in the loop repeats this pattern, so the source
+                    // Forward_Saleno. Each later update in the loop repeats this pattern, so the source
                     // row must stay unique per branch and forward_saleno, or the scalar subquery
                     // fails.
                     strBuilder.AppendLine(" and a.saleno = SaleTable.Forward_Saleno;");
@@ -171,7 +171,7 @@ namespace Tiger.MiddleWare.UI.Action.MeiTuan
                     strBuilder.AppendLine("			(select b.saleno,b.tran_batchno,b.tran_num");
                     strBuilder.AppendLine("				 from mew_trans_h b");
                     strBuilder.AppendLine("				where b.branchno = SaleTable.Branchno");
-                    strBuilder.AppendLine("				  and b.forward_saleno = SaleTable.SaleNo)");
+                    strBuilder.AppendLine("				  and b.forward_saleno = SaleTable.Forward_Saleno)");
                     strBuilder.AppendLine(" where a.branchno = SaleTable.Branchno");
                     strBuilder.AppendLine(" and a.saleno = SaleTable.Forward_Saleno;");
                     strBuilder.AppendLine("");
@@ -188,7 +188,7 @@ namespace Tiger.MiddleWare.UI.Action.MeiTuan
                     strBuilder.AppendLine("			(select b.saleno,b.tran_num,b.tran_batchno,SaleTable.TranFlag,SaleTable.Coflag,b.operationype");
                     strBuilder.AppendLine("				 from mew_trans_h b");
                     strBuilder.AppendLine("				where b.branchno = SaleTable.Branchno");
-                    strBuilder.AppendLine("				  and b.forward_saleno = SaleTable.SaleNo)");
+                    strBuilder.AppendLine("				  and b.forward_saleno = SaleTable.Forward_Saleno)");
                     strBuilder.AppendLine(" where a.branchno = SaleTable.Branchno");
                     strBuilder.AppendLine(" and a.saleno = SaleTable.Forward_Saleno;");
                     strBuilder.AppendLine("");
@@ -197,7 +197,7 @@ namespace Tiger.MiddleWare.UI.Action.MeiTuan
                     strBuilder.AppendLine("		set(a.saleno,a.tran_num) =");
                     strBuilder.AppendLine("			(select b.saleno,b.tran_num from mew_trans_h b");
                     strBuilder.AppendLine("				where b.branchno = SaleTable.Branchno");
-                    strBuilder.AppendLine("				  and b.forward_saleno = SaleTable.SaleNo)");
+                    strBuilder.AppendLine("				  and b.forward_saleno = SaleTable.Forward_Saleno)");
                     strBuilder.AppendLine(" where a.branchno = SaleTable.Branchno");
                     strBuilder.AppendLine(" and a.saleno = SaleTable.Forward_Saleno;");
                     strBuilder.AppendLine("");
@@ -207,7 +207,7 @@ namespace Tiger.MiddleWare.UI.Action.MeiTuan
                     strBuilder.AppendLine("			(select b.saleno,b.tran_num");
                     strBuilder.AppendLine("				 from mew_trans_h b");
                     strBuilder.AppendLine("				where b.branchno = SaleTable.Branchno");
-                    strBuilder.AppendLine("				  and b.forward_saleno = SaleTable.SaleNo)");
+                    strBuilder.AppendLine("				  and b.forward_saleno = SaleTable.Forward_Saleno)");
                     strBuilder.AppendLine(" where a.branchno = SaleTable.Branchno");
                     strBuilder.AppendLine(" and a.saleno = SaleTable.Forward_Saleno;");
                     // Each loop pass commits on its own, so a failure partway leaves earlier
@@ -265,8 +265,8 @@ namespace Tiger.MiddleWare.UI.Action.MeiTuan
                     strBuilder.AppendLine(")");
                     strBuilder.AppendLine("as");
                     strBuilder.AppendLine("-- 执行美团订单处理操作");
-                    strBuilder.AppendLine(" 1 						 constant 	    int:=1;  --小票号重排, 不考虑会员充值小票号");
-                    strBuilder.AppendLine(" 2 						 constant 	    int:=2;  --小票号重排, 考虑会员充值小票号");
+                    strBuilder.AppendLine(" C_ACT_1 						 constant 	    int:=1;  --小票号重排, 不考虑会员充值小票号");
+                    strBuilder.AppendLine(" C_ACT_2 						 constant 	    int:=2;  --小票号重排, 考虑会员充值小票号");
                     strBuilder.AppendLine(" Re_code number(1):=0;    --程序执行返回状态:0  正确   1 错误");
                     strBuilder.AppendLine("begin");
                     strBuilder.AppendLine("/*变更开关 0:关闭辅助维护 1:打开辅助维护*/");
@@ -338,7 +338,7 @@ namespace Tiger.MiddleWare.UI.Action.MeiTuan
                     strBuilder.AppendLine("			(select b.saleno,b.tran_num,b.tran_batchno,SaleTable.TranFlag,SaleTable.Coflag,b.operationype");
                     strBuilder.AppendLine("				 from mew_trans_h b");
                     strBuilder.AppendLine("				where b.branchno = SaleTable.Branchno");
-                    strBuilder.AppendLine("				  and b.forward_saleno = SaleTable.SaleNo)");
+                    strBuilder.AppendLine("				  and b.forward_saleno = SaleTable.Forward_Saleno)");
                     strBuilder.AppendLine(" where a.branchno = SaleTable.Branchno");
                     strBuilder.AppendLine(" and a.saleno = SaleTable.Forward_Saleno;");
                     strBuilder.AppendLine("");
@@ -348,7 +348,7 @@ namespace Tiger.MiddleWare.UI.Action.MeiTuan
                     strBuilder.AppendLine("			(select b.saleno,b.tran_batchno,b.tran_num");
                     strBuilder.AppendLine("				 from mew_trans_h b");
                     strBuilder.AppendLine("				where b.branchno = SaleTable.Branchno");
-                    strBuilder.AppendLine("				  and b.forward_saleno = SaleTable.SaleNo)");
+                    strBuilder.AppendLine("				  and b.forward_saleno = SaleTable.Forward_Saleno)");
                     strBuilder.AppendLine(" where a.branchno = SaleTable.Branchno");
                     strBuilder.AppendLine(" and a.saleno = SaleTable.Forward_Saleno;");
                     strBuilder.AppendLine("");
@@ -363,7 +363,7 @@ namespace Tiger.MiddleWare.UI.Action.MeiTuan
                     strBuilder.AppendLine("			(select b.saleno,b.tran_num,b.tran_batchno,SaleTable.TranFlag,SaleTable.Coflag,b.operationype");
                     strBuilder.AppendLine("				 from mew_trans_h b");
                     strBuilder.AppendLine("				where b.branchno = SaleTable.Branchno");
-                    strBuilder.AppendLine("				  and b.forward_saleno = SaleTable.SaleNo)");
+                    strBuilder.AppendLine("				  and b.forward_saleno = SaleTable.Forward_Saleno)");
                     strBuilder.AppendLine(" where a.branchno = SaleTable.Branchno");
                     strBuilder.AppendLine(" and a.saleno = SaleTable.Forward_Saleno;");
                     strBuilder.AppendLine("");
@@ -372,7 +372,7 @@ namespace Tiger.MiddleWare.UI.Action.MeiTuan
                     strBuilder.AppendLine("		set(a.saleno,a.tran_num) =");
                     strBuilder.AppendLine("			(select b.saleno,b.tran_num from mew_trans_h b");
                     strBuilder.AppendLine("				where b.branchno = SaleTable.Branchno");
-                    strBuilder.AppendLine("				  and b.forward_saleno = SaleTable.SaleNo)");
+                    strBuilder.AppendLine("				  and b.forward_saleno = SaleTable.Forward_Saleno)");
                     strBuilder.AppendLine(" where a.branchno = SaleTable.Branchno");
                     strBuilder.AppendLine(" and a.saleno = SaleTable.Forward_Saleno;");
                     strBuilder.AppendLine("");
@@ -382,7 +382,7 @@ namespace Tiger.MiddleWare.UI.Action.MeiTuan
                     strBuilder.AppendLine("			(select b.saleno,b.tran_num");
                     strBuilder.AppendLine("				 from mew_trans_h b");
                     strBuilder.AppendLine("				where b.branchno = SaleTable.Branchno");
-                    strBuilder.AppendLine("				  and b.forward_saleno = SaleTable.SaleNo)");
+                    strBuilder.AppendLine("				  and b.forward_saleno = SaleTable.Forward_Saleno)");
                     strBuilder.AppendLine(" where a.branchno = SaleTable.Branchno");
                     strBuilder.AppendLine(" and a.saleno = SaleTable.Forward_Saleno;");
                     strBuilder.AppendLine("Commit;");
@@ -504,8 +504,9 @@ namespace Tiger.MiddleWare.UI.Action.MeiTuan
                 {
                     // sync_time is concatenated as a number, so any int, including zero or a
                     // negative value, is stored without a range check.
-                    strBuilder.AppendLine("UPDATE SYS_SETTING SET PARAM_VALUE = " + (auto_sync ? "'1'" : "'0'") + " WHERE PARAM_NAME = '" + "MEITUAN_SWITCH" + "'");
-                    strBuilder.AppendLine("UPDATE SYS_SETTING SET PARAM_VALUE = " + sync_time + " WHERE PARAM_NAME = 'MEITUAN_TIMER'");
+                    strBuilder.AppendLine("begin");
+                    strBuilder.AppendLine("UPDATE SYS_SETTING SET PARAM_VALUE = " + (auto_sync ? "'1'" : "'0'") + " WHERE PARAM_NAME = '" + "MEITUAN_SWITCH" + "';");
+                    strBuilder.AppendLine("UPDATE SYS_SETTING SET PARAM_VALUE = " + sync_time + " WHERE PARAM_NAME = 'MEITUAN_TIMER';");
 
                     // The inserts run after the updates so that a missing row is created, and each
                     // is wrapped to swallow the error raised when the row already exists. When a
@@ -521,6 +522,7 @@ namespace Tiger.MiddleWare.UI.Action.MeiTuan
                     strBuilder.AppendLine("    exception when others then ");
                     strBuilder.AppendLine("        null;      ");
                     strBuilder.AppendLine("    end;  ");
+                    strBuilder.AppendLine("end;");
 
                     // All statements run inside one transaction, so the updates and inserts commit
                     // together.

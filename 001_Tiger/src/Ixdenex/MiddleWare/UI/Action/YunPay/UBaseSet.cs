@@ -51,7 +51,7 @@ namespace Tiger.MiddleWare.UI.Action.YunPay
 			try
 			{
                 // The special tab starts detached from the tab control. It is shown again only
-                // when a loaded setting has an AccessType other than "10001".
+                // when a loaded setting has a stored AccessType other than "10001".
                 tabControl1.Controls.Remove(tab_special);
                 Tiger.MiddleWare.Models.OpenToolInfo.YunPaySettingInfo tmp;
                 string errMsg = "";
@@ -77,15 +77,19 @@ namespace Tiger.MiddleWare.UI.Action.YunPay
                         {
                             tb_yunPayUrl.Text = tmp.YunPayUrl;
                         }
-                        // "10001" selects the normal tab; any other value, including null, selects
-                        // the special tab. Saving writes back "10001" or "1000" from the selected
-                        // tab.
+                        // "10001" selects the normal tab; any other stored value selects the
+                        // special tab, and with none stored it stays detached. Saving writes back
+                        // "10001" or "1000" from the selected tab.
                         if (tmp.AccessType == "10001")
                         {
                             tabControl1.SelectedTab = tab_normal;
                         }
                         else
                         {
+                            if (!string.IsNullOrEmpty(tmp.AccessType) && !tabControl1.Controls.Contains(tab_special))
+                            {
+                                tabControl1.Controls.Add(tab_special);
+                            }
                             tabControl1.SelectedTab = tab_special;
                         }
                         tb_MiddleWareUrl.Text = tmp.MiddleWareUrl;

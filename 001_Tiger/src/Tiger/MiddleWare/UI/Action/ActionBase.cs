@@ -39,9 +39,9 @@ namespace Tiger.MiddleWare.UI.Action
                 object obj1 = null;
                 if (productType == ProductType.SQLSERVER)
                 {
-                    // The SQL Server call passes an empty parameter array while the text names
-                    // @data.
-                    obj1 = GlobalHelper._Global.GetDBHelper().ExecuteScalar("SELECT dbo.[FUN_SC_GET_CODE](@data)", new IDbDataParameter[] { });
+                    // The SQL Server call passes the literal 126501, as the MySQL and Oracle
+                    // calls do.
+                    obj1 = GlobalHelper._Global.GetDBHelper().ExecuteScalar("SELECT dbo.[FUN_SC_GET_CODE](126501)", new IDbDataParameter[] { });
                    
                     // A leading semicolon keeps this batch separate from anything already in the
                     // builder.

@@ -55,7 +55,7 @@ namespace Tiger.MiddleWare.UI.Action.Alipay
             stringBuilder.AppendLine("    /* 创建数据库 */");
             // CREATE DATABASE cannot take its name from a variable, so the statement is built as
             // text. QUOTENAME brackets the name.
-            stringBuilder.AppendLine("    Set @Sql = N'CREATE DATABASE ' + QUOTENAME(@DatabaseName);");
+            stringBuilder.AppendLine("    Set @Sql = N'CREATE DATABASE ' + QUOTENAME(@DatabaseName) + N' ON (NAME = N''' + REPLACE(@DatabaseName, '''', '''''') + N''', FILENAME = N''' + REPLACE(@DataFilePath, '''', '''''') + N''') LOG ON (NAME = N''' + REPLACE(@DatabaseName, '''', '''''') + N'_log'', FILENAME = N''' + REPLACE(@LogFilePath, '''', '''''') + N''')';");
             stringBuilder.AppendLine("    EXEC(@Sql);");
             stringBuilder.AppendLine("");
             stringBuilder.AppendLine("    /* 修改数据库地址 重命名 */");
@@ -69,6 +69,8 @@ namespace Tiger.MiddleWare.UI.Action.Alipay
             stringBuilder.AppendLine("END");
             stringBuilder.AppendLine("Else");
             stringBuilder.AppendLine("BEGIN");
+            stringBuilder.AppendLine("    Set @DataFilePath = @DatabasePath + '/' + @DatabaseName + '.mdf';");
+            stringBuilder.AppendLine("    set @LogFilePath = @DatabasePath + '/' + @DatabaseName + '.ldf';");
             stringBuilder.AppendLine("    /* 创建打开 */");
             stringBuilder.AppendLine("    EXEC sys.sp_attach_db @dbname = @DatabaseName,");
             stringBuilder.AppendLine("                            @filename1 = @DataFilePath,");
@@ -141,8 +143,11 @@ End
             // RPC and RPC OUT are switched on for the linked server so that procedures can be
             // called through it.
             stringBuilder.AppendLine(@"/* 开启跨服务器查询权限 使用 R86 提供 会话 */
+IF EXISTS (select * from sys.servers where name ='VIALIPAY')
+BEGIN
 EXEC sp_serveroption @server='VIALIPAY' ,@optname='RPC OUT',@Optvalue='true';
 EXEC sp_serveroption @server='VIALIPAY' ,@optname='RPC',@Optvalue='true';
+END
                        
 /* 写入旧数据 */
 If Not Exists ( Select * From VAMIDDLEWARE.dbo.[AgentEBank] )
@@ -220,8 +225,10 @@ End");
         stringBuilder.AppendLine("                                 @useself='False',");
         stringBuilder.AppendLine(" @rmtuser=N'sa',");
         stringBuilder.AppendLine("                                 @rmtpassword = N'<sa-password>';");
+        stringBuilder.AppendLine("    EXEC sp_serveroption @server='VIALIPAY' ,@optname='RPC OUT',@Optvalue='true';");
+        stringBuilder.AppendLine("    EXEC sp_serveroption @server='VIALIPAY' ,@optname='RPC',@Optvalue='true';");
         stringBuilder.AppendLine("end");
-        stringBuilder.AppendLine("Go");
+        stringBuilder.AppendLine("");
 
 
         if (_AlipayInfo.ConfigType != ProductType.LPE)
@@ -266,6 +273,11 @@ End");
       {
         // The full exception text goes back to the caller, so the SQL Server error lines are kept.
         message = "更新失败:" + ex.ToString();
+        if (trans != null)
+        {
+          try { trans.Rollback(); } catch (Exception) { }
+          trans.Dispose();
+        }
         return false;
       }
     }

@@ -195,12 +195,12 @@ namespace Tiger.MiddleWare.UI.Action.Alipay
                             }
 
                             // Only branches whose progress status is exactly "success" get a
-                            // mapping row. A null or empty status stops the page the same way as
+                            // mapping row. A null or empty status skips the branch the same way as
                             // any other status.
                             if (string.IsNullOrEmpty(shop.ProgressStatus) || shop.ProgressStatus != "success")
                             {
                                 _Global.Log(LogFileType.fileOnly, LogInfoType.Error, "支付宝门店审核未通过--" + this._AlipayInfo.auth_app_id + "--" + no + "--");
-                                break;
+                                continue;
                             }
 
                             // A failed insert is logged and the loop continues with the next

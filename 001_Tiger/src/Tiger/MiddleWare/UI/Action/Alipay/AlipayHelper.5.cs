@@ -56,7 +56,7 @@ namespace Tiger.MiddleWare.UI.Action.Alipay
                             return false;
                         // This is the only path that writes shopID.
                         case "BIZ_CHECK_SUCC":
-                            shopID = bizOrderInfo.ShopId;
+                            shopID = bizOrderInfo.ShopId == null ? null : bizOrderInfo.ShopId.Trim();
                             message = "审核成功状态";
                             return true;
                         case "BIZ_CHECK_FAIL":

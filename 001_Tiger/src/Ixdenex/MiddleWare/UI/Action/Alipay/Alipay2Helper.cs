@@ -237,9 +237,14 @@ namespace Tiger.MiddleWare.UI.Action.Alipay
                 // The transaction is taken only after the whole batch is built, so an early return
                 // leaves nothing open.
                 transaction = GlobalHelper._Global.GetDBHelper().GetTransaction();
-                GlobalHelper._Global.GetDBHelper().ExecuteNonQuery(transaction, sb.ToString(), null);
+                // Leaving the block rolls back an uncommitted transaction and closes its connection.
+                using (IDbConnection conn = transaction.Connection)
+                using (transaction)
+                {
+                    GlobalHelper._Global.GetDBHelper().ExecuteNonQuery(transaction, sb.ToString(), null);
 
-                transaction.Commit();
+                    transaction.Commit();
+                }
                 return true;
             }
             catch (Exception ex)

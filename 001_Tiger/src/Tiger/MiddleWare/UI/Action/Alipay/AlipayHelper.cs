@@ -182,8 +182,25 @@ namespace Tiger.MiddleWare.UI.Action.Alipay
                 // leaves every setting unchanged; on failure the exception message is returned
                 // instead and the transaction is not committed.
                 IDbTransaction trans = GlobalHelper._Global.BeginTransaction();
-                GlobalHelper._Global.ExecuteNonQuery(trans, xInput.ToString(), parameters);
-                trans.Commit();
+                IDbConnection transConn = trans.Connection;
+                try
+                {
+                    GlobalHelper._Global.ExecuteNonQuery(trans, xInput.ToString(), parameters);
+                    trans.Commit();
+                }
+                catch
+                {
+                    trans.Rollback();
+                    throw;
+                }
+                finally
+                {
+                    trans.Dispose();
+                    if (transConn != null)
+                    {
+                        transConn.Close();
+                    }
+                }
                 return true;
             }
             catch (Exception ex)

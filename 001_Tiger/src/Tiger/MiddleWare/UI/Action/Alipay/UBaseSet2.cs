@@ -265,6 +265,12 @@ namespace Tiger.MiddleWare.UI.Action.Alipay
                 return;
             }
 
+            if (cmb_branch_type.SelectedValue == null)
+            {
+                MessageBox.Show("请先选择授权账户！");
+                return;
+            }
+
             //从服务端获取AccessToken
             string accesstoken =
                 GlobalHelper._Global.TigerDataHelper.GetAlipayAuth(tb_PID.Text.Trim(), Config.APPID,

@@ -45,14 +45,19 @@ namespace Tiger.MiddleWare.UI.Action.Alipay
                 // Provinces are fetched with parent code "0" as the top of the area tree.
                 // Level-one categories are fetched with an empty parent id.
                 AssignmentHelper.SetItemsValue(cmb_province_code, AlipayHelper.Instance.GetAreas("0"));
-                cmb_province_code.DisplayMember = "AreaName";
-                cmb_province_code.ValueMember = "AreaCode";
+                this.Invoke((MethodInvoker)delegate
+                {
+                    cmb_province_code.DisplayMember = "AreaName";
+                    cmb_province_code.ValueMember = "AreaCode";
+                });
                 AssignmentHelper.SetItemsValue(cmb_category1, AlipayHelper.Instance.GetKindByLevelAndParentId(1, ""));
 
                 #region 加载已输入数据
                 // Saved details are filled in only when the selected branch key is already in
                 // AlipayBranchs. If the branch list failed to load, SelectedValue is null, and the
                 // exception lands in the catch below.
+                this.Invoke((MethodInvoker)delegate
+                {
                 if (AlipayHelper.Instance.AlipayBranchs.ContainsKey(this.cmb_store_id.SelectedValue.ToString()))
                 {
                     //门店
@@ -183,6 +188,7 @@ namespace Tiger.MiddleWare.UI.Action.Alipay
                     AssignmentHelper.SetCheckBoxVal(cb_box,
                         AlipayHelper.Instance.AlipayBranchs[this.cmb_store_id.SelectedValue.ToString()].box);
                 }
+                });
                 #endregion
 
             }
@@ -291,7 +297,7 @@ namespace Tiger.MiddleWare.UI.Action.Alipay
                 {
                     return;
                 }
-                if (!string.IsNullOrEmpty(ShopID))
+                if (!string.IsNullOrEmpty(shop_id))
                 {
                     ShopID = shop_id;
                 }

@@ -119,9 +119,9 @@ namespace Tiger.MiddleWare.UI.Action.Alipay
                 return;
             }
 
-            // This checks the combo's text, but SelectedValue is what gets used below. Text typed
-            // without a matching selection passes this check.
-            if (cmb_store_id.Text.Trim() == "")
+            // This checks the combo's text and its SelectedValue, which is what gets used below. Text
+            // typed without a matching selection fails this check.
+            if (cmb_store_id.Text.Trim() == "" || cmb_store_id.SelectedValue == null)
             {
                 MessageBox.Show("外部门店ID（partner ID）不能为空。");
                 return;

@@ -190,10 +190,17 @@ namespace Tiger.MiddleWare.UI.Action.Alipay
                 W82NewRetMsg w82Info = null;
                 // The HttpsTls setting from the loaded config decides which overload of the shop
                 // query is called.
-                if (mwInfo.HttpsTls)
-                    w82Info = objOtherDataHelper.QueryAlipayShops(queryAlipayPID, true);
-                else
-                    w82Info = objOtherDataHelper.QueryAlipayShops(queryAlipayPID);
+                try
+                {
+                    if (mwInfo.HttpsTls)
+                        w82Info = objOtherDataHelper.QueryAlipayShops(queryAlipayPID, true);
+                    else
+                        w82Info = objOtherDataHelper.QueryAlipayShops(queryAlipayPID);
+                }
+                catch (Exception)
+                {
+                    w82Info = null;
+                }
                 if (w82Info == null)
                 {
                     MessageBox.Show("在接口主机上处理您的请求时，操作失败了。");
@@ -206,6 +213,7 @@ namespace Tiger.MiddleWare.UI.Action.Alipay
                 {
                     // 如果接口操作成功，则解析当前授权账户下所有门店信息
                     AlipayAllShops allShopInfo = JsonHelper.JsonToObject(w82Info.RetMessage, typeof(AlipayAllShops)) as AlipayAllShops;
+                    if (allShopInfo != null && allShopInfo.info != null)
                     foreach (AlipayShopInfo tmpInfo in allShopInfo.info)
                     {
                         this.Invoke(new MethodInvoker(() =>

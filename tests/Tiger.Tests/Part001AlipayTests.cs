@@ -115,5 +115,56 @@ namespace Tiger.Tests
             AsymmetricCipherKeyPair pair = generator.GenerateKeyPair();
             return Convert.ToBase64String(PrivateKeyInfoFactory.CreatePrivateKeyInfo(pair.Private).GetDerEncoded());
         }
+
+        [Fact]
+        public void ShopQueryPageListsTheShopsOfTheNextPage()
+        {
+            int port = FreePort();
+            HttpListener listener = new HttpListener();
+            listener.Prefixes.Add("http://127.0.0.1:" + port + "/");
+            listener.Start();
+            Thread server = new Thread(() =>
+            {
+                HttpListenerContext ctx = listener.GetContext();
+                byte[] reply = Encoding.UTF8.GetBytes("{\"alipay_offline_market_shop_batchquery_response\":{\"code\":\"10000\",\"msg\":\"Success\","
+                    + "\"current_page_no\":\"2\",\"total_page\":\"2\",\"shop_ids\":[\"2015S2\",\"2015S3\"]},\"sign\":\"x\"}");
+                ctx.Response.ContentType = "application/json;charset=utf-8";
+                ctx.Response.OutputStream.Write(reply, 0, reply.Length);
+                ctx.Response.Close();
+            });
+            server.Start();
+            try
+            {
+                OnUiThread(() =>
+                {
+                    object helper = Helper();
+                    helper.GetType().GetField("_AlipayInfo").SetValue(helper, null);
+                    UQueryShop page = Closing(() => new UQueryShop());
+                    System.Dynamic.ExpandoObject info = new System.Dynamic.ExpandoObject();
+                    ((IDictionary<string, object>)info)["app_auth_token"] = "token-1";
+                    helper.GetType().GetField("_AlipayInfo").SetValue(helper, info);
+                    helper.GetType().GetField("AlipayClient", BindingFlags.Instance | BindingFlags.NonPublic)
+                        .SetValue(helper, new DefaultAopClient("http://127.0.0.1:" + port + "/gateway.do", "app-1", NewPrivateKey(), "json", "1.0", "RSA2", null, "utf-8"));
+                    MaskedTextBox pageBox = Field<MaskedTextBox>(page, "tb_page");
+                    Label pageInfo = Field<Label>(page, "lb_pageinfo");
+
+                    // An empty page box sends nothing and throws nothing.
+                    pageBox.Text = "";
+                    Assert.Equal(0, Closing(() => Call(page, "btn_nextPage_Click")));
+
+                    pageBox.Text = "1";
+                    Assert.Equal(0, Closing(() => Call(page, "btn_nextPage_Click")));
+                    Assert.Equal(new[] { "2015S2", "2015S3" }, Field<ListView>(page, "listView1").Items.Cast<ListViewItem>().Select(i => i.Text));
+                    Assert.Equal(string.Format(pageInfo.Tag.ToString(), "2", "2"), pageInfo.Text);
+                });
+                Assert.True(server.Join(TimeSpan.FromSeconds(30)), "the gateway was not called");
+            }
+            finally
+            {
+                listener.Close();
+                object helper = Helper();
+                helper.GetType().GetField("_AlipayInfo").SetValue(helper, null);
+            }
+        }
     }
 }

@@ -154,9 +154,12 @@ namespace Tiger.MiddleWare.UI.Action.Alipay
 
         private void btn_onPage_Click(object sender, EventArgs e)
         {
-            // tb_page must hold an integer. Empty or non-numeric text makes Convert.ToInt32 throw,
-            // and this handler has no catch.
-            int start = Convert.ToInt32(this.tb_page.Text);
+            // tb_page must hold an integer. Empty or non-numeric text sends no request.
+            int start;
+            if (!int.TryParse(this.tb_page.Text, out start))
+            {
+                return;
+            }
             // Page 1 has no previous page, so no request is sent.
             if (start == 1)
             {
@@ -167,6 +170,7 @@ namespace Tiger.MiddleWare.UI.Action.Alipay
             // helper, not from start - 1.
             if (AlipayHelper.GetAlipayShopID((start - 1), ref Branchs, ref CurrentPage, ref SumPage, ref message))
             {
+                BindData();
                 // lb_pageinfo.Tag must be a format string taking {0} for the current page and {1}
                 // for the page count.
                 this.lb_pageinfo.Text = string.Format(lb_pageinfo.Tag.ToString(), CurrentPage, SumPage);
@@ -179,12 +183,17 @@ namespace Tiger.MiddleWare.UI.Action.Alipay
 
         private void btn_nextPage_Click(object sender, EventArgs e)
         {
-            int start = Convert.ToInt32(this.tb_page.Text);
+            int start;
+            if (!int.TryParse(this.tb_page.Text, out start))
+            {
+                return;
+            }
             string message = "";
             // No upper bound is checked here. Whether a page past SumPage is valid is left to
             // GetAlipayShopID.
             if (AlipayHelper.GetAlipayShopID((start + 1), ref Branchs, ref CurrentPage, ref SumPage, ref message))
             {
+                BindData();
                 this.lb_pageinfo.Text = string.Format(lb_pageinfo.Tag.ToString(), CurrentPage, SumPage);
             }
             else
@@ -195,10 +204,15 @@ namespace Tiger.MiddleWare.UI.Action.Alipay
 
         private void btn_jumpPage_Click(object sender, EventArgs e)
         {
-            int start = Convert.ToInt32(this.tb_page.Text);
+            int start;
+            if (!int.TryParse(this.tb_page.Text, out start))
+            {
+                return;
+            }
             string message = "";
             if (AlipayHelper.GetAlipayShopID(start, ref Branchs, ref CurrentPage, ref SumPage, ref message))
             {
+                BindData();
                 this.lb_pageinfo.Text = string.Format(lb_pageinfo.Tag.ToString(), CurrentPage, SumPage);
             }
             else

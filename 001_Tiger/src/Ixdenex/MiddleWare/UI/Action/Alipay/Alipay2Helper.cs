@@ -594,8 +594,13 @@ namespace Tiger.MiddleWare.UI.Action.Alipay
                     return false;
 
                 System.Data.IDbTransaction transaction = GlobalHelper._Global.GetDBHelper().GetTransaction();
-                GlobalHelper._Global.GetDBHelper().ExecuteNonQuery(transaction, sb.ToString(), null);
-                transaction.Commit();
+                // Leaving the block rolls back an uncommitted transaction and closes its connection.
+                using (IDbConnection conn = transaction.Connection)
+                using (transaction)
+                {
+                    GlobalHelper._Global.GetDBHelper().ExecuteNonQuery(transaction, sb.ToString(), null);
+                    transaction.Commit();
+                }
                 return true;
             }
             catch (Exception ex)

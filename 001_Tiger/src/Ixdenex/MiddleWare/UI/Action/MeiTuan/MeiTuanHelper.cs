@@ -486,8 +486,7 @@ namespace Tiger.MiddleWare.UI.Action.MeiTuan
         /// </summary>
         public bool SaveSetting(bool auto_sync, int sync_time, ref string message)
         {
-            // trans is declared outside the try, but the catch does not roll it back or dispose
-            // it.
+            // The using block below rolls back an uncommitted trans and closes its connection.
             IDbTransaction trans = null;
 
             try
@@ -528,11 +527,15 @@ namespace Tiger.MiddleWare.UI.Action.MeiTuan
                     // together.
                     trans = GlobalHelper._Global.GetDBHelper().GetTransaction();
 
-                    GlobalHelper._Global.GetDBHelper().ExecuteNonQuery(trans, strBuilder.ToString(), null);
-                    message = "参数保存成功!";
-                    // message is set before Commit. If Commit throws, the catch overwrites message
-                    // with the logged error and returns false.
-                    trans.Commit();
+                    using (IDbConnection conn = trans.Connection)
+                    using (trans)
+                    {
+                        GlobalHelper._Global.GetDBHelper().ExecuteNonQuery(trans, strBuilder.ToString(), null);
+                        message = "参数保存成功!";
+                        // message is set before Commit. If Commit throws, the catch overwrites message
+                        // with the logged error and returns false.
+                        trans.Commit();
+                    }
                 }
 
                 return true;

@@ -144,6 +144,7 @@ namespace Tiger.MiddleWare.UI.Action.AlipayScanCodeBuy
         /// <returns>表示操作是否成功的值</returns>
         public bool SaveScanCodeBuySetting(ScanCodeBuySettingInfo scb, ref string message)
         {
+            IDbTransaction trans = null;
             try
             {
                 //设置参数
@@ -182,7 +183,7 @@ namespace Tiger.MiddleWare.UI.Action.AlipayScanCodeBuy
                     sqlStr.AppendFormat("SELECT '{0}', '{1}', '{2}', GETDATE(), '{3}' ", EscapeSql(sbb.BranchNo), EscapeSql(sbb.PositionLon), EscapeSql(sbb.PositionLat), EscapeSql(sbb.ViewArea));
                 }
                 //开启事务
-                IDbTransaction trans = GlobalHelper._Global.GetDBHelper().GetTransaction();
+                trans = GlobalHelper._Global.GetDBHelper().GetTransaction();
                 //执行命令
                 GlobalHelper._Global.GetDBHelper().ExecuteNonQuery(trans, sqlStr.ToString(), null);
                 // The message is set before the commit, so if the commit throws, the catch
@@ -195,6 +196,11 @@ namespace Tiger.MiddleWare.UI.Action.AlipayScanCodeBuy
             }
             catch (Exception exc)
             {
+                if (trans != null)
+                {
+                    try { trans.Rollback(); } catch { }
+                    trans.Dispose();
+                }
                 message = GlobalHelper._Global.WriterErrorLogToDataBase("扫码购", "更新错误信息" + exc.ToString());
                 return false;
             }

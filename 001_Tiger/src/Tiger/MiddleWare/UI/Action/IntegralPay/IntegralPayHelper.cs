@@ -77,11 +77,10 @@ namespace Tiger.MiddleWare.UI.Action.IntegralPay
                 foreach (string sql in sqls)
                 {
                     // Each statement in sqls has every "t_sys_option" substring replaced with
-                    // "t_sys_option_branch" and is wrapped as "Insert into t_sys_option_pull (...)
-                    // <statement>". Any name containing that text, such as t_sys_option_change, is
+                    // "t_sys_option_branch" and is then run as it stands. Any name containing that text, such as t_sys_option_change, is
                     // renamed too. All of these run in one transaction that commits only after the
                     // loop finishes.
-                    GlobalHelper._Global.GetDBHelper().ExecuteNonQuery(t, string.Format(@" Insert into  t_sys_option_pull (OptionName, OptionValue, ModuleName, FromType)  {0} ", sql.Replace("t_sys_option", "t_sys_option_branch")), null);
+                    GlobalHelper._Global.GetDBHelper().ExecuteNonQuery(t, sql.Replace("t_sys_option", "t_sys_option_branch"), null);
                 }
                 t.Commit();
                 return true;
@@ -201,10 +200,9 @@ namespace Tiger.MiddleWare.UI.Action.IntegralPay
             {
                 List<string> sqls = new List<string>();
                 StringBuilder sb = new StringBuilder();
-                // The headquarters info is deleted before it is reinserted from t_sys_option, so
+                // The old IntegralPay options are deleted before they are inserted again, so
                 // only one copy remains.
-                sqls.Add(@" DELETE FROM t_sys_hqs_info ");
-                sqls.Add(@" INSERT INTO t_sys_hqs_info(HttpAddress, CanUserPoint, PointToPrice, OpenHQPointConsume, BranchNO, MemberKind, HQCode, HQName) SELECT HttpAddress, PointToMoney, PointToUsePrice, IsOpenPointConsume, BranchNO, MemberKind, HQCode, HQName From t_sys_option ");
+                sb.Append(@" DELETE FROM t_sys_option WHERE ModuleName = 'IntegralPay' AND FromType = 0; ");
                 // The decimal is formatted with the current culture, so a culture using a comma
                 // separator writes 1,5 rather than 1.5.
                 sqls.Add(string.Format(@" INSERT INTO t_sys_option(OptionName, OptionValue, ModuleName, FromType) Values('IntegralPayMinAmount','{0}','IntegralPay',0) ", IntegralPay.AllowUseMinAmount));
@@ -225,12 +223,14 @@ namespace Tiger.MiddleWare.UI.Action.IntegralPay
                 }
 
                 // Copies every FromType 0 IntegralPay option into the change table. The branch
-                // table is then filled from the change table with only the four listed options.
+                // table's old IntegralPay rows are then replaced from the change table with only
+                // the four listed options.
                 sb.Append(@" INSERT INTO t_sys_option_change(OptionName, OptionValue, ModuleName, FromType) ");
                 sb.Append(@" SELECT OptionName, OptionValue, ModuleName, FromType ");
                 sb.Append(@" FROM t_sys_option ");
                 sb.Append(@" WHERE ModuleName = 'IntegralPay' AND FromType = 0 ");
                 sb.Append(@"; ");
+                sb.Append(@" DELETE FROM t_sys_option_branch WHERE ModuleName = 'IntegralPay' AND FromType = 0; ");
                 sb.Append(@" INSERT INTO t_sys_option_branch(OptionName, OptionValue, ModuleName, FromType) ");
                 sb.Append(@" SELECT OptionName, OptionValue, ModuleName, FromType ");
                 sb.Append(@" FROM t_sys_option_change ");

@@ -96,7 +96,9 @@ namespace Tiger.MiddleWare.UI.Action.LQB
                         if (string.IsNullOrEmpty(directlogin))
                         {
                             MessageBox.Show("門店端详情页不允许打开");
-                            this.FindForm().Close();
+                            var form = this.FindForm();
+                            if (form != null) form.Close();
+                            return;
                         }
                     }
                 }
@@ -107,7 +109,8 @@ namespace Tiger.MiddleWare.UI.Action.LQB
             {
                 MessageBox.Show(ex.Message);
                 // Any failure while loading also closes the window.
-                this.FindForm().Close();
+                var owner = this.FindForm();
+                if (owner != null) owner.Close();
             }
         }
     }

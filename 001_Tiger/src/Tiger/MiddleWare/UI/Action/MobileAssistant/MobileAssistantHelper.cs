@@ -64,10 +64,10 @@ namespace Tiger.MiddleWare.UI.Action.MobileAssistant
                 var productType = GlobalHelper._Global._MiddleWareArgs.Product.ProductType;
                 switch (productType)
                 {
-                    // C8 has nothing removed here, yet it still reports success without setting
-                    // message.
+                    // C8 removes the same MobileAssistantInfo row its save path writes.
                     case ProductType.C8:
-                        return true;
+                        sb.Append(@"delete MobileAssistantInfo where Tittle='MobileAssistantUrl' ");
+                        break;
                     case ProductType.C9:
                         sb.Append(@"delete TigerOpenTools  where KeyId='TigerMobileAssistant' ");
                         break;
@@ -118,11 +118,13 @@ namespace Tiger.MiddleWare.UI.Action.MobileAssistant
                 // info object are returned with true.
                 foreach (DataRow dr in dataSet.Tables[0].Rows)
                 {
-                    string Tittle = dr["Tittle"].ToString().Trim();
+                    string Tittle = productType == ProductType.C9 ? "MobileAssistantUrl" : dr["Tittle"].ToString().Trim();
 
                     if (Tittle == "MobileAssistantUrl")
                     {
-                        string Value = dr["Value"].ToString().Trim();
+                        string Value = productType == ProductType.C9
+                            ? dr["Content"].ToString().Trim().Trim('{', '}')
+                            : dr["Value"].ToString().Trim();
                         string[] array = Value.Contains("^") ? Value.Split('^') : new string[] {Value};
                         supplier.MobileAssistantUrl = array[0];
                         supplier.webservice =

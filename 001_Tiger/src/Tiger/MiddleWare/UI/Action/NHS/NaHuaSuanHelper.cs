@@ -65,8 +65,18 @@ namespace Tiger.MiddleWare.UI.Action.NHS
             }
             catch (Exception ex)
             {
+                if (tran != null)
+                {
+                    IDbConnection conn = tran.Connection;
+                    try { tran.Rollback(); } catch { }
+                    if (conn != null) conn.Dispose();
+                }
                 message = GlobalHelper._Global.WriterErrorLogToDataBase("NaHuaSuanHelper", "BranchOpen.cannot open the branch!" + ex.ToString());
                 return false;
+            }
+            finally
+            {
+                if (tran != null) tran.Dispose();
             }
         }
 
@@ -74,12 +84,17 @@ namespace Tiger.MiddleWare.UI.Action.NHS
         public NaHuaSuanSettingInfo GetBestPayInfo()
         {
             string message;
-            // GetDatabaseSettingInfo assigns bestpay before its try block, so even when loading
-            // fails a partly filled object is cached and loading is not tried again.
+            // When loading fails the partly filled object is returned but not cached, so loading
+            // is tried again on the next call.
             if (bestpay == null)
             {
                 message = "";
-                GetDatabaseSettingInfo(out bestpay, ref message);
+                NaHuaSuanSettingInfo info;
+                if (!GetDatabaseSettingInfo(out info, ref message))
+                {
+                    return info;
+                }
+                bestpay = info;
             }
             return bestpay;
         }
@@ -302,8 +317,18 @@ namespace Tiger.MiddleWare.UI.Action.NHS
             }
             catch (Exception ex)
             {
+                if (tran != null)
+                {
+                    IDbConnection conn = tran.Connection;
+                    try { tran.Rollback(); } catch { }
+                    if (conn != null) conn.Dispose();
+                }
                 message = GlobalHelper._Global.WriterErrorLogToDataBase("NaHuaSuanHelper", "向数据库保存设置时发生错误" + ex.ToString());
                 return false;
+            }
+            finally
+            {
+                if (tran != null) tran.Dispose();
             }
             return true;
         }

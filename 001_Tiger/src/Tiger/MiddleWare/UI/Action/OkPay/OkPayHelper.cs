@@ -66,7 +66,7 @@ namespace Tiger.MiddleWare.UI.Action.OkPay
             {
                 StringBuilder SqlText = new StringBuilder();
                 SqlText.Append("select * into #TB_OKPAY from [CENTER_OKPAY_SETTING] where (1=0) ");
-                SqlText.Append(string.Format(" from [CENTER_OKPAY_SETTING] TA where TA.MERCHANT_ID = #TB_OKPAY.MERCHANT_ID and TA.CLIENT_NO=#TB_OKPAY.CLIENT_NO ;" + '\n' + "", new object[0]));
+                SqlText.Append(string.Format(" update #TB_OKPAY set MERCHANT_ID = TA.MERCHANT_ID from [CENTER_OKPAY_SETTING] TA where TA.MERCHANT_ID = #TB_OKPAY.MERCHANT_ID and TA.CLIENT_NO=#TB_OKPAY.CLIENT_NO ;" + '\n' + "", new object[0]));
                 SqlText.Append(" ");
                 SqlText.Append("  update BAK_BranchPath set BranchPath=@BranchPath" + '\n' + " ;");
                 IDbDataParameter[] parameters = new IDbDataParameter[] { CreateParameter("@BranchPath", url) };
@@ -170,12 +170,12 @@ namespace Tiger.MiddleWare.UI.Action.OkPay
             okay = new OkpaySettingInfo();
             try
             {
-                // System options provide the starting values. Rows in CENTER_OKPAY_SETTING with
-                // matching keys override them, and if the table is empty these defaults are what
+                // System options provide the starting values. Rows in center_options with
+                // matching keys override them, and if there are none these defaults are what
                 // is returned.
                 okay.MiddleWareUrl = (GlobalHelper._Global.GetSysOptionValue("CurrentRemoteAddress", ""));
                 okay.BranchMiddleWareUrl = ((GlobalHelper._Global.GetSysOptionValue("BranchMiddleWareUrl", "")).Replace(":1980", ""));
-                string strSQL = "Select* from [CENTER_OKPAY_SETTING] ";
+                string strSQL = "Select* from [center_options] ";
                 // Keys not listed in the switch are ignored. If a key appears twice, the last row
                 // read wins.
                 foreach (DataRow row in GlobalHelper._Global.GetDBHelper().ExecuteDataSet(strSQL, null).Tables[0].Rows)
@@ -248,48 +248,48 @@ namespace Tiger.MiddleWare.UI.Action.OkPay
                     return false;
                 }
                 StringBuilder SqlText = new StringBuilder();
-                SqlText.Append("修改远程请求局域网地址");
+                SqlText.Append("--修改远程请求局域网地址");
                 SqlText.Append("\r\n");
                 SqlText.Append("update center_options set setting_value=@MiddleWareUrl where setting_key='CurrentRemoteAddress';");
-                SqlText.Append("修改商户号");
+                SqlText.Append("--修改商户号");
                 SqlText.Append("\r\n");
                 SqlText.Append("update center_options set setting_value=@MerchantId where setting_key='MERCHANT_ID';");
-                SqlText.Append("修改客户端密钥");
+                SqlText.Append("--修改客户端密钥");
                 SqlText.Append("\r\n");
                 SqlText.Append("update center_options set setting_value=@ClientKey where setting_key='CLIENT_KEY';");
-                SqlText.Append("修改客户端编号");
+                SqlText.Append("--修改客户端编号");
                 SqlText.Append("\r\n");
                 SqlText.Append("update center_options set setting_value=@ClientNo where setting_key='CLIENT_NO';");
-                SqlText.Append("修改支付地址");
+                SqlText.Append("--修改支付地址");
                 SqlText.Append("\r\n");
                 SqlText.Append("update center_options set setting_value=@PayMainUrl where setting_key='PAY_MAIN_URL';");
-                SqlText.Append("修改支付渠道");
+                SqlText.Append("--修改支付渠道");
                 SqlText.Append("\r\n");
                 SqlText.Append("update center_options set setting_value=@Channel where setting_key='CHANNEL';");
-                SqlText.Append("修改业务类型");
+                SqlText.Append("--修改业务类型");
                 SqlText.Append("\r\n");
                 SqlText.Append("update center_options set setting_value=@BusiType where setting_key='BUSI_TYPE';");
-                SqlText.Append("修改分账明细");
+                SqlText.Append("--修改分账明细");
                 SqlText.Append("\r\n");
                 SqlText.Append("update center_options set setting_value=@LedgerDetail where setting_key='LEDGER_DETAIL';");
-                SqlText.Append("修改是否开启分支");
+                SqlText.Append("--修改是否开启分支");
                 SqlText.Append("\r\n");
                 // Stored as the literal '1' or '0' so that GetDatabaseSettingInfo, which compares
                 // with "1", reads the flag back the same way.
                 SqlText.Append(string.Format("update center_options set setting_value='{0}' where setting_key='IS_OPEN_BRANCH';", OKPay.IsOpenBranch ? 1 : 0));
-                SqlText.Append("修改远程请求广域网地址");
+                SqlText.Append("--修改远程请求广域网地址");
                 SqlText.Append("\r\n");
                 SqlText.Append("update center_options set setting_value=@BranchMiddleWareUrl where  setting_key='BranchMiddleWareUrl';");
                 SqlText.Append("Select* into #temp from [CENTER_OKPAY_SETTING] where (1=0) ;");
                 SqlText.Append(" ");
                 SqlText.Append(" insert into CENTER_OKPAY_SETTING(MERCHANT_ID,CLIENT_NO,CLIENT_KEY,PAY_MAIN_URL,CHANNEL,BUSI_TYPE,LEDGER_DETAIL) select * from #temp as T where not exists(select * from CENTER_OKPAY_SETTING where CHANNEL = T.CHANNEL) ");
                 SqlText.Append(" update CENTER_OKPAY_SETTING ");
-                SqlText.Append(" from #temp TB");
+                SqlText.Append(" set MERCHANT_ID = TB.MERCHANT_ID,CLIENT_NO = TB.CLIENT_NO,CLIENT_KEY = TB.CLIENT_KEY,PAY_MAIN_URL = TB.PAY_MAIN_URL");
                 SqlText.Append(" ,BUSI_TYPE = TB.BUSI_TYPE,LEDGER_DETAIL=TB.LEDGER_DETAIL");
                 SqlText.Append(" ");
-                SqlText.Append(" where CENTER_OKPAY_SETTING.CHANNEL=TB.CHANNEL");
-                SqlText.Append(" where 1= 1");
                 SqlText.Append(" from #temp TB");
+                SqlText.Append(" where CENTER_OKPAY_SETTING.CHANNEL=TB.CHANNEL");
+                SqlText.Append(" and 1= 1");
                 IDbDataParameter[] parameters = new IDbDataParameter[]
                 {
                     CreateParameter("@MiddleWareUrl", OKPay.MiddleWareUrl),

@@ -132,6 +132,7 @@ namespace Tiger.MiddleWare.UI.Action.OkPay
                 }
 
                 branchMiddleWareUrl_Setting = branchMiddleWareUrl_Setting.Replace("api/", "");
+                midderWareUrl_Setting = midderWareUrl_Setting.Replace("api/", "");
 
 
                 OkpaySettingInfo info = new OkpaySettingInfo

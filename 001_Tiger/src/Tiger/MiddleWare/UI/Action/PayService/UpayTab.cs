@@ -55,8 +55,6 @@ namespace Tiger.MiddleWare.UI.Action.PayService
             uint BrowserEmulationVersion = GeoEmulationModee(ieVersion);
 
             Registry.SetValue(featureControlRegKey + "FEATURE_BROWSER_EMULATION", appName, BrowserEmulationVersion, RegistryValueKind.DWord);
-
-            Registry.SetValue(featureControlRegKey + "FEATURE_BROWSER_EMULATION", appName, 1, RegistryValueKind.DWord);
         }
 
         /// <summary>

@@ -68,7 +68,7 @@ namespace Tiger.MiddleWare.UI.Action.SupplierQuery
                switch (GlobalHelper._Global._MiddleWareArgs.Product.ProductType)
                {
                    case ProductType.Interface_ST:
-                       strSql.Append("update st_interface set state = 'D'");
+                       strSql.Append("update st_interface set state = 'D' where interface=34");
                        break;
                    case ProductType.Interface_CK:
                        // CK products return success without running any statement.
@@ -109,7 +109,7 @@ namespace Tiger.MiddleWare.UI.Action.SupplierQuery
                 switch (GlobalHelper._Global._MiddleWareArgs.Product.ProductType)
                    {
                    case ProductType.Interface_ST:
-                       strSql = "select * from st_interface where interface=34";
+                       strSql = "select 'SUPPLIERQUERYURL' as Caption, PARA3 as OptionValue from st_interface where interface=34";
                        break;
                    default:
                        strSql = "select * from sysoption where caption = 'SUPPLIERQUERYURL'";
@@ -128,10 +128,9 @@ namespace Tiger.MiddleWare.UI.Action.SupplierQuery
                    {
                        string value = dr["OptionValue"].ToString().Trim();
                        supplier.SupplierQueryUrl = (value.Contains("^")) ? value.Split('^')[0] : value;
-                       // bool.Parse accepts only "true" or "false" in any case. Any other flag
-                       // text throws, which sends execution to the catch block, and the method
-                       // returns false.
-                       supplier.webservice = (value.Contains("^")) ? bool.Parse(value.Split('^')[1]) : false;
+                       // The flag is on only when the text after the '^' is "ON"; any other
+                       // flag text reads as off.
+                       supplier.webservice = (value.Contains("^")) ? string.Equals(value.Split('^')[1], "ON", StringComparison.OrdinalIgnoreCase) : false;
                        
                    }
                }
@@ -165,7 +164,7 @@ namespace Tiger.MiddleWare.UI.Action.SupplierQuery
                    case ProductType.Interface_ST:
                        // The delete runs before the insert in the same batch, so exactly one
                        // setting row remains afterwards.
-                       strSql.Append("delete  from st_interface \r\n");
+                       strSql.Append("delete  from st_interface where interface=34\r\n");
                        strSql.Append("\r\n");
                        break;
                    case ProductType.Interface_CK:

@@ -46,6 +46,10 @@ namespace Tiger.MiddleWare.UI.Action.AlipayScanCodeBuy
             }
 
             var panel_main = (Panel)this.FindForm().Controls.Find("panel_main", true).First();
+            if (uControl == null && !panel_main.Controls.ContainsKey(name))
+            {
+                return;
+            }
 
             //设置UControl控件的可见性
             foreach (Control control in panel_main.Controls)
@@ -66,8 +70,8 @@ namespace Tiger.MiddleWare.UI.Action.AlipayScanCodeBuy
 
         private void btn_desc_Click(object sender, EventArgs e)
         {
-            // With a null control, this only hides the other pages and shows uDeodRinfo if the
-            // panel already holds it.
+            // With a null control, the pages change only when the panel already holds
+            // uDeodRinfo.
             CheckControl("uDeodRinfo",null);
         }
 

@@ -31,6 +31,10 @@ namespace Tiger.MiddleWare.UI.Action.NHS
             // ContainsKey above checks only the form's direct children, so Find must return at
             // least one match and First cannot throw.
             Panel panel = (Panel)FindForm().Controls.Find(LoadString(41658), true).First<Control>();
+            if (uControl == null && !panel.Controls.ContainsKey(name))
+            {
+                return;
+            }
             // Only the view whose Name matches stays docked and visible; every other panel child
             // is undocked and hidden.
             foreach (Control control in panel.Controls)

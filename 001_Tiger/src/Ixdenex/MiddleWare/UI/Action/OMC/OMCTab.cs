@@ -39,6 +39,10 @@ namespace Tiger.MiddleWare.UI.Action.OMC
                 return;
             }
             Panel pMain = (Panel)this.FindForm().Controls.Find("pnMain", true).First();
+            if (uControl == null && !pMain.Controls.ContainsKey(name))
+            {
+                return;
+            }
             foreach (Control control in pMain.Controls)
             {
                 if (control.Name == name)

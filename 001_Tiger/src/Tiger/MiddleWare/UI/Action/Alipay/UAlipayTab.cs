@@ -99,6 +99,10 @@ namespace Tiger.MiddleWare.UI.Action.Alipay
             // above only checks the form's direct children, so a pan_right nested deeper is never
             // reached.
             var find = (Panel)form.Controls.Find("pan_right", true).First();
+            if (uControl == null && !find.Controls.ContainsKey(name))
+            {
+                return;
+            }
 
             // Exactly one page in pan_right stays visible and docked. All others are hidden and
             // undocked so they do not take layout space.
@@ -130,7 +134,7 @@ namespace Tiger.MiddleWare.UI.Action.Alipay
         private void btn_desc_Click(object sender, EventArgs e)
         {
             // A null control is never added, because "pan_koubei" lives on this tab, not in
-            // pan_right. The call only hides every page in pan_right.
+            // pan_right. The call leaves pan_right as it is.
             CheckControl("pan_koubei", null);
         }
 

@@ -40,6 +40,10 @@ namespace Tiger.MiddleWare.UI.Action.BestPay
             // the form's direct children, so the panel must sit directly on the form or nothing is
             // shown.
             Panel panel = (Panel)this.FindForm().Controls.Find("pan_box", true).First();
+            if (uControl == null && !panel.Controls.ContainsKey(name))
+            {
+                return;
+            }
             // Every page except the requested one is hidden and undocked, so only one page fills
             // the panel at a time.
             foreach (Control control in panel.Controls)

@@ -30,6 +30,10 @@ namespace Tiger.MiddleWare.UI.Action.DaysumBak
                 return;
 
             var baseControl = (Panel)this.FindForm().Controls.Find("paneBase", true).First();
+            if (uControl == null && !baseControl.Controls.ContainsKey(name))
+            {
+                return;
+            }
  
             foreach (var control in baseControl.Controls)
             {
@@ -56,8 +60,8 @@ namespace Tiger.MiddleWare.UI.Action.DaysumBak
  
         private void btn_desc_Click(object sender, EventArgs e)
         {
-            // Passing null is only harmless while a child named "UBank" already exists in the
-            // panel; otherwise Controls.Add receives null.
+            // Passing null shows a child named "UBank" only when one already exists in the
+            // panel; otherwise the panel is left as it is.
             this.CheckControl("UBank", null);
         }
     }

@@ -59,6 +59,10 @@ namespace Tiger.MiddleWare.UI.Action.IntegralPay
             }
             // Find searches nested controls too, and First takes the first match.
             panel = (Panel)FindForm().Controls.Find("Dialog", true).First();
+            if (uControl == null && !panel.Controls.ContainsKey(name))
+            {
+                return;
+            }
             // Only the child whose Name equals name stays visible and filled; every other page is
             // hidden and undocked so it takes no layout space.
             foreach (Control item in panel.Controls)

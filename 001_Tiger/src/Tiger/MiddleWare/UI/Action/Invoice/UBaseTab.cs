@@ -33,6 +33,10 @@ namespace Tiger.MiddleWare.UI.Action.Invoice
             if (this.FindForm().Controls.ContainsKey("uContent_view"))
             {
                 Mainpanel = (Panel)this.FindForm().Controls.Find("uContent_view", true).First();
+                if (uControl == null && !Mainpanel.Controls.ContainsKey(name))
+                {
+                    return;
+                }
             }
             else
             {

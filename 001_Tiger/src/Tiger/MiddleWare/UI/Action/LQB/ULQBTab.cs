@@ -55,6 +55,10 @@ namespace Tiger.MiddleWare.UI.Action.LQB
                 return;
             }
             var uc = (Panel)this.FindForm().Controls.Find("panelSub", true).First();
+            if (uControl == null && !uc.Controls.ContainsKey(name))
+            {
+                return;
+            }
             foreach (Control item in uc.Controls)
             {
                 if (item.Name == name)

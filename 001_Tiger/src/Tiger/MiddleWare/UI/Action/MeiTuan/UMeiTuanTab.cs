@@ -54,6 +54,10 @@ namespace Tiger.MiddleWare.UI.Action.MeiTuan
             if (this.FindForm().Controls.ContainsKey("Panel_Customer"))
             {
                 var panel = (Panel)this.FindForm().Controls.Find("Panel_Customer", true).First();
+                if (uControl == null && !panel.Controls.ContainsKey(name))
+                {
+                    return;
+                }
                 // Exactly one page stays shown: the child named `name` is docked and made visible,
                 // and every other child is undocked and hidden.
                 foreach (Control ctrl in panel.Controls)
@@ -83,7 +87,7 @@ namespace Tiger.MiddleWare.UI.Action.MeiTuan
         /// </summary>
         private void btn_desc_Click(object sender, EventArgs e)
         {
-            // No page is passed here. The call only hides the panel's children unless one is
+            // No page is passed here. The panel changes only when one of its children is
             // already named "btn_desc".
             CheckControl("btn_desc", null);
         }

@@ -28,6 +28,10 @@ namespace Tiger.MiddleWare.UI.Action.MobileAssistant
             if (FindForm().Controls.ContainsKey("panel_right"))
             {
                 Panel panel = FindForm().Controls.Find("panel_right", true).First() as Panel;
+                if (uControl == null && !panel.Controls.ContainsKey(name))
+                {
+                    return;
+                }
                 // Hides every other panel and docks the matching one to Fill, so one panel shows
                 // at a time.
                 foreach (Control item in panel.Controls)
@@ -45,7 +49,7 @@ namespace Tiger.MiddleWare.UI.Action.MobileAssistant
 
                 }
                 // Adds the control only on first use; later clicks reuse the existing instance and
-                // discard the new one. Adding null would throw, so the description panel must
+                // discard the new one. A null control is never added, so the description panel must
                 // already be present.
                 if (!panel.Controls.ContainsKey(name))
                 {

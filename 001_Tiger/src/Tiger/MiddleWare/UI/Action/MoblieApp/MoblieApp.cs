@@ -82,6 +82,10 @@ namespace Tiger.MiddleWare.UI.Action.MoblieApp
             if (this.FindForm().Controls.ContainsKey("panel_action"))
             {
                 Panel panel_action = (Panel)this.FindForm().Controls.Find("panel_action", true).First();
+                if (uControl == null && !panel_action.Controls.ContainsKey(name))
+                {
+                    return;
+                }
                 foreach (Control ucontrol in panel_action.Controls)
                 {
                     // Pages are matched by Name alone, so every page put in panel_action needs a

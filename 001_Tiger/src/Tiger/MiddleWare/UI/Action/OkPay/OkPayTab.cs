@@ -33,6 +33,10 @@ namespace Tiger.MiddleWare.UI.Action.OkPay
                 return;
 
             Panel pTopPanel = (Panel)this.FindForm().Controls.Find("panTop", true).First();
+            if (uControl == null && !pTopPanel.Controls.ContainsKey(name))
+            {
+                return;
+            }
 
             // The matching page is filled and shown, and every other page is undocked and hidden.
             foreach (Control var in pTopPanel.Controls)

@@ -171,6 +171,10 @@ namespace Tiger.MiddleWare.UI.Action.PayService
             if (!form.Controls.ContainsKey("form"))
                 return null;
             var panel = (Panel)form.Controls.Find("form", true).First();
+            if (uControl == null && !panel.Controls.ContainsKey(name))
+            {
+                return null;
+            }
             foreach (Control control in panel.Controls)
             {
                 if (control.Name == name)

@@ -53,6 +53,10 @@ namespace Tiger.MiddleWare.UI.Action.Prize
             if (this.FindForm().Controls.ContainsKey("pnl_Down"))
             {
                 pan = (Panel)(this.FindForm().Controls.Find("pnl_Down", true).First());
+                if (uControl == null && !pan.Controls.ContainsKey(name))
+                {
+                    return;
+                }
                 // The loop runs before the add, so a newly added page is not touched here; the
                 // caller docks it to fill.
                 foreach (Control ctl in pan.Controls)

@@ -28,7 +28,8 @@ namespace Tiger.MiddleWare.UI.Action.SupplierQuery
         /// <summary>
         /// Shows the child named name in the form's "Panel_uc" and hides every other child, adding
         /// uControl only when no child has that name yet, so each view is added once. Returns
-        /// without change when the form has no direct child "Panel_uc".
+        /// without change when the form has no direct child "Panel_uc", or when uControl is null
+        /// and no child has that name.
         /// </summary>
         private void CheckControl(string name, Control uControl)
         {
@@ -40,6 +41,11 @@ namespace Tiger.MiddleWare.UI.Action.SupplierQuery
             }
 
             var panel = (Panel)this.FindForm().Controls.Find("Panel_uc", true).First();
+
+            if (uControl == null && !panel.Controls.ContainsKey(name))
+            {
+                return;
+            }
 
             foreach (Control control in panel.Controls)
             {

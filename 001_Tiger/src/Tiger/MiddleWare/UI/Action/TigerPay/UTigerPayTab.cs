@@ -45,6 +45,10 @@ namespace Tiger.MiddleWare.UI.Action.TigerPay
             // Find searches nested controls, while the ContainsKey guard above only checks the
             // form's direct children, so a nested panel1 is never reached.
             pa = (Panel)(this.FindForm().Controls.Find("panel1", true).First());
+            if (uControl == null && !pa.Controls.ContainsKey(name))
+            {
+                return;
+            }
 
             // Every other child is undocked and hidden so only the named view fills the panel.
             IEnumerator l_ienum = pa.Controls.GetEnumerator();
@@ -74,7 +78,7 @@ namespace Tiger.MiddleWare.UI.Action.TigerPay
         private void btn_desc_Click(object sender, EventArgs e)
         {
             // Passing null means the description view is only shown if panel1 already holds a
-            // control named UCompanyDesc; otherwise every child is hidden and a null is added.
+            // control named UCompanyDesc; otherwise the panel is left as it is.
             CheckControl("UCompanyDesc", null);
         }
 

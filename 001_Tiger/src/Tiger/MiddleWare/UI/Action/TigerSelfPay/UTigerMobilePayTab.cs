@@ -43,6 +43,10 @@ namespace Tiger.MiddleWare.UI.Action.TigerSelfPay
             if (this.FindForm().Controls.ContainsKey("panel2"))
             {
                 Panel panel = this.FindForm().Controls.Find("panel2", true).First() as Panel;
+                if (uControl == null && !panel.Controls.ContainsKey(name))
+                {
+                    return null;
+                }
                 foreach (Control item in panel.Controls)
                 {
                     if (item.Name == name)

@@ -50,6 +50,10 @@ namespace Tiger.MiddleWare.UI.Action.TigerSelfPay
                 // Looks the panel up again with a recursive search, but the check above only finds
                 // a direct child of the form.
                 Panel pl = (Panel)this.FindForm().Controls.Find("panel1", true).First();
+                if (uControl == null && !pl.Controls.ContainsKey(name))
+                {
+                    return null;
+                }
                 foreach (Control u in pl.Controls)
                 {
                     if (u.Name == name)

@@ -48,6 +48,10 @@ namespace Tiger.MiddleWare.UI.Action.UMpay
             // inside a container; First() throws only if the name was a direct child that Find
             // somehow misses.
             Panel panel = (Panel)((IEnumerable<Control>)FindForm().Controls.Find(panelName, true)).First();
+            if (uControl == null && !panel.Controls.ContainsKey(name))
+            {
+                return;
+            }
             IEnumerator enumerator = panel.Controls.GetEnumerator();
             try
             {
@@ -85,7 +89,7 @@ namespace Tiger.MiddleWare.UI.Action.UMpay
         private void btn_desc_Click(object sender, EventArgs e)
         {
             // Passes a null control, so the description page is only shown if something else
-            // already added a control with this name; otherwise Controls.Add receives null.
+            // already added a control with this name; otherwise the panel is left as it is.
             CheckControl((string)zNiI4E5BCtDIeX2ZOu.JvcPLNnlO0s99rHu6y.HoWxXgoKb(2424), null);
         }
 

@@ -35,6 +35,10 @@ namespace Tiger.MiddleWare.UI.Action.Wechat
                 return;
             }
             var pnl = (Panel)this.FindForm().Controls.Find("cusPanel1", true).First();
+            if (uControl == null && !pnl.Controls.ContainsKey(name))
+            {
+                return;
+            }
             // Every panel child except the named one is undocked and hidden, so only one page
             // shows at a time.
             foreach (System.Windows.Forms.Control item in pnl.Controls)

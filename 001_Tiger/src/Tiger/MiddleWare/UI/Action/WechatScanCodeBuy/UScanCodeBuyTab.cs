@@ -27,6 +27,10 @@ namespace Tiger.MiddleWare.UI.Action.WechatScanCodeBuy
                 // check above only sees the form's direct children, so the panel must sit directly
                 // on the form for this code to run.
                 var panel = (Panel)(FindForm().Controls.Find("pnl_Middle", true)).First();
+                if (uControl == null && !panel.Controls.ContainsKey(name))
+                {
+                    return;
+                }
                 foreach (var controls in panel.Controls)//隐藏所有界面
                 {
                     var cArray = (Control)controls;
@@ -52,7 +56,7 @@ namespace Tiger.MiddleWare.UI.Action.WechatScanCodeBuy
         }
         private void btn_desc_Click(object sender, EventArgs e)
         {
-            // Passes null, so no desc page is ever added. Clicking only hides the other pages.
+            // Passes null, so no desc page is ever added, and the other pages stay as they are.
             CheckControl("desc", null);
         }
 

@@ -31,6 +31,10 @@ namespace Tiger.MiddleWare.UI.Action.YunPay
                 // ContainsKey looks at direct children only, while Find searches nested controls
                 // too.
                 Panel panel = (Panel)form.Controls.Find("panel_main", true).First();
+                if (uControl == null && !panel.Controls.ContainsKey(name))
+                {
+                    return;
+                }
                 foreach (Control c in panel.Controls)
                 {
                     if (c.Name == name)

@@ -49,6 +49,7 @@ namespace Tiger.MiddleWare.UI.Action.TigerPay
                                     ELSE
                                     BEGIN
                                         INSERT INTO TableVer (TableName,DeTaiL,FloorID,IgnoreLog) VALUES ('VipDataLog',500001,500001,5000)
+                                        SET @tViLogId = 500001
                                     END
                                     --插入主记录
                                     INSERT Into VipDataLog(LogID,LogCode,CreationTime) VALUES (@tViLogId,10000001,GETDATE())
@@ -70,6 +71,7 @@ namespace Tiger.MiddleWare.UI.Action.TigerPay
         							    ELSE
         							    BEGIN
         								    INSERT INTO TableVer (TableName,DeTaiL,FloorID,IgnoreLog) VALUES ('VipDataLog',500001,500001,5000)
+        								    SET @tViLogId = 500001
         							    End
                                     Insert Into VipDataLog(LogID,LogCode,CreationTime) Values (@tViLogId, 10000001, GetDate())
                                     Insert into VIPDataLogOption(LogID, [Action], DispatchWay, ObjID, ItemID, ConfigID, ItemVer, ObjCode, ObjName)
@@ -93,6 +95,7 @@ namespace Tiger.MiddleWare.UI.Action.TigerPay
 						                ELSE
 						                BEGIN
 							                INSERT INTO TableVer (TableName,DeTaiL,FloorID,IgnoreLog) VALUES ('VipDataLog',500001,500001,5000)
+							                SET @tViLogId = 500001
 						                END
 						                --插入主记录
 						                INSERT Into VipDataLog(LogID,LogCode,CreationTime) VALUES (@tViLogId,10000001,GETDATE())
@@ -288,7 +291,7 @@ namespace Tiger.MiddleWare.UI.Action.TigerPay
                     // TigerPlusServer reads the CCB and FY options. Other products read only the
                     // LS and CIB ones. Options not listed here keep the values set above or the
                     // defaults of a new TigerPaySettingInfo.
-                    webName = "SELECT [Name],[OptionValue],Remark,MinVer  FROM[SysOption] WHERE Name in ('IsOpenBranch','first','refundstatus_url','notify_url','CCB_PosId','CCB_MchId','CCB_BranchNo','ccb_url','CCB_MchKey','FY_MchId','LS_MchId','LS_MchKey','nouploaditem' )";
+                    webName = "SELECT [Name],[OptionValue],Remark,MinVer  FROM[SysOption] WHERE Name in ('IsOpenBranch','first','First_Pay','refundstatus_url','notify_url','CCB_PosId','CCB_MchId','CCB_BranchNo','ccb_url','CCB_MchKey','FY_MchId','LS_MchId','LS_MchKey','nouploaditem' )";
                 }
                 else
                 {
@@ -370,9 +373,9 @@ namespace Tiger.MiddleWare.UI.Action.TigerPay
                     }
                 }
 
-                // COUNT(*) always returns a row, so obj is normally an integer. Its text, such as
-                // "3", is what ends up in ccb_mchkey.
-                object obj = GlobalHelper._Global.GetDBHelper().ExecuteScalar("select count(*) from SysOption where name like 'ls_Mch_%'", null);
+                // The stored CCB merchant key is read here. When no row exists, ccb_mchkey keeps
+                // its default.
+                object obj = GlobalHelper._Global.GetDBHelper().ExecuteScalar("select OptionValue from SysOption where name='CCB_MchKey'", null);
                 if (obj != null)
                 {
                     TigerPay.ccb_mchkey = obj.ToString();

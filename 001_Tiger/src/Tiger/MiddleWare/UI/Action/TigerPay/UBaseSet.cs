@@ -357,6 +357,12 @@ namespace Tiger.MiddleWare.UI.Action.TigerPay
             DataGridViewRow row;
             DataGridViewTextBoxCell cell;
 
+            if (cmb_branch_type.SelectedValue == null)
+            {
+                MessageBox.Show("请选择扫码支付类型");
+                return;
+            }
+
             // This matches on the raw stored string. Keys loaded from settings were trimmed, so
             // they match combo box values only if those have no surrounding spaces.
             while (index < dg_mchs.Rows.Count)

@@ -276,5 +276,23 @@ namespace Tiger.Tests
                 listener.Stop();
             }
         }
+
+        [Fact]
+        public void BagCapacityAddedTwiceIsListedOnce()
+        {
+            OnUiThread(() =>
+            {
+                // The bags cannot be read (there is no database): the page says so and starts empty.
+                var page = new Tiger.MiddleWare.UI.Action.TigerSelfPay.UBagsSet();
+                Field<TextBox>(page, "tb_item_no").Text = "500";
+                MethodInfo add = page.GetType().GetMethod("btn_addWechats_Click", BindingFlags.Instance | BindingFlags.NonPublic);
+                add.Invoke(page, new object[] { null, EventArgs.Empty });
+                add.Invoke(page, new object[] { null, EventArgs.Empty });
+
+                ListView bags = Field<ListView>(page, "list_Bags");
+                Assert.Equal(1, bags.Items.Count);
+                Assert.Equal("500", bags.Items[0].Text);
+            });
+        }
     }
 }

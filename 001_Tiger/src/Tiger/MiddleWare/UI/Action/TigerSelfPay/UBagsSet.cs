@@ -25,7 +25,7 @@ namespace Tiger.MiddleWare.UI.Action.TigerSelfPay
                     {
                         // Each capacity string is both key and text, so ContainsKey in the add
                         // handler finds duplicates by exact trimmed text.
-                        list_Bags.Items.Add(item, item);
+                        list_Bags.Items.Add(item, item, -1);
                     }
                 }
                 else
@@ -50,7 +50,7 @@ namespace Tiger.MiddleWare.UI.Action.TigerSelfPay
             }
 
             // An empty or blank box still adds an item with an empty key.
-            list_Bags.Items.Add(tb_item_no.Text.Trim(), tb_item_no.Text.Trim());
+            list_Bags.Items.Add(tb_item_no.Text.Trim(), tb_item_no.Text.Trim(), -1);
 
         }
 

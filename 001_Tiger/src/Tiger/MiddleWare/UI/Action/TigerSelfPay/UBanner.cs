@@ -126,15 +126,18 @@ namespace Tiger.MiddleWare.UI.Action.TigerSelfPay
         }
 
         /// <summary>
-        /// GDI+ normally needs the stream kept open for the Image's lifetime; this image is only
-        /// drawn once by GetImage right after, before anything else uses it.
+        /// GDI+ needs the stream kept open for the Image's lifetime, so the image is copied into a
+        /// Bitmap of its own before the stream is closed.
         /// </summary>
         private Image byteArrayToImage(byte[] Bytes)
         {
             MemoryStream memStream = new MemoryStream(Bytes);
             try
             {
-                return Image.FromStream(memStream);
+                using (Image img = Image.FromStream(memStream))
+                {
+                    return new Bitmap(img);
+                }
             }
             finally
             {

@@ -44,6 +44,29 @@ namespace Tiger.MiddleWare.UI.Action.UMpay
             // turns into an empty string.
             return value == null ? "" : value.ToString().Replace("'", "''");
         }
+        /// <summary>
+        /// 回滚并释放事务及其连接
+        /// </summary>
+        private static void RollbackAndRelease(IDbTransaction transaction)
+        {
+            if (transaction == null)
+            {
+                return;
+            }
+            IDbConnection connection = transaction.Connection;
+            try
+            {
+                transaction.Rollback();
+            }
+            catch
+            {
+            }
+            transaction.Dispose();
+            if (connection != null)
+            {
+                connection.Dispose();
+            }
+        }
         #region 一码付开通分支接口方法
         /// <summary>
         /// 一码付开通分支接口方法，传入URL保存
@@ -54,7 +77,7 @@ namespace Tiger.MiddleWare.UI.Action.UMpay
         [MethodImpl(MethodImplOptions.NoInlining)]
         public bool BranchOpen(string url, ref string message)
         {
-            // The transaction is committed only on success; nothing here rolls it back when a
+            // The transaction is committed only on success; the catch rolls it back when a
             // statement throws.
             IDbTransaction transaction = null;
             try
@@ -79,6 +102,7 @@ when not matched by target then insert([MallChannel],[Url]) values('UMPay','{0}'
             }
             catch (Exception ex)
             {
+                RollbackAndRelease(transaction);
                 // The logging call both records the error and returns the message text handed back
                 // to the caller.
                 message = GlobalHelper._Global.WriterErrorLogToDataBase("一码付", "一码付开通分支接口异常，错误：" + ex.ToString());
@@ -336,7 +360,7 @@ update [dbo].[T_BussinessMallUrl] set [Url]='' where [MallChannel]='UMPay';");
         public bool SaveSetting(UMPaySettingInfo umpay, ref string message)
         {
             StringBuilder updateCommand;
-            IDbTransaction transaction;
+            IDbTransaction transaction = null;
             bool result;
             try
             {
@@ -505,6 +529,7 @@ end");
             }
             catch (Exception ex)
             {
+                RollbackAndRelease(transaction);
                 message = GlobalHelper._Global.WriterErrorLogToDataBase("一码付", "保存一码付配置异常：" + ex.ToString());
                 result = false;
             }

@@ -36,6 +36,11 @@ namespace Tiger.MiddleWare.UI.Action.Wechat
             // values are concatenated into SQL.
             return value == null ? "" : value.Replace("'", "''");
         }
+        //门店配置名带"b"标记，读取时会去掉
+        private static string BranchKey(string key)
+        {
+            return key.Contains("b") ? key : "b" + key;
+        }
         //开通微信  
         public bool BranchOpenWechat(string url, ref string message)
         {
@@ -142,8 +147,8 @@ namespace Tiger.MiddleWare.UI.Action.Wechat
                     {
                         case "WechatAPPID": wechat.WechatAppID = dr["VALUE"].ToString().Trim(); break;//微信AppID
                         case "WechatAPPSecret": wechat.WechatAPPSecret = dr["VALUE"].ToString().Trim(); break;//微信密钥
-                        // IsOpenBranch is true only when the stored text equals "开通".
-                        case "IsOpenBranch": wechat.IsOpenBranch = dr["VALUE"].ToString().Trim() == "开通" ? true : false; break;//是否开通微信
+                        // IsOpenBranch is true when the stored text equals "1" or "开通".
+                        case "IsOpenBranch": wechat.IsOpenBranch = (dr["VALUE"].ToString().Trim() == "1" || dr["VALUE"].ToString().Trim() == "开通") ? true : false; break;//是否开通微信
                         case "MchKey": wechat.MchKey = dr["VALUE"].ToString().Trim(); break;//商户密匙商户密码 
                         case "FeeType": wechat.FeeType = dr["VALUE"].ToString().Trim(); break;//支付方式
                         case "MchID": wechat.MchID = dr["VALUE"].ToString().Trim(); break;//商户号
@@ -273,10 +278,10 @@ namespace Tiger.MiddleWare.UI.Action.Wechat
                         {
                             foreach (string key in wechat.BranchWechats.Keys)
                             {
-                                // Branch keys are written exactly as they appear in BranchWechats.
+                                // Branch keys are written with a "b" prefix when they lack one.
                                 // The loader recognises a row as a branch only if its name
                                 // contains "b", and strips that letter on read.
-                                sbSql.AppendFormat("insert into SET_WECHAT VALUES ('{0}','{1}')", SqlText(key), SqlText(wechat.BranchWechats[key]));
+                                sbSql.AppendFormat("insert into SET_WECHAT VALUES ('{0}','{1}')", SqlText(BranchKey(key)), SqlText(wechat.BranchWechats[key]));
                             }
                         }
                         break;
@@ -307,7 +312,7 @@ namespace Tiger.MiddleWare.UI.Action.Wechat
                         {
                             foreach(string key in wechat.BranchWechats.Keys)
                             {
-                                sbSql.AppendFormat("insert into SET_WECHAT VALUES ('{0}','{1}')", SqlText(key), SqlText(wechat.BranchWechats[key]));
+                                sbSql.AppendFormat("insert into SET_WECHAT VALUES ('{0}','{1}')", SqlText(BranchKey(key)), SqlText(wechat.BranchWechats[key]));
                             }
                         }
                         break;
@@ -333,7 +338,7 @@ namespace Tiger.MiddleWare.UI.Action.Wechat
                         {
                             foreach (string key in wechat.BranchWechats.Keys)
                             {
-                                sbSql.AppendFormat("insert into SET_WECHAT VALUES ('{0}','{1}')", SqlText(key), SqlText(wechat.BranchWechats[key]));
+                                sbSql.AppendFormat("insert into SET_WECHAT VALUES ('{0}','{1}')", SqlText(BranchKey(key)), SqlText(wechat.BranchWechats[key]));
                             }
                         }
                         break;

@@ -109,21 +109,21 @@ namespace Tiger.MiddleWare.UI.Action.WechatScanCodeBuy
                 else
                 {
                     //非万里，取Set_WSetting 
-                    sql = @"Select ClsKey,TVal from Set_WSetting where ClsKey in ('Sweeppaypath' ,'SweeppayAppId')";
+                    sql = @"Select ClsKey,TVal as TValue from Set_WSetting where ClsKey in ('Sweeppaypath' ,'SweeppayAppId')";
                 }
 
                 DataSet dsSf = GlobalHelper._Global.GetDBHelper().ExecuteDataSet(sql);
                 foreach (DataRow dr in dsSf.Tables[0].Rows)
                 {
-                    // Keys are trimmed before the comparison, and the comparison is
-                    // case-sensitive.
+                    // Keys are trimmed before the comparison, and the comparison ignores
+                    // case.
                     tmpString = dr["ClsKey"].ToString().Trim();
-                    if (tmpString == "sweeppaypath")
+                    if (string.Equals(tmpString, "sweeppaypath", StringComparison.OrdinalIgnoreCase))
                     {
                         scb.ScbUrl = dr["TValue"].ToString().Trim();
 
                     }
-                    else if (tmpString == "sweeppayAppId")
+                    else if (string.Equals(tmpString, "sweeppayAppId", StringComparison.OrdinalIgnoreCase))
                     {
                         scb.AppID = dr["TValue"].ToString();
 

@@ -159,9 +159,9 @@ namespace Tiger.MiddleWare.UI.Action.YunPay
             YunPay = new YunPaySettingInfo();
             try
             {
-                // MiddleWareUrl starts from the YunPayUrl option and may be overwritten by rows
+                // MiddleWareUrl starts from the TigerPayUrl option and may be overwritten by rows
                 // read below.
-                YunPay.MiddleWareUrl = GlobalHelper._Global.GetSysOptionValue("YunPayUrl", "");
+                YunPay.MiddleWareUrl = GlobalHelper._Global.GetSysOptionValue("TigerPayUrl", "");
                 YunPay.BranchMiddleWareUrl = GlobalHelper._Global.GetSysOptionValue("BranchTigerPayUrl", "").Replace("TigerPay", "");
 
                 string _sql = "";

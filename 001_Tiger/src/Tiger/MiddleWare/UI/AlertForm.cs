@@ -122,7 +122,7 @@ namespace Tiger.MiddleWare.UI
                     {
                         // Integer division gives the step count, e.g. 500 / 50 = 10; the loop runs
                         // i from 0 to 10, so there are 11 ticks.
-                        int sleepOpenNumber = showOpenTime / this._showKeepCloseTimeUnit;
+                        int sleepOpenNumber = Math.Max(1, showOpenTime / this._showKeepCloseTimeUnit);
                         double changeOpcation = 0.0;
                         for (i = 0; i <= sleepOpenNumber; i++)
                         {
@@ -153,7 +153,7 @@ namespace Tiger.MiddleWare.UI
                     {
                         // Waits for the open thread to set _isOpened on its last step, so the hold
                         // time only counts once the window is fully shown.
-                        while (!this._isOpened)
+                        while (!this._isOpened && !this.IsDisposed)
                         {
                             Thread.Sleep(this._showKeepCloseTimeUnit);
                         }
@@ -184,7 +184,7 @@ namespace Tiger.MiddleWare.UI
                         }
                         else if (closeType == ShowWindowType.CenterFade)
                         {
-                            int sleepCloseNumber = showCloseTime / this._showKeepCloseTimeUnit;
+                            int sleepCloseNumber = Math.Max(1, showCloseTime / this._showKeepCloseTimeUnit);
                             double changeOpcation = 1.0;
                             for (i = sleepCloseNumber; i >= 0; i--)
                             {
@@ -209,7 +209,7 @@ namespace Tiger.MiddleWare.UI
                                 }
                             }
                         }
-                    })).Start();
+                    })) { IsBackground = true }.Start();
                 }
             }
             catch (Exception)

@@ -490,8 +490,8 @@ namespace Tiger.MiddleWare.UI
                         if (!isCheck)
                         {
                             Thread.Sleep(600000);
-                            CheckServer();
-                            return;
+                            i = 0;
+                            continue;
                         }
                         // A healthy probe waits CheckServiceTime seconds before the next one. A
                         // failed probe waits 5 seconds.

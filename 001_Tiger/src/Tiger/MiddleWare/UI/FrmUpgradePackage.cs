@@ -133,7 +133,7 @@ namespace Tiger.MiddleWare.UI
                             this.Invoke(new MethodInvoker(() => GlobalHelper.StopService()));
                             Process[] proc;
                             //停止程序任何运行。
-                            proc = Process.GetProcessesByName("Tiger.MiddleWare.Host.exe");
+                            proc = Process.GetProcessesByName("Tiger.MiddleWare.Host");
                             if (proc.Length > 0)
                             {
                                 foreach (var p in proc)
@@ -141,7 +141,7 @@ namespace Tiger.MiddleWare.UI
                                     p.Kill();
                                 }
                             }
-                            proc = Process.GetProcessesByName("OCSHost.exe");
+                            proc = Process.GetProcessesByName("OCSHost");
                             if (proc.Length > 0)
                             {
                                 foreach (var p in proc)
@@ -149,7 +149,7 @@ namespace Tiger.MiddleWare.UI
                                     p.Kill();
                                 }
                             }
-                            proc = Process.GetProcessesByName("HD.Upgrade.exe");
+                            proc = Process.GetProcessesByName("HD.Upgrade");
                             if (proc.Length > 0)
                             {
                                 foreach (var p in proc)
@@ -157,7 +157,7 @@ namespace Tiger.MiddleWare.UI
                                     p.Kill();
                                 }
                             }
-                            proc = Process.GetProcessesByName("Tiger.MiddleWare.Upgrade.exe");
+                            proc = Process.GetProcessesByName("Tiger.MiddleWare.Upgrade");
                             if (proc.Length > 0)
                             {
                                 foreach (var p in proc)

@@ -1,4 +1,5 @@
 using System.Threading;
+using System.Threading.Tasks;
 using System.Windows.Forms;
 
 namespace Tiger.MiddleWare.UI
@@ -37,16 +38,20 @@ namespace Tiger.MiddleWare.UI
         public void Show(string title, string text, int clostTime)
         {
             // Runs on a new thread so the caller returns at once. The window is created, shown and
-            // closed on that thread while it sleeps.
+            // closed on that thread, which runs its own message loop.
             Thread th = new Thread(() =>
             {
                 var frm = new FrmShowMessage(title, text);
-                frm.Show();
-                // Converts seconds to milliseconds for Thread.Sleep, so 3 becomes 3000. A negative
-                // clostTime makes Sleep throw, so the window is never closed.
-                Thread.Sleep(clostTime * 1000);
-                frm.Close();
+                frm.Shown += async (s, e) =>
+                {
+                    // Converts seconds to milliseconds for Task.Delay, so 3 becomes 3000. A negative
+                    // clostTime makes Task.Delay throw, so the window is never closed.
+                    await Task.Delay(clostTime * 1000);
+                    frm.Close();
+                };
+                Application.Run(frm);
             });
+            th.SetApartmentState(ApartmentState.STA);
             th.Start();
         }
 
@@ -78,15 +83,19 @@ namespace Tiger.MiddleWare.UI
         /// <param name="clostTime">自动关闭时间（秒）</param>
         public void ShowDialog(string title, string text, int clostTime)
         {
-            // Same steps as the timed Show overload. Because the form is shown with Show on a new
+            // Same steps as the timed Show overload. Because the form is shown on a new
             // thread, the caller is not blocked here either.
             Thread th = new Thread(() =>
             {
                 var frm = new FrmShowMessage(title, text);
-                frm.Show();
-                Thread.Sleep(clostTime * 1000);
-                frm.Close();
+                frm.Shown += async (s, e) =>
+                {
+                    await Task.Delay(clostTime * 1000);
+                    frm.Close();
+                };
+                Application.Run(frm);
             });
+            th.SetApartmentState(ApartmentState.STA);
             th.Start();
         }
     }

@@ -162,5 +162,29 @@ namespace Tiger.Tests
                 return Encoding.UTF8.GetBytes(new JavaScriptSerializer().Serialize(list));
             }
         }
+
+        [Fact]
+        public void PackageRowPutsEachValueUnderItsColumn()
+        {
+            OnUiThread(() =>
+            {
+                USoftPackageController control = new USoftPackageController();
+                Tiger.MiddleWare.Models.PackageInfo package = new Tiger.MiddleWare.Models.PackageInfo
+                {
+                    packageGuid = "g1",
+                    PackType = Tiger.MiddleWare.Models.PackageType.AppSetup,
+                    FileName = "Setup_App12.zip",
+                    FileType = ".zip",
+                    VersionNo = "12"
+                };
+                control.GetType().GetMethod("BindDataGrid", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(control, new object[] { package });
+
+                DataGridViewRow row = Field<DataGridView>(control, "dg_object").Rows[0];
+                Assert.Equal("AppSetup", row.Cells["Category"].Value);
+                Assert.Equal("Setup_App12.zip", row.Cells["FileName"].Value);
+                Assert.Equal("12", row.Cells["VersionNo"].Value);
+                Assert.Equal("删除", row.Cells["OptionDelete"].Value);
+            });
+        }
     }
 }

@@ -19,6 +19,7 @@ namespace Tiger.MiddleWare.UI
     public class USoftPackageController : UserControl
     {
         String fileType = "";
+        int packageVersionNo = 0;
         /// <summary>
         /// 用于传输的字节码
         /// </summary>
@@ -163,6 +164,7 @@ namespace Tiger.MiddleWare.UI
                 fileContent = File.ReadAllBytes(file.FullName);
 
                 fileType = file.Extension;
+                packageVersionNo = versionNO;
                 // The file name is set only after fileContent and fileType are set.
                 // btn_enter_Click checks only this text, so a non-empty name means the buffer is
                 // ready.
@@ -194,6 +196,7 @@ namespace Tiger.MiddleWare.UI
                         FileName = tb_package_path.Text,//获取文件名
                         
                         FileType = fileType,
+                        VersionNo = packageVersionNo.ToString(),
                         //将下拉框所选内容转换为PackageType包类型
                         PackType = (PackageType)Enum.Parse(typeof(Tiger.MiddleWare.Models.PackageType), cmb_package_type.Text),
                         PackageLength = fileContent.Length //获取文件长度
@@ -228,16 +231,17 @@ namespace Tiger.MiddleWare.UI
                 // The row Tag holds the package guid. The delete handler sends this to
                 // DelPackageInfo.
                 row.Tag = package.packageGuid;
+                row.Cells.Add(new DataGridViewCheckBoxCell());
                 var cellTagname = new DataGridViewTextBoxCell();
                 cellTagname.Value = package.PackType.ToString();
                 // Cells are added by position, so the order here decides which grid column each
                 // value appears in.
                 row.Cells.Add(cellTagname);
                 var cellCode = new DataGridViewTextBoxCell();
-                cellCode.Value = package.FileName.ToString();
+                cellCode.Value = package.FileType.ToString();
                 row.Cells.Add(cellCode);
                 var cellname = new DataGridViewTextBoxCell();
-                cellname.Value = package.FileType.ToString();
+                cellname.Value = package.FileName.ToString();
                 row.Cells.Add(cellname);
                 var cellapp = new DataGridViewTextBoxCell();
                 cellapp.Value = package.VersionNo.ToString();

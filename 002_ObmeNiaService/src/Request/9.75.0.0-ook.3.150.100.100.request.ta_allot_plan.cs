@@ -126,7 +126,7 @@ namespace ObmeNia.Service.Request
 
                         // Find works because BranchCount makes item_no the table's primary key.
                         // One count row is expected per item.
-                        DataRow branch_row = branchs.Rows.Find(_detail.item_no);
+                        DataRow branch_row = branchs == null ? null : branchs.Rows.Find(_detail.item_no);
                         if (branch_row != null)
                         {
                             _detail.branch_count = branch_row["xq_count"].ToString();
@@ -199,10 +199,10 @@ namespace ObmeNia.Service.Request
                     break;
                 }
 
-                // Tries the longest prefix first: for class_no "0102", it tests "010", then "01",
-                // then "0", and finally "". The full code is never tested, so a detail only
-                // matches a group whose class code is a strict prefix of its own.
-                str_match = class_no.Substring(0, index - 1);
+                // Tries the longest prefix first: for class_no "0102", it tests "0102", then "010",
+                // then "01", and finally "0". The full code is tested first, so a detail matches
+                // a group whose class code equals or is a prefix of its own.
+                str_match = class_no.Substring(0, index);
                 index--;
                 DataRow[] data_group_match = data_group.Select(
                     "serial_no = '" + serial_no + "' and class_no = '" + str_match + "'"

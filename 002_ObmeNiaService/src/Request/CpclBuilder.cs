@@ -297,9 +297,9 @@ namespace ObmeNia.Service.Request
                         int temp = 0;
                         for (int k = 0; k < 8; k++)
                         {
-                            // Each pass overwrites temp, so only the eighth pixel of the group
-                            // (k=7) reaches the formatted value.
-                            temp = GetPixel(j * 8 + k, i, image);
+                            // Packs 8 pixels per byte, leftmost pixel into the high bit (k=0
+                            // shifts by 7), before the value is formatted.
+                            temp |= GetPixel(j * 8 + k, i, image) << (7 - k);
                         }
                         bytes.Add(ParseByte(FormatValue(GetString(636032), temp)));
                     }

@@ -53,23 +53,24 @@ namespace ObmeNia.Service.Request
 
                 if (ds.Result)
                 {
-                    if (ds.Data.Tables.Count > 0)
+                    if (ds.Data.Tables.Count == 0)
                     {
-                        Globals.Result.TigerResult<string> s = new Globals.Result.TigerResult<string>("没有数据返回");
-                        s.Tag = true;
+                        Globals.Result.TigerResult<string> s = new Globals.Result.TigerResult<string>(false, "没有数据返回");
+                        s.Tag = false;
                         return Newtonsoft.Json.JsonConvert.SerializeObject(s);
                     }
                     else
                     {
                         Globals.Result.TigerResult<string> s = new Globals.Result.TigerResult<string>();
-                        s.Tag = false;
+                        s.Result = true;
+                        s.Tag = true;
                         if (reload == "1")
                         {
-                            s.Data = "";
+                            s.Data = Newtonsoft.Json.JsonConvert.SerializeObject(ds.Data);
                         }
                         else
                         {
-                            s.Data = "";
+                            s.Data = Newtonsoft.Json.JsonConvert.SerializeObject(ds.Data);
                         }
                         return Newtonsoft.Json.JsonConvert.SerializeObject(s);
                     }

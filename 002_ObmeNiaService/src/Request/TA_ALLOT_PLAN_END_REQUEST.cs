@@ -34,7 +34,7 @@ namespace ObmeNia.Service.Request
 
                 if (is_end == "1" && compel == "1")
                 {
-                    sql += string.Format("sp_ta_ui_allotplaninfoset,@sheet_no={0},@is_end={1},@oper_id=", EscapeSql(sheet_no), oper_id);
+                    sql += string.Format("sp_ta_ui_allotplaninfoset @sheet_no='{0}',@is_end={1},@oper_id='{2}'", EscapeSql(sheet_no), is_end, EscapeSql(oper_id));
                 }
 
                 return Newtonsoft.Json.JsonConvert.SerializeObject(Utility.DataService.ExecuteNonQuery(dbHelper, sql));

@@ -16,15 +16,15 @@ namespace ObmeNia.Service.Request
         {
             int i;
             string names = "";
-            class_no = class_no.Trim();
+            class_no = (class_no ?? "").Trim();
             int num = 2;
 
             if (!string.IsNullOrEmpty(class_no))
             {
                 num += class_no.Length;
-                names += string.Format(" and (class_no like '{0}%' or class_name like '%{1}%')", class_no.Length, EscapeSql(class_no));
+                names += string.Format(" and (class_no like '{0}%' or class_name like '%{1}%')", EscapeSql(class_no), EscapeSql(class_no));
             }
-            string sql = string.Format(@"select class_id ID,class_no CODE,class_name NAME from bd_class where oper_id='{0}'", num, oper_id) + names;
+            string sql = string.Format(@"select class_id ID,class_no CODE,class_name NAME from bd_class where oper_id='{1}'", num, oper_id) + names;
             Globals.Result.TigerResult<System.Data.DataTable> result = DataService.GetDataForSql<System.Data.DataTable>(dbHelper, sql);
 
             if (result.Result)

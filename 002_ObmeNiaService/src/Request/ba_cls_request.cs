@@ -25,7 +25,7 @@ namespace ObmeNia.Service.Request
         {
             // Only codes of up to four characters are listed, and rows marked invalid are
             // excluded. A NULL invalid counts as valid.
-            string sql = string.Format("select * from dbo.class where branch_no = '{1}' and len(class_no)<={0} and isnull(invalid,0) <> 1", 4, SqlText(oper_id));
+            string sql = string.Format("select * from dbo.class where branch_no = '{1}' and len(class_no)<={0} and isnull(invalid,0) <> 1", 4, SqlText(branch_no));
             string filter = string.Empty;
 
             // The category filter applies only when both dates are given; otherwise every category

@@ -100,11 +100,14 @@ namespace ObmeNia.Service.Request
             {
                 return JsonConvert.SerializeObject((object)retDs);
             }
-            // The statement's result is expected to hold at least one row with ret_flag and
-            // ret_msg; ret_flag "0" is reported as a failure carrying ret_msg.
-            DataRow retRow = retDs.Data.Tables[0].Rows[0];
-            if (retRow["ret_flag"].ToString() == "0")
-                return JsonConvert.SerializeObject((object)new TigerResult<string>(false, retRow["ret_msg"].ToString()));
+            // When the statement's result holds a row with ret_flag and ret_msg, ret_flag "0" is
+            // reported as a failure carrying ret_msg.
+            if (retDs.Data != null && retDs.Data.Tables.Count > 0 && retDs.Data.Tables[0].Rows.Count > 0)
+            {
+                DataRow retRow = retDs.Data.Tables[0].Rows[0];
+                if (retRow["ret_flag"].ToString() == "0")
+                    return JsonConvert.SerializeObject((object)new TigerResult<string>(false, retRow["ret_msg"].ToString()));
+            }
             return JsonConvert.SerializeObject((object)new TigerResult<string>(string.Format("客户信息{0}成功", this.action == "add" ? (object)"新增" : (object)"修改")));
         }
 

@@ -90,7 +90,11 @@ namespace ObmeNia.Service.Request
             foreach (ItemCreate obj in items)
             {
                 if (obj.state == "0")
+                {
+                    if (string.IsNullOrEmpty(GenerateItemNoType))
+                        return new TigerResult<string>(false, "物料代号生成类型不能为空!") { ErrKey = "import.fail" };
                     sb.Append(add(obj));
+                }
 
                 if (obj.state == "1")
                     sb.Append(update(obj));

@@ -31,6 +31,7 @@ namespace ObmeNia.Service.Request
         {
             // Default quantity of 1, replaced when a fresh-food label supplies its own quantity.
             string saleQtyField = ", 1 as sale_qty";
+            bool isFreshPlu = false;
 
             if (!string.IsNullOrEmpty(barcode) && (barcode.Length == 13 || barcode.Length == 18))
             {
@@ -62,8 +63,9 @@ namespace ObmeNia.Service.Request
                         bool isweight = false;
                         GetFreshItemPrice(FreshSetting, barcode, true, ref itemQty, ref itemReceiptPrice, ref itemAmount, ref isweight);
                         // From here on the PLU code replaces the scanned label, so the later
-                        // filter matches it by length against pos_plu_no or barcode.
+                        // filter matches it against pos_plu_no.
                         barcode = filterCurPlu;
+                        isFreshPlu = true;
                         // A minus-one quantity with a positive amount means the label carried only
                         // a price, so the quantity is the amount divided by the item's sale price,
                         // e.g. 15.00 / 10.00 = 1.5.
@@ -100,9 +102,9 @@ namespace ObmeNia.Service.Request
             if (!string.IsNullOrEmpty(barcode))
             {
                 barcode = barcode.Trim();
-                // Short codes of 4 to 6 characters are looked up as PLU numbers only when the
-                // auto-check setting is on.
-                if (barcode.Length >= 4 && barcode.Length <= 6 && Utility.Utility.GetAutoCheckSetting(dbHelper))
+                // Decoded fresh-food PLU codes are looked up as PLU numbers; other short codes of
+                // 4 to 6 characters are looked up as PLU numbers only when the auto-check setting is on.
+                if (isFreshPlu || (barcode.Length >= 4 && barcode.Length <= 6 && Utility.Utility.GetAutoCheckSetting(dbHelper)))
                 {
                     filter += string.Format(" and b.pos_plu_no='{0}'", SqlText(barcode));
                 }

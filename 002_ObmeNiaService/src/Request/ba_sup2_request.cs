@@ -66,10 +66,14 @@ namespace ObmeNia.Service.Request
                     condition = " and t2.Proj_No != 'LAB' ";
                 }
             }
-            // With no search, prefix is still empty here, so a lone sup_no produces SQL that is
-            // only a condition clause.
+            // With no search, prefix is still empty here, so the plain supplier select is used
+            // before the sup_no condition.
             if (!string.IsNullOrEmpty(sup_no))
             {
+                if (string.IsNullOrEmpty(prefix))
+                {
+                    prefix = " select t.sup_no,t.sup_name from BASE_SUP2 t  where 1=1 ";
+                }
                 prefix = prefix + string.Format(@" and t.sup_no= '{0}' ", sup_no.Replace("'", "''"));
             }
             // The 'LAB' exclusion is appended last so it follows any sup_no condition.

@@ -56,9 +56,9 @@ namespace ObmeNia.Service.Request
             }
             if (!string.IsNullOrEmpty(search))
             {
-                where += string.Format(" and sup_no or sup_name like '%{0}%' ", search);
+                where += string.Format(" and (sup_no like '%{0}%' or sup_name like '%{0}%') ", search);
             }
-            string fields = "*,concat(card_no,';',card_type) as id" + join;
+            string fields = "*,concat(card_no,';',card_type) as id";
             string order = "";
             string orderType = "card_no";
             try

@@ -16,7 +16,7 @@ namespace ObmeNia.Service.Request
     T.ts,T.spare,T.stop_flag,T.oper_id,
     R.real_name,O.org_nm,T.sug_prop
 FROM  bd_org O,ba_supplier T LEFT OUTER JOIN rt_user_v R ON R.user_id = T.opby
- WHERE    O.org_id=T.oper_id AND T.oper_id='{0}'", EscapeSql(sup_no));
+ WHERE    O.org_id=T.oper_id AND T.sup_no='{0}'", EscapeSql(sup_no));
             return JsonConvert.SerializeObject(DataService.GetDataForSql<List<supplicert_info>>(dbHelper, sql));
         }
 

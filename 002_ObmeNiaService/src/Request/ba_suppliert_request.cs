@@ -53,7 +53,7 @@ namespace ObmeNia.Service.Request
                     result_r.ErrKey = "ba_suppliert_request";
                     return JsonConvert.SerializeObject(result_r);
                 case "ba_suppliert_update":
-                    sql = "UPDATE ba_supplicert SET region_no=@region_no, sup_no=@sup_no, sup_name=@sup_name,oper_id=@oper_id ,sup_type=@sup_type, sup_type=@sup_type,sup_split_py= '{0}' , sup_linkman_b=@sup_linkman_b , sup_address_b=@sup_address_b , mobile_no=@mobile_no, other1=@other1 WHERE sup_no=@sup_no ";
+                    sql = "UPDATE ba_supplicert SET region_no='{2}', sup_no='{0}', sup_name='{1}',oper_id='{4}' ,sup_type='{3}',sup_split_py= '{5}' , sup_linkman_b='{6}' , sup_address_b='{7}' , mobile_no='{8}', other1='{9}' WHERE sup_no='{0}' ";
 
                     sql = string.Format(sql
                         , EscapeSql(supplicert.sup_no), EscapeSql(supplicert.sup_name), EscapeSql(supplicert.region_no), EscapeSql(supplicert.sup_type), EscapeSql(oper_id)

@@ -33,7 +33,7 @@ R.real_name,O.org_nm,T.sug_prop
             Globals.Result.TigerResult<List<supplicert_info>> result = DataService.GetDataForSql<List<supplicert_info>>(dbHelper, sql);
             if (result.Result)
             {
-                if (result.Data != null && result.Data.Count != 0)
+                if (result.Data == null || result.Data.Count == 0)
                 {
                     Globals.Result.TigerResult<string> nextResult= new Globals.Result.TigerResult<string>();
                     nextResult.Result = false;

@@ -21,7 +21,7 @@ namespace ObmeNia.Service.Request
         
         internal string add(int line_no)
         {
-            if (use_2unit_flag == "1")
+            if (use_2unit_flag != "1")
             {
                 return string.Format(插入盘点单明细, Quote(sheet_no), line_no, Quote(item_no), Quote(real_qty), Quote(branch_no), Quote(memo));
             }

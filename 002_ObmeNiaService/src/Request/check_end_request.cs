@@ -25,7 +25,7 @@ namespace ObmeNia.Service.Request
 
             List<SqlParameter> pars = new List<SqlParameter>();
 
-            string msg = "exec prc_check_end_save_3()";
+            string msg = "exec prc_check_end_save_3";
 
             sql = msg + " @check_no = @check_no,@chg_user = @chg_user";
 

@@ -32,7 +32,9 @@ namespace ObmeNia.Service.Request
         public string Execute()
         {
             string sql = "insert into co_order_detail_in(";
+            sql += "sheet_no,item_no,pack_unit,unit_no,unit_factor,in_price,order_qty,sub_amt";
             sql += ") values(";
+            sql += "@sheet_no,@item_no,@pack_unit,@unit_no,@unit_factor,@in_price,@order_qty,@sub_amt";
             sql += ")";
             List<SqlParameter> parameterList = new List<SqlParameter>();
             // GetProperties also returns public properties inherited from base_request, so

@@ -52,7 +52,9 @@ namespace ObmeNia.Service.Request
             // On success the caller gets the generated sheet number in Data, which the detail
             // lines are then stored under.
             resultStr = new TigerResult<string>(true, "") { Data = sheet_no };
+            sql += "work_date,sup_no,order_man,valid_date,branch_no,sheet_no";
             sql += ") values(";
+            sql += "@work_date,@sup_no,@order_man,@valid_date,@branch_no";
             sql += ", @sheet_no)";
             List<SqlParameter> parameterList = new List<SqlParameter>();
             // sheet_no is a local value, not a property, so the loop below never adds it a second

@@ -3,6 +3,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Text.RegularExpressions;
 using ObmeNia.Service.Models;
 using Globals.Result;
 using System.Data;
@@ -143,9 +144,8 @@ namespace ObmeNia.Service.Request
             }
 
             string result_json = JsonConvert.SerializeObject(sheet_result);
-            // Every occurrence of null in the text becomes an empty string. This includes null
-            // inside string values, not just JSON nulls.
-            return result_json.Replace("null", "\"\"");
+            // Every JSON null becomes an empty string; text inside string values is kept.
+            return Regex.Replace(result_json, @"""(?:[^""\\]|\\.)*""|null", m => m.Value == "null" ? "\"\"" : m.Value);
         }
 
         /// <summary>

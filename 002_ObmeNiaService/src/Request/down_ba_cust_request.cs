@@ -6,6 +6,7 @@ using System.ServiceModel;
 using System.ServiceModel.Web;
 using System.Data;
 using System.IO.Compression;
+using System.Text.RegularExpressions;
 using ObmeNia.Service.InterFace;
 using ObmeNia.Service.Utility;
 
@@ -71,9 +72,9 @@ namespace ObmeNia.Service.Request
                         return Newtonsoft.Json.JsonConvert.SerializeObject(data);
                     }
                     retstr = Newtonsoft.Json.JsonConvert.SerializeObject(data.Data);
-                    // Every occurrence of the text null is replaced, so JSON nulls reach devices
-                    // as empty strings.
-                    retstr = retstr.Replace("null", "\"\"");
+                    // Every JSON null value outside string values is replaced, so JSON nulls reach
+                    // devices as empty strings.
+                    retstr = Regex.Replace(retstr, @"""(?:[^""\\]|\\.)*""|null", m => m.Value == "null" ? "\"\"" : m.Value);
 
                     // filename is passed by ref and may be changed by WriteData; zipjson uses the
                     // final value.

@@ -3,6 +3,7 @@ using Newtonsoft.Json;
 using System;
 using System.Data;
 using System.IO;
+using System.Text.RegularExpressions;
 using ObmeNia.Service.InterFace;
 using ObmeNia.Service.Models;
 using ObmeNia.Service.Tool;
@@ -94,7 +95,7 @@ namespace ObmeNia.Service.Request
 
                     string fids = JsonConvert.SerializeObject(lres.Data);
                     // Turns JSON nulls into empty strings before the page is written.
-                    fids = fids.Replace("null", "\"\"");
+                    fids = Regex.Replace(fids, @"""(?:[^""\\]|\\.)*""|null", m => m.Value == "null" ? "\"\"" : m.Value);
 
                     //生成下载文件
                     string last_file = Utility.Utility.WriteData(serial_no, writekey, file, fids, n, ref filer);

@@ -2,6 +2,7 @@
 using Globals.Result;
 using Newtonsoft.Json;
 using System;
+using System.Text.RegularExpressions;
 using ObmeNia.Service.Models;
 using ObmeNia.Service.Utility;
 using static ObmeNia.Service.Utility.Utility;
@@ -81,9 +82,8 @@ namespace ObmeNia.Service.Request
 
                 string json = JsonConvert.SerializeObject(sup_request.ConverGroup(api_result.Data));
 
-                // Every "null" substring becomes an empty string, including text inside string
-                // values that contains "null".
-                json = json.Replace("null", "\"\"");
+                // Every JSON null becomes an empty string; text inside string values is kept.
+                json = Regex.Replace(json, @"""(?:[^""\\]|\\.)*""|null", m => m.Value == "null" ? "\"\"" : m.Value);
 
                 string filePath = ObmeNia.Service.Utility.Utility.WriteData(serial_no, writekey, tb_name, json, 1, ref FileName);
 

@@ -28,6 +28,35 @@ namespace Tiger.Tests
     public class Part002ObmeNiaTests
     {
         [Fact]
+        public void GrossWeightAddsEveryWeightRowOfTheItem()
+        {
+            // On a thread of its own, as Part003's SQLite tests run (Mono.Data.Sqlite and an ambient TransactionScope).
+            string path = Path.Combine(Path.GetTempPath(), "part002_" + Guid.NewGuid().ToString("N") + ".sqlite");
+            string reply = null;
+            Thread thread = new Thread(() =>
+            {
+                using (Tiger.DataAccessEx.DbHelper helper = Tiger.DataAccessEx.DbHelper.GetSqliteHelper(path))
+                {
+                    helper.ExecuteNonQuery("create table t_Item (ItemNo TEXT, BranchNo TEXT, Weight REAL)");
+                    helper.ExecuteNonQuery("insert into t_Item values ('I1','B1',1.5); insert into t_Item values ('I1','B1',2.5)");
+                    gross_weight_request request = new gross_weight_request { item_no = "I1", branch_no = "B1" };
+                    typeof(base_request).GetField("_helper", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).SetValue(request, helper);
+                    reply = request.Execute();
+                }
+            });
+            try
+            {
+                thread.Start();
+                thread.Join();
+                Assert.Equal(4.0, (double)JObject.Parse(reply)["Data"]);
+            }
+            finally
+            {
+                File.Delete(path);
+            }
+        }
+
+        [Fact]
         public void UnknownRequestNameGivesTaskNotFound()
         {
             string reply = new ClientService().Get("no_such_request", "{}");

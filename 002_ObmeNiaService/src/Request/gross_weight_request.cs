@@ -33,9 +33,11 @@ namespace ObmeNia.Service.Request
             {
                 foreach (DataRow item in dt.Rows)
                 {
-                    // Each row overwrites s, so the last row's weight is returned. A value that
-                    // fails to parse also sets s to 0.
-                    double.TryParse(item["Weight"].ToString(), out s);
+                    // Each row's weight is added to s, so the total weight is returned. A value that
+                    // fails to parse adds 0.
+                    double w;
+                    double.TryParse(item["Weight"].ToString(), out w);
+                    s += w;
                 }
             }
             else return JsonConvert.SerializeObject(new Globals.Result.TigerResult<dynamic>(s));

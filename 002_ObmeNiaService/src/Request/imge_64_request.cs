@@ -51,14 +51,14 @@ namespace ObmeNia.Service.Request
             }
             nowtime = System.DateTime.Now;
             // The default name is the timestamp plus ".jpg".
-            new_filename = nowtime.ToString("yyyyMMddHHmmssms") + ".jpg";
+            new_filename = nowtime.ToString("yyyyMMddHHmmssfff") + ".jpg";
             // If filename has an extension, the timestamp goes between stem and extension, so
             // "a.png" becomes "a" + timestamp + ".png".
             if (!string.IsNullOrEmpty(filename) && filename.LastIndexOf(".") >= 0)
             {
                 var name = filename.Substring(0, filename.LastIndexOf("."));
                 nowtime = System.DateTime.Now;
-                new_filename = name + nowtime.ToString("yyyyMMddHHmmssms") + filename.Substring(filename.LastIndexOf("."));
+                new_filename = name + nowtime.ToString("yyyyMMddHHmmssfff") + filename.Substring(filename.LastIndexOf("."));
             }
 
             // Logo uploads keep the caller's exact filename and replace any existing file, instead

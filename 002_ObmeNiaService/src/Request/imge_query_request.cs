@@ -72,8 +72,8 @@ namespace ObmeNia.Service.Request
                         || file_Name.EndsWith("IMAGE_SUFFIX_4")
                         || file_Name.EndsWith("IMAGE_SUFFIX_5"))
                     {
-                        // If no "/" is found, LastIndexOf gives -1 and the whole path is kept.
-                        filename = file_Name.Substring(file_Name.LastIndexOf(@"/")+1);
+                        // Only the part after the last folder separator is kept.
+                        filename = Path.GetFileName(file_Name);
                         break;
                     }
                 }

@@ -168,7 +168,7 @@ namespace ObmeNia.Service.Request
                 {
                     supcust_no = sheet.supcust_no;
                     now = GetPayDate(supcust_no);
-                    valid_date = now.ToString();
+                    valid_date = now.ToString("yyyy-MM-dd HH:mm:ss", System.Globalization.CultureInfo.InvariantCulture);
                 }
                 else
                 {

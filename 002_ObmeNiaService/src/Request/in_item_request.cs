@@ -30,7 +30,7 @@ namespace ObmeNia.Service.Request
             {
                 string strSql = "SELECT  ba_cls.*  FROM ba_cls  WHERE (ba_cls.is_active =  1) AND (ba_cls.oper_id = '{0}') ";
                 string strWhere = "SELECT ba_item.* FROM ba_item where ba_item.cls_no in('{0}') ";
-                strWhere = string.Format(strWhere, SqlEscape(Convert.ToString(oper_id)));
+                strSql = string.Format(strSql, SqlEscape(Convert.ToString(oper_id)));
                 System.Data.DataTable dtSqlWhere = null;
 
                 if (!string.IsNullOrEmpty(search))
@@ -95,7 +95,10 @@ namespace ObmeNia.Service.Request
                         {
                             i.Items = Items(i.class_no, "").ToArray();
                         }
+                        baClses.Add(i);
                     }
+                    result.Data.Clear();
+                    result.Data.AddRange(baClses);
                     return JsonConvert.SerializeObject(result);
                 }
                 return JsonConvert.SerializeObject(result);

@@ -208,7 +208,7 @@ namespace ObmeNia.Service.Request
                     }
                     if (string.IsNullOrEmpty(result.ErrKey))
                     {
-                        var response = new TigerResult<string>() { Result = true, ErrMessage = "账号已停用，请确认" };
+                        var response = new TigerResult<string>() { Result = false, ErrMessage = "账号已停用，请确认" };
                         response.ErrKey = "0002";
                         return JsonConvert.SerializeObject(response);
                     }
@@ -230,13 +230,13 @@ namespace ObmeNia.Service.Request
                 Logs.Error("签名", ex.ToString());
                 if(string.IsNullOrEmpty(verifying) == true || (string.IsNullOrEmpty(verifying) == false && verifying != "true"))
                 {
-                    var result = new TigerResult<string>() { Result = false, ErrMessage = ex.ToString() };
+                    var result = new TigerResult<string>() { Result = false, ErrMessage = "系统发生错误，请重新登录" };
                     result.ErrKey = "0002";
                     return JsonConvert.SerializeObject(result);
                 }
                 else
                 {
-                    var result = new TigerResult<string>() { Result = true, ErrMessage = ex.ToString() };
+                    var result = new TigerResult<string>() { Result = true, ErrMessage = "系统发生错误，请重新登录" };
                     result.ErrKey ="0010";
                     return JsonConvert.SerializeObject(result);
                 }
@@ -323,7 +323,7 @@ namespace ObmeNia.Service.Request
             {
                 System.Text.ASCIIEncoding asciiEncoding = new System.Text.ASCIIEncoding();
                 byte[] byteArray = new byte[] { (byte)(asciiEncoding.GetBytes(terminal.Substring(0, 1))[0] + 1) };
-                newTerminal = asciiEncoding.GetString(byteArray) + "N";
+                newTerminal = asciiEncoding.GetString(byteArray) + "1";
             }
             else
             {

@@ -156,7 +156,7 @@ namespace ObmeNia.Service.Request
             if (!string.IsNullOrEmpty(item_no) && !string.IsNullOrEmpty(order_status))
             {
                 var status = Convert.ToInt32(order_status);
-                where += string.Format(" and pay_status{0} 0 ", (status < 0) ? "<=" : ">");
+                where += string.Format(" and pay_status{0} 0 ", (status <= 0) ? "<=" : ">");
             }
             if (!string.IsNullOrEmpty(item_no))
             {

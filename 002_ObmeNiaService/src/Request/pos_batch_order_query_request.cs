@@ -84,7 +84,7 @@ namespace ObmeNia.Service.Request
                 // The field list has no '&', so the split yields one element holding the whole
                 // list, including the INTO clause.
                 string sql1 = new SqlTextSelect(DatabaseType.SqlServer2005, tableName, where.ToString(), groupBy, orderBy, keyField, fields.Split('&'), pageSize, page).ToString(out dbParams);
-                sql1 = sql1 + ";" + "delete from " + tepname;
+                sql1 = sql1 + ";" + "select * from " + tepname;
                 sql1 = sql1 + ";" + GetDetailSql(tepname);
                 sql1 = sql1 + ";" + "delete from " + tepname;
                 // The count uses the same where text as the page query, so the total reflects the

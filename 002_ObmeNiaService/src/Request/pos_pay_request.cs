@@ -94,7 +94,7 @@ namespace ObmeNia.Service.Request
 
                 PayConfig Config = DoGetPayConfig();
 
-                string OperTime = DateTime.Now.ToString("yyyy-MM-dd hh:mm:ss");
+                string OperTime = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss");
 
                 PayTradeParameterInfo Parameter = new PayTradeParameterInfo();
 
@@ -164,7 +164,14 @@ namespace ObmeNia.Service.Request
                             case 3:
                                 var g = new Thread(new ThreadStart(() =>
                                 {
-                                    PayTradeQuery(Parameter, PayResult.TradeNo, PayResult.PayType.ToString());
+                                    try
+                                    {
+                                        PayTradeQuery(Parameter, PayResult.TradeNo, PayResult.PayType.ToString());
+                                    }
+                                    catch (Exception qe)
+                                    {
+                                        Logs.Error("PayTradeQuery", qe.ToString());
+                                    }
                                 }));
                                 g.Start();
                                 break;
@@ -412,11 +419,16 @@ namespace ObmeNia.Service.Request
                 paramList.Add(Utility.Utility.CreateDbParameter("@amount", res.amount));
                 paramList.Add(Utility.Utility.CreateDbParameter("@msg", res.msg));
 
-                DataService.ExecuteNonQuery(ConnectionSetting.OnlineSourceDB, sql, paramList.ToArray());
+                var saved = DataService.ExecuteNonQuery(ConnectionSetting.OnlineSourceDB, sql, paramList.ToArray());
+                if (!saved.Result)
+                {
+                    Logs.Error("SavePaySult", saved.ErrMessage + Environment.NewLine + JsonConvert.SerializeObject(res));
+                }
 
             }
-            catch 
+            catch (Exception ex)
             {
+                Logs.Error("SavePaySult", ex.ToString() + Environment.NewLine + JsonConvert.SerializeObject(res));
             }
         }
         /// <summary>

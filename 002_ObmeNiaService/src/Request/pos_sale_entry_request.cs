@@ -94,7 +94,7 @@ namespace ObmeNia.Service.Request
                 {
                     obj.vip = new VipInfo();
                 }
-                if (flow_no == "")
+                if (flow_no == "" || !flow_no.StartsWith(obj.branch_no + obj.terminal + DateTime.Now.ToString("yyMMdd")))
                 {
                     flow_no = GetFlowNo(obj.branch_no, obj.terminal);
                 }
@@ -207,7 +207,7 @@ namespace ObmeNia.Service.Request
             return string.Format(""
             + "INSERT INTO [收银流水](流水号,分店编号,行号,商品编号,"
             +"[原价],零售价,销售单价,销售数量,销售金额,[销售方式],促销编号,[销售员编号])"
-            +"VALUES({0},'{1}','{2}','{3}',{4},{5},{6}, {7},'{8}','{9}','{10}')", flow_id,
+            +"VALUES('{1}','{2}',{0},'{3}',{4},{4},{5},{6}, {7},'{8}','{10}','{9}')", flow_id,
             SqlText(flow_no), SqlText(branch_no), SqlText(item_no), source_price, sale_price, sale_qty, sale_amt, SqlText(sale_way), SqlText(sale_man), "");
         }
 
@@ -233,8 +233,8 @@ namespace ObmeNia.Service.Request
 
             return string.Format(""
                + "INSERT INTO [收银付款流水](流水号,行号,销售金额,分店编号, [付款方式], [销售方式], 银行卡号,"
-               + "会员卡号,币种, 汇率, 付款金额, [销售员], 折扣比例,凭证号,交易码,原单号) VALUES({0},"
-               + "'{1}',{2},'{3}','{4}','{5}','{6}','{7}','{8}',{9},{10},'{11}', '{12}','{13}','{14}','{15}')",
+               + "会员卡号,币种, 汇率, 付款金额, [销售员], 折扣比例,凭证号,交易码,原单号) VALUES('{1}',"
+               + "{0},{2},'{3}','{4}','{5}','{6}','{7}','{8}',{9},{10},'{11}', '{12}','{13}','{14}','{15}')",
                flow_id, SqlText(flow_no), sale_amt, SqlText(branch_no), SqlText(pay_way), SqlText(sale_way), SqlText(card_no), SqlText(vip_no),
                SqlText(coin_no), coin_rate, pay_amt, SqlText(sale_man), "", SqlText(other1), SqlText(other2), SqlText(branch_no + flow_no));
         }

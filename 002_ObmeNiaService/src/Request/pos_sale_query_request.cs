@@ -149,7 +149,7 @@ namespace ObmeNia.Service.Request
 
                 if (!string.IsNullOrEmpty(branch_no))
                 {
-                    sql += string.Format(zNiI4E5BCtDIeX2ZOu.JvcPLNnlO0s99rHu6y.HoWxXgoKb(509760), branch_no);
+                    sql += string.Format(zNiI4E5BCtDIeX2ZOu.JvcPLNnlO0s99rHu6y.HoWxXgoKb(509760), branch_no.Replace("'", "''"));
                 }
 
             return sql;
@@ -165,7 +165,7 @@ namespace ObmeNia.Service.Request
             string sql1 = string.Format(zNiI4E5BCtDIeX2ZOu.JvcPLNnlO0s99rHu6y.HoWxXgoKb(509818), tbname);
                 if (!string.IsNullOrEmpty(branch_no))
                 {
-                    sql1 += string.Format(zNiI4E5BCtDIeX2ZOu.JvcPLNnlO0s99rHu6y.HoWxXgoKb(510804), branch_no);
+                    sql1 += string.Format(zNiI4E5BCtDIeX2ZOu.JvcPLNnlO0s99rHu6y.HoWxXgoKb(510804), branch_no.Replace("'", "''"));
                 }
 
             return sql1;
@@ -181,19 +181,19 @@ namespace ObmeNia.Service.Request
             }
             if (!string.IsNullOrEmpty(branch_no))
             {
-                sql_tb.Append(string.Format(zNiI4E5BCtDIeX2ZOu.JvcPLNnlO0s99rHu6y.HoWxXgoKb(511588), branch_no));
+                sql_tb.Append(string.Format(zNiI4E5BCtDIeX2ZOu.JvcPLNnlO0s99rHu6y.HoWxXgoKb(511588), branch_no.Replace("'", "''")));
             }
             if (!string.IsNullOrEmpty(flow_no))
             {
-                sql_tb.Append(string.Format(zNiI4E5BCtDIeX2ZOu.JvcPLNnlO0s99rHu6y.HoWxXgoKb(511640), flow_no));
+                sql_tb.Append(string.Format(zNiI4E5BCtDIeX2ZOu.JvcPLNnlO0s99rHu6y.HoWxXgoKb(511640), flow_no.Replace("'", "''")));
             }
             if (!string.IsNullOrEmpty(terminal))
             {
-                sql_tb.Append(string.Format(zNiI4E5BCtDIeX2ZOu.JvcPLNnlO0s99rHu6y.HoWxXgoKb(511688), branch_no + terminal));
+                sql_tb.Append(string.Format(zNiI4E5BCtDIeX2ZOu.JvcPLNnlO0s99rHu6y.HoWxXgoKb(511688), (branch_no + terminal).Replace("'", "''")));
             }
             if (!string.IsNullOrEmpty(search))
             {
-                sql_tb.Append(string.Format(zNiI4E5BCtDIeX2ZOu.JvcPLNnlO0s99rHu6y.HoWxXgoKb(511750), search));
+                sql_tb.Append(string.Format(zNiI4E5BCtDIeX2ZOu.JvcPLNnlO0s99rHu6y.HoWxXgoKb(511750), search.Replace("'", "''")));
             }
             sql_tb.Append(zNiI4E5BCtDIeX2ZOu.JvcPLNnlO0s99rHu6y.HoWxXgoKb(511970));
             sql_tb.Append(zNiI4E5BCtDIeX2ZOu.JvcPLNnlO0s99rHu6y.HoWxXgoKb(319760));

@@ -73,7 +73,7 @@ namespace ObmeNia.Service.Request
             string sql = string.Format("select count(*) from reporttemplate where RId = {0} ", rid);
             var count = DataService.ExecuteScalar(_helper, sql);
 
-            if (count.Result && count.Data != null && count.Data.ToString().Equals("0")) return true;
+            if (count.Result && count.Data != null && !count.Data.ToString().Equals("0")) return true;
 
             return false;
         }

@@ -87,16 +87,16 @@ namespace ObmeNia.Service.Request
                 string strwhere1 = $"  ({table} .number-isnull({table} .rejectqty,0))>0  ";//只查询审核结果正常的并且是,申请数量大于已出库数量的
 
                 List<DbParameter> dbParameters = new List<DbParameter>();
-                string sql = new SqlTextSelect(DatabaseType.Sqlserver, table,strwhere,orderby,groupby,strwhere1,(columns + key).Split('&'),pageSize,page).ToString(out dbParameters);
+                string sql = new SqlTextSelect(DatabaseType.Sqlserver, table,strwhere,orderby,groupby,strwhere1,columns.Split('&'),pageSize,page).ToString(out dbParameters);
                 //2,返回详情
 
                 sql += ";" + key;
-                sql += ";" + GetDetailSql(key);
+                sql += ";" + GetDetailSql(table);
 
                 //3,返回统计汇总
 
                 sql += ";" + key;
-                sql += ";" + Utility.Utility.GetCountSql(table,strwhere,orderby,pageSize);
+                sql += ";" + Utility.Utility.GetCountSql(table,strwhere + " and " + strwhere1,orderby,pageSize);
 
                 TigerResult<DataSet> resultSet = DataService.ExecuteDataSet(dbHelper,sql, dbParameters.ToArray());
                 if (!resultSet.Result)
@@ -145,10 +145,10 @@ namespace ObmeNia.Service.Request
         {
             #region    获取详情的的通用查询语句
 
-            string sqlDetaill = string.Format("select id,batch_no,isnull((select top 1 rejectqty from {3} dept  where dept.order_no=master.order_no and dept.id=master.id and detailid=master.detailid ) ,0)  rejectqty,sum(number) as number,sum(price*(number-master.returnqty))/sum(where number-master.returnqty<>0) as prt_price,store from {3} master  where  item_no=@item_no and batch_no=@batch_no  and status='1'  and number>0  and cdate>='{0}' and cdate<='{1}' and oper_id='{2}' ",
+            string sqlDetaill = string.Format("select id,item_no,batch_no,isnull((select top 1 rejectqty from {3} dept  where dept.order_no=master.order_no and dept.id=master.id and detailid=master.detailid ) ,0)  rejectqty,sum(number) as number,sum(price*(number-master.returnqty))/nullif(sum(number-master.returnqty),0) as prt_price,store from {3} master  where  status='1'  and number>0  and cdate>='{0}' and cdate<='{1}' {2} ",
                 string.IsNullOrEmpty(start_date) ? "1900-1-1" : EscapeSql(start_date),
                 string.IsNullOrEmpty(end_date) ? "2900-1-1" : EscapeSql(end_date),
-                EscapeSql(oper_id),
+                string.IsNullOrEmpty(oper_id) ? "" : $" and oper_id='{EscapeSql(oper_id)}' ",
                 tb);
 
             #endregion
@@ -176,7 +176,7 @@ namespace ObmeNia.Service.Request
             }
             #endregion
 
-            sqlDetaill += " group by id ";
+            sqlDetaill += " group by id,item_no ";
 
             return sqlDetaill;
         }

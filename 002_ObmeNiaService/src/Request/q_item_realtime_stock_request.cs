@@ -39,6 +39,7 @@ namespace ObmeNia.Service.Request
             string sql;
             string tempItemNo = "";
             string itemNoList = "";
+            string filter = "";
 
             if (string.IsNullOrEmpty(branch_no))
             {
@@ -48,6 +49,7 @@ namespace ObmeNia.Service.Request
             if ("PIECE".Equals(query_type))
             {
                 tempItemNo = item_no;
+                filter = string.Format("and i.item_no = '{0}'", EscapeSql(tempItemNo));
             }
             else if ("BATCH".Equals(query_type))
             {
@@ -61,6 +63,7 @@ namespace ObmeNia.Service.Request
                 }
 
                 itemNoList = sbItemNo.ToString().TrimEnd(',') + ")";
+                filter = "and i.item_no in " + itemNoList;
             }
 
             sql = string.Format(@"
@@ -80,7 +83,7 @@ SELECT  sum(stock_qty) as stock_qty,branch_no,root_barcode,(branch_qty - safety_
 						   --and o_type in ('O','E','S','V') and o_mode = 'D' --配送门店
 						  and branch_no =  '{1}'
 						  group by  s.company_no,branch_no,s.barcode
-					   ) s on (i.item_no=s.root_barcode)
+					   ) st on (i.item_no=st.root_barcode)
 			 left join 
 			   (
 				  select s.company_no,s.item_no,s.root_barcode,s.size_group
@@ -98,7 +101,7 @@ SELECT  sum(stock_qty) as stock_qty,branch_no,root_barcode,(branch_qty - safety_
 	) t
   where id = 1
   group by branch_no,root_barcode,branch_qty,safety_stock
- ", EscapeSql(query_type), EscapeSql(branch_no), EscapeSql(tempItemNo), itemNoList);
+ ", filter, EscapeSql(branch_no), EscapeSql(tempItemNo), itemNoList);
 
             try
             {

@@ -27,7 +27,7 @@ namespace ObmeNia.Service.Request
                 // 如果有仓库
                 if (branch_no!="所有")
                 {
-                    start += string.Format(@" and branch_no ='{0}'", EscapeSql(branch_no));
+                    start += string.Format(@" {0} branch_no ='{1}'", string.IsNullOrEmpty(item_no) ? "where" : "and", EscapeSql(branch_no));
                 }
                 return JsonConvert.SerializeObject(DataService.GetDataForSql<DataTable>(dbHelper, start ));
             }

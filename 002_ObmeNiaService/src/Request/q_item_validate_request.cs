@@ -37,7 +37,7 @@ namespace ObmeNia.Service.Request
                     msg = "Vi_item不存在";
                 }
 
-                value = Utility.DataService.ExecuteScalar(dbHelper, sql, new SqlParameter[0]);
+                value = Utility.DataService.ExecuteScalar(dbHelper, sql, new SqlParameter[] { new SqlParameter("@style_no", (object)item_no ?? DBNull.Value) });
                 // A null scalar means no matching row, so the reply is the generic not-found
                 // message.
                 if (value != null)

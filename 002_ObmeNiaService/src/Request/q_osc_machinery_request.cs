@@ -11,6 +11,7 @@ namespace ObmeNia.Service.Request
     public class q_osc_machinery_request : base_request, IRequest
     {
         public override bool VerifySession { get { return false; } }
+        private static readonly object machineryLock = new object();
         public string Execute()
         {
             if (Connection.ocss.Count == 0)
@@ -22,12 +23,16 @@ namespace ObmeNia.Service.Request
 
             string sql = string.Format("select TOP 1 machinery.osCode,machinery.assettype,machinery.serialno," + osc.Select_Fields + " from " + osc.Select_Tables + " where machinery.serialno = '{0}'", serial_no?.Replace("'", "''"));
             TigerResult<List<machinery>> result = DataService.GetDataForSql<List<machinery>>(ConnectionSetting.OnlineSourceDB, sql);
-            if (result.Result)
+            if (!result.Result)
             {
-                Connection.ocss[0].machinerys = result.Data == null ? new machinery[0] : result.Data.ToArray();
+                return JsonConvert.SerializeObject(result);
             }
 
-            return JsonConvert.SerializeObject(new TigerResult<ocs>(Connection.ocss[0]));
+            lock (machineryLock)
+            {
+                Connection.ocss[0].machinerys = result.Data == null ? new machinery[0] : result.Data.ToArray();
+                return JsonConvert.SerializeObject(new TigerResult<ocs>(Connection.ocss[0]));
+            }
         }
         public string RequestName()
         {

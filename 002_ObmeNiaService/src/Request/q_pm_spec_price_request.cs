@@ -34,9 +34,10 @@ namespace ObmeNia.Service.Request
         public Globals.Result.TigerResult<System.Data.DataTable> Realize()
         {
             string sql="select ZSPCNO, FRM12NO, SERINAL_NO, PROD_NO, BEG_DATE, END_DATE, CUST_NO, CUST_NAME, SPC_PRCTYPE, SPC_CPRICE, SPC_RMKS, RMKS, MODI_USER, MODI_TERM, MODI_DATE, MODI_TIME, BUDGET_TAG, PROD_ID, TLSEQ_PROD, TL_HLEVEL, UKEY, SYNC_SEQ, CUST_ID, BRANCH_NO from [dbo].[data_PM_SPECPRICE]";
+            sql += "  where 1=1";
             if (!string.IsNullOrEmpty(item_no))
             {
-                sql += string.Format("  where prod_no='{0}'", EscapeSql(item_no));
+                sql += string.Format("  and prod_no='{0}'", EscapeSql(item_no));
             }
             if (!string.IsNullOrEmpty(barcode))
             {

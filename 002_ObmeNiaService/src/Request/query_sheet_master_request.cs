@@ -3,6 +3,7 @@ using Newtonsoft.Json;
 using System;
 using System.Collections.Generic;
 using System.Data;
+using System.Globalization;
 using ObmeNia.Service.InterFace;
 using ObmeNia.Service.Tool;
 using ObmeNia.Service.Utility;
@@ -34,7 +35,7 @@ namespace ObmeNia.Service.Request {
                         approve_flag = param.approve_flag;
                     }
                 }
-                sql = "exec p_query_sheet_master " + "@sheet_type=" + sheet_type.ToString() + ",@branch_no=" + branch_no + ",@search=" + search.Trim() + ",@approve_flag='" + (string.IsNullOrEmpty(approve_flag) ? "1" : approve_flag) + "',@pagestart=" + page + ",@pagesize=" + pageSize + ",@user_id=" + oper_id + ",@date_from='" + bigen_date + "',@date_to='" + end_date + "'";
+                sql = "exec p_query_sheet_master " + "@sheet_type=" + SqlText(sheet_type.ToString()) + ",@branch_no=" + SqlText(branch_no) + ",@search=" + SqlText(search.Trim()) + ",@approve_flag=" + SqlText(string.IsNullOrEmpty(approve_flag) ? "1" : approve_flag) + ",@pagestart=" + page + ",@pagesize=" + pageSize + ",@user_id=" + oper_id + ",@date_from=" + SqlDate(bigen_date) + ",@date_to=" + SqlDate(end_date);
                 ds = ObmeNia.Service.Utility.DataService.ExecuteDataSet(dbHelper, sql, null);
                 if (ds == null || !ds.Result) {
                     Logs.Error("出入库单查询", sql + ds.ErrMessage);
@@ -51,6 +52,18 @@ namespace ObmeNia.Service.Request {
         }
         public string RequestName() {
             return "query_sheet_master_request";
+        }
+        private static string SqlText(string value) {
+            if (value == null) {
+                return "NULL";
+            }
+            return "N'" + value.Replace("'", "''") + "'";
+        }
+        private static string SqlDate(DateTime value) {
+            if (value == default(DateTime)) {
+                return "NULL";
+            }
+            return "'" + value.ToString("yyyy-MM-dd HH:mm:ss", CultureInfo.InvariantCulture) + "'";
         }
     }
     public class extend_patam {

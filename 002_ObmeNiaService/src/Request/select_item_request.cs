@@ -115,7 +115,7 @@ namespace ObmeNia.Service.Request
                     if (FreshSetting != null && !string.IsNullOrEmpty(FreshSetting.PosPluFreshNO) && search.Length > FreshSetting.PosPluFreshNO.Length && search.Substring(0, FreshSetting.PosPluFreshNO.Length) == FreshSetting.PosPluFreshNO)
                     {
                         string src = search.Substring(FreshSetting.PosPluFreshNO.Length, 7 - FreshSetting.PosPluFreshNO.Length);
-                        class_where = string.Format(@" AND  BaItem.BaItemNO in (@szh,'{0}') ", SqlValue(search), SqlValue(src));
+                        class_where = string.Format(@" AND  BaItem.BaItemNO in (@szh,'{1}') ", SqlValue(search), SqlValue(src));
                         search = src;
                     }
                 }
@@ -159,7 +159,7 @@ AND BaItem.DisableFlag<>'V'
                             itemNos.Add(lmck);
                         }
                     }
-                    sql = sql.Append(string.Format(" AND BaItem.BaItemNO IN ({0})", string.Join("，", itemNos.ToArray()).TrimEnd('，')));
+                    sql = sql.Append(string.Format(" AND BaItem.BaItemNO IN ({0})", string.Join("", itemNos.ToArray()).TrimEnd(',')));
                 }
                 else
                 {
@@ -320,8 +320,8 @@ SELECT [PosPluFreshNO]
                     realQty = dsecond * 1.0m / (weightFlag ? 1000 : 1);
                     break;
                 case "ByPrice":
-                    realAmount = dfirst * 1.0m / PosPluFreshAMT * realQty;
                     realQty = dsecond * 1.0m / (weightFlag ? 1000 : 1);
+                    realAmount = dfirst * 1.0m / PosPluFreshAMT * realQty;
                     break;
                 case "ByWeight":
                     realQty = dfirst * 1.0m / (weightFlag ? 1000 : 1);

@@ -14,13 +14,13 @@ namespace ObmeNia.Service.Request
 
         public TigerResult<string> Realize()
         {
-            string sql = "select 1 from sys_users";
+            string sql = "select count(1) from sys_users";
             var dt = DataService.GetDataForSql<DataTable>(dbHelper, sql);
             if (!dt.Result)
             {
                 return new TigerResult<string>(false,dt.ErrMessage);
             }
-            if (dt.Data.Rows.Count == 1)
+            if (dt.Data != null)
             {
                 return new TigerResult<string>("数据库正常");
             }
@@ -32,7 +32,7 @@ namespace ObmeNia.Service.Request
 
         public string RequestName()
         {
-            return "sys.midwareip";
+            return "sys.dbtest";
         }
     }
 }

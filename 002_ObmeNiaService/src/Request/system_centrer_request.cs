@@ -36,9 +36,9 @@ namespace ObmeNia.Service.Request
                 var result = Utility.DataService.GetDataForSql<DataTable>(dbHelper, sqlStr);
                 if (result.Result)
                 {
-                    // Only the first row is read, and reading it assumes at least one row came
-                    // back. "#" means no pending update and gives a success with an empty payload.
-                    if (result.Data.Rows[0]["upd_ver"].ToString()== "#")
+                    // Only the first row is read. No row, or "#", means no pending update
+                    // and gives a success with an empty payload.
+                    if (result.Data.Rows.Count == 0 || result.Data.Rows[0]["upd_ver"].ToString()== "#")
                     {
                         return JsonConvert.SerializeObject(new TigerResult<string>(""));
                     }

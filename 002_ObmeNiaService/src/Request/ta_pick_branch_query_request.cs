@@ -37,16 +37,18 @@ SELECT company, branch.shop, branch.Branch_no, branch.warehouse, branch.Branch_n
     SELECT max(a.bin_no) FROM ta_pick_record a
     INNER JOIN ta_pick_record b
     ON b.company = a.company AND b.branch_no = a.branch_no AND  b.order_no =a.order_no  AND b.shop = a.shop 
-    WHERE   a.pick_status in (0,7) 
+    WHERE   a.pick_status in (0,7) AND a.company = branch.company AND a.branch_no = branch.branch_no
 ) bin_no FROM ba_branch branch  WITH(NOLOCK)
 where 1=1";
             TigerResult<List<TaPickBranch>> ret;
             string json;
             TigerResult<List<BaBranch>> branchs;
 
-            // This clause is added even when branch_no is null; EscapeSql returns null and the
-            // literal becomes ''.
-            sql += string.Format(" and branch.branch_no = '{0}' ", EscapeSql(branch_no));
+            // This clause is added only when branch_no is given.
+            if (!string.IsNullOrEmpty(branch_no))
+            {
+                sql += string.Format(" and branch.branch_no = '{0}' ", EscapeSql(branch_no));
+            }
 
             // Routes are only resolved when no explicit list is given; an explicit branch_no_list
             // always wins over routes.
@@ -61,8 +63,8 @@ where 1=1";
 
                 if (branchs.Result)
                 {
-                    // The list is rebuilt only when the route lookup succeeds; on failure it stays
-                    // empty and no list filter is added.
+                    // The list is rebuilt only when the route lookup succeeds; on failure it is set
+                    // so that the list filter matches no branch.
                     branch_no_list = "";
                     foreach (var branch in branchs.Data)
                     {
@@ -79,6 +81,10 @@ where 1=1";
                         // applies; an empty string would drop the filter and widen the result.
                         branch_no_list = ",";
                     }
+                }
+                else
+                {
+                    branch_no_list = ",";
                 }
             }
 
@@ -172,7 +178,10 @@ where 1=1 and  watchd_org.org_grade = '3' and company = 'SYTAVIK'";
 
             // The same branch_no, search and list filters are applied here as in Execute, so items
             // match the listed branches.
-            sql += string.Format(" and branch.branch_no = '{0}' ", EscapeSql(branch_no));
+            if (!string.IsNullOrEmpty(branch_no))
+            {
+                sql += string.Format(" and branch.branch_no = '{0}' ", EscapeSql(branch_no));
+            }
 
 
             if (!string.IsNullOrEmpty(search))

@@ -59,7 +59,11 @@ namespace ObmeNia.Service.Request
             }
             if (result.Data == null)
             {
-                return Globals.SqlScript.ta_pick_mode_getModeDefault;
+                result = DataService.ExecuteScalar(dbHelper, Globals.SqlScript.ta_pick_mode_getModeDefault, s);
+                if (result.Result == false || result.Data == null)
+                {
+                    return JsonConvert.SerializeObject(result);
+                }
             }
             return result.Data.ToString();
         }

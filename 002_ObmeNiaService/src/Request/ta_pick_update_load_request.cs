@@ -29,7 +29,7 @@ namespace ObmeNia.Service.Request
             if ("N" == is_reset)
             {
                 //已装数更新
-                sql += string.Format(@"update pr09 set act_qty=isnull(act_qty,0)+{1} where sheet_no='{0}';", SqlText(flow_id), SqlNumber(load_qty), SqlText(load_pack));
+                sql += string.Format(@"update pr09 set act_qty=isnull(act_qty,0)+isnull({1},0) where sheet_no='{0}';", SqlText(flow_id), SqlNumber(load_qty), SqlText(load_pack));
             }
             else
             {
@@ -38,7 +38,7 @@ namespace ObmeNia.Service.Request
                 {
                     load_pack = "完成";
                 }
-                sql += string.Format(@"update pr09 set to_wh='{0}',wh='{0}',product_date=getdate() where  sheet_no='{0}'", SqlText(flow_id));
+                sql += string.Format(@"update pr09 set act_qty=0,product_date=getdate() where  sheet_no='{0}'", SqlText(flow_id));
             }
             #endregion
             // The whole statement batch runs in one call, and its result is returned serialized as

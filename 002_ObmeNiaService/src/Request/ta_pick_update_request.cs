@@ -51,7 +51,7 @@ namespace ObmeNia.Service.Request
                     {
                         pick_pack = "完成";
                     }
-                    sql += string.Format(@"update move_out_warehouse set flow_id='{0}' where sheet_no_other='{0}';", SqlText(flow_id));
+                    sql += string.Format(@"update pr09 set pick_qty=0,pick_pack='{1}' where sheet_no='{0}';", SqlText(flow_id), SqlText(pick_pack));
                 }
                 // This is appended after both the update and the reset branch. item_no must be
                 // non-null here, or Trim throws before anything runs.

@@ -76,7 +76,7 @@ has_show nvarchar(2) null  ";
             TigerResult<object> result = DataService.ExecuteScalar(dbHelper, strsql);
             if (result.Result)
             {
-                if ((int)result.Data > 0)
+                if (result.Data is int && (int)result.Data > 0)
                 {
                     string strsql2 = @"DROP function [dbo].uf_auto_gen_item_no
 ";

@@ -69,11 +69,11 @@ namespace ObmeNia.Service.Request
                         )
 						VALUES
                         (
-                         @sheetno,@branch_no,@branch_no_in,@oper_id,null,'AL',null,
-                         null,current_date,0,'0','IMAS',current_date,now(),@oper_id,1,@total_qty,length(@total_qty),
+                         @sheetno,'{0}','{1}','{3}',null,'AL',null,
+                         null,current_date,0,'0','IMAS',current_date,now(),'{3}',1,'{2}',length('{2}'),
                          '0',null,null,0,null,null,null,null,null,0,now(),'US',now() 
                         );";
-            return string.Format(sql, EscapeSql(obj.branch_no), EscapeSql(obj.branch_no_in), EscapeSql(obj.total_amt), EscapeSql(obj.total_amt), EscapeSql(oper_id));
+            return string.Format(sql, EscapeSql(obj.branch_no), EscapeSql(obj.branch_no_in), EscapeSql(obj.total_amt), EscapeSql(oper_id));
         }
 
         /**
@@ -88,18 +88,17 @@ namespace ObmeNia.Service.Request
 						)
 						VALUES
 						(
-                          @sheetno,@item_no,@qty,@wa_out_price,@wa_in_price,@in_price,@sale_price,@wa_price,@unit_no,'',null,null,null,null,
-                          null,'0',0,null,0,null,null,null,null,null,null,@line_no,now()
+                          @sheetno,'{0}',{1},{2},{3},{4},{5},{6},'{7}','',null,null,null,null,
+                          null,'0',0,null,0,null,null,null,null,null,null,{8},now()
                         );";
-            return string.Format(sql, line_no, EscapeSql(detail.item_no), EscapeSql(detail.unit_no), detail.qty,
+            return string.Format(sql, EscapeSql(detail.item_no), detail.qty,
            detail.wa_out_price,
-            detail.wa_price,
-             detail.wa_price * detail.qty,
-             detail.wa_out_price * detail.qty,
+            detail.wa_in_price,
+             detail.in_price,
               detail.sale_price,
-               detail.wa_in_price,
-                detail.wa_out_price,
-                 detail.wa_in_price
+               detail.wa_price,
+                EscapeSql(detail.unit_no),
+                 line_no
                 );
         }
 
@@ -115,7 +114,7 @@ namespace ObmeNia.Service.Request
                      FROM dual
                      WHERE NOT EXISTS(select 1 from sheet_number where job_type ='AL' and yymmdd = DATE_FORMAT(current_date,'%Y%m%d')) LIMIT 1;
                      UPDATE sheet_number SET number=number+1 WHERE job_type='AL' AND yymmdd=DATE_FORMAT(current_date,'%Y%m%d');
-                     SELECT number FROM sheet_number WHERE job_type='AL' AND yymmdd=DATE_FORMAT(current_date,'%Y%m%d');";
+                     SELECT number INTO @sheetno FROM sheet_number WHERE job_type='AL' AND yymmdd=DATE_FORMAT(current_date,'%Y%m%d');";
         }
 
 

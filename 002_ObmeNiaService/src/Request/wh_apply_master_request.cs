@@ -37,8 +37,8 @@ namespace ObmeNia.Service.Request
         {
 
             #region 1. 获取申请流明细和查询条件
-            // This runs before branch_no is defaulted below, so the flow query uses branch_no
-            // exactly as the caller sent it.
+            // This runs before branch_no is defaulted below; an empty branch_no, like "0000",
+            // applies no store filter to the flow query.
             List<WhApplyDetail> items = ApplyDetail();
 
             string flow_wheres = "";
@@ -132,7 +132,11 @@ namespace ObmeNia.Service.Request
             // An empty flow_ids returns no rows, which makes Execute fall back to the search text
             // and per-sheet detail queries.
             if (this.flow_ids == "") return new List<WhApplyDetail>();
-            string sql = string.Format("select * from v_wh_apply_detail where flow_id in ({0}) and branch_no = '{1}'", SqlInList(this.flow_ids), SqlValue(branch_no));
+            string sql = string.Format("select * from v_wh_apply_detail where flow_id in ({0})", SqlInList(this.flow_ids));
+            if (!string.IsNullOrEmpty(branch_no) && branch_no != "0000")
+            {
+                sql += string.Format(" and branch_no = '{0}'", SqlValue(branch_no));
+            }
             var res = DataService.GetDataForSql<List<WhApplyDetail>>(dbHelper, sql);
 
             //无数据处理
@@ -150,7 +154,11 @@ namespace ObmeNia.Service.Request
         /// <returns></returns>
         private List<WhApplyDetail> ApplyDetail(string sheet_no)
         {
-            string sql = string.Format("select * from v_wh_apply_detail where sheet_no = '{0}' and branch_no = '{1}'", SqlValue(sheet_no), SqlValue(branch_no));
+            string sql = string.Format("select * from v_wh_apply_detail where sheet_no = '{0}'", SqlValue(sheet_no));
+            if (branch_no != "0000")
+            {
+                sql += string.Format(" and branch_no = '{0}'", SqlValue(branch_no));
+            }
             if (!string.IsNullOrEmpty(search))
             {
                 sql += string.Format(" and material_no like '%{0}%'", SqlValue(search));

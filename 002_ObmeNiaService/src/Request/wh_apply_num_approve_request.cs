@@ -30,7 +30,7 @@ namespace ObmeNia.Service.Request
         {
             try
             {
-                List<WhApplyBranch> list = JsonConvert.DeserializeObject<List<WhApplyBranch>>("{\"rows\":" + this.jsondata + "}");
+                List<WhApplyBranch> list = JsonConvert.DeserializeObject<List<WhApplyBranch>>(this.jsondata);
                 // A missing or non-numeric approve_id throws here, so nothing is executed and the
                 // error message is returned.
                 long approveId = long.Parse(this.approve_id);

@@ -34,7 +34,7 @@ namespace ObmeNia.Service.Request
         {
             try
             {
-                approve_flag = string.IsNullOrEmpty(approve_flag) ? "ONE" : approve_flag;
+                approve_flag = string.IsNullOrEmpty(approve_flag) ? "1" : approve_flag;
                 var sql = string.Format(WHSheetHandler.HandleinApprove, (sheet_no ?? string.Empty).Replace("'", "''"), (approve_id ?? string.Empty).Replace("'", "''"), approve_flag.Replace("'", "''"));
                 return JsonConvert.SerializeObject(DataService.ExecuteNonQuery(dbHelper, sql));
             }

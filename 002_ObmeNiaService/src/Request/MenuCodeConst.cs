@@ -13,6 +13,6 @@ namespace ObmeNia.Service.Request
         /// <summary>
         /// The sheets with the flow ids in {0}.
         /// </summary>
-        public const string wh_inout_checkup_Query = "select * from wh_inout where flow_id in ('{0}')";
+        public const string wh_inout_checkup_Query = "select * from wh_inout where flow_id in ({0})";
     }
 }

@@ -32,16 +32,16 @@ namespace ObmeNia.Service.Request
                 Globals.Result.TigerResult<DataTable> dtRes;
                 Globals.Result.TigerResult<int> intRes;
                 #region 审核反审操作
-                sql = sql + " where a.flow_id in (" + approve_id + ")";
+                sql = sql + " where a.flow_id in (" + ToSqlInList(approve_id) + ")";
 
-                sql = sql + " and a.flow_id in ('" + flow_ids + "') ";
+                sql = sql + " and a.flow_id in (" + ToSqlInList(flow_ids) + ") ";
 
                 intRes = Service.Utility.DataService.ExecuteNonQuery(dbHelper, sql);
                 #endregion
 
                 if (intRes.Result)
                 {
-                    sql = string.Format(MenuCodeConst.wh_inout_checkup_Query, flow_ids);
+                    sql = string.Format(MenuCodeConst.wh_inout_checkup_Query, ToSqlInList(flow_ids));
                     dtRes = Service.Utility.DataService.GetDataForSql<DataTable>(dbHelper, sql);
                     if (dtRes.Result && dtRes.Data.Rows.Count > 0)
                     {
@@ -71,6 +71,11 @@ namespace ObmeNia.Service.Request
         public string RequestName()
         {
             return "operation/wh_inout_checkup_request";
+        }
+
+        private static string ToSqlInList(string ids)
+        {
+            return "'" + string.Join("','", ids.Split(',').Select(s => s.Trim().Replace("'", "''"))) + "'";
         }
     }
 }

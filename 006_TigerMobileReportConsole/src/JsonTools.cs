@@ -83,7 +83,7 @@ namespace Tiger.MobileReport.Console
             {
                 BinaryFormatter formatter = new BinaryFormatter();
                 formatter.Serialize(ms, ds);
-                bt = ms.GetBuffer(); //or ms.ToArray() 
+                bt = ms.ToArray();
 
             }
 

@@ -150,7 +150,7 @@ namespace ZaldeRix
             {
                 formatter.Serialize(stream, ds);
                 stream.Seek(0, SeekOrigin.Begin);
-                return (byte[])stream.GetBuffer();
+                return (byte[])stream.ToArray();
             }
             catch (Exception ex)
             {
@@ -359,7 +359,7 @@ namespace ZaldeRix
             {
                 formatter.Serialize(stream, ds);
                 stream.Seek(0, SeekOrigin.Begin);
-                return Convert.ToBase64String((byte[])stream.GetBuffer());
+                return Convert.ToBase64String((byte[])stream.ToArray());
             }
             catch (Exception ex)
             {
@@ -385,11 +385,11 @@ namespace ZaldeRix
                 stream.Seek(0, SeekOrigin.Begin);
                 if (isCompress)
                 {
-                    return (byte[])GZipCompression(stream.GetBuffer(), CompressionMode.Compress);
+                    return (byte[])GZipCompression(stream.ToArray(), CompressionMode.Compress);
                 }
                 else
                 {
-                    return (byte[])stream.GetBuffer();
+                    return (byte[])stream.ToArray();
 
                 }
                    

@@ -233,5 +233,45 @@ namespace Tiger.Tests
                 }
             }
         }
+
+        [Fact]
+        public void ClearDataRemovesTheWrittenDownloads()
+        {
+            string serial = "T002" + Guid.NewGuid().ToString("N").Substring(0, 8);
+            string fileName = "";
+            string written = ObmeNia.Service.Utility.Utility.WriteData(serial, "t002down", "ba_sup", "[]", 1, ref fileName);
+            string folder = ObmeNia.Service.Utility.Utility.getCurrentPath(serial, "t002down");
+            try
+            {
+                Assert.True(File.Exists(written));
+
+                ObmeNia.Service.Utility.Utility.ClearData(serial, "t002down");
+
+                Assert.False(Directory.Exists(folder));
+            }
+            finally
+            {
+                if (Directory.Exists(folder))
+                {
+                    Directory.Delete(folder, true);
+                }
+            }
+        }
+
+        [Fact]
+        public void BinarySerializedDataSetHoldsOnlyItsOwnBytes()
+        {
+            DataSet ds = new DataSet("t002");
+            ds.Tables.Add("items").Columns.Add("item_no");
+            byte[] expected;
+            using (MemoryStream stream = new MemoryStream())
+            {
+                new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter().Serialize(stream, ds);
+                expected = stream.ToArray();
+            }
+
+            Assert.Equal(expected, JsonTools.ObjectToByte(ds));
+            Assert.Equal(Convert.ToBase64String(expected), JsonTools.DataSetToString(ds));
+        }
     }
 }

@@ -84,7 +84,7 @@ namespace ObmeNia.Service.Tool
             {
                 formatter.Serialize(mstream, ds);
                 mstream.Seek(0, System.IO.SeekOrigin.Begin);
-                return mstream.GetBuffer();
+                return mstream.ToArray();
             }
             catch (Exception ex)
             {
@@ -115,7 +115,7 @@ namespace ObmeNia.Service.Tool
             {
                 formatter.Serialize(mstream, ds);
                 mstream.Seek(0, System.IO.SeekOrigin.Begin);
-                return System.Convert.ToBase64String(mstream.GetBuffer());
+                return System.Convert.ToBase64String(mstream.ToArray());
             }
             catch (Exception ex)
             {

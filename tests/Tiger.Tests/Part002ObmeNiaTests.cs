@@ -273,5 +273,16 @@ namespace Tiger.Tests
             Assert.Equal(expected, JsonTools.ObjectToByte(ds));
             Assert.Equal(Convert.ToBase64String(expected), JsonTools.DataSetToString(ds));
         }
+
+        [Fact]
+        public void PriceTagNumberFormatsGiveTheirText()
+        {
+            System.Reflection.MethodInfo format = typeof(PriceTag2Image).GetMethod("formatString", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
+            PriceTag2Image tag = new PriceTag2Image();
+
+            // Two backslash-zero digits keep two fraction digits; a "0." format without any cuts the value to a whole number.
+            Assert.Equal(".34", format.Invoke(tag, new object[] { 12.34, @"\-\0\0" }));
+            Assert.Equal("0.12", format.Invoke(tag, new object[] { 12.34, "0.{0}" }));
+        }
     }
 }

@@ -451,7 +451,7 @@ namespace ObmeNia.Service.Tool
             int length = 0;
             string val = "";
             string regex = @"0+";
-            string regex2 = @"\0+";
+            string regex2 = @"\\0";
             string regex3 = @"1+";
             double size = 0;
 
@@ -470,7 +470,7 @@ namespace ObmeNia.Service.Tool
             {
                 length = Convert.ToInt32(Regex.Match(format, regex).Value);
                 size = Convert.ToDouble(value);
-                if (Convert.ToInt32(Regex.Match(format, regex2).Value) == 0)
+                if (Regex.Matches(format, regex2).Count == 0)
                     size = (int)size;
                 val = string.Format(format, size);
             }
@@ -479,14 +479,15 @@ namespace ObmeNia.Service.Tool
                 //小数部分
                 size = Convert.ToDouble(value);
                 // This branch keeps only the fractional part, shifted left by the digit count.
-                // Example: 12.345 with two digits gives 0.345 -> 3 -> 34 (the 34.5 rounds to
-                // even), so the result is ".34".
+                // Example: 12.34 with two digits gives 0.34 -> 34, so the result is ".34"; the
+                // digits are rounded once, after the shift.
                 size -= (int)Convert.ToDouble(value);
-                int max = Convert.ToInt32(Regex.Match(format, regex2).Value);
+                int max = Regex.Matches(format, regex2).Count;
                 for (int i = 1; i <= max; i++)
                 {
-                    size = Convert.ToInt32(size * 10);
+                    size = size * 10;
                 }
+                size = Convert.ToInt32(size);
                 length = Convert.ToInt32(Regex.Match(format, regex).Value);
                 val = "." + size.ToString().PadRight(max, '0');
                 // The pad width becomes the count plus one, making room for the leading dot.

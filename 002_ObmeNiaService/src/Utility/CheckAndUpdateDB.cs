@@ -133,12 +133,12 @@ SET ANSI_NULLS ON
             string existFuncCls = @"
 SELECT 
     func_cls_id
-FROM {0}.dbo.app_func_cls
+FROM dbo.app_func_cls
 ";
             string existFunc = @"
 SELECT 
     func_id
-FROM {0}.dbo.app_func
+FROM dbo.app_func
 ";
             string deleteMenu = @"
 delete {0}.dbo.app_func where func_id in (select func_id from app_func except select func_id from {1}.dbo.app_func);
@@ -301,9 +301,9 @@ delete {0}.dbo.app_func_cls where func_cls_id in (select func_cls_id from app_fu
             {
                 sql_head = "";
             }
-            string sql = sql_head + @"CREATE PROCEDURE [dbo].{0}
+            string sql = sql_head + string.Format(@"CREATE PROCEDURE [dbo].{0}
     @db_id int = '0'
-";
+", object_name);
             // The flag is set only when the script succeeds. When the object already exists, the
             // script still runs every time.
             if (!DataService.ExecuteNonQuery(dbchannel.Channel, sql).Result)

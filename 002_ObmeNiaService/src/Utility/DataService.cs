@@ -205,7 +205,7 @@ namespace ObmeNia.Service.Utility
                 // A null scalar becomes a fresh instance of T. For value types this is the default
                 // value, for example 0 for int. If T has no parameterless constructor, Activator
                 // throws and the catch below turns it into a failed result.
-                if (_i == null) return new TigerResult<T>((T)Activator.CreateInstance(typeof(T)));
+                if (_i == null || _i is DBNull) return new TigerResult<T>((T)Activator.CreateInstance(typeof(T)));
                 // Unboxing needs the exact stored type. A boxed long read as int throws
                 // InvalidCastException, which is returned as a failure rather than converted.
                 return new TigerResult<T>((T)_i);

@@ -44,11 +44,14 @@ namespace ObmeNia.Service.Utility
         {
             // The address list is fetched only while empty; once filled, later refreshes only
             // re-ping the known addresses.
-            if (Services.Count == 0)
+            lock (Services)
             {
-                DoGetTigerPayServices();
+                if (Services.Count == 0)
+                {
+                    DoGetTigerPayServices();
+                }
+                CheckServicesState();
             }
-            CheckServicesState();
         }
 
         private static void DoGetTigerPayServices()

@@ -168,7 +168,7 @@ namespace ObmeNia.Service.Utility
         /// <returns></returns>
         public static System.Data.DataTable GetPickGroup(DbHelper dbHelper, string serial_no)
         {
-            if (ba_pick_group != null)
+            if (ba_pick_group != null && ba_pick_group.Select($"serial_no='{SqlText(serial_no)}'").Length > 0)
             {
                 return ba_pick_group;
             }
@@ -178,7 +178,7 @@ namespace ObmeNia.Service.Utility
             {
                 ba_pick_group = result.Data;
             }
-            else
+            else if (result.Data != null)
             {
                 ba_pick_group.Merge(result.Data);
             }
@@ -542,7 +542,7 @@ left join tblgroup B on A.group_no = B.group_no left join tamo C on C.group_no=B
             try
             {
                 string path = getCurrentPath(serial_no, writekey);
-                Directory.Delete(path);
+                Directory.Delete(path, true);
             }
             catch (Exception e)
             {

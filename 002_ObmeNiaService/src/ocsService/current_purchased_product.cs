@@ -103,7 +103,7 @@ namespace ObmeNia.Service.ocsService {
             }
         }
 
-        [System.Runtime.Serialization.DataMemberAttribute()]
+        [System.Runtime.Serialization.DataMemberAttribute(Name="check_status")]
         public System.Nullable<CheckStatus> CheckStatus {
             get {
                 return this.checkStatusField;
@@ -116,7 +116,7 @@ namespace ObmeNia.Service.ocsService {
             }
         }
 
-        [System.Runtime.Serialization.DataMemberAttribute()]
+        [System.Runtime.Serialization.DataMemberAttribute(Name="deployment_user")]
         public string DeploymentUser {
             get {
                 return this.deploymentUserField;

@@ -359,7 +359,7 @@ namespace Tiger.DataAccessEx
                     object param2 = parameterValues[i];
                     if (param2.GetType() == typeof(System.Data.SqlClient.SqlParameter))
                     {
-                        for (int j = 0; j < sqlParams.Length; j++)
+                        for (int j = 0; sqlParams != null && j < sqlParams.Length; j++)
                         {
                             param1 = (System.Data.SqlClient.SqlParameter)sqlParams[j];
                             if (param1.ParameterName == ((System.Data.SqlClient.SqlParameter)param2).ParameterName)
@@ -436,7 +436,7 @@ namespace Tiger.DataAccessEx
                     object param2 = parameterValues[i];
                     if (param2.GetType() == typeof(System.Data.SqlClient.SqlParameter))
                     {
-                        for (int j = 0; j < sqlParams.Length; j++)
+                        for (int j = 0; sqlParams != null && j < sqlParams.Length; j++)
                         {
                             param1 = (System.Data.SqlClient.SqlParameter)sqlParams[j];
                             if (param1.ParameterName == ((System.Data.SqlClient.SqlParameter)param2).ParameterName)

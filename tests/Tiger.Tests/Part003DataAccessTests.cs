@@ -255,6 +255,18 @@ namespace Tiger.Tests
         }
 
         [Fact]
+        public void AgentHelperProcedureTakesReplyWithoutResultParameters()
+        {
+            string prefix;
+            using (HttpListener listener = Listen(out prefix))
+            {
+                ServeOnce(listener, new ActionBase { Response = new ActionResultBase { ResultState = true, Result = Serialize(1).ToList() } });
+                DbHelper agent = DbHelper.GetAgentHelper(prefix, "user1", "SN-1");
+                Assert.Equal(1, agent.ExecuteProcedureNonQuery("SaveItem", new System.Data.SqlClient.SqlParameter("@Qty", 5)));
+            }
+        }
+
+        [Fact]
         public void PagingOnSqlServerNeedsUniqueKey()
         {
             Assert.Throws<NullReferenceException>(() => new SqlTextSelect(DatabaseType.MsSqlServer, "Items", null, null, 10, 2, null, null));

@@ -121,6 +121,26 @@ namespace Tiger.Tests
         }
 
         [Fact]
+        public void SQLiteBuildAccessDeleteFieldKeepsKeyAndDefaults() => OnOwnThread(SQLiteBuildAccessDeleteFieldKeepsKeyAndDefaultsBody);
+
+        private static void SQLiteBuildAccessDeleteFieldKeepsKeyAndDefaultsBody()
+        {
+            string path = NewDatabase();
+            DbHelper helper = DbHelper.GetSqliteHelper(path);
+            helper.ExecuteNonQuery("INSERT INTO Items (Name, Qty) VALUES ('apple', 5)");
+            using (var build = new SQLiteBuildAccess(new SQLiteConnection(SQLiteBuildAccess.GetConnectionString(path))))
+            {
+                build.AddField("Items", "Memo", "TEXT");
+                build.DeleteField("Items", "Memo");
+                Assert.Equal(new[] { "Id", "Name", "Qty" }, build.GetFieldNames("Items"));
+            }
+            helper.ExecuteNonQuery("INSERT INTO Items (Name) VALUES ('banana')");
+            Assert.Equal(2L, helper.ExecuteScalar("SELECT Id FROM Items WHERE Name = 'banana' AND Qty = 0"));
+            Assert.Equal(1L, helper.ExecuteScalar("SELECT Id FROM Items WHERE Name = 'apple' AND Qty = 5"));
+            helper.Dispose();
+        }
+
+        [Fact]
         public void DataAccessInsertsReadsPagesUpdatesAndDeletes() => OnOwnThread(DataAccessInsertsReadsPagesUpdatesAndDeletesBody);
 
         private static void DataAccessInsertsReadsPagesUpdatesAndDeletesBody()

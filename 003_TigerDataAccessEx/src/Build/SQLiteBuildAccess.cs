@@ -350,9 +350,9 @@ namespace Tiger.DataAccessEx.Build
             var columnNames = this.GetFieldNames(tableName);
 
             var sqlBuild = new StringBuilder();
-            sqlBuild.Append("Create table ");
+            sqlBuild.Append("insert into ");
             sqlBuild.Append(tempTableName);
-            sqlBuild.Append(" as select ");
+            sqlBuild.Append(" select ");
 
             bool isFirstName = true;
             foreach (string columnName in columnNames)
@@ -384,9 +384,10 @@ namespace Tiger.DataAccessEx.Build
                 Connection.Open();
             }
 
-            // CREATE TABLE ... AS SELECT copies the remaining column names and row data into the
-            // new table. If every column is listed for removal, the select list is empty and this
-            // statement throws.
+            // The work table is created with the definitions of the remaining columns, and
+            // INSERT ... SELECT copies the row data into it. If every column is listed for removal,
+            // the column list is empty and creating the work table throws.
+            this.CreateWorkTable(tableName, tempTableName, fieldNames);
             using (SQLiteCommand command = new SQLiteCommand(sqlBuild.ToString(), this.Connection))
             {
                 command.ExecuteNonQuery();
@@ -396,6 +397,72 @@ namespace Tiger.DataAccessEx.Build
             // original name, which is only free once the original table is gone.
             this.DeleteTable(tableName);
             this.RenameTable(tempTableName, tableName);
+        }
+
+        /// <summary>
+        /// 按原表的列定义创建不含指定字段的新表
+        /// </summary>
+        private void CreateWorkTable(string tableName, string newTableName, IList<string> skipNames)
+        {
+            string createSql;
+            using (var command = new SQLiteCommand("select sql from sqlite_master where type='table' and name=@name", this.Connection))
+            {
+                command.Parameters.Add(new SQLiteParameter("name", tableName));
+                createSql = Convert.ToString(command.ExecuteScalar());
+            }
+
+            var definitions = new List<string>();
+            var keyNames = new SortedDictionary<int, string>();
+            int keyIndex = -1;
+            using (var command = new SQLiteCommand("pragma table_info(" + tableName + ")", this.Connection))
+            using (var dr = command.ExecuteReader())
+            {
+                while (dr.Read())
+                {
+                    string name = dr["name"].ToString();
+                    if (skipNames.Contains(name))
+                    {
+                        continue;
+                    }
+
+                    string definition = name + " " + dr["type"];
+                    if (Convert.ToInt32(dr["notnull"]) != 0)
+                    {
+                        definition += " NOT NULL";
+                    }
+
+                    if (dr["dflt_value"] != DBNull.Value)
+                    {
+                        definition += " Default (" + dr["dflt_value"] + ")";
+                    }
+
+                    if (Convert.ToInt32(dr["pk"]) > 0)
+                    {
+                        keyNames.Add(Convert.ToInt32(dr["pk"]), name);
+                        keyIndex = definitions.Count;
+                    }
+
+                    definitions.Add(definition);
+                }
+            }
+
+            string keyClause = string.Empty;
+            if (keyNames.Count == 1)
+            {
+                definitions[keyIndex] += createSql.IndexOf("AUTOINCREMENT", StringComparison.OrdinalIgnoreCase) >= 0
+                    ? " primary key AUTOINCREMENT"
+                    : " primary key";
+            }
+            else if (keyNames.Count > 1)
+            {
+                keyClause = ",primary key(" + string.Join(",", keyNames.Values) + ")";
+            }
+
+            string sql = "Create table " + newTableName + "(" + string.Join(",", definitions) + keyClause + ")";
+            using (var command = new SQLiteCommand(sql, this.Connection))
+            {
+                command.ExecuteNonQuery();
+            }
         }
 
         /// <summary>

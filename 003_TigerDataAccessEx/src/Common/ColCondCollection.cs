@@ -140,19 +140,19 @@ namespace Tiger.DataAccessEx.Common
 
             for (int i = 0; i < Count; i++)
             {
-                // The relation of each condition after the first joins it to the previous one, so
-                // the first condition's CondRel is never written.
-                if (i > 0)
-                {
-                    strBuilder.Append(this[i].CondRel.ToString());
-                    strBuilder.Append(Keys.Space);
-                }
-
-                // NotIN conditions are not rendered here, but the relation word before them is
-                // already appended, so such a condition leaves that word in the output.
+                // NotIN conditions are not rendered here, and neither is the relation word before
+                // them.
                 if (this[i].CondOpr == CondOpr.NotIN)
                 {
                     continue;
+                }
+
+                // The relation of each written condition after the first joins it to the previous
+                // one, so the first written condition's CondRel is never written.
+                if (strBuilder.Length > 0)
+                {
+                    strBuilder.Append(this[i].CondRel.ToString());
+                    strBuilder.Append(Keys.Space);
                 }
 
                 strBuilder.Append(this[i].ToString());

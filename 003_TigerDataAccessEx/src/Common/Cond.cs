@@ -108,7 +108,7 @@ namespace Tiger.DataAccessEx.Common
                 String _DbParam =
                     "@"
                     + (String.IsNullOrEmpty(m_DbParamName)
-                    ? m_colName + "_" + DbTools.GetRandomNum(3)
+                    ? m_colName.Replace(".", "_") + "_" + DbTools.GetRandomNum(3)
                     : m_DbParamName) + (String.IsNullOrEmpty(postfix) ? "" : "_" + postfix);
 
                 sb.Append(_DbParam);
@@ -133,7 +133,7 @@ namespace Tiger.DataAccessEx.Common
 
             if (this.CondOpr == CondOpr.IN || this.CondOpr == CondOpr.NotIN)
             {
-                string queryValue = String.Join(",", (QueryValue as List<string>).ToArray());
+                string queryValue = String.Join(",", ((System.Collections.IEnumerable)QueryValue).Cast<object>().Select(o => Convert.ToString(o, System.Globalization.CultureInfo.InvariantCulture)).ToArray());
                 sb.Append(" " + this.CondOpr.ToString() + " (" + queryValue + ") ");
             }
             else

@@ -205,6 +205,25 @@ namespace Tiger.Tests
             Assert.Equal("1", ps[1].Value);
         }
 
+        [Fact]
+        public void ConditionsOnQualifiedColumnAndInListRunOnSQLite() => OnOwnThread(ConditionsOnQualifiedColumnAndInListRunOnSQLiteBody);
+
+        private static void ConditionsOnQualifiedColumnAndInListRunOnSQLiteBody()
+        {
+            DbHelper helper = DbHelper.GetSqliteHelper(NewDatabase());
+            foreach (var name in new[] { "apple", "banana", "cherry" })
+            {
+                helper.ExecuteNonQuery("INSERT INTO Items (Name, Qty) VALUES ('" + name + "', 5)");
+            }
+            var cond = new CondCollection { DatabaseType = DatabaseType.SQLITE };
+            cond.AddCond("Items.Qty", CondOpr.Equals, 5, CondRel.AND);
+            cond.AddCond("Id", CondOpr.IN, new[] { 1, 3 }, CondRel.AND);
+            List<DbParameter> ps;
+            string where = cond.ToString(null, out ps);
+            Assert.Equal(2L, helper.ExecuteScalar("SELECT COUNT(*) FROM Items WHERE " + where, ps.ToArray()));
+            helper.Dispose();
+        }
+
         /// <summary>
         /// Starts a listener on a free 127.0.0.1 port that answers one request with the given reply;
         /// the task gives the method, path and body it received.

@@ -150,9 +150,9 @@ namespace Tiger.DataAccessEx.Common
                     sb.Append(this[i].CondRel.ToString());
                     sb.Append(" ");
                 }
-                // NotIN conditions are rendered with ToString2, which returns no parameter, so
+                // IN and NotIN conditions are rendered with ToString2, which returns no parameter, so
                 // none is added to dbParams for them.
-                if (this[i].CondOpr == CondOpr.NotIN)
+                if (this[i].CondOpr == CondOpr.NotIN || this[i].CondOpr == CondOpr.IN)
                 {
                     sb.Append(this[i].ToString2());
                     sb.Append(" ");

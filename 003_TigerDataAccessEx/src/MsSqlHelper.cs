@@ -7,7 +7,8 @@ namespace Tiger.DataAccessEx
 {
     /// <summary>
     /// This is the SQL Server implementation of DbHelper. Every public call opens its own
-    /// connection from ConnString and closes it before returning. A transaction started with
+    /// connection from ConnString and closes it before returning, except that a returned reader
+    /// closes its connection when the reader is closed. A transaction started with
     /// BeginTransaction is attached to each command while m_Trans is set.
     /// </summary>
     internal class MsSqlHelper : DbHelper, IDisposable
@@ -77,13 +78,13 @@ namespace Tiger.DataAccessEx
                 // A value that is itself a SqlParameter replaces the derived parameter in that
                 // slot. This lets a caller pass output parameters or set size and type themselves.
                 // Any other value is only assigned to the derived parameter.
-                if (parameterValues[i] == null || parameterValues[i].GetType() == typeof(SqlParameter))
+                if (parameterValues[i] != null && parameterValues[i].GetType() == typeof(SqlParameter))
                 {
                     commandParameters[i] = (SqlParameter)parameterValues[i];
                 }
                 else
                 {
-                    commandParameters[i].Value = parameterValues[i];
+                    commandParameters[i].Value = parameterValues[i] ?? DBNull.Value;
                 }
             }
         }
@@ -241,7 +242,10 @@ namespace Tiger.DataAccessEx
         public override void CommitTransaction()
         {
             if (m_Trans != null)
+            {
                 ((SqlTransaction)m_Trans).Commit();
+                m_Trans = null;
+            }
         }
 
         public override void Dispose()
@@ -415,6 +419,7 @@ namespace Tiger.DataAccessEx
         public override DbDataReader ExecuteReader(string sqlText, params IDbDataParameter[] sqlParams)
         {
             SqlConnection cn = (SqlConnection)GetConnection();
+            bool readerReturned = false;
             try
             {
                 if (cn.State != ConnectionState.Open)
@@ -428,7 +433,9 @@ namespace Tiger.DataAccessEx
                         cmd.Transaction = (SqlTransaction)m_Trans;
                     }
                     base.AttachParameters(cmd, sqlParams);
-                    return cmd.ExecuteReader();
+                    DbDataReader reader = cmd.ExecuteReader(CommandBehavior.CloseConnection);
+                    readerReturned = true;
+                    return reader;
                 }
             }
             catch (Exception ex)
@@ -437,7 +444,8 @@ namespace Tiger.DataAccessEx
             }
             finally
             {
-                ConnectionClose(cn);
+                if (!readerReturned)
+                    ConnectionClose(cn);
             }
 
 
@@ -446,6 +454,7 @@ namespace Tiger.DataAccessEx
         public override DbDataReader ExecuteReader(string storedProcedureName, ref IDbDataParameter[] sqlParams)
         {
             SqlConnection cn = (SqlConnection)GetConnection();
+            bool readerReturned = false;
             try
             {
                 if (cn.State != ConnectionState.Open)
@@ -462,7 +471,9 @@ namespace Tiger.DataAccessEx
                     // takes place.
                     cmd.CommandType = CommandType.StoredProcedure;
 
-                    return cmd.ExecuteReader();
+                    DbDataReader reader = cmd.ExecuteReader(CommandBehavior.CloseConnection);
+                    readerReturned = true;
+                    return reader;
                 }
             }
             catch (Exception ex)
@@ -471,7 +482,8 @@ namespace Tiger.DataAccessEx
             }
             finally
             {
-                ConnectionClose(cn);
+                if (!readerReturned)
+                    ConnectionClose(cn);
             }
 
         }
@@ -559,7 +571,10 @@ namespace Tiger.DataAccessEx
         public override void RollbackTransaction()
         {
             if (m_Trans != null)
+            {
                 ((SqlTransaction)m_Trans).Rollback();
+                m_Trans = null;
+            }
         }
 
         public override void UpdateTable(DataTable dt, string tableName)

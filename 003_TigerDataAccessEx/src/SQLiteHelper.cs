@@ -45,7 +45,10 @@ namespace Tiger.DataAccessEx
         {
             // Does nothing when no transaction was started.
             if (null != m_Trans)
+            {
                 m_Trans.Commit();
+                m_Trans = null;
+            }
         }
         /// <summary>
         /// 回滚事务。
@@ -54,7 +57,10 @@ namespace Tiger.DataAccessEx
         {
             // Does nothing when no transaction was started.
             if (null != m_Trans)
+            {
                 m_Trans.Rollback();
+                m_Trans = null;
+            }
         }
 
         /// <summary>
@@ -181,6 +187,12 @@ namespace Tiger.DataAccessEx
             string temp;
             string[] allparmas;
 
+            //连接状态
+            if (m_Conn.State != ConnectionState.Open)
+            {
+                m_Conn.Open();
+            }
+
             //初始化命令，并告之为存储过程
             dynamic cmd = new SQLiteCommand(storedProcedureName, m_Conn);
             cmd.CommandType = CommandType.StoredProcedure;
@@ -202,6 +214,7 @@ namespace Tiger.DataAccessEx
                         // Each value is logged through ToString, so a null element throws
                         // NullReferenceException before the command runs.
                         allparmas[i] = parameterValues[i].ToString();
+                        cmd.Parameters.Add(new SQLiteParameter { Value = parameterValues[i] });
 
                     }
                     temp = string.Join(",", allparmas);
@@ -248,8 +261,12 @@ namespace Tiger.DataAccessEx
 
             //写入参数
             AttachParameters(cmd, sqlParams);
-            // This overload does not open the connection, so it must already be open. The reader
-            // keeps using the connection until the caller closes the reader.
+            //连接状态
+            if (m_Conn.State != ConnectionState.Open)
+            {
+                m_Conn.Open();
+            }
+            // The reader keeps using the connection until the caller closes the reader.
             return cmd.ExecuteReader();
         }
 
@@ -383,6 +400,13 @@ namespace Tiger.DataAccessEx
             if (m_Trans != null)
             {
                 cmd.Transaction = m_Trans;
+            }
+
+            //参数赋值
+            if (parameterValues != null)
+            {
+                foreach (object value in parameterValues)
+                    cmd.Parameters.Add(new SQLiteParameter { Value = value });
             }
 
             //执行结果

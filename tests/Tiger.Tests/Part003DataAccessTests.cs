@@ -188,6 +188,23 @@ namespace Tiger.Tests
         }
 
         [Fact]
+        public void SQLiteHelperReadsFirstAndRunsOneTransactionAfterAnother() => OnOwnThread(SQLiteHelperReadsFirstAndRunsOneTransactionAfterAnotherBody);
+
+        private static void SQLiteHelperReadsFirstAndRunsOneTransactionAfterAnotherBody()
+        {
+            DbHelper helper = DbHelper.GetSqliteHelper(NewDatabase());
+            Assert.Equal(0, helper.ExecuteDataTable("SELECT Id FROM Items").Rows.Count);
+            helper.BeginTransaction();
+            helper.ExecuteNonQuery("INSERT INTO Items (Name) VALUES ('apple')");
+            helper.CommitTransaction();
+            helper.BeginTransaction();
+            helper.ExecuteNonQuery("INSERT INTO Items (Name) VALUES ('banana')");
+            helper.RollbackTransaction();
+            Assert.Equal(1L, helper.ExecuteScalar("SELECT COUNT(*) FROM Items"));
+            helper.Dispose();
+        }
+
+        [Fact]
         public void ConditionsAndOrderBuildPagedSelect()
         {
             var conds = new CondCollection();

@@ -130,6 +130,7 @@ namespace Tiger.DataAccessEx.Tools
             catch (Exception ex)
             {
                 LogUtils.Error(System.Reflection.MethodInfo.GetCurrentMethod().DeclaringType, "数据转换出错", ex);
+                throw;
             }
             finally
             {

@@ -1,5 +1,6 @@
 using Globals.Attributes;
 using System;
+using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.Reflection;
 using System.Reflection.Emit;
@@ -12,6 +13,7 @@ namespace Tiger.DataAccessEx.Tools
     /// </summary>
     public class DynamicClassProxy
     {
+        private static readonly ConcurrentDictionary<Type, Type> proxyTypes = new ConcurrentDictionary<Type, Type>();
         /// <summary>
         /// 清空已修改列表 一般在新增或者修改后执行 注意 这个方法是用到的HashSet的方法
         /// </summary>
@@ -46,6 +48,12 @@ namespace Tiger.DataAccessEx.Tools
             constructorIL2.Emit(OpCodes.Ldarg_0);
             constructorIL2.Emit(OpCodes.Newobj, hashSetType.GetConstructor(new Type[] { }));
             constructorIL2.Emit(OpCodes.Stfld, fieldName);
+            var baseConstructor = type.GetConstructor(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, Type.EmptyTypes, null);
+            if (baseConstructor != null && (baseConstructor.IsPublic || baseConstructor.IsFamily || baseConstructor.IsFamilyOrAssembly))
+            {
+                constructorIL2.Emit(OpCodes.Ldarg_0);
+                constructorIL2.Emit(OpCodes.Call, baseConstructor);
+            }
             constructorIL2.Emit(OpCodes.Ret);
             //添加表名属性
             foreach (var attribute in type.GetCustomAttributes(false))
@@ -164,6 +172,8 @@ namespace Tiger.DataAccessEx.Tools
         {
             var hashSetType = typeof(HashSet<string>);
             var type = typeof(T);
+            Type cachedType;
+            if (proxyTypes.TryGetValue(type, out cachedType)) return (T)Activator.CreateInstance(cachedType);
             var assemblyBuilder = AppDomain.CurrentDomain.DefineDynamicAssembly(new AssemblyName("DynamicProxyAssembly"), AssemblyBuilderAccess.Run);
             var moduleBuilder = assemblyBuilder.DefineDynamicModule("DynamicProxyModule");
             string className = string.Format("{0}Proxy", (type).Name);
@@ -174,6 +184,12 @@ namespace Tiger.DataAccessEx.Tools
             constructorIL2.Emit(OpCodes.Ldarg_0);
             constructorIL2.Emit(OpCodes.Newobj, hashSetType.GetConstructor(new Type[] { }));
             constructorIL2.Emit(OpCodes.Stfld, fieldName);
+            var baseConstructor = type.GetConstructor(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, Type.EmptyTypes, null);
+            if (baseConstructor != null && (baseConstructor.IsPublic || baseConstructor.IsFamily || baseConstructor.IsFamilyOrAssembly))
+            {
+                constructorIL2.Emit(OpCodes.Ldarg_0);
+                constructorIL2.Emit(OpCodes.Call, baseConstructor);
+            }
             constructorIL2.Emit(OpCodes.Ret);
             //添加表名属性
             foreach (var attribute in type.GetCustomAttributes(false))
@@ -258,9 +274,9 @@ namespace Tiger.DataAccessEx.Tools
 
 
             }
-            // Each instance starts with an empty modified set, because the constructor is the only
-            // code that runs here.
-            var obj = Activator.CreateInstance(block2TypeBuilder.CreateType()) ;
+            // Each instance starts with a new modified set, created before the base constructor
+            // runs.
+            var obj = Activator.CreateInstance(proxyTypes.GetOrAdd(type, block2TypeBuilder.CreateType())) ;
             return (T)obj;
         }
 

@@ -418,7 +418,7 @@ namespace Tiger.MiddleWare.Upgrade
             {
                 this.progressBar1.Update();
             }
-            if (progMaxnum == progVal)
+            if (isError && progMaxnum == progVal)
             {
                 btn_reUpgrade.Visible = true;
             }

@@ -158,7 +158,7 @@ namespace Tiger.MobileReport.Console
         public static string Base64StringToString(string base64)
         {
 
-            string str= Encoding.Default.GetString(Convert.FromBase64String(base64));
+            string str= Encoding.UTF8.GetString(Convert.FromBase64String(base64));
             return str;
         }
 

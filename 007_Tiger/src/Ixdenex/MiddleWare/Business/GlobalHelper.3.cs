@@ -35,15 +35,14 @@ namespace Tiger.MiddleWare.Business
                         // The cutoff is taken from DateTime.Now when the query is enumerated, so a
                         // file created on day 1 is first deleted on the first pass after day 41.
                         var files = new DirectoryInfo(AppDomain.CurrentDomain.BaseDirectory).GetFiles("*.*", SearchOption.AllDirectories)
-                            .Where(a => a.CreationTime < DateTime.Now.AddDays(-40));
+                            .Where(a => a.CreationTime < DateTime.Now.AddDays(-40)).ToList();
                         if (files != null && files.Count() > 0)
                         {
                             int totalCount = files.Count();
                             for (int i = 0; i < totalCount; i++)
                             {
-                                // The query is re-evaluated on every access, so the list is
-                                // rebuilt each time and the delete order follows directory
-                                // enumeration.
+                                // The list is taken once before deleting, so the delete order
+                                // follows directory enumeration.
                                 files.ToList()[i].Delete();
                             }
                         }
@@ -62,6 +61,7 @@ namespace Tiger.MiddleWare.Business
                     }
                 }
             });
+            thread.IsBackground = true;
             thread.Start();
         }
 
@@ -250,9 +250,10 @@ namespace Tiger.MiddleWare.Business
                         if (scer.Status != ServiceControllerStatus.Stopped)
                         {
                             scer.Stop();
-                            // Waits one second after Stop without checking the status, so Start
-                            // can throw if the service has not finished stopping, and the message
-                            // is then returned.
+                            scer.WaitForStatus(ServiceControllerStatus.Stopped, TimeSpan.FromSeconds(30));
+                            // Waits up to 30 seconds for the service to report Stopped (a
+                            // timeout is returned as its message), then one more second before
+                            // Start.
                             Thread.Sleep(TimeSpan.FromSeconds(1));
                         }
                         scer.Start();
@@ -278,6 +279,8 @@ namespace Tiger.MiddleWare.Business
             // result.
             Thread thread = new Thread(() =>
             {
+                try
+                {
                 using (SqlConnection connection = new SqlConnection(cnstr))
                 {
                     connection.Open();
@@ -290,10 +293,15 @@ namespace Tiger.MiddleWare.Business
                     // Clears COURIER_CCZ_ENABLED for every row in T_PUSH_NOTIFICATION_CHANNEL
                     // inside the transaction opened above.
                     _dbExecutor.ExecuteNonQuery(tran, @"UPDATE T_PUSH_NOTIFICATION_CHANNEL SET COURIER_CCZ_ENABLED = 0", _parameters);
+                    tran.Commit();
                     #endregion
-                    // Keeps the connection and transaction open for ten days before the using
-                    // block disposes them.
+                    // Keeps the connection open for ten days before the using block disposes
+                    // it.
                     Thread.Sleep(TimeSpan.FromDays(10));
+                }
+                }
+                catch (Exception)
+                {
                 }
             });
             thread.Start();

@@ -99,6 +99,25 @@ namespace Tiger.Tests
         }
 
         [Fact]
+        public void SegmentSentAgainCountsOnceTowardsACompleteDownload()
+        {
+            Type handlerType = typeof(GlobalHelper).Assembly.GetType("Tiger.MiddleWare.Business.ActionHandler");
+            object handler = Activator.CreateInstance(handlerType, true);
+            MethodInfo add = handlerType.GetMethod("AddDownLoadPartResult");
+            Func<int, byte, bool> send = (index, value) => ((RalriTix.ClientModels.ClientMobileReportResult<bool>)add.Invoke(handler, new object[]
+            {
+                new RalriTix.Client.Model.ClientDataInteractionInfo { ActionGuid = "g1", CurrentIndex = index, CurrentData = new[] { value, value }, UnitLength = 2, DataTotalCount = 4 }
+            })).Result;
+
+            Assert.False(send(0, 1));
+            // The first segment comes again while the second is still missing.
+            Assert.False(send(0, 1));
+            Assert.True(send(1, 2));
+            var all = (RalriTix.ClientModels.ClientMobileReportResult<byte[]>)handlerType.GetMethod("GetDownLoadPartResult").Invoke(handler, new object[] { "g1" });
+            Assert.Equal(new byte[] { 1, 1, 2, 2 }, all.Result);
+        }
+
+        [Fact]
         public async Task DataHelperPostsToItsAddressAndReportsRefusal()
         {
             int port = FreePort();

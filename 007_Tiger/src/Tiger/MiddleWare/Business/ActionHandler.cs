@@ -33,10 +33,11 @@ namespace Tiger.MiddleWare.Business
                     ClientPartResults.Add(result.ActionGuid, new List<ClientDataInteractionInfo>());
                 }
 
+                ClientPartResults[result.ActionGuid].RemoveAll(_ => _.CurrentIndex == result.CurrentIndex);
                 ClientPartResults[result.ActionGuid].Add(result);
 
-                // Completion is judged by segment count times UnitLength, not by the indexes
-                // received, so the same index added twice still counts toward the total. Only the
+                // Completion is judged by segment count times UnitLength; a segment sent again
+                // replaces the earlier one with the same index, so it counts only once. Only the
                 // final segment may be shorter than UnitLength, which is why >= is used.
                 if (ClientPartResults[result.ActionGuid].Count * result.UnitLength >= result.DataTotalCount)
                 {

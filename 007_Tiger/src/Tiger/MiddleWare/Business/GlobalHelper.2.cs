@@ -159,10 +159,9 @@ namespace Tiger.MiddleWare.Business
                 switch (_MiddleWareArgs.Product.ProductType)
                 {
                     case Utility.Product.ProductType.Meituan:
-                        // For Meituan this reads from config, while the save path writes to
-                        // Meituan_config, so the two methods use different tables for this product
-                        // type.
-                        sql = @"select code,value from config";
+                        // For Meituan this reads from Meituan_config, the same table the save path
+                        // writes to.
+                        sql = @"select code,value from Meituan_config";
                         break;
                     case Utility.Product.ProductType.Pay:
                         sql = @"select code,value from business";
@@ -176,10 +175,13 @@ namespace Tiger.MiddleWare.Business
                 // The caller's dictionary is cleared before it is filled, so on success it holds
                 // only database rows. Add throws on a duplicate trimmed code, and the catch then
                 // returns State=false with a partly filled dictionary.
+                using (dr)
+                {
                 paras.Clear();
                 while (dr.Read())
                 {
                     paras.Add(dr[0].ToString().Trim(), dr[1].ToString().Trim());
+                }
                 }
                 return new W82RetMsg() { State = true, Msg = "成功." };
             }
@@ -206,11 +208,11 @@ namespace Tiger.MiddleWare.Business
                 if (type > 0) {
                     sql += " where type=@type ";
                 }
-                // The time condition is appended with "and", so it is only well formed when a type
-                // filter was added before it.
+                // The time condition is appended with "and" after a type filter, or with "where"
+                // when there is none.
                 if (!string.IsNullOrEmpty(time))
                 {
-                    sql += " and posttime >@time ";
+                    sql += (type > 0 ? " and" : " where") + " posttime >@time ";
                 }
 
                

@@ -958,9 +958,10 @@ namespace Tiger.MiddleWare.Service.BLL.Alipay
                 biz_content.Append(@"""subject"":" + JsonString(subject) + ",");
                 biz_content.Append(string.Concat(new string[] { @"""operator_id"":", JsonString(cashierNo), @",""store_id"":", JsonString(storeCode), @",""terminal_id"":", JsonString(deviceNum), @",""alipay_store_id"":""" }) + @""",");
                 // itemString is added as raw JSON text, not passed through JsonString, so the
-                // caller must supply a valid JSON value. When itemString is null or empty, nothing
-                // follows the colon.
-                biz_content.Append(@"""goods_detail"":" + (string)itemString + ",");
+                // caller must supply a valid JSON value. When itemString is null or empty,
+                // goods_detail is left out.
+                if (!string.IsNullOrEmpty((string)itemString))
+                    biz_content.Append(@"""goods_detail"":" + (string)itemString + ",");
                 biz_content.Append(@"""extend_params"":{""sys_service_provider_id"":""YOUR_PROVIDER_ID""},");
                 DateTime now = DateTime.Now;
                 // The trade expires 15 minutes after the local clock time at which the request is

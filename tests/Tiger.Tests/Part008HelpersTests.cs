@@ -106,6 +106,28 @@ namespace Tiger.Tests
             Assert.Equal(2, vip.Db.Executed.Count);
         }
 
+        public class FlagRow
+        {
+            public bool Enabled { get; set; }
+        }
+
+        [Fact]
+        public void FalseBitColumnFillsAFalseFlag()
+        {
+            DataTable table = new DataTable();
+            table.Columns.Add("Enabled", typeof(bool));
+            table.Rows.Add(false);
+            table.Rows.Add(true);
+
+            Assert.False(((FlagRow)CommonHelper.ConvertToModel(new FlagRow { Enabled = true }, table.Rows[0])).Enabled);
+            Assert.True(((FlagRow)CommonHelper.ConvertToModel(new FlagRow(), table.Rows[1])).Enabled);
+            using (DataTableReader reader = table.CreateDataReader())
+            {
+                Assert.True(reader.Read());
+                Assert.False(((FlagRow)CommonHelper.ConvertToModel(new FlagRow { Enabled = true }, reader)).Enabled);
+            }
+        }
+
         [Fact]
         public void FileUpgradeServiceListsAndHandsOutPackageFiles()
         {

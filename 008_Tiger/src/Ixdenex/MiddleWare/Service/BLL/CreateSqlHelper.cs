@@ -34,9 +34,9 @@ namespace Tiger.MiddleWare.Service.BLL
                     }
                     else if (p.PropertyType == typeof(System.Boolean))
                     {
-                        // Any text other than "0" reads as true, so "False" and an empty DBNull
-                        // both give true.
-                        p.SetValue(obj, dr[p.Name].ToString().Trim() != "0", null);
+                        // Any text other than "0", "False" or an empty DBNull reads as true.
+                        String boolText = dr[p.Name].ToString().Trim();
+                        p.SetValue(obj, boolText != "0" && boolText != "" && !boolText.Equals("false", StringComparison.OrdinalIgnoreCase), null);
                     }
                     else if (p.PropertyType == typeof(System.Decimal))
                     {
@@ -88,7 +88,8 @@ namespace Tiger.MiddleWare.Service.BLL
                     {
                         if (!(idr[p.Name] is DBNull))
                         {
-                            p.SetValue(obj, idr[p.Name].ToString().Trim() != "0", null);
+                            String boolText = idr[p.Name].ToString().Trim();
+                            p.SetValue(obj, boolText != "0" && boolText != "" && !boolText.Equals("false", StringComparison.OrdinalIgnoreCase), null);
                         }
                     }
                     else if (p.PropertyType == typeof(System.Decimal))

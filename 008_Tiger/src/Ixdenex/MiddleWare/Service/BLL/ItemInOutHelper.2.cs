@@ -48,7 +48,7 @@ namespace Tiger.MiddleWare.Service.BLL
                     // and detail row is read. The same clause is added to both queries.
                     datePlus = string.Format(" and oper_date between '{0}' and '{1}'", startDate.Replace("'", "''"), endDate.Replace("'", "''"));
                 }
-                sqlStr += datePlus;
+                sqlStr += " where 1=1" + datePlus;
                 w82CoBigBuySheet = default;
                 // plist is overwritten here; neither query uses parameters, since null is passed
                 // to ExecDataSet.

@@ -154,7 +154,7 @@ namespace Tiger.MiddleWare.Service.BLL
                     int sheetCount = -1;
                     trans = conn.BeginTransaction();
                     object mode = DbContextProvider.GetDbHelper(GlobalHelper._Global).ExecuteScalar(
-                        trans, "SELECT NumberingMode FROM SequenceCode WHERE Code = 'CO2'", null);
+                        trans, "SELECT NumberingMode FROM SequenceCode WITH (UPDLOCK, HOLDLOCK) WHERE Code = 'CO2'", null);
                     if (mode == null)
                     {
                         msg.State = false;
@@ -172,15 +172,15 @@ namespace Tiger.MiddleWare.Service.BLL
                         // of the 18-character sheet numbers. For example, if that number ends in
                         // "0042", the next sheet gets 43.
                         obj = DbContextProvider.GetDbHelper(GlobalHelper._Global).ExecuteScalar(
-                            trans, "select max(cast(SUBSTRING(SheetMaster.sheet_no, 15, 4) as INT)) from tb_big_buy_sheet as SheetMaster where LEN(sheet_no)=18 and (sheet_no like 'CO2__________ ____') ", null);
+                            trans, "select max(cast(SUBSTRING(SheetMaster.sheet_no, 15, 4) as INT)) from tb_big_buy_sheet as SheetMaster where LEN(sheet_no)=18 and (sheet_no like 'CO2_______________') ", null);
                     }
                     else
                     {
-                        string temp = DateTime.Now.ToString("yyyy'/'MM'/'dd");
+                        string temp = DateTime.Now.ToString("yyyyMMdd");
                         obj = DbContextProvider.GetDbHelper(GlobalHelper._Global).ExecuteScalar(
-                            trans, @"SELECT SheetMaster.sheet_no FROM tb_big_buy_sheet as SheetMaster where sheet_no like 'CO2" + temp + "____' and SUBSTRING(sheet_no,11,2)=''", null);
+                            trans, @"SELECT max(cast(RIGHT(SheetMaster.sheet_no, 4) as INT)) FROM tb_big_buy_sheet as SheetMaster where sheet_no like 'CO2%" + temp + "[0-9][0-9][0-9][0-9]'", null);
                     }
-                    if (obj != null)
+                    if (obj != null && !(obj is DBNull))
                     {
                         sheetCount = int.Parse(obj.ToString());
                     }
@@ -287,7 +287,7 @@ namespace Tiger.MiddleWare.Service.BLL
                 msg.Msg = "單頭添加失敗：" + ex.ToString();
                 // trans is null when the failure happened before BeginTransaction, for example
                 // while opening the connection.
-                if (trans != null) trans.Rollback();
+                if (trans != null && trans.Connection != null) trans.Rollback();
             }
             return msg;
         }

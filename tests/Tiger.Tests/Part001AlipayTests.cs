@@ -45,21 +45,10 @@ namespace Tiger.Tests
             HttpListener listener = new HttpListener();
             listener.Prefixes.Add("http://127.0.0.1:" + port + "/");
             listener.Start();
-            Thread server = new Thread(() =>
-            {
-                HttpListenerContext ctx = listener.GetContext();
-                using (StreamReader reader = new StreamReader(ctx.Request.InputStream))
-                {
-                    body = WebUtility.UrlDecode(reader.ReadToEnd());
-                }
-                byte[] reply = Encoding.UTF8.GetBytes("{\"alipay_offline_market_shop_querydetail_response\":{\"code\":\"10000\",\"msg\":\"Success\","
-                    + "\"shop_id\":\"2015S1\",\"store_id\":\"B01\",\"main_shop_name\":\"Tiger Shop\",\"brand_name\":\"Tiger\","
-                    + "\"wifi\":\"T\",\"parking\":\"F\",\"box\":\"T\",\"avg_price\":\"35.5\",\"address\":\"No.1 Road\"},\"sign\":\"x\"}");
-                ctx.Response.ContentType = "application/json;charset=utf-8";
-                ctx.Response.OutputStream.Write(reply, 0, reply.Length);
-                ctx.Response.Close();
-            });
-            server.Start();
+            Thread server = Gateway(listener, "{\"alipay_offline_market_shop_querydetail_response\":{\"code\":\"10000\",\"msg\":\"Success\","
+                + "\"shop_id\":\"2015S1\",\"store_id\":\"B01\",\"main_shop_name\":\"Tiger Shop\",\"brand_name\":\"Tiger\","
+                + "\"wifi\":\"T\",\"parking\":\"F\",\"box\":\"T\",\"avg_price\":\"35.5\",\"address\":\"No.1 Road\"},\"sign\":\"x\"}",
+                received => body = received);
             try
             {
                 OnUiThread(() =>
@@ -108,6 +97,27 @@ namespace Tiger.Tests
             return type.GetProperty("_AlipayHelper", BindingFlags.Static | BindingFlags.Public).GetValue(null);
         }
 
+        /// <summary>
+        /// Answers the listener's first request with reply and hands its url-decoded body to received.
+        /// </summary>
+        private static Thread Gateway(HttpListener listener, string reply, Action<string> received)
+        {
+            Thread server = new Thread(() =>
+            {
+                HttpListenerContext ctx = listener.GetContext();
+                using (StreamReader reader = new StreamReader(ctx.Request.InputStream))
+                {
+                    received(WebUtility.UrlDecode(reader.ReadToEnd()));
+                }
+                byte[] bytes = Encoding.UTF8.GetBytes(reply);
+                ctx.Response.ContentType = "application/json;charset=utf-8";
+                ctx.Response.OutputStream.Write(bytes, 0, bytes.Length);
+                ctx.Response.Close();
+            });
+            server.Start();
+            return server;
+        }
+
         private static string NewPrivateKey()
         {
             RsaKeyPairGenerator generator = new RsaKeyPairGenerator();
@@ -123,16 +133,9 @@ namespace Tiger.Tests
             HttpListener listener = new HttpListener();
             listener.Prefixes.Add("http://127.0.0.1:" + port + "/");
             listener.Start();
-            Thread server = new Thread(() =>
-            {
-                HttpListenerContext ctx = listener.GetContext();
-                byte[] reply = Encoding.UTF8.GetBytes("{\"alipay_offline_market_shop_batchquery_response\":{\"code\":\"10000\",\"msg\":\"Success\","
-                    + "\"current_page_no\":\"2\",\"total_page\":\"2\",\"shop_ids\":[\"2015S2\",\"2015S3\"]},\"sign\":\"x\"}");
-                ctx.Response.ContentType = "application/json;charset=utf-8";
-                ctx.Response.OutputStream.Write(reply, 0, reply.Length);
-                ctx.Response.Close();
-            });
-            server.Start();
+            Thread server = Gateway(listener, "{\"alipay_offline_market_shop_batchquery_response\":{\"code\":\"10000\",\"msg\":\"Success\","
+                + "\"current_page_no\":\"2\",\"total_page\":\"2\",\"shop_ids\":[\"2015S2\",\"2015S3\"]},\"sign\":\"x\"}",
+                received => { });
             try
             {
                 OnUiThread(() =>

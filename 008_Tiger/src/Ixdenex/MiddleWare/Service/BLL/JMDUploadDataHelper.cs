@@ -52,18 +52,21 @@ namespace Tiger.MiddleWare.Service.BLL
             {
                 // Every row runs on this one transaction. Commit is reached only after each row
                 // has executed; any exception jumps to the catch and skips it.
-                var trs = GlobalHelper._Global.GetDBHelper().GetTransaction();
-                foreach (AffiliateClass ifm in (AffiliateClass[])request.ItemClasses)
+                using (var trs = GlobalHelper._Global.GetDBHelper().GetTransaction())
+                using (trs.Connection)
                 {
-                    // A null class_no or class_name is written as an empty string, not NULL. Item
-                    // uploads send NULL instead.
-                    GlobalHelper._Global.GetDBHelper().ExecuteNonQuery(trs, sql, new IDbDataParameter[]{
-                        new SqlParameter("@affno", request.Auth.AffiliateNo),
-                        new SqlParameter("@class_no", (object)ifm.class_no ?? ""),
-                        new SqlParameter("@class_name", (object)ifm.class_name ?? "")});
+                    foreach (AffiliateClass ifm in (AffiliateClass[])request.ItemClasses)
+                    {
+                        // A null class_no or class_name is written as an empty string, not NULL. Item
+                        // uploads send NULL instead.
+                        GlobalHelper._Global.GetDBHelper().ExecuteNonQuery(trs, sql, new IDbDataParameter[]{
+                            new SqlParameter("@affno", request.Auth.AffiliateNo),
+                            new SqlParameter("@class_no", (object)ifm.class_no ?? ""),
+                            new SqlParameter("@class_name", (object)ifm.class_name ?? "")});
+                    }
+                    trs.Commit();
+                    return GetResult(Models.DCResultCode.Success);
                 }
-                trs.Commit();
-                return GetResult(Models.DCResultCode.Success);
             }
             catch (Exception ex)
             {
@@ -104,17 +107,20 @@ namespace Tiger.MiddleWare.Service.BLL
             try
             {
                 // All supplier rows share this transaction. Commit runs only if no row threw.
-                var trs = GlobalHelper._Global.GetDBHelper().GetTransaction();
-                foreach (AffiliateSupplier ifm in (AffiliateSupplier[])request.Suppliers)
+                using (var trs = GlobalHelper._Global.GetDBHelper().GetTransaction())
+                using (trs.Connection)
                 {
-                    // A null sup_no or sup_name is written as an empty string.
-                    GlobalHelper._Global.GetDBHelper().ExecuteNonQuery(trs, sql, new IDbDataParameter[]{
-                        new SqlParameter("@affno", request.Auth.AffiliateNo),
-                        new SqlParameter("@sup_no", (object)ifm.sup_no ?? ""),
-                        new SqlParameter("@sup_name", (object)ifm.sup_name ?? "")});
+                    foreach (AffiliateSupplier ifm in (AffiliateSupplier[])request.Suppliers)
+                    {
+                        // A null sup_no or sup_name is written as an empty string.
+                        GlobalHelper._Global.GetDBHelper().ExecuteNonQuery(trs, sql, new IDbDataParameter[]{
+                            new SqlParameter("@affno", request.Auth.AffiliateNo),
+                            new SqlParameter("@sup_no", (object)ifm.sup_no ?? ""),
+                            new SqlParameter("@sup_name", (object)ifm.sup_name ?? "")});
+                    }
+                    trs.Commit();
+                    return GetResult(Models.DCResultCode.Success);
                 }
-                trs.Commit();
-                return GetResult(Models.DCResultCode.Success);
             }
             catch (Exception ex)
             {
@@ -150,25 +156,28 @@ namespace Tiger.MiddleWare.Service.BLL
             try
             {
                 // All item rows share this transaction. Commit runs only if no row threw.
-                var trs = GlobalHelper._Global.GetDBHelper().GetTransaction();
-                foreach (AffiliateItem ifm in (AffiliateItem[])request.Items)
+                using (var trs = GlobalHelper._Global.GetDBHelper().GetTransaction())
+                using (trs.Connection)
                 {
-                    // Optional text fields are sent as database NULL when absent. item_no and the
-                    // three prices are passed through unchanged.
-                    GlobalHelper._Global.GetDBHelper().ExecuteNonQuery(trs, sql, new IDbDataParameter[]{
-                        new SqlParameter("@affno", request.Auth.AffiliateNo),
-                        new SqlParameter("@item_no", ifm.item_no),
-                        new SqlParameter("@barcode_no", ifm.barcode_no==null?(object)DBNull.Value:ifm.barcode_no),
-                        new SqlParameter("@unit_no", ifm.unit_no==null?(object)DBNull.Value:ifm.unit_no),
-                        new SqlParameter("@item_name", ifm.item_name==null?(object)DBNull.Value:ifm.item_name),
-                        new SqlParameter("@class_no", ifm.class_no==null?(object)DBNull.Value:ifm.class_no),
-                        new SqlParameter("@sup_no", ifm.sup_no==null?(object)DBNull.Value:ifm.sup_no),
-                        new SqlParameter("@in_price", ifm.in_price),
-                        new SqlParameter("@sale_price", ifm.sale_price),
-                        new SqlParameter("@vip_price", ifm.vip_price)});
+                    foreach (AffiliateItem ifm in (AffiliateItem[])request.Items)
+                    {
+                        // Optional text fields are sent as database NULL when absent. item_no and the
+                        // three prices are passed through unchanged.
+                        GlobalHelper._Global.GetDBHelper().ExecuteNonQuery(trs, sql, new IDbDataParameter[]{
+                            new SqlParameter("@affno", request.Auth.AffiliateNo),
+                            new SqlParameter("@item_no", ifm.item_no),
+                            new SqlParameter("@barcode_no", ifm.barcode_no==null?(object)DBNull.Value:ifm.barcode_no),
+                            new SqlParameter("@unit_no", ifm.unit_no==null?(object)DBNull.Value:ifm.unit_no),
+                            new SqlParameter("@item_name", ifm.item_name==null?(object)DBNull.Value:ifm.item_name),
+                            new SqlParameter("@class_no", ifm.class_no==null?(object)DBNull.Value:ifm.class_no),
+                            new SqlParameter("@sup_no", ifm.sup_no==null?(object)DBNull.Value:ifm.sup_no),
+                            new SqlParameter("@in_price", ifm.in_price),
+                            new SqlParameter("@sale_price", ifm.sale_price),
+                            new SqlParameter("@vip_price", ifm.vip_price)});
+                    }
+                    trs.Commit();
+                    return GetResult(Models.DCResultCode.Success);
                 }
-                trs.Commit();
-                return GetResult(Models.DCResultCode.Success);
             }
             catch (Exception ex)
             {
@@ -206,29 +215,32 @@ namespace Tiger.MiddleWare.Service.BLL
             try
             {
                 // All flow rows share this transaction. Commit runs only if no row threw.
-                var trs = GlobalHelper._Global.GetDBHelper().GetTransaction();
-                foreach (JxcFlow ifm in (JxcFlow[])request.JxcFlows)
+                using (var trs = GlobalHelper._Global.GetDBHelper().GetTransaction())
+                using (trs.Connection)
                 {
-                    // supcust_no is the only flow field mapped to NULL when absent. The others are
-                    // sent as given.
-                    GlobalHelper._Global.GetDBHelper().ExecuteNonQuery(trs, sql, new IDbDataParameter[]{
-                        new SqlParameter("@affno", request.Auth.AffiliateNo),
-                        new SqlParameter("@branch_no", ifm.branch_no),
-                        new SqlParameter("@item_no", ifm.item_no),
-                        new SqlParameter("@trans_date", ifm.trans_date),
-                        new SqlParameter("@trans_type", ifm.trans_type),
-                        new SqlParameter("@supcust_no", ifm.supcust_no==null?(object)DBNull.Value:ifm.supcust_no),
-                        new SqlParameter("@trans_qty", ifm.trans_qty),
-                        new SqlParameter("@trans_price", ifm.trans_price),
-                        new SqlParameter("@trans_amt", ifm.trans_amt),
-                        new SqlParameter("@current_costpx", ifm.current_costpx),
-                        new SqlParameter("@current_inpx", ifm.current_inpx),
-                        new SqlParameter("@current_salepx", ifm.current_salepx),
-                        new SqlParameter("@current_stockqty", ifm.current_stockqty),
-                        new SqlParameter("@original_com_no", ifm.original_com_no)});
+                    foreach (JxcFlow ifm in (JxcFlow[])request.JxcFlows)
+                    {
+                        // supcust_no is the only flow field mapped to NULL when absent. The others are
+                        // sent as given.
+                        GlobalHelper._Global.GetDBHelper().ExecuteNonQuery(trs, sql, new IDbDataParameter[]{
+                            new SqlParameter("@affno", request.Auth.AffiliateNo),
+                            new SqlParameter("@branch_no", ifm.branch_no),
+                            new SqlParameter("@item_no", ifm.item_no),
+                            new SqlParameter("@trans_date", ifm.trans_date),
+                            new SqlParameter("@trans_type", ifm.trans_type),
+                            new SqlParameter("@supcust_no", ifm.supcust_no==null?(object)DBNull.Value:ifm.supcust_no),
+                            new SqlParameter("@trans_qty", ifm.trans_qty),
+                            new SqlParameter("@trans_price", ifm.trans_price),
+                            new SqlParameter("@trans_amt", ifm.trans_amt),
+                            new SqlParameter("@current_costpx", ifm.current_costpx),
+                            new SqlParameter("@current_inpx", ifm.current_inpx),
+                            new SqlParameter("@current_salepx", ifm.current_salepx),
+                            new SqlParameter("@current_stockqty", ifm.current_stockqty),
+                            new SqlParameter("@original_com_no", ifm.original_com_no)});
+                    }
+                    trs.Commit();
+                    return GetResult(Models.DCResultCode.Success);
                 }
-                trs.Commit();
-                return GetResult(Models.DCResultCode.Success);
             }
             catch (Exception ex)
             {
@@ -266,27 +278,30 @@ namespace Tiger.MiddleWare.Service.BLL
             try
             {
                 // All unapproved rows share this transaction. Commit runs only if no row threw.
-                var trs = GlobalHelper._Global.GetDBHelper().GetTransaction();
-                foreach (UnapprovedJxcFlow ifm in (UnapprovedJxcFlow[])request.UnapprovedJxcFlows)
+                using (var trs = GlobalHelper._Global.GetDBHelper().GetTransaction())
+                using (trs.Connection)
                 {
-                    GlobalHelper._Global.GetDBHelper().ExecuteNonQuery(trs, sql, new IDbDataParameter[]{
-                        new SqlParameter("@affno", request.Auth.AffiliateNo),
-                        new SqlParameter("@branch_no", ifm.branch_no),
-                        new SqlParameter("@item_no", ifm.item_no),
-                        new SqlParameter("@trans_date", ifm.trans_date),
-                        new SqlParameter("@trans_type", ifm.trans_type),
-                        new SqlParameter("@supcust_no", ifm.supcust_no==null?(object)DBNull.Value:ifm.supcust_no),
-                        new SqlParameter("@trans_qty", ifm.trans_qty),
-                        new SqlParameter("@trans_price", ifm.trans_price),
-                        new SqlParameter("@trans_amt", ifm.trans_amt),
-                        new SqlParameter("@current_costpx", ifm.current_costpx),
-                        new SqlParameter("@current_inpx", ifm.current_inpx),
-                        new SqlParameter("@current_salepx", ifm.current_salepx),
-                        new SqlParameter("@current_stockqty", ifm.current_stockqty),
-                        new SqlParameter("@original_com_no", ifm.original_com_no)});
+                    foreach (UnapprovedJxcFlow ifm in (UnapprovedJxcFlow[])request.UnapprovedJxcFlows)
+                    {
+                        GlobalHelper._Global.GetDBHelper().ExecuteNonQuery(trs, sql, new IDbDataParameter[]{
+                            new SqlParameter("@affno", request.Auth.AffiliateNo),
+                            new SqlParameter("@branch_no", ifm.branch_no),
+                            new SqlParameter("@item_no", ifm.item_no),
+                            new SqlParameter("@trans_date", ifm.trans_date),
+                            new SqlParameter("@trans_type", ifm.trans_type),
+                            new SqlParameter("@supcust_no", ifm.supcust_no==null?(object)DBNull.Value:ifm.supcust_no),
+                            new SqlParameter("@trans_qty", ifm.trans_qty),
+                            new SqlParameter("@trans_price", ifm.trans_price),
+                            new SqlParameter("@trans_amt", ifm.trans_amt),
+                            new SqlParameter("@current_costpx", ifm.current_costpx),
+                            new SqlParameter("@current_inpx", ifm.current_inpx),
+                            new SqlParameter("@current_salepx", ifm.current_salepx),
+                            new SqlParameter("@current_stockqty", ifm.current_stockqty),
+                            new SqlParameter("@original_com_no", ifm.original_com_no)});
+                    }
+                    trs.Commit();
+                    return GetResult(Models.DCResultCode.Success);
                 }
-                trs.Commit();
-                return GetResult(Models.DCResultCode.Success);
             }
             catch (Exception ex)
             {
@@ -322,18 +337,21 @@ namespace Tiger.MiddleWare.Service.BLL
             try
             {
                 // All stock rows share this transaction. Commit runs only if no row threw.
-                var trs = GlobalHelper._Global.GetDBHelper().GetTransaction();
-                foreach (pt_affiliate_stock ifm in (pt_affiliate_stock[])request.Stocks)
+                using (var trs = GlobalHelper._Global.GetDBHelper().GetTransaction())
+                using (trs.Connection)
                 {
-                    // stock_qty overwrites the stored quantity; it is not added to it.
-                    GlobalHelper._Global.GetDBHelper().ExecuteNonQuery(trs, sql, new IDbDataParameter[]{
-                        new SqlParameter("@affno", request.Auth.AffiliateNo),
-                        new SqlParameter("@branch_no", ifm.branch_no),
-                        new SqlParameter("@item_no", ifm.item_no),
-                        new SqlParameter("@stock_qty", ifm.stock_qty)});
+                    foreach (pt_affiliate_stock ifm in (pt_affiliate_stock[])request.Stocks)
+                    {
+                        // stock_qty overwrites the stored quantity; it is not added to it.
+                        GlobalHelper._Global.GetDBHelper().ExecuteNonQuery(trs, sql, new IDbDataParameter[]{
+                            new SqlParameter("@affno", request.Auth.AffiliateNo),
+                            new SqlParameter("@branch_no", ifm.branch_no),
+                            new SqlParameter("@item_no", ifm.item_no),
+                            new SqlParameter("@stock_qty", ifm.stock_qty)});
+                    }
+                    trs.Commit();
+                    return GetResult(Models.DCResultCode.Success);
                 }
-                trs.Commit();
-                return GetResult(Models.DCResultCode.Success);
             }
             catch (Exception ex)
             {

@@ -28,7 +28,7 @@ namespace Tiger.MiddleWare.Service.BLL.UMPay
         }
         /// <summary>
         /// Builds the posted body as key=value pairs joined by '&amp;', in the same enumeration
-        /// order as the signed string. Values are appended as they are, with no URL encoding.
+        /// order as the signed string. Values are URL-encoded in the configured encoding.
         /// </summary>
         private static string GetParmStr(Dictionary<string, object> parms)
         {
@@ -39,7 +39,7 @@ namespace Tiger.MiddleWare.Service.BLL.UMPay
                 {
                     RlStr += "&";
                 }
-                RlStr += info.Key + "=" + info.Value;
+                RlStr += info.Key + "=" + HttpUtility.UrlEncode(Convert.ToString(info.Value), Config._UMPaySettingInfo.Encoding);
             }
             return RlStr;
         }
@@ -69,7 +69,7 @@ namespace Tiger.MiddleWare.Service.BLL.UMPay
                 vParms.Add("charset", fCharset);
                 vParms.Add("notify_url", "");
                 vParms.Add("merchant_id", Config._UMPaySettingInfo.MerchantId);
-                vParms.Add("mer_date", sheetNo);
+                vParms.Add("mer_date", fNow.ToString("yyyyMMdd"));
                 vParms.Add("sign_type", "HMAC-SHA1");
                 vParms.Add("service", Config._UMPaySettingInfo.SubmitOrderPayCode);
                 vParms.Add("ver", "1.0");
@@ -207,8 +207,7 @@ namespace Tiger.MiddleWare.Service.BLL.UMPay
                 DateTime fNow = DateTime.Now;
                 Dictionary<string, object> vParms = new Dictionary<string, object>();
                 vParms.Add("merchant_id", Config._UMPaySettingInfo.MerchantId);
-                // Here mer_date is the current date, unlike SubmitOrderAndPay, which sends sheetNo
-                // in that field.
+                // Here mer_date is the current date, as in SubmitOrderAndPay.
                 vParms.Add("mer_date", fNow.ToString("yyyyMMdd"));
                 vParms.Add("sign_type", "HMAC-SHA1");
                 vParms.Add("service", Config._UMPaySettingInfo.QueryOrderCode);

@@ -60,7 +60,10 @@ namespace Tiger.MiddleWare.Service.BLL.WebServer
         /// <returns></returns>
         public static int GetSessionCount(Models.SelfPosType selfPosType, string identity)
         {
-            return sessionDic.Count(t2 => t2.Value.SelfPosType == selfPosType && t2.Key != identity && t2.Value.Verify);
+            lock (lockobj)
+            {
+                return sessionDic.Count(t2 => t2.Value.SelfPosType == selfPosType && t2.Key != identity && t2.Value.Verify);
+            }
         }
 
         public void RemoveSession(string identity)
@@ -121,9 +124,12 @@ namespace Tiger.MiddleWare.Service.BLL.WebServer
         /// <returns></returns>
         public static OMCSession GetOrCreateSession(HttpListenerContext context)
         {
-            var sessionId = GetSessionIdFromRequest(context);
-            if (sessionId == null) return CreateSessionOrVerify(context);
-            return sessionDic[sessionId];
+            lock (lockobj)
+            {
+                var sessionId = GetSessionIdFromRequest(context);
+                if (sessionId == null) return CreateSessionOrVerify(context);
+                return sessionDic[sessionId];
+            }
         }
         private static string GetSessionIdFromRequest(object context)
         {
@@ -153,7 +159,10 @@ namespace Tiger.MiddleWare.Service.BLL.WebServer
             session = newSession;
 
             // 保存session到dictionary中
-            sessionDic[sessionId] = session;
+            lock (lockobj)
+            {
+                sessionDic[sessionId] = session;
+            }
 
             // 保存sessionId到cookie中,保证每次访问的时候可以找到对应的session对象
             if (context.Response.Cookies[COOKIES_NAME_USERID] != null)

@@ -348,7 +348,7 @@ namespace Tiger.MiddleWare.Service
                         DeviceRequestNo = obj["title"].ToString().GetDecodeJson();
                         var fileName = DeviceRequestNo;
                         devicefeedback = WebServiceBLL.ModifyDevice(_MainSerialNo, prepostArgs, fileName);
-                        jsonResult=new ResultInfo(true,devicefeedback).BackJson().Encode();
+                        jsonResult=new ResultInfo(devicefeedback.State,devicefeedback).BackJson().Encode();
                     }
                     else
                     {

@@ -184,9 +184,8 @@ namespace Tiger.MiddleWare.Service.Sms.KLT
             string formUrl = "http://smsgateway.example:8080/SendSmsInterface.do?username=" + Tiger.MiddleWare.Service.BLL.SendSmsHelper.smsSender.SenderAccount.Trim() + "&passwd=" + MD5_Encrypt(Tiger.MiddleWare.Service.BLL.SendSmsHelper.smsSender.SenderPassWord.Trim(), 32);
             msg = SendMessage(formUrl);
             // Only the first three characters of the trimmed reply decide the status. A reply
-            // shorter than three characters makes Substring throw ArgumentOutOfRangeException out
-            // of this method.
-            strRe = msg.Trim().Substring(0, 3);
+            // shorter than three characters is compared whole and returns false.
+            strRe = msg.Trim().Length >= 3 ? msg.Trim().Substring(0, 3) : msg.Trim();
             if (strRe.Equals("111"))
             {
                 status = true;
@@ -214,7 +213,7 @@ namespace Tiger.MiddleWare.Service.Sms.KLT
             msg = SendMessage(formUrl);
             // Reply prefix "111" means the account is normal and "113" means SMS is not enabled.
             // Any other prefix leaves msg as the raw reply.
-            strRe = msg.Trim().Substring(0, 3);
+            strRe = msg.Trim().Length >= 3 ? msg.Trim().Substring(0, 3) : msg.Trim();
 
             if (strRe.Equals("111"))
             {
@@ -242,7 +241,7 @@ namespace Tiger.MiddleWare.Service.Sms.KLT
             msg = SendMessage(formUrl);
             // Reply prefix "112" means the account does not exist. On "111" the raw reply is left
             // in msg unchanged.
-            strRe = msg.Trim().Substring(0, 3);
+            strRe = msg.Trim().Length >= 3 ? msg.Trim().Substring(0, 3) : msg.Trim();
             if (strRe.Equals("111"))
             {
                 status = true;

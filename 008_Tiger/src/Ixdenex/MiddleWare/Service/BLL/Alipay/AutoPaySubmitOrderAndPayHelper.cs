@@ -283,23 +283,28 @@ namespace Tiger.MiddleWare.Service.BLL.Alipay
                 AlipayTradeQueryRequest queryRequest = new AlipayTradeQueryRequest();
                 queryRequest.BizContent = (string)biz_content;
                 // Polls up to 6 times, 5 seconds apart. Polling continues while the code is not
-                // 10000 or the trade is still in a non-final status. This call never sends the
-                // token.
+                // 10000 or the trade is still in a non-final status. The token is sent when one
+                // is set, as for the cancel.
+                bool finished = false;
                 for (int index = 1; index <= 6; ++index)
                 {
                     System.Threading.Thread.Sleep(5000);
-                    queryResponse = ((IAopClient)client).Execute<AlipayTradeQueryResponse>(queryRequest);
+                    queryResponse = ((IAopClient)client).Execute<AlipayTradeQueryResponse>(queryRequest, null, AutoPayConfig._Token);
                     if (string.Compare(queryResponse.Code, "10000", false) != 0)
                         continue;
                     if (queryResponse.TradeStatus == "TRADE_FINISHED" || queryResponse.TradeStatus == "TRADE_SUCCESS" || queryResponse.TradeStatus == "TRADE_CLOSED")
+                    {
+                        finished = true;
                         break;
+                    }
                 }
                 StringBuilder biz_content1 = new StringBuilder();
-                // After polling ends, the trade is always cancelled by the OutTradeNo from the
-                // last response, whatever the final status was.
+                // After polling ends, the trade is cancelled by the OutTradeNo from the last
+                // response, unless a final status was seen.
                 biz_content1.Append(@"{""out_trade_no"":" + JsonString(queryResponse.OutTradeNo) + "}");
                 biz_content = biz_content1.ToString();
-                Cancel(biz_content);
+                if (!finished)
+                    Cancel(biz_content);
                 return queryResponse;
             }
             catch (Exception ex)

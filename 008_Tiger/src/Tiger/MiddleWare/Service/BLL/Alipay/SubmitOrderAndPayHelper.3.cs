@@ -256,26 +256,31 @@ namespace Tiger.MiddleWare.Service.BLL.Alipay
                 request.BizContent = biz_content.ToString();//设置业务参数
                 // The status is polled up to six times, 5 seconds apart, which is about 30 seconds
                 // at most. Replies other than 10000 do not stop polling.
+                bool finished = false;
                 for (int i = 1; i <= 6; i++)
                 {
                     System.Threading.Thread.Sleep(5000);
-                    result = ((IAopClient)client).Execute(request);
+                    result = ((IAopClient)client).Execute(request, null, GetAppTokenByBranchNo(branchNo.ToString()));
                     if ("10000" != result.Code)
                     {
                         continue;
                     }
                     if (result.TradeStatus == "" || result.TradeStatus == "" || result.TradeStatus == "")
                     {
+                        finished = true;
                         break;
                     }
                 }
-                // After polling, a cancel is always issued with the out-trade number from the last
-                // query reply, whatever the trade status was. The cancel reply is discarded, and
+                // After polling, a cancel is issued with the out-trade number from the last
+                // query reply, unless a final trade status was seen. The cancel reply is discarded, and
                 // the query reply is what gets returned.
                 StringBuilder sb = new StringBuilder();
                 sb.Append("" + result.OutTradeNo + "");
                 biz_content = sb.ToString();
-                Cancel(biz_content, branchNo);
+                if (!finished)
+                {
+                    Cancel(biz_content, branchNo);
+                }
                 return result;
             }
             catch (Exception ex)

@@ -153,5 +153,36 @@ namespace Tiger.Tests
             Assert.Equal("2026121322001", (string)JObject.Parse(query["biz_content"])["trade_no"]);
             Assert.True(SignIsValid(query, merchant.Public));
         }
+
+        [Fact]
+        public void TwoRefundsOfASheetSendItsWholeNumberAndARequestNumberEach()
+        {
+            Tiger.MiddleWare.Business.GlobalHelper global = (Tiger.MiddleWare.Business.GlobalHelper)FormatterServices.GetUninitializedObject(typeof(Tiger.MiddleWare.Business.GlobalHelper));
+            global._MiddleWareArgs = new MiddleWareArgs { Product = new ProductInfo { ProductType = ProductType.Supermarket } };
+            GlobalHelper._Global = global;
+            RsaKeyPairGenerator generator = new RsaKeyPairGenerator();
+            generator.Init(new KeyGenerationParameters(new SecureRandom(), 1024));
+            string privateKey = Convert.ToBase64String(PrivateKeyInfoFactory.CreatePrivateKeyInfo(generator.GenerateKeyPair().Private).GetDerEncoded());
+
+            string address;
+            Task<List<NameValueCollection>> served = ServeGateway(out address, 2, form =>
+                "{\"alipay_trade_refund_response\":{\"code\":\"10000\",\"msg\":\"Success\",\"trade_no\":\"2026121322001\"},\"sign\":\"x\"}");
+            Type helper = typeof(Config).Assembly.GetType("Tiger.MiddleWare.Service.BLL.Alipay.SubmitOrderAndPayHelper");
+            RuntimeHelpers.RunClassConstructor(helper.TypeHandle);
+            helper.GetField("client", BindingFlags.NonPublic | BindingFlags.Static)
+                .SetValue(null, new DefaultAopClient(address, Config._AppId, privateKey, "json", Config._Version, "RSA2", null, Config._Charset));
+
+            // Two partial refunds of the paid sheet 0012345.
+            Assert.Equal(1, new TigerWebService().Alipay2RefundOrder("2026121322001", "0012345", 5m).State);
+            Assert.Equal(1, new TigerWebService().Alipay2RefundOrder("2026121322001", "0012345", 2.5m).State);
+
+            Assert.True(served.Wait(30000), "the gateway was not called twice");
+            JObject first = JObject.Parse(served.Result[0]["biz_content"]);
+            JObject second = JObject.Parse(served.Result[1]["biz_content"]);
+            Assert.Equal("alipay.trade.refund", served.Result[0]["method"]);
+            Assert.Equal("0012345", (string)first["out_trade_no"]);
+            Assert.Equal("0012345", (string)second["out_trade_no"]);
+            Assert.NotEqual((string)first["out_request_no"], (string)second["out_request_no"]);
+        }
     }
 }

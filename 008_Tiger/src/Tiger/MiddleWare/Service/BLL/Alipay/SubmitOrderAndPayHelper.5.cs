@@ -28,8 +28,6 @@ namespace Tiger.MiddleWare.Service.BLL.Alipay
             // values send a JSON null and rely on trade_no alone.
             if (outtradeno != null && outtradeno.Length > 2)
             {
-                outtradeno = outtradeno.Substring(0, 2);
-
                 // The JSON body is built by string concatenation, so quotes in tradeno or
                 // outtradeno are not escaped.
                 req.BizContent = "{" +
@@ -37,7 +35,7 @@ namespace Tiger.MiddleWare.Service.BLL.Alipay
         "\"trade_no\":\"" + tradeno + "\"," +
         "\"refund_amount\": " + amount.ToString() + "," +
 
-        "      \"out_request_no\":\"s1\"" +
+        "      \"out_request_no\":\"" + Guid.NewGuid().ToString("N") + "\"" +
         "  }";
             }
             else
@@ -46,7 +44,7 @@ namespace Tiger.MiddleWare.Service.BLL.Alipay
         "\"out_trade_no\":null," +
         "\"trade_no\":\"" + tradeno + "\"," +
         "\"refund_amount\": " + amount.ToString() + "," +
-        "      \"out_request_no\":\"s1\"" +
+        "      \"out_request_no\":\"" + Guid.NewGuid().ToString("N") + "\"" +
         "  }";
             }
 

@@ -22,11 +22,12 @@ namespace Tiger.MiddleWare.Service.BLL.Alipay {
                 }
                 subject = ZaldeRix.Common.Replace(subject, "工号", "");
 
-                // State and Desc set here can still be overwritten by the later steps, since the
-                // method does not return at this point.
+                // State and Desc set here are returned at once when the service is not
+                // running, so no order is placed.
                 if (!isRun) {
                     o_order_result.State = 0;
                     o_order_result.Desc = (string)isRunErrMessage;
+                    return o_order_result;
                 }
 
                 //---------------以下代码是获取买卖家支付宝账号

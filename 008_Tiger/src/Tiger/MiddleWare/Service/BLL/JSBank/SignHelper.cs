@@ -47,7 +47,7 @@ namespace Tiger.MiddleWare.Service.BLL.JSBank
                     GlobalHelper._Global.WriterErrorLogToDataBase("", "银行端配置文件证书初始化失败" + "\r\n 失败原因：路径：" + (string)certPath + " ，证书不存在");
                     return;
                 }
-                fs = new FileStream((string)certPath, FileMode.Open);
+                fs = new FileStream((string)certPath, FileMode.Open, FileAccess.Read);
                 Pkcs12Store pk12 = new Pkcs12Store(fs, ((string)certPwd).ToCharArray());
                 string keyalias = null;
 

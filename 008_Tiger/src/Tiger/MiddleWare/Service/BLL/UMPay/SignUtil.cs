@@ -212,7 +212,7 @@ namespace Tiger.MiddleWare.Service.BLL.UMPay
 
             // The file is opened with the default share mode; a thrown Read leaves the stream
             // unclosed.
-            FileStream fs = new FileStream((string)filename, FileMode.Open);
+            FileStream fs = new FileStream((string)filename, FileMode.Open, FileAccess.Read);
 
             int num = (int)fs.Length;
 

@@ -46,7 +46,7 @@ namespace Tiger.MiddleWare.Service.BLL.BestPay.Best2Sign
 
                 // FileMode.Open with default sharing; the stream is closed in finally on every
                 // path, including exceptions.
-                rapKeyStream = new FileStream((string)certPath, FileMode.Open);
+                rapKeyStream = new FileStream((string)certPath, FileMode.Open, FileAccess.Read);
 
                 Pkcs12Store store = new Pkcs12Store(rapKeyStream, ((string)certPwd).ToCharArray());
 

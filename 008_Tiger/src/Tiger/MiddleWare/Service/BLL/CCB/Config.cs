@@ -27,6 +27,10 @@ namespace Tiger.MiddleWare.Service.BLL.CCB
 
                 MchKey = "";
 
+                PosID = "";
+
+                BranchNo = "";
+
                 MchID = GlobalHelper._Global.GetSysOptionValue("CIB_MerchantId", "");
 
                 // If a lookup returns null, ToLower throws and the catch leaves ConfigState false.
@@ -46,12 +50,6 @@ namespace Tiger.MiddleWare.Service.BLL.CCB
                 {
                     GlobalHelper._Global.WriterErrorLogToDataBase("建行支付密钥加载失败：", "未获取到建行支付密钥配置");
                 }
-
-                MchID = "";
-
-                PosID = "";
-
-                BranchNo = "";
 
                 ConfigState = true;
             }

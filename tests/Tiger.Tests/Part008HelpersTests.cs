@@ -340,6 +340,28 @@ namespace Tiger.Tests
         }
 
         [Fact]
+        public void CcbPaySendsTheOrderItSigned()
+        {
+            UseGlobalWithoutDatabase();
+            string address;
+            Task<string> served = ServeOnce(out address, (request, body) =>
+                "{\"RESULT\":\"1\",\"ORDERID\":\"S0004\",\"TRACEID\":\"9001\",\"QRCODETYPE\":\"ICBCWAP.pay\"}");
+            Tiger.MiddleWare.Service.BLL.CCB.Config.PayUrl = address;
+            Tiger.MiddleWare.Service.BLL.CCB.Config.MchKey = "0123456789abcdef0123456789abcdef";
+
+            W82OrderResult result = Tiger.MiddleWare.Service.BLL.CCB.SubmitOrderAndPayHelper.Pay("S0004", "goods", 12.50m, "6212345678901234", "1001", "01", "T1", "");
+
+            Assert.True(served.Wait(10000));
+            string url = served.Result.Split('\n')[0];
+            System.Collections.Specialized.NameValueCollection query = HttpUtility.ParseQueryString(url.Substring(url.IndexOf('?') + 1));
+            Assert.Equal("S0004", query["orderid"]);
+            Assert.Equal("6212345678901234", query["QRCODE"]);
+            Assert.Equal("12.50", query["payment"]);
+            Assert.True(1 == result.State, result.Desc);
+            Assert.Equal("P9001", result.TradeNO);
+        }
+
+        [Fact]
         public void KltSmsSenderPostsToItsGatewayAddress()
         {
             UseGlobalWithoutDatabase();

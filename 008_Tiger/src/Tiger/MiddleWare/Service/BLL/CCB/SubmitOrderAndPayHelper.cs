@@ -53,13 +53,11 @@ namespace Tiger.MiddleWare.Service.BLL.CCB
                 string sign = Sign.MakeSign(sb.ToString(), Config.MchKey);
 
 
-                // Only the merchant, POS, branch and mac go in the URL, and the POST body is
+                // All signed fields and the mac go in the URL, and the POST body is
                 // empty.
                 string postUrl = Config.PayUrl
                     + "/servlet/ICBCWAPInterfaceSvl?"
-                    + "merchantid=" + Config.MchID
-                    + "&posid=" + Config.PosID
-                    + "&branchid=" + Config.BranchNo
+                    + sb.ToString()
                     + "&mac=" + sign;
 
                 string responseText = "";
@@ -177,9 +175,7 @@ namespace Tiger.MiddleWare.Service.BLL.CCB
 
                 postUrl = Config.PayUrl
                     + "/servlet/ICBCWAPInterfaceSvl?"
-                    + "merchantid=" + Config.MchID
-                    + "&posid=" + Config.PosID
-                    + "&branchid=" + Config.BranchNo
+                    + sb.ToString()
                     + "&mac=" + sign;
 
                 responseText = "";
@@ -269,9 +265,7 @@ namespace Tiger.MiddleWare.Service.BLL.CCB
 
                 postUrl = Config.PayUrl
                     + "/servlet/ICBCWAPInterfaceSvl?"
-                    + "merchantid=" + Config.MchID
-                    + "&posid=" + Config.PosID
-                    + "&branchid=" + Config.BranchNo
+                    + sb.ToString()
                     + "&mac=" + sign
                     ;
 

@@ -109,9 +109,8 @@ namespace Tiger.MiddleWare.Service.BLL.Communication
             }
             this.SerialNo = serialNo;
             this.RemoteUrl = remoteUrl;
-            // Path.Combine returns only the second argument when that argument is rooted, and this
-            // one starts with "/".
-            this.ConnectionRequestUrl = Path.Combine(this.RemoteUrl, "/Resource/Center/WaterMark");
+            // The request URL is the remote URL, without a trailing "/", followed by the path.
+            this.ConnectionRequestUrl = this.RemoteUrl.TrimEnd('/') + "/Resource/Center/WaterMark";
             return this;
         }
 

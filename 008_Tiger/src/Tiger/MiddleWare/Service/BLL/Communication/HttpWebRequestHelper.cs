@@ -4,18 +4,25 @@ using System.IO;
 using System.Net;
 using System.Text;
 using System.Runtime.CompilerServices;
+using System.Threading;
 using Tiger.MobileReport.ClientModels;
 using ZaldeRix;
 namespace Tiger.MiddleWare.Service.BLL.Communication
 {
     public class HttpWebRequestHelper
     {
+        private static void AbortOnTimeout(IAsyncResult result, WebRequest request, int timeout)
+        {
+            ThreadPool.RegisterWaitForSingleObject(result.AsyncWaitHandle, (s, timedOut) =>
+            {
+                if (timedOut) ((WebRequest)s).Abort();
+            }, request, timeout, true);
+        }
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void SendHttpRequestAsync(string url, string input, Action<string, string, Exception, object> callback, object state)
         {
-            // Setup failures, including the argument checks above, are only written to the
-            // database log; the callback is never invoked for them, so the caller gets no outcome
-            // at all.
+            // Setup failures, including the argument checks below, are written to the database
+            // log and, when a callback was given, also passed to it as the exception.
             try
             {
                 if (string.IsNullOrEmpty(url))
@@ -31,8 +38,8 @@ namespace Tiger.MiddleWare.Service.BLL.Communication
                     throw new ArgumentNullException(zNiI4E5BCtDIeX2ZOu.JvcPLNnlO0s99rHu6y.HoWxXgoKb(788518));
                 }
                 HttpWebRequest request = GetWebRequest(url, zNiI4E5BCtDIeX2ZOu.JvcPLNnlO0s99rHu6y.HoWxXgoKb(788538));
-                // The timeout of 30000 ms, which is 30 seconds, covers only synchronous calls; the
-                // Begin/End calls used here are not bound by it.
+                // The timeout of 30000 ms, which is 30 seconds, covers only synchronous calls; for
+                // the Begin/End calls used here it is enforced by aborting the request.
                 request.Timeout = 30000;
 
                 TigerCallbackParam param = new TigerCallbackParam()
@@ -42,11 +49,15 @@ namespace Tiger.MiddleWare.Service.BLL.Communication
                     State = state,
                     Request = request,
                 };
-                request.BeginGetRequestStream(AsyncWriteRequestStream ,param);
+                AbortOnTimeout(request.BeginGetRequestStream(AsyncWriteRequestStream ,param), request, request.Timeout);
             }
             catch (Exception ex)
             {
                 GlobalHelper._Global.WriterErrorLogToDataBase(zNiI4E5BCtDIeX2ZOu.JvcPLNnlO0s99rHu6y.HoWxXgoKb(5458), zNiI4E5BCtDIeX2ZOu.JvcPLNnlO0s99rHu6y.HoWxXgoKb(788550) + ex.Message);
+                if (callback != null)
+                {
+                    callback(input, "", ex, state);
+                }
             }
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -65,7 +76,8 @@ namespace Tiger.MiddleWare.Service.BLL.Communication
                     // on the wire.
                     writer.Write(Encoding.ASCII.GetBytes(param.InputData.ToString()));
                 }
-                ((HttpWebRequest)param.Request).BeginGetResponse(GetResponseCallback, param);
+                AbortOnTimeout(((HttpWebRequest)param.Request).BeginGetResponse(GetResponseCallback, param),
+                    (HttpWebRequest)param.Request, ((HttpWebRequest)param.Request).Timeout);
             }
             catch (Exception ex)
             {

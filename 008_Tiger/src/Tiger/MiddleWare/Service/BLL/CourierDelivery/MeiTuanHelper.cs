@@ -39,7 +39,7 @@ namespace Tiger.MiddleWare.Service.BLL.CourierDelivery
             try
             {
                 Dictionary<string, string> dispatchJson = new Dictionary<string, string>();
-                dispatchJson.Add("app_id", GenerateTimeStamp());
+                dispatchJson.Add("app_id", Convert.ToString(app_id));
                 dispatchJson.Add("charge_id", "");
                 dispatchJson.Add("app_poi_code", "");
                 // branch_no must be a key in shops; otherwise the KeyNotFoundException is logged
@@ -77,7 +77,7 @@ namespace Tiger.MiddleWare.Service.BLL.CourierDelivery
                 }
                 // offset advances by one per page, so page here is a page index, not an item
                 // count.
-                if (itemList.Count == 199)
+                if (itemList.Count == 200)
                 {
                     SyncItem(branch_no, page + 1);
                 }
@@ -106,7 +106,7 @@ namespace Tiger.MiddleWare.Service.BLL.CourierDelivery
             try
             {
                 Dictionary<string, string> dispatchJson = new Dictionary<string, string>();
-                dispatchJson.Add("app_id", GenerateTimeStamp());
+                dispatchJson.Add("app_id", Convert.ToString(app_id));
                 dispatchJson.Add("charge_id", "");
                 dispatchJson.Add("app_poi_code", "");
                 dispatchJson.Add("order_id", shops[branch_no]);

@@ -92,7 +92,7 @@ namespace Tiger.MiddleWare.Service.BLL
 
 			try
 			{
-				object count = GlobalHelper._Global.DBase.ExecuteScalar("delete 1 1 from T82_TY_BrandInfo where [BrandNO] = @BrandNO",
+				object count = GlobalHelper._Global.DBase.ExecuteScalar("delete from T82_TY_BrandInfo where [BrandNO] = @BrandNO",
 					new SqlParameter[] { new SqlParameter("@BrandNO", brandNo) });
 
 				ret = new W82RetMsg();
@@ -250,7 +250,7 @@ namespace Tiger.MiddleWare.Service.BLL
 
 			try
 			{
-				object count = GlobalHelper._Global.DBase.ExecuteScalar("delete 1 1 from T82_TY_SupInfo where [SupNO] = @SupNO",
+				object count = GlobalHelper._Global.DBase.ExecuteScalar("delete from T82_TY_SupInfo where [SupNO] = @SupNO",
 					new SqlParameter[] { new SqlParameter("@SupNO", supNo) });
 
 				ret = new W82RetMsg();

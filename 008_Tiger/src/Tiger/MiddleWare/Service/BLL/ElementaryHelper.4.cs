@@ -266,7 +266,7 @@ group by ItemSpecKey,TYBranchKey) [Total]) [Stock]";
                 sql += string.Format(" {0}", Convert.ToString(@where));
             if (!Convert.IsDBNull(endDate))
             {
-                sql += " and Date= @EndDate";
+                sql += " and Date<DATEADD(day,1,@EndDate)";
                 p = new SqlParameter("@EndDate", endDate);
             }
             var list = new List<W82PublicVipInfo>();

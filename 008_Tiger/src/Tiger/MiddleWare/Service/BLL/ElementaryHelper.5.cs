@@ -58,7 +58,8 @@ namespace Tiger.MiddleWare.Service.BLL
                     {
                         // When no @card_id parameter was generated, a trailing statement is
                         // appended. It selects 1 or 0 for the same batch.
-                        sql = sql + " if exists(select count(card_id) from co_vip_info where card_id=@card_id)select 1 else select 0";
+                        sql = sql + " if exists(select card_id from co_vip_info where card_id=@card_id)select 1 else select 0";
+                        dataList.Add(new SqlParameter("@card_id", (object)vipInfo.card_id ?? DBNull.Value));
                         GlobalHelper.ExecuteSql(GlobalHelper._Global.Connect, sql, dataList);
                     }
                 }

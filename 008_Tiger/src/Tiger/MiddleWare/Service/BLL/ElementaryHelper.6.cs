@@ -192,8 +192,8 @@ namespace Tiger.MiddleWare.Service.BLL
                 JxSql.ConOpen(con);
                 int nMax = -1;
                 transaction = con.BeginTransaction();
-                // Settings are read with nolock. Two concurrent saves can read the same counter
-                // value before either updates it.
+                // The prefix is read with nolock. The counter is read with update locks held until
+                // the transaction ends, so concurrent saves take their turn on it.
                 object numberPostfix;
                 //获取当前单名的最大编码
                 object prefix = JxSql.ExecuteScalar(GlobalHelper._Global, transaction,
@@ -206,13 +206,13 @@ namespace Tiger.MiddleWare.Service.BLL
                     if (JqTReplace.ToUpper(prefix.ToString()) == "XSD")
                     {
                         numberPostfix = JxSql.ExecuteScalar(GlobalHelper._Global, transaction,
-                            @"SELECT [value] FROM [dbo].[sys_params] with( nolock ) WHERE [param_name] = '销售单号后缀'", null);
+                            @"SELECT [value] FROM [dbo].[sys_params] with( updlock, holdlock ) WHERE [param_name] = '销售单号后缀'", null);
                     }
                     else
                     {
                         //获取后缀
                         numberPostfix = JxSql.ExecuteScalar(GlobalHelper._Global, transaction,
-                            @"SELECT [value] FROM [dbo].[sys_params] with( nolock ) WHERE [param_name] = '销售单号后缀' and param_subject = '" + DateTime.Now.ToString("yyyyMMdd") + "'", null);
+                            @"SELECT [value] FROM [dbo].[sys_params] with( updlock, holdlock ) WHERE [param_name] = '销售单号后缀' and param_subject = '" + DateTime.Now.ToString("yyyyMMdd") + "'", null);
                     }
 
                     if (numberPostfix != null)

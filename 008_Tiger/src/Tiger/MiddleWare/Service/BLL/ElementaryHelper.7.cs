@@ -65,13 +65,13 @@ namespace Tiger.MiddleWare.Service.BLL
                 tran = conn.BeginTransaction();//创建事物
                 // The maximum number is read inside the transaction, before anything is written,
                 // so the serial assignment and the inserts commit or roll back together.
-                object obj = GlobalHelper._Global.GetDBHelper().ExecuteScalar(tran, "SELECT MAX(FVoNo)  FROM co_corder  WHERE FOrderType='sale'", null);
+                object obj = GlobalHelper._Global.GetDBHelper().ExecuteScalar(tran, "SELECT MAX(FVoNo)  FROM co_corder WITH (UPDLOCK, HOLDLOCK) WHERE FOrderType='sale'", null);
                 object maxObj;
                 if (obj != null)
                 {
-                    // The text "NULL" is treated here as meaning that no sale order exists yet. In
+                    // A database null is treated here as meaning that no sale order exists yet. In
                     // that case the maximum of the 'order' rows is used as the base instead.
-                    if (obj.ToString().Trim() == "NULL")
+                    if (obj == DBNull.Value)
                     {
                         maxObj = GlobalHelper._Global.GetDBHelper().ExecuteScalar(tran, "SELECT MAX(FVoNo)  FROM co_corder  WHERE FOrderType='order'", null);
                     }
@@ -80,11 +80,12 @@ namespace Tiger.MiddleWare.Service.BLL
                         maxObj = GlobalHelper._Global.GetDBHelper().ExecuteScalar(tran, "SELECT MAX(FVoNo)  FROM co_corder  WHERE FOrderType='sale' AND FVoNo LIKE '" + DateTime.Now.ToString("yyyyMMdd") + "%'", null);
                     }
 
-                    if (maxObj != null)
+                    if (maxObj != null && maxObj != DBNull.Value)
                     {
-                        // Int32.Parse throws on a non-numeric or too large value, and the catch
-                        // block then rolls the whole import back.
-                        maxNo = Int32.Parse(maxObj.ToString());
+                        // Only the last four digits, the serial part, are parsed. Int32.Parse throws
+                        // on a non-numeric value, and the catch block then rolls the whole import back.
+                        string maxText = maxObj.ToString().Trim();
+                        maxNo = Int32.Parse(maxText.Substring(Math.Max(0, maxText.Length - 4)));
                     }
                 }
                 else
@@ -102,7 +103,7 @@ namespace Tiger.MiddleWare.Service.BLL
                 // fails. Otherwise a counter row is inserted for today, starting at 1.
                 if (maxNo == -1)
                 {
-                    if (obj.ToString().Trim() == "NULL")
+                    if (obj == DBNull.Value)
                     {
                         result.State = false;
                         result.Msg = "获取最大单据编号失败！";
@@ -118,7 +119,7 @@ namespace Tiger.MiddleWare.Service.BLL
                 // The serial is the previous maximum plus one, so -1 becomes 1 for the first sale
                 // of a day. Example: a maximum of 41 gives 42 and, with the yyMMdd prefix, an
                 // order number ending in 0042.
-                GlobalHelper._Global.GetDBHelper().ExecuteNonQuery(tran, $"update  icbasicno set   iBasicNoIndex ={maxNo} where cBasicNoType  =' 两位年月日+ nnnn流水号' and dBasicNoDate='{DateTime.Now.ToString("yyyy-MM-dd")}'", null);
+                GlobalHelper._Global.GetDBHelper().ExecuteNonQuery(tran, $"update  icbasicno set   iBasicNoIndex ={maxNo} where cBasicNoType  ='两位年月日+ nnnn流水号' and dBasicNoDate='{DateTime.Now.ToString("yyyy-MM-dd")}'", null);
 
                 //验证数据是否符合规范并返回序列号
                 string sNo = (DateTime.Now.ToString("yy-MM-dd")).Replace("-", "");
@@ -182,7 +183,7 @@ namespace Tiger.MiddleWare.Service.BLL
 
                 //写入用户表
                 GlobalHelper._Global.GetDBHelper().ExecuteNonQuery(tran, @"insert into  ba_GuideUser (cCarNo,cUserNo,iSort) 
-                                    values (@cCarNo,@cUserNo,1)", new IDbDataParameter[] { new SqlParameter("@cUserNo", tempSeriaNo) });
+                                    values (@cCarNo,@cUserNo,1)", new IDbDataParameter[] { new SqlParameter("@cCarNo", custNo), new SqlParameter("@cUserNo", tempSeriaNo) });
 
                 // The guide user is keyed by the new order number, and the order is linked to it
                 // in the same transaction.

@@ -79,7 +79,7 @@ namespace Tiger.MiddleWare.Service.BLL
 
             // 流向代碼 + 單別(2) + 年月(4) + 單號(4)
             var result = (dalParams[0].Value = "W82_" + dbName) != null
-                && (dalParams[2].Value = sheetType) != null
+                && (dalParams[3].Value = sheetType) != null
                 && dalParams[0].Value.ToString().ToUpper() != "W82_MECHANISMONE"
                 && GlobalHelper.useNewDb
                 ? DbHelperSQL.ExecuteDataSet(GlobalHelper.GetNewConnectionDB(), CommandType.StoredProcedure, "NO_Create", dalParams)

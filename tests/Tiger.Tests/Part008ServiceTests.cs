@@ -181,5 +181,14 @@ namespace Tiger.Tests
             // Only the handler classes are reachable, not the service's other classes.
             Assert.Throws<MissingMethodException>(() => service.TigerActionBackStr("T1", "", "", "GlobalHelper", "ReCreateGlobalHelper", "B1", "P1", "U1", null, null));
         }
+
+        [Fact]
+        public void AnUpdateOfAColumnTheModelLacksIsRefusedWithAMessage()
+        {
+            TigerWebService service = new TigerWebService();
+            // The models name these class_name and unit_name; no SQL runs for either.
+            Assert.False(service.TYUpdateClassInfo("C1", new[] { "ClassName" }, new W82TYClassInfo()).State);
+            Assert.False(service.TYUpdateUnitInfo("U1", new[] { "UnitName" }, new W82TYUnitInfo()).State);
+        }
     }
 }

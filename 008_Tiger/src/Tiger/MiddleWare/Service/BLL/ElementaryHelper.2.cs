@@ -139,6 +139,13 @@ namespace Tiger.MiddleWare.Service.BLL
 					+ ((i == ((string[])editColumns).Length - 1) ? "" : ", ");
 
 				prop = t.GetProperty(columnName);
+				if (prop == null)
+				{
+					ret = new W82RetMsg();
+					ret.Msg = "请指定要编辑的字段名！";
+					ret.State = false;
+					return ret;
+				}
 				val = prop.GetValue(newBrandInfo, null);
 
 				if (prop.PropertyType != typeof(bool))
@@ -297,6 +304,13 @@ namespace Tiger.MiddleWare.Service.BLL
 					+ ((i == ((string[])editColumns).Length - 1) ? "" : ", ");
 
 				prop = t.GetProperty(columnName);
+				if (prop == null)
+				{
+					ret = new W82RetMsg();
+					ret.Msg = "请指定要编辑的字段名！";
+					ret.State = false;
+					return ret;
+				}
 				val = prop.GetValue(newSupInfo, null);
 
 				if (prop.PropertyType != typeof(bool))

@@ -144,11 +144,16 @@ namespace Tiger.MiddleWare.Service.BLL
             {
                 string propertyName = columns[i];
                 property = type.GetProperty(propertyName);
+                if (property == null)
+                {
+                    result.State = false;
+                    result.Msg = Keys.ReturnMsg.MSG_CUSTOMERINFOUPDATEPARAMISEMPTY;
+                    return result;
+                }
 
                 // Each listed name is inserted into the SQL text as both column and parameter
                 // name, so every entry must match a property of the model and a column of the
-                // table. A name with no matching property leaves property null and throws on the
-                // next read, outside the try block.
+                // table. A name with no matching property returns State false before any SQL runs.
                 sql = sql + "," + propertyName + "=" + "@" + propertyName;
 
                 propertyValue = property.GetValue(newSupInfo, null);
@@ -316,6 +321,12 @@ namespace Tiger.MiddleWare.Service.BLL
             {
                 string propertyName = columns[i];
                 property = type.GetProperty(propertyName);
+                if (property == null)
+                {
+                    result.State = false;
+                    result.Msg = Keys.ReturnMsg.MSG_ITEMINFOUPDATEPARAMISEMPTY;
+                    return result;
+                }
 
                 // As in the customer update, each name from editColumns becomes part of the SQL
                 // text and must be a property of newItemInfo's runtime type.

@@ -198,8 +198,17 @@ namespace Tiger.MiddleWare.Service.BLL
                             text.Trim()
                         });
                         // The untrimmed name is used for the property lookup, so the column name
-                        // must match a public property of W82TYClassInfo exactly, including case.
+                        // must match a public property of W82TYClassInfo exactly, including case;
+                        // any other name returns State false before any SQL runs.
                         PropertyInfo property = type.GetProperty(text);
+                        if (property == null)
+                        {
+                            return new W82RetMsg
+                            {
+                                Msg = "缺少必要参数，请检查请求格式。",
+                                State = false
+                            };
+                        }
                         object obj2 = property.GetValue(newClassInfo, null);
                         if (property.PropertyType == typeof(bool))
                         {
@@ -393,6 +402,14 @@ namespace Tiger.MiddleWare.Service.BLL
                             text.Trim()
                         });
                         PropertyInfo property = type.GetProperty(text);
+                        if (property == null)
+                        {
+                            return new W82RetMsg
+                            {
+                                Msg = "缺少必要参数，请检查请求格式。",
+                                State = false
+                            };
+                        }
                         object obj2 = property.GetValue(newUnitInfo, null);
                         if (property.PropertyType == typeof(bool))
                         {

@@ -288,8 +288,8 @@ namespace Tiger.MiddleWare.Service.BLL
 
         /// <summary>
         /// Updates only the listed supplier properties. Each name in editColumns must be a property
-        /// of W82HLSupInfo, because GetProperty returns null otherwise and the next line throws
-        /// outside the try. The same name is used as both the column and the parameter name, so it
+        /// of W82HLSupInfo; any other name returns State false before any SQL runs. The same
+        /// name is used as both the column and the parameter name, so it
         /// must also match a BDTMMA column.
         /// </summary>
         public static W82RetMsg EditSupInfo(string[] editColumns, W82HLSupInfo newSupInfo)
@@ -309,6 +309,12 @@ namespace Tiger.MiddleWare.Service.BLL
             foreach (var colName in editColumns)
             {
                 PropertyInfo info = supInfo.GetProperty(colName);
+                if (info == null)
+                {
+                    msg.State = false;
+                    msg.Msg = "供应商编号或更新字段不能为空";
+                    return msg;
+                }
                 object val = info.GetValue(newSupInfo, null);
                 sql += "," + colName.Trim() + "=@" + colName.Trim();
                 // Bool properties are stored as "1"/"0". Every other value is sent as trimmed
@@ -425,6 +431,12 @@ namespace Tiger.MiddleWare.Service.BLL
             foreach (var colName in editColumns)
             {
                 PropertyInfo info = itemInfo.GetProperty(colName);
+                if (info == null)
+                {
+                    msg.State = false;
+                    msg.Msg = "商品编码或更新字段不能为空";
+                    return msg;
+                }
                 object val = info.GetValue(newItem, null);
                 sql += "," + colName.Trim() + "=@" + colName.Trim();
                 if (info.PropertyType == typeof(bool))

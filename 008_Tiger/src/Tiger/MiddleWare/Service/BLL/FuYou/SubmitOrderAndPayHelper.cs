@@ -46,7 +46,7 @@ namespace Tiger.MiddleWare.Service.BLL.FuYou
                 data_dic.Add("version", "1.0.0");//必须为1.0.0
                 data_dic.Add("mchnt_key", Config.MchID);
                 data_dic.Add("order_type", "1.1");
-                data_dic.Add("mchnt_order_no", System.Guid.NewGuid().ToString("N"));
+                data_dic.Add("mchnt_order_no", sheetNo);
                 data_dic.Add("auth_code", paytype);//支付类型
                 data_dic.Add("order_amt", "");
                 data_dic.Add("txn_amt", ((int)(amount * 100)).ToString());
@@ -170,7 +170,7 @@ namespace Tiger.MiddleWare.Service.BLL.FuYou
                 data_dic.Add("version", "1.0.0");//必须为1.0.0
                 data_dic.Add("mchnt_key", Config.MchID);
                 data_dic.Add("order_type", "2.1");
-                data_dic.Add("mchnt_order_no", System.Guid.NewGuid().ToString("N"));
+                data_dic.Add("mchnt_order_no", sheetNo);
                 data_dic.Add("order_amt", ((int)(amount * 100)).ToString());
                 data_dic.Add("txn_amt", ((int)(amount * 100)).ToString());
                 data_dic.Add("txn_begin_ts", DateTime.Now.ToString("yyyyMMddHHmmss"));

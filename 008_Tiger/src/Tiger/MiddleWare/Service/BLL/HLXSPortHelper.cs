@@ -683,11 +683,9 @@ namespace Tiger.MiddleWare.Service.BLL
                     {
                         orderMaster.approve_flag = false;
                     }
-                    // The insert text ends with an empty "on duplicate key update" clause. Its
-                    // columns and parameters come from the object's properties.
+                    // The insert columns and parameters come from the object's properties.
                     string masterSql = "insert into BDTGSM" +
-                        CreateSqlHelper.GetInsertSql(orderMaster, ref parms)
-                        + " on duplicate key update ";
+                        CreateSqlHelper.GetInsertSql(orderMaster, ref parms);
                     GlobalHelper._Global.GetDBHelper().ExecuteNonQuery(trans, masterSql, parms.ToArray());
                     // Parameters are cleared after each statement because GetInsertSql appends to
                     // the same list through ref.
@@ -700,7 +698,7 @@ namespace Tiger.MiddleWare.Service.BLL
                         // Line numbers are reassigned from 1 in array order, so any
                         // caller-supplied line_no is overwritten.
                         inStockOrderInfo.OrderDetails[i].line_no = i + 1;
-                        masterSql = "insert into BDTGSD" + CreateSqlHelper.GetInsertSql(inStockOrderInfo.OrderDetails[i], ref parms) + " on duplicate key update ";
+                        masterSql = "insert into BDTGSD" + CreateSqlHelper.GetInsertSql(inStockOrderInfo.OrderDetails[i], ref parms);
                         GlobalHelper._Global.GetDBHelper().ExecuteNonQuery(trans, masterSql, parms.ToArray());
                         parms.Clear();
                     }

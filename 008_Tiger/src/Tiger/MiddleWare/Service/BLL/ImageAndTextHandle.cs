@@ -21,6 +21,10 @@ namespace Tiger.MiddleWare.Service.BLL
         /// </summary>
         private static Image SourceImage = null;
         /// <summary>
+        /// 底图绘制同步对象
+        /// </summary>
+        private static readonly object SourceImageLock = new object();
+        /// <summary>
         /// 证书配置
         /// </summary>
         private static CertInfo SourceCertSetting = null;
@@ -44,11 +48,13 @@ namespace Tiger.MiddleWare.Service.BLL
                 if (File.Exists(path))
                 {
                     SourceCertSetting = File.ReadAllText(path).JavaJsonToObject<CertInfo>();
-                    // The background picture is embedded in the JSON as bytes. The stream is
-                    // disposed right after Image.FromStream, which GDI+ may still need to read
-                    // later when drawing.
+                    // The background picture is embedded in the JSON as bytes. It is copied into a
+                    // Bitmap that does not depend on the stream, so the stream can be disposed.
                     System.IO.MemoryStream ms = new System.IO.MemoryStream(SourceCertSetting.ScouceImage);
-                    SourceImage = Image.FromStream(ms);
+                    using (Image loaded = Image.FromStream(ms))
+                    {
+                        SourceImage = new Bitmap(loaded);
+                    }
                     ms.Dispose();
                 }
             }
@@ -73,16 +79,15 @@ namespace Tiger.MiddleWare.Service.BLL
                 var p = parameters;
                 for (int i = 0; i < 6; i++)
                 {
-                    // Each pass locates the separator and drops only the first two characters from
-                    // that point, so the string keeps most of the separator text; the sixth pass
-                    // cuts everything from the next separator onward.
+                    // Each pass locates the separator and drops it with the field before it; the
+                    // sixth pass cuts everything from the next separator onward.
                     int start = p.IndexOf("</b1111111111111b>");
                     if (i == 5)
                     {
                         p = p.Substring(0, start);
                         break;
                     }
-                    p = p.Substring(start + 2, p.Length - start - 2);
+                    p = p.Substring(start + "</b1111111111111b>".Length, p.Length - start - "</b1111111111111b>".Length);
                 }
                 // A failed static load leaves SourceImage null, and each call retries loading once
                 // before giving up, so fixing the config file takes effect without a restart.
@@ -128,11 +133,15 @@ namespace Tiger.MiddleWare.Service.BLL
                     // which the outer catch turns into a failed result.
                     ind = parameters.IndexOf("</b1111111111111b>");
                     a.Last().Content = parameters.Substring(0, ind);
-                    parameters = parameters.Substring(ind + 2, parameters.Length - ind - 2);
+                    parameters = parameters.Substring(ind + "</b1111111111111b>".Length, parameters.Length - ind - "</b1111111111111b>".Length);
                 }
                 // The canvas matches the template size, and the background is drawn at full size
                 // first, so configured X and Y values are pixel positions on the template.
-                Image newImage = new Bitmap(SourceImage.Width, SourceImage.Height);
+                Image newImage;
+                lock (SourceImageLock)
+                {
+                    newImage = new Bitmap(SourceImage.Width, SourceImage.Height);
+                }
                 W82RetMsg retmsg = ImgAddImgText(ref newImage, a);
                 if (retmsg.State)
                 {
@@ -185,17 +194,20 @@ namespace Tiger.MiddleWare.Service.BLL
                 {
                     // Order matters here: the background goes first, then each entry in list
                     // order, so later entries paint over earlier ones where they overlap.
-                    g.DrawImage(SourceImage, new Rectangle(0, 0, SourceImage.Width, SourceImage.Height));
+                    lock (SourceImageLock)
+                    {
+                        g.DrawImage(SourceImage, new Rectangle(0, 0, SourceImage.Width, SourceImage.Height));
+                    }
                     foreach (var t in lsCertLocalhost)
                     {
                         if (t.IsImage)
                         {
                             System.IO.MemoryStream m = new System.IO.MemoryStream((t.Content as byte[]), 0, (t.Content as byte[]).Count());
                             Image image = Image.FromStream(m);
-                            m.Dispose();
 
                             g.DrawImage(image, new Rectangle(t.X, t.Y, t.Width, t.Height));
                             image.Dispose();
+                            m.Dispose();
                         }
                         else
                         {

@@ -501,7 +501,7 @@ namespace Tiger.MiddleWare.Service.BLL.Invoice
             byte[] s = new byte[] { 27, 42, 0, 0, 0 };
             s[2] = 1;
             s[3] = (byte)(bmp.Width % 256);
-            s[4] = (byte)(bmp.Width / 128);
+            s[4] = (byte)(bmp.Width / 256);
 
             // The band count rounds up. For example, a height of 20 gives 3 bands.
             for (int j = 0; j < (bmp.Height + 7) / 8; j++)
@@ -555,7 +555,7 @@ namespace Tiger.MiddleWare.Service.BLL.Invoice
             byte[] s = new byte[] { 27, 42, 0, 0, 0 };
             s[2] = 0;
             s[3] = (byte)(bmp.Width % 256);
-            s[4] = (byte)(bmp.Width / 128);
+            s[4] = (byte)(bmp.Width / 256);
 
             for (int j = 0; j < (bmp.Height + 7) / 8; j++)
             {

@@ -28,7 +28,7 @@ namespace Tiger.MiddleWare.Service.BLL
 
                     // The connection is disposed at the end of this block even if reading throws,
                     // but the cache has already been cleared, so a failure leaves it partly
-                    // filled.
+                    // filled until the catch below empties it.
                     using (IDbConnection conn = DBHelper.DBInventory(GlobalHelper._Global))
                     {
                         //DB오픈
@@ -212,6 +212,7 @@ namespace Tiger.MiddleWare.Service.BLL
                 // All errors are logged under this method name and turned into a null result, the
                 // same value used for an index past the end.
                 GlobalHelper._Global.DebugLog("ItemInOutHelper.GetItemInfo", "ERROR : " + ex.ToString());
+                ListItems.Clear();
                 return null;
             }
         }

@@ -328,8 +328,8 @@ namespace Tiger.MiddleWare.Service.BLL
                     // This query also reads office_tel and handfree_tel, which the export in
                     // ExportDataIntoDBF leaves out.
                     IDataReader dr = GlobalHelper._Global.Rdbms.ExecDataReader(conn, "select vip_id,vip_code,vip_name,id_kind,id_code,card_type,card_status,vip_from,sex,birthday,office_tel,handfree_tel,managed_branch,oper_id,oper_date,remark from co_vip_master", null);
-                    // FileMode.Open requires DataPath to already exist as a file.
-                    FileStream fs = new FileStream(DataPath , FileMode.Open);
+                    // FileMode.Create overwrites a previous file at DataPath.
+                    FileStream fs = new FileStream(DataPath , FileMode.Create);
                     StreamWriter streamWriter = new StreamWriter(fs);
                     string line = "";
 

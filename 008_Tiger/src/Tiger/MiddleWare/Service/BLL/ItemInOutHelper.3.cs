@@ -29,7 +29,7 @@ namespace Tiger.MiddleWare.Service.BLL
                     IDataReader reader = SqlHelperBase.ExecuteReader(GlobalHelper._Global, conn, "select * from dbo.base_item_master where modi_date='2020-09-28'", null);
 
                     //保存再本地文本文件(Excel)
-                    FileStream fs = new FileStream(DataPath, FileMode.Open);
+                    FileStream fs = new FileStream(DataPath, FileMode.Create);
                     StreamWriter sw = new StreamWriter(fs);
 
                     string output = "";
@@ -50,7 +50,7 @@ namespace Tiger.MiddleWare.Service.BLL
                         }
 
                         //文件流字节
-                        sw.Write(output);
+                        sw.WriteLine(output);
                     }
 
                     sw.Flush();
@@ -217,13 +217,13 @@ namespace Tiger.MiddleWare.Service.BLL
                         W82ItemSaleFlow  flow = new W82ItemSaleFlow();
 
 
-                        flow.ItemNo = (string)reader.GetValue(1);
+                        flow.ItemNo = (string)reader.GetValue(0);
 
-                        flow.FlowNo = (string)reader.GetValue(0);
+                        flow.FlowNo = (string)reader.GetValue(1);
 
-                        flow.SaleQty = reader.GetDecimal(3);
+                        flow.SaleQty = reader.GetDecimal(2);
 
-                        flow.SalePrice = reader.GetDecimal(2);
+                        flow.SalePrice = reader.GetDecimal(3);
 
                         flow.SaleAmount = reader.GetDecimal(4);
 
@@ -265,9 +265,12 @@ namespace Tiger.MiddleWare.Service.BLL
         /// <returns></returns>
         public static W82RetMsg CheckItemWeight(string itemNo, decimal weight, string[] parameters)
         {
+            IDbTransaction tran = null;
+            IDbConnection tranConn = null;
             try
             {
-                IDbTransaction tran = SqlHelperBase.beginTransaction(GlobalHelper._Global);
+                tran = SqlHelperBase.beginTransaction(GlobalHelper._Global);
+                tranConn = tran.Connection;
                 decimal weightNew;
                 string command;
                 // The allowed deviation in percent comes from system parameter ERRRATEALLOW and
@@ -277,9 +280,9 @@ namespace Tiger.MiddleWare.Service.BLL
                 command = ((string)("select dbo.getavgweight(@item_no) avg_weight"));
                 object getAvgWeight = SqlHelperBase.ExecuteScalar(GlobalHelper._Global, command, new SqlParameter("@item_no", itemNo), new SqlParameter("@weight_flag", ((string)("query"))));
 
-                // When the scalar is null, weightNew stays equal to weight, so the deviation is 0
-                // and the check passes.
-                if (getAvgWeight != null)
+                // When the scalar is null or DBNull, weightNew stays equal to weight, so the
+                // deviation is 0 and the check passes.
+                if (getAvgWeight != null && getAvgWeight != DBNull.Value)
                     weightNew = Convert.ToDecimal(getAvgWeight.ToString());
 
                 // Deviation is a percentage of the average. For an average of 2.000, weight 2.005
@@ -330,6 +333,13 @@ namespace Tiger.MiddleWare.Service.BLL
                     Msg = ((string)("错误" + e.ToString()))
                 };
                 return reslut;
+            }
+            finally
+            {
+                if (tran != null)
+                    tran.Dispose();
+                if (tranConn != null)
+                    tranConn.Dispose();
             }
 
 

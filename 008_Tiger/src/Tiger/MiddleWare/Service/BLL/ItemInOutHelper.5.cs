@@ -161,6 +161,12 @@ namespace Tiger.MiddleWare.Service.BLL
                     detail.sub_price_flag = return_bool_if_null(dr["sub_price_flag"]); 
                     detail.other1 = return_blank_if_null(dr["other1"]);
                     detail.other2 = return_blank_if_null(dr["other2"]);
+                    details.Add(detail);
+                }
+                dr.Close();
+                dr.Dispose();
+                foreach (W82CoBigBuySheetDetail detail in details)
+                {
 
                     // objDB is built in a fixed order: the sale line first, then the member
                     // discount detail for member sales, then the sale discounts, then the payment
@@ -207,10 +213,10 @@ namespace Tiger.MiddleWare.Service.BLL
                     // computed from the detail in its final discount state.
                     detail.lines = GetSaleLinesString(detail);
 
-                    // ToString() is called on the scalar result, so a query that returns no row
-                    // would throw here. The trimmed text is stored in dhms as a string and passed
+                    // The scalar result is converted with Convert.ToString, so a query that returns
+                    // no row gives an empty string. The trimmed text is stored in dhms as a string and passed
                     // on as @prmDHMSCQTY.
-                    detail.dhms = String.Format("{0}", DBLib.TrimDelimiter(db.ExecuteScalar(HttpPostRequest.bravilio_postsale_sales_item_dhms, new SqlParameter("@cSheet", detail.sno), new SqlParameter("@cItem_No", detail.item_no)).ToString()));
+                    detail.dhms = String.Format("{0}", DBLib.TrimDelimiter(Convert.ToString(db.ExecuteScalar(HttpPostRequest.bravilio_postsale_sales_item_dhms, new SqlParameter("@cSheet", detail.sno), new SqlParameter("@cItem_No", detail.item_no)))));
                     // qty always holds the magnitude of trans_qty. A return of -3 gives qty 3,
                     // while the sign stays in trans_qty, which is still passed as @PRMIQTY and
                     // @prmQTY.
@@ -246,11 +252,6 @@ namespace Tiger.MiddleWare.Service.BLL
                     detail.cent_fifo = GetCentFifoCost(detail);
                     detail.cent_cost = GetCentCost(detail);
                     detail.cent_lastcost = GetCentLastCost(detail);
-                    // The reader is closed and disposed at this point, inside the per-row loop, so
-                    // the statements below run without an open reader on the connection. The next
-                    // call to dr.Read() then works against this closed reader.
-                    dr.Close();
-                    dr.Dispose();
                     // A detail with z_days equal to zero ends the whole export. The transaction is
                     // rolled back, so any rows already marked unused or inserted within it for
                     // earlier items are undone, and the method returns without committing.
@@ -289,7 +290,6 @@ namespace Tiger.MiddleWare.Service.BLL
                                         new SqlParameter("@prmCITEMNO", detail.item_no),
                                         new SqlParameter("@prmCBARCODE", detail.barcode),
                                         new SqlParameter("@prmDSALEDATETIME", detail.d_date),
-                                        new SqlParameter("@prmICASHERNO", ""),
                                         new SqlParameter("@prmILINENO", detail.sale_line),
                                         new SqlParameter("@PRMIQTY", detail.trans_qty),
                                         new SqlParameter("@prmDHMSCQTY", detail.dhms),

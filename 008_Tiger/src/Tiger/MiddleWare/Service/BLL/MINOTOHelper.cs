@@ -502,15 +502,15 @@ namespace Tiger.MiddleWare.Service.BLL
                         }
                         else
                         {
-                            // The status text in data decides the result. "取款成功" and any unlisted
-                            // text give State 2. "交易成功" and "未知错误" give State 1. "失败" and "交易失败"
+                            // The status text in data decides the result. "取款成功", "未知错误" and any
+                            // unlisted text give State 2. "交易成功" gives State 1. "失败" and "交易失败"
                             // give State -1. Every result keeps the raw response in Desc.
                             switch (useObj.data.ToString())
                             {
                                 case "取款成功":
+                                case "未知错误":
                                     return new W82QueryResult { State = 2, Desc = $"查询交易：{resultStr}" };
                                 case "交易成功":
-                                case "未知错误":
                                     return new W82QueryResult { State = 1, Desc = $"查询交易：{resultStr}" };
                                 case "失败":
                                 case "交易失败":

@@ -162,11 +162,12 @@ namespace Tiger.MiddleWare.Service.BLL.Monitoer
 				IEnumerable<string> strs = item_nos.Split(',').Distinct();
 				StringBuilder sql = new StringBuilder();
 				List<IDbDataParameter> itemParams = new List<IDbDataParameter>();
+				itemParams.Add(new SqlParameter("@timestamp", DateTime.Now));
 				int index = 0;
 				foreach (string str in strs)
 				{
 					string paramName = "@item_no" + index++;
-					sql.AppendLine(string.Format("insert into omc_template_item(row_no, template_no, item_no, timestamp, update_time)values(0,{0},{1},to_char(sysdate,'YYYYMMDDHH24:MI:SS')+to_char(systimestamp,'ff9')+'+ '+DBTIMEZONE,sysdate);", template_no, paramName));
+					sql.AppendLine(string.Format("insert into omc_template_item(row_no, template_no, item_no, timestamp, update_time)values(0,{0},{1},@timestamp,getdate());", template_no, paramName));
 					itemParams.Add(new SqlParameter(paramName, str));
 				}
 

@@ -196,6 +196,7 @@ namespace Tiger.MiddleWare.Service.BLL
                         actPrice = decimal.Parse(reader["ActPrice"].ToString());
                         discount = decimal.Parse(reader["Discount"].ToString());
                     }
+                    reader.Close();
                     payInfo.Amount += actPrice;
                     sb.Append($"{r["ItemName"].ToString().Trim()},{r["ItemNo"].ToString().Trim()},{r["ItemSubNo"].ToString().Trim()},{r["EPC"].ToString().Trim()},{discount},{actPrice}{Environment.NewLine}");
                     if (!string.IsNullOrEmpty(payInfo.ItemInfo))
@@ -275,6 +276,8 @@ namespace Tiger.MiddleWare.Service.BLL
         /// </summary>
         /// <param name="payInfo"></param>
         public static void WritePaySaleFlow(NoCashierStorePayFlowInfo payInfo) {
+            IDbTransaction transaction = null;
+            IDbConnection connection = null;
             try
             {
                 var sqlBuilder = new StringBuilder();
@@ -286,7 +289,7 @@ namespace Tiger.MiddleWare.Service.BLL
                     string[] fields = items[i].Split(new char[] { '\t' });
                     sqlBuilder.Append(string.Format("insert into [PaySaleFlow](FlowNo,PayFlowNo,BranchNo,FlowLineNumber,ItemNo,EPC,Discount)" +
                                    " values (@FlowNo,@PayFlowNo,@BranchNo,{0},@ItemNo{0},@EPC{0},@Discount{0});", number));
-                    lineParameters.Add(new SqlParameter($"@ItemNo{number}", fields[0]));
+                    lineParameters.Add(new SqlParameter($"@ItemNo{number}", fields[0].Trim()));
                     lineParameters.Add(new SqlParameter($"@EPC{number}", fields[3]));
                     lineParameters.Add(new SqlParameter($"@Discount{number}", fields[4]));
                     number++;
@@ -294,7 +297,8 @@ namespace Tiger.MiddleWare.Service.BLL
                 sqlBuilder.Append("insert into [PayFlow](FlowNo,PayFlowNo,BranchNo,PayWay,Amount,CashierNo,PayDate,PayDay,Buyer,TradeNo)" +
                                   " values (@FlowNo,@PayFlowNo,@BranchNo,@PayWay,@Amount,@CashierNo,@PayDate,@PayDay,@Buyer,@TradeNo);");
                 sqlBuilder.Append("update [PayFlowAutomaticGenerated] set State=1 where FlowNo=@FlowNo and BranchNo=@BranchNo;");
-                IDbTransaction transaction = GlobalHelper._Global.GetDBHelper().GetTransaction();
+                transaction = GlobalHelper._Global.GetDBHelper().GetTransaction();
+                connection = transaction.Connection;
                 lineParameters.AddRange(new SqlParameter[] {
                     new SqlParameter("@FlowNo", payInfo.FlowNo),
                     new SqlParameter("@BranchNo", payInfo.BranchNo),
@@ -313,6 +317,11 @@ namespace Tiger.MiddleWare.Service.BLL
             catch (Exception ex)
             {
                 GlobalHelper._Global.WriterErrorLogToDataBase("Service", "保存售货记录功能报错" + ex.Message);
+            }
+            finally
+            {
+                transaction?.Dispose();
+                connection?.Dispose();
             }
         }
     }

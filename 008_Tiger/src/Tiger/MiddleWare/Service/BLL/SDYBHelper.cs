@@ -99,11 +99,11 @@ namespace Tiger.MiddleWare.Service.BLL
                 input.Add("mac_addr", OtherHelper.GetMAC());
                 input.Add("client_addr", OtherHelper.getip());
                 input.Add("cashier_no", cashier_no);
-                pub_pars["input"] = new
+                inputParmDic["input"] = new
                 {
                     input = input
                 };
-                ret_str = HttpHelper.SDYBPostWebRequest(GlobalHelper._Global._MiddleWareArgs.UrlPath + "sign", JsonTools.JavaObjectToJson(pub_pars), Encoding.UTF8, GlobalHelper._Global._MiddleWareArgs.HttpsTls);
+                ret_str = HttpHelper.SDYBPostWebRequest(GlobalHelper._Global._MiddleWareArgs.UrlPath + "sign", JsonTools.JavaObjectToJson(inputParmDic), Encoding.UTF8, GlobalHelper._Global._MiddleWareArgs.HttpsTls);
                 result_dic = JsonTools.JavaJsonToObject<Dictionary<string, object>>(ret_str);
                 if (result_dic != null && result_dic.ContainsKey("output"))
                 {
@@ -344,10 +344,10 @@ namespace Tiger.MiddleWare.Service.BLL
                     remind_info = output_detail.ContainsKey("remind_info") ? output_detail["remind_info"].ToString() : "",
                     medfee_sumamt = output_detail.ContainsKey("medfee_sumamt") ? output_detail["medfee_sumamt"].ToString() : "",
                     rep_code = output_detail.ContainsKey("rep_code") ? output_detail["rep_code"].ToString() : "",
-                    rep_code_des = rep_code_result[output_detail.ContainsKey("rep_code") ? output_detail["rep_code"].ToString() : "0"],
+                    rep_code_des = GetRepCodeDes(rep_code_result, output_detail.ContainsKey("rep_code") ? output_detail["rep_code"].ToString() : "0"),
                     det_item_fee_sumamt = output_detail.ContainsKey("det_item_fee_sumamt") ? output_detail["det_item_fee_sumamt"].ToString() : "",
                     remind_rep_code = output_detail.ContainsKey("remind_rep_code") ? output_detail["remind_rep_code"].ToString() : "",
-                    remind_rep_code_des = rep_code_result[output_detail.ContainsKey("remind_rep_code") ? output_detail["remind_rep_code"].ToString() : "0"],
+                    remind_rep_code_des = GetRepCodeDes(rep_code_result, output_detail.ContainsKey("remind_rep_code") ? output_detail["remind_rep_code"].ToString() : "0"),
                     remind_id = output_detail.ContainsKey("remind_id") ? output_detail["remind_id"].ToString() : ""
                 });
                 // Reminders are optional. When mm_oupt_setl_remind is absent, rep_result has no
@@ -375,6 +375,11 @@ namespace Tiger.MiddleWare.Service.BLL
                 }
             }
             return "";
+        }
+        private static string GetRepCodeDes(Dictionary<string, string> codes, string code)
+        {
+            string des;
+            return codes.TryGetValue(code, out des) ? des : "";
         }
         /// <summary>
         /// 上传就诊信息

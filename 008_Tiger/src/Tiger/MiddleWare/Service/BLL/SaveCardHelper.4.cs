@@ -79,9 +79,7 @@ namespace Tiger.MiddleWare.Service.BLL
                             sdr.GetValueOrDefault<string>(1).Trim() + "," +
                             sdr.GetValueOrDefault<decimal>(2) + "," +
                             sdr.GetValueOrDefault<decimal>(3) + "," +
-                            sdr.GetValueOrDefault<string>(4).Trim() + "," +
-                            sdr.GetValueOrDefault<string>(5).Trim() + "," +
-                            sdr.GetValueOrDefault<DateTime>(6) + ",";
+                            sdr.GetValueOrDefault<string>(4).Trim() + ",";
                         resultAry.Add(str);
                     }
 

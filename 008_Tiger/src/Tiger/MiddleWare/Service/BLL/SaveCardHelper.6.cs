@@ -28,12 +28,12 @@ namespace Tiger.MiddleWare.Service.BLL
                 {
                     conn.OpenLocalConnection(); 
 
-                    string sql = ("SELECT card_id ,card_name ,branch_no ,oper_date ,flow_no ,oper_id ,pay_amt ,old_card_amt ,new_card_amt FROM fmis_TF.dbo.STO_HANDLE_BILL"+" ");
+                    string sql = ("SELECT card_id ,card_name ,branch_no ,oper_date ,flow_no ,oper_id ,pay_amt ,old_card_amt ,new_card_amt FROM fmis_TF.dbo.STO_HANDLE_BILL h WHERE 1=1"+" ");
 
                     // A null or whitespace-only card number adds no filter, so all cards are
                     // returned.
                     if (cardID != null && cardID.ToString().Trim() != "")
-                        sql += " and c.card_id='" + SqlValue(cardID) + "'";
+                        sql += " and h.card_id='" + SqlValue(cardID) + "'";
                     bool hasStart = startDate != null && startDate.ToString().Trim() != "";
                     bool hasEnd = endDate != null && endDate.ToString().Trim() != "";
                     // Each date bound is optional and independent. Both bounds give an inclusive
@@ -121,10 +121,10 @@ namespace Tiger.MiddleWare.Service.BLL
                 {
                     conn.OpenLocalConnection(); 
 
-                    string sql = ("SELECT h.card_id ,c.card_name ,h.branch_no ,h.oper_date ,h.flow_no ,h.oper_id ,h.pay_amt ,h.old_card_amt ,h.new_card_amt FROM fmis_TF.dbo.STO_HANDLE_BILL"+" ");
+                    string sql = ("SELECT h.card_id ,h.card_name ,h.branch_no ,h.oper_date ,h.flow_no ,h.oper_id ,h.pay_amt ,h.old_card_amt ,h.new_card_amt FROM fmis_TF.dbo.STO_HANDLE_BILL h WHERE 1=1"+" ");
 
                     if (cardID != null && cardID.ToString().Trim() != "")
-                        sql += " and c.card_id='" + SqlValue(cardID) + "'";
+                        sql += " and h.card_id='" + SqlValue(cardID) + "'";
                     bool hasStart = startDate != null && startDate.ToString().Trim() != "";
                     bool hasEnd = endDate != null && endDate.ToString().Trim() != "";
                     if (hasStart && hasEnd)

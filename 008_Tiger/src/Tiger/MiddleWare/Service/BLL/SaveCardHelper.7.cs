@@ -33,7 +33,7 @@ namespace Tiger.MiddleWare.Service.BLL
                         sqlStr += EntityHelper.GetConditionSql(EntityType.COM_TIME_BETWEEN_STARTDATE_ENDDATE, startDate, endDate);
                     else if (!startDate.IsNullOrEmpty() && endDate.IsNullOrEmpty())
                         sqlStr += EntityHelper.GetConditionSql(EntityType.COM_TIME_MORE_STARTDATE, startDate);
-                    else
+                    else if (!endDate.IsNullOrEmpty())
                         sqlStr += EntityHelper.GetConditionSql(EntityType.COM_TIME_LESS_ENDDATE, endDate);
 
                     IDataReader dataReader = DataHelper.ReadDataReader(GlobalHelper._Global.ConnectionString, conn, sqlStr);
@@ -88,7 +88,7 @@ namespace Tiger.MiddleWare.Service.BLL
                         sqlStr += EntityHelper.GetConditionSql(EntityType.COM_TIME_BETWEEN_STARTDATE_ENDDATE, startDate, endDate);
                     else if (!startDate.IsNullOrEmpty() && endDate.IsNullOrEmpty())
                         sqlStr += EntityHelper.GetConditionSql(EntityType.COM_TIME_MORE_STARTDATE, startDate);
-                    else
+                    else if (!endDate.IsNullOrEmpty())
                         sqlStr += EntityHelper.GetConditionSql(EntityType.COM_TIME_LESS_ENDDATE, endDate);
 
                     IDataReader dataReader = DataHelper.ReadDataReader(GlobalHelper._Global.ConnectionString, conn, sqlStr);

@@ -46,7 +46,7 @@ namespace Tiger.MiddleWare.Service.BLL
                                                                                                                                                                                     DbHelper.MakeInParam("addAmount",DbType.Decimal,residualAmount),
                                                                                                                                                                                     DbHelper.MakeInParam("saleDate",DbType.DateTime,DateTime.Now),
                                                                                                                                                                                     DbHelper.MakeInParam("vipid",DbType.String,vipId),
-                                                                                                                                                                                    DbHelper.MakeInParam("type",DbType.String,"2"),
+                                                                                                                                                                                    DbHelper.MakeInParam("type",DbType.String,"1"),
                                                                                                                                                                                     });
 
                         FSQ2SaleBill saledal = new FSQ2SaleBill();
@@ -60,7 +60,7 @@ namespace Tiger.MiddleWare.Service.BLL
                                                                                                                                                                                     DbHelper.MakeInParam("addAmount",DbType.Decimal,residualAmount),
                                                                                                                                                                                     DbHelper.MakeInParam("saleDate",DbType.DateTime,DateTime.Now),
                                                                                                                                                                                     DbHelper.MakeInParam("vipid",DbType.String,vipId),
-                                                                                                                                                                                    DbHelper.MakeInParam("type",DbType.String,"1"),
+                                                                                                                                                                                    DbHelper.MakeInParam("type",DbType.String,"2"),
                                                                                                                                                                                     });
                         FSQ2SaleBill saledal = new FSQ2SaleBill();
                         var ret = saledal.SaveCardCharge((string)vipId, (string)cardType, addAmount, realAmount, residualAmount, (string)jsondata);
@@ -106,7 +106,7 @@ namespace Tiger.MiddleWare.Service.BLL
                                                                                                                                                                                     DbHelper.MakeInParam("addAmount",DbType.Decimal,residualAmount),
                                                                                                                                                                                     DbHelper.MakeInParam("saleDate",DbType.DateTime,DateTime.Now),
                                                                                                                                                                                     DbHelper.MakeInParam("vipid",DbType.String,vipId),
-                                                                                                                                                                                    DbHelper.MakeInParam("type",DbType.String,"2"),
+                                                                                                                                                                                    DbHelper.MakeInParam("type",DbType.String,"1"),
                                                                                                                                                                                     });
 
                         FSQ2SaleBill saledal = new FSQ2SaleBill();
@@ -120,7 +120,7 @@ namespace Tiger.MiddleWare.Service.BLL
                                                                                                                                                                                     DbHelper.MakeInParam("addAmount",DbType.Decimal,residualAmount),
                                                                                                                                                                                     DbHelper.MakeInParam("saleDate",DbType.DateTime,DateTime.Now),
                                                                                                                                                                                     DbHelper.MakeInParam("vipid",DbType.String,vipId),
-                                                                                                                                                                                    DbHelper.MakeInParam("type",DbType.String,"1"),
+                                                                                                                                                                                    DbHelper.MakeInParam("type",DbType.String,"2"),
                                                                                                                                                                                     });
                         FSQ2SaleBill saledal = new FSQ2SaleBill();
                         var ret = saledal.SaveCardSaleSave(vipId, cardType, salePayType, companyId, client, saleAmt, payAmt, residualAmount, jsondata);
@@ -155,7 +155,7 @@ namespace Tiger.MiddleWare.Service.BLL
                                                                                                                                                                                     DbHelper.MakeInParam("addAmount",DbType.Decimal,ResidualAmount),
                                                                                                                                                                                     DbHelper.MakeInParam("saleDate",DbType.DateTime,DateTime.Now),
                                                                                                                                                                                     DbHelper.MakeInParam("vipid",DbType.String,vipId),
-                                                                                                                                                                                    DbHelper.MakeInParam("type",DbType.String,"2"),
+                                                                                                                                                                                    DbHelper.MakeInParam("type",DbType.String,"1"),
                                                                                                                                                                                     });
 
                         FSQ2SaleBill saledal = new FSQ2SaleBill();
@@ -169,7 +169,7 @@ namespace Tiger.MiddleWare.Service.BLL
                                                                                                                                                                                     DbHelper.MakeInParam("addAmount",DbType.Decimal,ResidualAmount),
                                                                                                                                                                                     DbHelper.MakeInParam("saleDate",DbType.DateTime,DateTime.Now),
                                                                                                                                                                                     DbHelper.MakeInParam("vipid",DbType.String,vipId),
-                                                                                                                                                                                    DbHelper.MakeInParam("type",DbType.String,"1"),
+                                                                                                                                                                                    DbHelper.MakeInParam("type",DbType.String,"2"),
                                                                                                                                                                                     });
                         FSQ2SaleBill saledal = new FSQ2SaleBill();
                         var ret = saledal.SaveCardCharge(vipId, cardType, addAmount, realAmount, ResidualAmount, jsondata);
@@ -259,6 +259,9 @@ namespace Tiger.MiddleWare.Service.BLL
 
 
                         }
+                    }
+                    if (rs != null && rs.Tables.Count > 1)
+                    {
                         foreach (DataRow dr in rs.Tables[1].Rows)
                         {
                             var result = new W82SaveCardSaleFlow();
@@ -520,7 +523,7 @@ namespace Tiger.MiddleWare.Service.BLL
                             retObject = retinfo;
                         }
                     }
-                    else
+                    else if (retObject.CardType != "2")
                     {
                         retObject.CardBalance = ((double)0.00m).ToString("0,0.00");
                         retObject.TotalCardAmount = ((double)0.00m).ToString("0,0.00");
@@ -602,7 +605,7 @@ namespace Tiger.MiddleWare.Service.BLL
                             retObject = retinfo;
                         }
                     }
-                    else
+                    else if (retObject.CardType != "2")
                     {
                         retObject.CardBalance = ((double)0.00m).ToString("0,0.00");
                         retObject.TotalCardAmount = ((double)0.00m).ToString("0,0.00");

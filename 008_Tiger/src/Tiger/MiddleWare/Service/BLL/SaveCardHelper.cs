@@ -96,9 +96,9 @@ namespace Tiger.MiddleWare.Service.BLL
                             cardInfo.CardName = reader[1].ToString();
                         }
 
-                        if (reader[2] != DBNull.Value)
+                        if (reader[6] != DBNull.Value)
                         {
-                            cardInfo.Mobile = reader[2].ToString();
+                            cardInfo.Mobile = reader[6].ToString();
                         }
 
                         if (reader[3] != DBNull.Value)

@@ -30,9 +30,10 @@ namespace Tiger.MiddleWare.Service.BLL.UMPay
                 settingInfo.GetDetailUrl = GlobalHelper._Global.GetSysOptionValue("GetDetailUrl", "");
                 settingInfo.PrivateKeyPath = GlobalHelper._Global.GetSysOptionValue("PrivateKeyPath", "");
                 settingInfo.PublicKeyPath = GlobalHelper._Global.GetSysOptionValue("PublicKeyPath", "");
-                // The default is an empty string, so a missing or non-numeric WaitTime option
-                // throws here and skips every later step.
-                settingInfo.WaitTime = int.Parse(GlobalHelper._Global.GetSysOptionValue("WaitTime", ""));
+                // A missing or non-numeric WaitTime option leaves WaitTime at its default value.
+                int waitTime;
+                if (int.TryParse(GlobalHelper._Global.GetSysOptionValue("WaitTime", ""), out waitTime))
+                    settingInfo.WaitTime = waitTime;
                 settingInfo.Type = GlobalHelper._Global.GetSysOptionValue("Type", "");
                 // An encoding name .NET does not recognise throws here. UTF-8 is used only when
                 // the option itself is absent.

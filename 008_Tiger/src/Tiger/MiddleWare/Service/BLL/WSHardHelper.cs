@@ -216,7 +216,7 @@ namespace Tiger.MiddleWare.Service.BLL
 
                         pay_id = res["pay_id"].ToString();
 
-                        sheets.Add((string)sheet_no, pay_id);
+                        sheets[(string)sheet_no] = pay_id;
 
                         if (isBool)
                         {
@@ -324,7 +324,7 @@ namespace Tiger.MiddleWare.Service.BLL
 
                     pay_id = "hardware_pay_defalt" + res["pay_id"].ToString();
 
-                    sheets.Add((string)sheet_no, pay_id);
+                    sheets[(string)sheet_no] = pay_id;
 
                     resStream = JsonTools.JavaObjectToJson(new
                     {

@@ -17,6 +17,7 @@ using Tiger.MiddleWare.Models;
 using Tiger.MiddleWare.Service.BLL;
 using Tiger.MiddleWare.Service.BLL.business;
 using Tiger.MiddleWare.Service.BLL.lib;
+using Tiger.MiddleWare.Service.BLL.WebServer;
 using Tiger.MiddleWare.Service.Sms.KLT;
 using Tiger.MiddleWare.Service.DBUpdate;
 using Tiger.MiddleWare.Service.OtherUtility;
@@ -282,6 +283,31 @@ namespace Tiger.Tests
             using (MD5 md5 = MD5.Create())
             {
                 return string.Concat(md5.ComputeHash(Encoding.UTF8.GetBytes(text)).Select(b => b.ToString("X2")));
+            }
+        }
+
+        [Fact]
+        public void OmcWebServerServesAListedPage()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), "h1omc" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(dir);
+            File.WriteAllText(Path.Combine(dir, "dispatch.html"), "dispatch page");
+            TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
+            probe.Start();
+            int port = ((IPEndPoint)probe.LocalEndpoint).Port;
+            probe.Stop();
+            try
+            {
+                Assert.True(OMCWebServer.Initialize(port, dir, "OmcService").Start());
+                using (WebClient client = new WebClient())
+                {
+                    // dispatch.html is on the page list and needs no terminal check.
+                    Assert.Equal("dispatch page", client.DownloadString("http://127.0.0.1:" + port + "/dispatch.html"));
+                }
+            }
+            finally
+            {
+                Directory.Delete(dir, true);
             }
         }
 

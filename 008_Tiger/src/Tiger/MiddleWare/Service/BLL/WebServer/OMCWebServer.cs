@@ -186,7 +186,7 @@ namespace Tiger.MiddleWare.Service.BLL.WebServer
 
                         if (ext == "html")
                         {
-                            var fileName = Path.GetFileNameWithoutExtension(path).ToLower();
+                            var fileName = path.Substring(_webroot.Length).TrimStart('\\', '/').Replace('\\', '/');
 
                             if (_omc_html_group.Any(t => t.HtmlName == fileName))
                             {

@@ -366,6 +366,31 @@ namespace Tiger.Tests
         }
 
         [Fact]
+        public void WechatFacePayBankErrorIsLeftToAQuery()
+        {
+            UseGlobalWithoutDatabase();
+            WxPayConfig.KEY = "0123456789abcdef0123456789abcdef";
+            string address;
+            Task<string> served = ServeOnce(out address, (request, body) =>
+            {
+                Dictionary<string, string> reply = new Dictionary<string, string>
+                {
+                    { "return_code", "SUCCESS" }, { "result_code", "FAIL" }, { "err_code", "BANKERROR" }, { "nonce_str", "n2" }
+                };
+                reply["sign"] = WxSign(reply, WxPayConfig.KEY);
+                return "<xml>" + string.Concat(reply.Select(f => "<" + f.Key + "><![CDATA[" + f.Value + "]]></" + f.Key + ">")) + "</xml>";
+            });
+            WxPayConfig.API_URL = address;
+
+            W82OrderResult result = Tiger.MiddleWare.Service.BLL.Wechat.business.FacePay.Run("01", "T1", "S0003", "goods", 100, "facecode", "o-buyer", null);
+
+            Assert.True(served.Wait(10000));
+            Assert.Equal("/pay/facepay", served.Result.Split('\n')[0]);
+            // The bank has not said whether the buyer paid: unknown (4), for the till to query.
+            Assert.Equal(4, result.State);
+        }
+
+        [Fact]
         public void CcbPaySendsTheOrderItSigned()
         {
             UseGlobalWithoutDatabase();

@@ -129,8 +129,8 @@ namespace Tiger.MiddleWare.Service.BLL.Wechat.business
                     else if (result.GetValue("err_code") == null)
                     {
                         // State 4 means the outcome is unknown and the till should query later; it
-                        // is used for SYSTEMERROR, unrecognised codes and replies with no
-                        // err_code.
+                        // is used for SYSTEMERROR, BANKERROR, unrecognised codes and replies
+                        // with no err_code.
                         result1.State = 4;
                         result1.Desc = "通信失败" + (result.GetValue("return_msg") == null ? "" : result.GetValue("return_msg"));
                     }
@@ -160,7 +160,7 @@ namespace Tiger.MiddleWare.Service.BLL.Wechat.business
                             case "ORDERREVERSED":
                                 result1.State = 0; result1.Desc = "订单已撤销，请重新下单"; break;
                             case "BANKERROR":
-                                result1.State = 0; result1.Desc = "银行系统异常，请稍后查询支付结果"; break;
+                                result1.State = 4; result1.Desc = "银行系统异常，请稍后查询支付结果"; break;
                             case "USERPAYING":
                                 // State 2 is the only "still pending" result; the customer has to
                                 // confirm on the phone before the payment settles.

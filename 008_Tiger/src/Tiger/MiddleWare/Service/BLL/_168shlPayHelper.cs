@@ -42,6 +42,7 @@ namespace Tiger.MiddleWare.Service.BLL
 
         static string _168url = "";
         static List<_calsatro_auth_info> auths = new List<_calsatro_auth_info>();
+        static int _168ThreadStarted = 0;
 
         public static void _168Init()
         {
@@ -66,11 +67,15 @@ namespace Tiger.MiddleWare.Service.BLL
                         // at least two parts. Otherwise indexing throws, the outer catch logs it,
                         // the remaining rows are skipped and no refresh thread starts.
                         user = dr["ParamValue"].ToString().Trim().Split('_');
-                        // Each call appends entries without clearing the list. When a branch
-                        // appears more than once, Find returns the first entry.
+                        // A branch already in the list keeps its first entry and is not added again.
+                        string branchNo = dr["ParamName"].ToString().Trim().Replace("_168branch_no_", "");
+                        if (auths.Exists(x => x.branch_no == branchNo))
+                        {
+                            continue;
+                        }
                         auths.Add(new _calsatro_auth_info()
                         {
-                            branch_no = dr["ParamName"].ToString().Trim().Replace("_168branch_no_", ""),
+                            branch_no = branchNo,
                             store_no = user[0],
                             scret = user[1],
                             auth = "",
@@ -79,12 +84,12 @@ namespace Tiger.MiddleWare.Service.BLL
                     }
                 }
 
-                if (auths.Count>0)
+                if (auths.Count>0 && Interlocked.CompareExchange(ref _168ThreadStarted, 1, 0) == 0)
                 {
                     // Runs for the life of the process, once per hour. It renews any code older
                     // than 22 hours, so a code is normally replaced before the 24-hour limit that
                     // GetVipInfo and VipPay check.
-                    new Thread(new ThreadStart(() =>
+                    Thread refreshThread = new Thread(new ThreadStart(() =>
                     {
                         while(true)
                         {
@@ -123,7 +128,9 @@ namespace Tiger.MiddleWare.Service.BLL
                                 System.Threading.Thread.Sleep(TimeSpan.FromMinutes(30));
                             }
                         }
-                    })).Start();
+                    }));
+                    refreshThread.IsBackground = true;
+                    refreshThread.Start();
 
                 }
             }
@@ -236,7 +243,7 @@ namespace Tiger.MiddleWare.Service.BLL
 
                 // The member barcode is sent as the auth_code query value. The branch
                 // authorization code travels separately through _168GetHttp.
-                html = _168url + "/getvip?auth_code=" + barcode;
+                html = _168url + "/getvip?auth_code=" + Uri.EscapeDataString(barcode ?? "");
                 
 
                 string buildHttp = HttpHelper._168GetHttp(html, authCode, GlobalHelper._Global._MiddleWareArgs.HttpsTls);
@@ -321,9 +328,9 @@ namespace Tiger.MiddleWare.Service.BLL
                 }
 
                 // amt is converted with decimal's default ToString, which uses the current
-                // culture. For example, 12.50 becomes "12.50". Barcode and order_no are added as
-                // they are, with no escaping.
-                html = _168url + "/vippay?auth_code=" + barcode + "&amt=" + amt + "&order_no=" + order_no;
+                // culture. For example, 12.50 becomes "12.50". Barcode and order_no are escaped
+                // as query values.
+                html = _168url + "/vippay?auth_code=" + Uri.EscapeDataString(barcode ?? "") + "&amt=" + amt + "&order_no=" + Uri.EscapeDataString(order_no ?? "");
                 string buildHttp = HttpHelper._168GetHttp(html, authCode, GlobalHelper._Global._MiddleWareArgs.HttpsTls);
                 if (!string.IsNullOrEmpty(buildHttp))
                 {

@@ -125,7 +125,7 @@ namespace Tiger.MiddleWare.Service.BLL.business
                         // Every error code maps to State 0. Only the description differs.
                         default:
                             res.State = 0;
-                            res.Desc = result.GetValue("coupon_fee").ToString() + "，错误码：" + errCode;
+                            res.Desc = (result.GetValue("err_code_des") == null ? "" : result.GetValue("err_code_des").ToString()) + "，错误码：" + errCode;
                             break;
                     }
                 }

@@ -222,10 +222,10 @@ BEGIN
   INSERT INTO #StockBatchTemp
   SELECT ROW_NUMBER() OVER (PARTITION BY ProdId ORDER BY CreateDate) AS RowNum, Id, StoreId, ProdId, Price, QtyStock , Qty, BarCode, PriceListId
   FROM #TempStockBatch WHERE #TempStockBatch.QtyStock = 0 AND #TempStockBatch.CostDate IS NULL AND #TempStockBatch.StockDate IS NOT null
-  IF EXISTS (SELECT TOP 1 * FROM #TempStockBatch WHERE RowNum = 1)
+  IF EXISTS (SELECT TOP 1 * FROM #StockBatchTemp WHERE RowNum = 1)
   BEGIN
    INSERT INTO #StockBatchTemp SELECT 0, '', @storeId, PI.Id,(CASE WHEN PC1.ProdId IS NOT NULL  THEN 
-   CASE WHEN PC.CostDate>PC1.StockDate THEN PC.[Price] ELSE PC.Price
+   CASE WHEN PC.CostDate>PC1.StockDate THEN PC1.[Price] ELSE PC1.Price
     END ELSE PI.RecentPrice
     END), 0, 0, ISNULL(PI.BarCode1, ''), '' FROM #Temp PII
     LEFT JOIN dbo.ProdInfo PI WITH(NOLOCK) ON PI.Id = PII.ProdId 
@@ -233,7 +233,7 @@ BEGIN
 	LEFT JOIN dbo.ProdCadex AS PC1 ON PII.ProdId = PC1.ProdId AND PC1.CalcuDate = @StockDate and PC1.StockDate <=@StockDate
 	 WHERE PI.StockManageType = 0  AND PII.ProdId NOT IN (SELECT ProdId FROM #StockBatchTemp WHERE RowNum = 1)
    INSERT INTO #StockBatchTemp SELECT 0, '', @storeId, PI.Id,(CASE WHEN PC1.ProdId IS NOT NULL  THEN 
-   CASE WHEN PC.CostDate>PC1.StockDate THEN PC.[Price] ELSE PC.Price
+   CASE WHEN PC.CostDate>PC1.StockDate THEN PC1.[Price] ELSE PC1.Price
     END ELSE PI.RecentPrice
     END), 0, 0, ISNULL(PI.BarCode1, ''), '' FROM #Temp PII
     LEFT JOIN dbo.ProdInfo PI WITH(NOLOCK) ON PI.Id = PII.ProdId 
@@ -367,7 +367,7 @@ CREATE TABLE #SBT4 (Id  VARCHAR(50) ,[StoreId]  VARCHAR(50),[ProdId] VARCHAR(50)
 CREATE INDEX IDX_SBT4 ON #SBT4 (ProdId,BarCode)
 INSERT INTO #SBT4
 SELECT DISTINCT SBT3.Id, SBT3.StoreId, SBT3.ProdId, SBT3.Price, SBT3.QtyStock, SBT3.Qty, CASE WHEN ISNULL(SBT4.BarCode, '') <> '' THEN SBT4.BarCode ELSE ISNULL(FL.PLU, '') END AS BarCode, SBT3.PriceListId
-FROM #StockBatch SBT3WITH(NOLOCK) 
+FROM #StockBatch SBT3 WITH(NOLOCK) 
 LEFT JOIN dbo.StockBatchInfoMaShow AS SBT4 WITH(NOLOCK) ON SBT4.ProdId = SBT3.ProdId
 LEFT JOIN dbo.DMemberLinkie AS DML WITH(NOLOCK) ON DML.PushID <> '' and DML.PushID = SBT4.BarCode and  DML.MemberInfoId = @QueryWord COLLATE Chinese_PRC_CI_AS
 LEFT JOIN dbo.FLoyaltyProductLinkie AS FL WITH(NOLOCK) ON DML.PushID = FL.LinkieId and FL.ProdId = SBT3.ProdId
@@ -399,7 +399,7 @@ LEFT JOIN dbo.ItemsSyncStatusControl  ISSC WITH(NOLOCK) ON ISSC.ItemsSyncStatusI
  DROP TABLE #TempStockBatch
  DROP TABLE #TempStockBatch2
  DROP TABLE #SBT4
- DROP TABLE #t1
+ IF OBJECT_ID('tempdb..#t1') IS NOT NULL DROP TABLE #t1
  DROP TABLE #StockBatchBarCode
 END
 GO
@@ -593,7 +593,8 @@ IF OBJECT_ID('PriceList_Update') IS NOT NULL
       @OriginalStartTime DATETIME ,
       @OriginalEndTime DATETIME ,
       @UseDateControlFlag BIT ,
-      @StartTime DATETIME  
+      @StartTime DATETIME ,
+      @Version TIMESTAMP = NULL
     )
 AS
   if @Version is not null
@@ -739,6 +740,9 @@ BEGIN
 	   AND PI.StockManageType = 1 AND PI.RecStatusId = 'VALID'
  	  
 	  INSERT INTO #TEMP
+	  SELECT T2.ProdId, ISNULL(PC.CostDate, '1900-01-01')
+	  FROM #Temp2 AS T2
+	   LEFT JOIN dbo.ProdCadex AS PC WITH(NOLOCK) ON T2.ProdId = PC.ProdId AND PC.CalcuDate = @StockDate and PC.StockDate <=@StockDate
 	  --SELECT PI.Id, ISNULL(PC.CostDate, '1900-01-01')
 	  --from ProdInfo AS PI WITH(NOLOCK)
 	  -- LEFT JOIN (SELECT DISTINCT DIPC.ProdId FROM dbo.DepotInfoProdCa AS DIPC
@@ -764,8 +768,9 @@ BEGIN
 	  ELSE ISNULL(PI.PrefPriceList, 0) END Price,
 	  
 	  pc.CostDate,PC.StockDate INTO #ProdTemp2
-	  FROM #TEMP AS PI WITH(NOLOCK)
-	   LEFT JOIN dbo.ProdCadex AS PC WITH(NOLOCK) ON pi.ProdId = PC.ProdId AND PC.CalcuDate = @StockDate and PC.StockDate <=@StockDate
+	  FROM #TEMP AS T WITH(NOLOCK)
+	   INNER JOIN dbo.ProdInfo AS PI WITH(NOLOCK) ON T.ProdId = PI.Id
+	   LEFT JOIN dbo.ProdCadex AS PC WITH(NOLOCK) ON pi.Id = PC.ProdId AND PC.CalcuDate = @StockDate and PC.StockDate <=@StockDate
  
   create index IX_ProdTemp_ProdId_CD_SD on #ProdTemp2 (Id,CostDate,StockDate) 
 
@@ -778,7 +783,7 @@ BEGIN
   create index IX_StockAdjust_ProdId_Pdt on #StockAdjust (ProdId,PriceDateTime)
 
   INSERT INTO #CostDate
-  SELECT PT.CostDate , PT.ProdId FROM #ProdTemp2 PT 
+  SELECT PT.CostDate , PT.Id FROM #ProdTemp2 PT 
 --UNION ALL
 --SELECT PC.CostDate, PC.ProdId FROM dbo.ProdCadex AS PC WHERE PC.CalcuDate < @StockDate AND PC.CostDate > @StockDate AND PC.StockDate <= @StockDate
 --UNION ALL
@@ -835,7 +840,7 @@ BEGIN
   SELECT ROW_NUMBER() OVER (PARTITION BY ProdId ORDER BY CreateDate) AS RowNum, Id, StoreId, ProdId, Price, QtyStock , Qty, BarCode, PriceListId
   FROM #TempStockBatch WITH(NOLOCK) 
   WHERE #TempStockBatch.QtyStock = 0 AND #TempStockBatch.CostDate IS NULL AND #TempStockBatch.StockDate IS NOT null
-  IF EXISTS (SELECT TOP 1 * FROM #TempStockBatch WITH(NOLOCK) WHERE RowNum = 1)
+  IF EXISTS (SELECT TOP 1 * FROM #StockBatchTemp WITH(NOLOCK) WHERE RowNum = 1)
   BEGIN
   INSERT INTO #StockBatchTemp SELECT 0, '', @storeId, Pr.Id,Pr.Price, 0, 0, ISNULL(Pr.BarCode1, ''), '' 
   FROM
@@ -988,7 +993,7 @@ BEGIN
 CREATE INDEX IDX_SBT4 ON #SBT4 (ProdId)
 INSERT INTO #SBT4
 SELECT DISTINCT SBT3.Id, SBT3.StoreId, SBT3.ProdId, SBT3.Price, SBT3.QtyStock, SBT3.Qty, CASE WHEN ISNULL(SBT4.BarCode, '') <> '' THEN SBT4.BarCode ELSE ISNULL(FL.PLU, '') END AS BarCode, SBT3.PriceListId
-FROM #StockBatch SBT3WITH(NOLOCK) 
+FROM #StockBatch SBT3 WITH(NOLOCK) 
 LEFT JOIN dbo.StockBatchInfoMaShow AS SBT4 WITH(NOLOCK) ON SBT4.ProdId = SBT3.ProdId
 LEFT JOIN dbo.DMemberLinkie AS DML WITH(NOLOCK) ON DML.PushID <> '' and DML.PushID = SBT4.BarCode and  DML.MemberInfoId = @QueryWord COLLATE Chinese_PRC_CI_AS
 LEFT JOIN dbo.FLoyaltyProductLinkie AS FL WITH(NOLOCK) ON DML.PushID = FL.LinkieId and FL.ProdId = SBT3.ProdId
@@ -1020,7 +1025,7 @@ LEFT JOIN dbo.ItemsSyncStatusControl  ISSC WITH(NOLOCK) ON ISSC.ItemsSyncStatusI
  DROP TABLE #TempStockBatch
  DROP TABLE #TempStockBatch2
  DROP TABLE #SBT4
- DROP TABLE #t1
+ IF OBJECT_ID('tempdb..#t1') IS NOT NULL DROP TABLE #t1
  DROP TABLE #StockBatchBarCode
 END 
 go 

@@ -69,7 +69,7 @@ namespace Tiger.MiddleWare.Service
             catch (Exception ex)
             {
                 _GlobalState = false;
-                _GlobalMsg.Append(_Global.WriterErrorLogToDataBase("_GlobalHelperInit_", "构造函数_ReCreateGlobalHelper" + ex.ToString()));
+                _GlobalMsg.Append(_Global != null ? _Global.WriterErrorLogToDataBase("_GlobalHelperInit_", "构造函数_ReCreateGlobalHelper" + ex.ToString()) : ex.ToString());
             }
         }
 

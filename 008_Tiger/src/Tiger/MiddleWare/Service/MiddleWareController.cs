@@ -203,7 +203,7 @@ namespace Tiger.MiddleWare.Service
 
                     // Each failed attempt is logged and retried after 30 seconds, with no limit on
                     // the number of tries.
-                    GlobalHelper._Global.WriterErrorLogToDataBase("全局配置", "系统" + GlobalHelper._GlobalMsg.ToString() + ",等待30秒系统将再次尝试连接数据库！");
+                    GlobalHelper._Global?.WriterErrorLogToDataBase("全局配置", "系统" + GlobalHelper._GlobalMsg.ToString() + ",等待30秒系统将再次尝试连接数据库！");
 
                     Thread.Sleep(30000);
 

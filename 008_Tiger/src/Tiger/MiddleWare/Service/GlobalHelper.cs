@@ -91,7 +91,9 @@ namespace Tiger.MiddleWare.Service
                     var now = DateTime.Now;
                     // Work on a copy of the values, because removing from the dictionary while
                     // enumerating it directly would throw.
-                    var list = transfer_http_result.Values.ToArray();
+                    TrasferedRequest[] list;
+                    lock (transfer_http_result)
+                        list = transfer_http_result.Values.ToArray();
                     for (int i = 0; i < list.Length; i++)
                     {
                         var req = list[i];
@@ -104,7 +106,8 @@ namespace Tiger.MiddleWare.Service
                         {
                             // Removal uses req.Token, so each entry must be stored under its own
                             // Token.
-                            transfer_http_result.Remove(req.Token);
+                            lock (transfer_http_result)
+                                transfer_http_result.Remove(req.Token);
                         }
                     }
                 }, null, 600 * 1000, 600 * 1000);

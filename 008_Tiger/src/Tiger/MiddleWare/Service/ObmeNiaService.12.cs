@@ -246,17 +246,22 @@ namespace Tiger.MiddleWare.Service
                 {
                     case "post":
                         {
-                            GlobalHelper.transfer_http_result.Add(guid, new TrasferedRequest(guid) { Code = 1, Response = ZaldeRix.HttpHelper.GetHttp(url + body, contentType, GlobalHelper._Global._MiddleWareArgs.HttpsTls) });
+                            var response = ZaldeRix.HttpHelper.PostWebRequest(url, body, contentType, System.Text.Encoding.UTF8, GlobalHelper._Global._MiddleWareArgs.HttpsTls);
+                            lock (GlobalHelper.transfer_http_result)
+                                GlobalHelper.transfer_http_result.Add(guid, new TrasferedRequest(guid) { Code = 1, Response = response });
                         }
                         break;
                     case "get":
                         {
-                            GlobalHelper.transfer_http_result.Add(guid, new TrasferedRequest(guid) { Code = 1, Response = ZaldeRix.HttpHelper.PostWebRequest(url, body, contentType, System.Text.Encoding.UTF8, GlobalHelper._Global._MiddleWareArgs.HttpsTls) });
+                            var response = ZaldeRix.HttpHelper.GetHttp(url + body, contentType, GlobalHelper._Global._MiddleWareArgs.HttpsTls);
+                            lock (GlobalHelper.transfer_http_result)
+                                GlobalHelper.transfer_http_result.Add(guid, new TrasferedRequest(guid) { Code = 1, Response = response });
                         }
                         break;
                     default:
                         {
-                            GlobalHelper.transfer_http_result.Add(guid, new TrasferedRequest(guid) { Code = 2, Response = "unknown HTTPRequest Method at [[" + method });
+                            lock (GlobalHelper.transfer_http_result)
+                                GlobalHelper.transfer_http_result.Add(guid, new TrasferedRequest(guid) { Code = 2, Response = "unknown HTTPRequest Method at [[" + method });
                         }
                         break;
                 }
@@ -264,7 +269,8 @@ namespace Tiger.MiddleWare.Service
             catch (Exception ex)
             {
                 GlobalHelper._Global.WriterErrorLogToDataBase(url + "@@@", ex.ToString());
-                GlobalHelper.transfer_http_result.Add(guid, new TrasferedRequest(guid) { Code = 2, Response = ex.ToString() });
+                lock (GlobalHelper.transfer_http_result)
+                    GlobalHelper.transfer_http_result.Add(guid, new TrasferedRequest(guid) { Code = 2, Response = ex.ToString() });
             }
             return 0;
         }

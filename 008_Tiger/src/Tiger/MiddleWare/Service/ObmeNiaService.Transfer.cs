@@ -71,7 +71,8 @@ namespace Tiger.MiddleWare.Service
             {
 
                 GlobalHelper._Global.P_LocalLogError("transfer_http",ex.ToString());
-                GlobalHelper.transfer_http_result.Add(request.guid, new TrasferedRequest(request.guid) { state = 2, err = ex.ToString() });
+                lock (GlobalHelper.transfer_http_result)
+                    GlobalHelper.transfer_http_result.Add(request.guid, new TrasferedRequest(request.guid) { state = 2, err = ex.ToString() });
             }
             return new MemoryStream(Encoding.UTF8.GetBytes(request.guid));
         }
@@ -84,24 +85,27 @@ namespace Tiger.MiddleWare.Service
         {
             try
             {
-                if (GlobalHelper.transfer_http_result.ContainsKey(token))
+                lock (GlobalHelper.transfer_http_result)
                 {
-                    TrasferedRequest tr = GlobalHelper.transfer_http_result[token];
-                    TrasferResp resp = default(TrasferResp);
-                    resp.code = tr.state;
-                    resp.resp = tr.resp;
-                    if (tr.state != 0)
+                    if (GlobalHelper.transfer_http_result.ContainsKey(token))
                     {
-                        GlobalHelper._Global.P_LocalLogError("get_transfer_http_result", JsonConvert.SerializeObject(tr));
-                        GlobalHelper.transfer_http_result.Remove(token);
+                        TrasferedRequest tr = GlobalHelper.transfer_http_result[token];
+                        TrasferResp resp = default(TrasferResp);
+                        resp.code = tr.state;
+                        resp.resp = tr.resp;
+                        if (tr.state != 0)
+                        {
+                            GlobalHelper._Global.P_LocalLogError("get_transfer_http_result", JsonConvert.SerializeObject(tr));
+                            GlobalHelper.transfer_http_result.Remove(token);
+                        }
+                        return resp;
                     }
-                    return resp;
-                }
-                else
-                {
-                    TrasferResp resp = default(TrasferResp);
-                    resp.code = 3;
-                    return resp;
+                    else
+                    {
+                        TrasferResp resp = default(TrasferResp);
+                        resp.code = 3;
+                        return resp;
+                    }
                 }
 
             }

@@ -63,7 +63,7 @@ namespace Tiger.MiddleWare.Service
                     new SqlParameter("@UserAccount", UserAccount ?? string.Empty),
                     new SqlParameter("@UserPassword", UserPassword ?? string.Empty)
                 });
-                while (dr.Read())
+                using (dr) while (dr.Read())
                 {
                     result = (string)(new JsonFormatHelper().To(new
                     {

@@ -79,7 +79,7 @@ namespace Tiger.MiddleWare.Service
             else if (datePeriod == "CW")
             {
                 now = DateTime.Now;
-                now2 = DateTime.Parse(now.ToString("yyyy-MM-01"));
+                now2 = now.Date.AddDays(-(((int)now.DayOfWeek + 6) % 7));
 
                 range = new DateRange()
                 {
@@ -90,7 +90,7 @@ namespace Tiger.MiddleWare.Service
             else if (datePeriod == "CM")
             {
                 now = DateTime.Now;
-                now2 = DateTime.Parse(now.AddDays(1 - now.Day).ToString());
+                now2 = now.AddDays(1 - now.Day).Date;
 
                 range = new DateRange()
                 {
@@ -109,7 +109,7 @@ namespace Tiger.MiddleWare.Service
                 {
                     case "last_week":
                         now = DateTime.Now;
-                        now2 = now.AddDays(-(double)(0x6 + now.DayOfWeek)).Date;
+                        now2 = now.AddDays(-(double)(((int)now.DayOfWeek + 6) % 7 + 1)).Date;
                         range = new DateRange()
                         {
                             Start = now2.AddDays(-6)

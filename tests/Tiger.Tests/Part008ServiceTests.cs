@@ -113,6 +113,10 @@ namespace Tiger.Tests
                     string option = client.DownloadString(root + "App/OMCGetOption?option_key=k");
                     Assert.Contains("获取参数失败", option);
 
+                    // REST: a template set posted as a JSON object is read; this one lacks fields.
+                    client.Headers[HttpRequestHeader.ContentType] = "text/plain";
+                    Assert.Contains("参数不完整", client.UploadString(root + "App/OMCSetTemplate", "{\"action\":\"1\",\"template_no\":\"1\"}"));
+
                     // Upgrade: the package list of the file folder.
                     Assert.Contains(name, client.DownloadString(root + "Upgraded/GetFileDescriptions?category=2"));
                 }

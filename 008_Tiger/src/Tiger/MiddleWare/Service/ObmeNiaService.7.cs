@@ -51,7 +51,7 @@ namespace Tiger.MiddleWare.Service
                 string postData = sr.ReadToEnd();
                 sr.Close();
 
-                NameValueCollection nvcParamIn = JsonConvert.DeserializeObject<NameValueCollection>(postData);
+                NameValueCollection nvcParamIn = AndroidTools.GetPostBody(postData);
 
                 string GoodsVersion = ""; //版本
                 if (nvcParamIn.AllKeys.Contains("GoodsVersion"))
@@ -101,7 +101,7 @@ namespace Tiger.MiddleWare.Service
                 string postData = sr.ReadToEnd();
                 sr.Close();
 
-                var nvcParamIn = JsonConvert.DeserializeObject<NameValueCollection>(postData);
+                var nvcParamIn = AndroidTools.GetPostBody(postData);
                 string siteMark = nvcParamIn["SiteMark"];
                 string storeCode = nvcParamIn["StoreCode"];
 
@@ -145,7 +145,7 @@ namespace Tiger.MiddleWare.Service
                 string postData = sr.ReadToEnd();
                 sr.Close();
 
-                var nvcParamIn = JsonConvert.DeserializeObject<NameValueCollection>(postData);
+                var nvcParamIn = AndroidTools.GetPostBody(postData);
                 string siteMark = nvcParamIn["SiteMark"];
                 string storeCode = nvcParamIn["StoreCode"];
 
@@ -194,7 +194,7 @@ namespace Tiger.MiddleWare.Service
                 string postData = sr.ReadToEnd();
                 sr.Close();
 
-                var postParams = JsonConvert.DeserializeObject<NameValueCollection>(postData);
+                var postParams = AndroidTools.GetPostBody(postData);
                 string topPayType = postParams["TopPayType"]; //支付方式
 
                 List<string> descArr = new List<string>();
@@ -286,7 +286,7 @@ namespace Tiger.MiddleWare.Service
                 string postData = sr.ReadToEnd();
                 sr.Close();
 
-                var postParams = JsonConvert.DeserializeObject<NameValueCollection>(postData);
+                var postParams = AndroidTools.GetPostBody(postData);
                 string CompanyCode = postParams["CompanyCode"];
                 string StoreCode = postParams["StoreCode"]; //门店编号
                 string SiteMark = postParams["SiteMark"]; //平板机唯一编号
@@ -356,7 +356,7 @@ namespace Tiger.MiddleWare.Service
                 string postData = sr.ReadToEnd();
                 sr.Close();
 
-                var postParams = JsonConvert.DeserializeObject<NameValueCollection>(postData);
+                var postParams = AndroidTools.GetPostBody(postData);
                 string sn = postParams["SN"];//平板唯一编号
                 string type = postParams["Type"]; //操作类型
 
@@ -403,7 +403,7 @@ namespace Tiger.MiddleWare.Service
                 StreamReader sr = new StreamReader(stream);
                 string postData = sr.ReadToEnd();
                 sr.Close();
-                var postParams = JsonConvert.DeserializeObject<NameValueCollection>(postData);
+                var postParams = AndroidTools.GetPostBody(postData);
                 string orderCode = postParams["OrderCode"];
                 if (postParams.AllKeys.Contains("SiteMark"))
                 {

@@ -41,7 +41,7 @@ namespace Tiger.MiddleWare.Service
                 NameValueCollection form = new NameValueCollection();
                 string strBody = new System.IO.StreamReader(stream).ReadToEnd();
 
-                form = JsonConvert.DeserializeObject<NameValueCollection>(strBody);
+                form = AndroidTools.GetPostBody(strBody);
 
                 string action = form["action"];
                 string template_no = form["template_no"];
@@ -192,7 +192,7 @@ namespace Tiger.MiddleWare.Service
             {
                 string strBody = new System.IO.StreamReader(stream).ReadToEnd();
 
-                form = JsonConvert.DeserializeObject<NameValueCollection>(strBody);
+                form = AndroidTools.GetPostBody(strBody);
                 string action = form["action"];
                 string template_no = form["template_no"];
                 string item_no = form["item_no"];

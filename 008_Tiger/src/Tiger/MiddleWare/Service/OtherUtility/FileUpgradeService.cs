@@ -340,8 +340,12 @@ namespace Tiger.MiddleWare.Service.OtherUtility
             for (int count = 0; count < array.Length; count++)
             {
                 var cache = array[count];
-                if (!cache.Initialized)
-                    cache.Initialize();
+                try
+                {
+                    if (!cache.Initialized)
+                        cache.Initialize();
+                }
+                catch { }
             }
         }
 

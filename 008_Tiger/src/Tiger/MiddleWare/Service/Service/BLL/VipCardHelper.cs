@@ -295,6 +295,8 @@ namespace Tiger.MiddleWare.Service.Service.BLL
                 {
                     conn.Open();
                     GlobalHelper._Global.GetDBHelper().ExecuteNonQuery(conn, strSql, parasList.ToArray());
+                    retMsg.State = true;
+                    retMsg.Msg = GlobalHelper._Localization.Translate("0128");
                 }
             }
             catch (Exception ex)
@@ -672,6 +674,7 @@ namespace Tiger.MiddleWare.Service.Service.BLL
         {
             string interFaceName = String.Empty;
             IDbTransaction conTran = null;
+            IDbConnection tranConn = null;
             W82NewRetMsg retMsg = new W82NewRetMsg();
             try
             {
@@ -719,6 +722,7 @@ namespace Tiger.MiddleWare.Service.Service.BLL
                     + GlobalHelper._Localization.Translate("0168")
                     + (isMobile ? GlobalHelper._Localization.Translate("0166") : GlobalHelper._Localization.Translate("0165"));
                 conTran = GlobalHelper._Global.GetDBHelper().GetTransaction();
+                tranConn = conTran.Connection;
                 // The id is passed as given, untrimmed, even though the existence checks above
                 // used the trimmed value.
                 object retValue = GlobalHelper._Global.GetDBHelper().ExecuteScalar(conTran, interFaceName, new SqlParameter[] { new SqlParameter("@CardNo", cardID), new SqlParameter("@LQBCustID", custID), new SqlParameter("@FlowNo", flowNo), new SqlParameter("@Intergral", integral) });
@@ -744,6 +748,13 @@ namespace Tiger.MiddleWare.Service.Service.BLL
             {
                 retMsg.Message = GlobalHelper._Global.WriterErrorLogToDataBase(GlobalHelper._Localization.Translate("0117"), GlobalHelper._Localization.Translate("0152") + ex.ToString());
                 return retMsg;
+            }
+            finally
+            {
+                if (conTran != null)
+                    conTran.Dispose();
+                if (tranConn != null)
+                    tranConn.Dispose();
             }
             return retMsg;
         }

@@ -197,7 +197,7 @@ namespace Communication.Core.Net
                 Socket listener = (Socket)ar.AsyncState;
                 Socket clientSocket = listener.EndAccept(ar);
                 string ipString = (clientSocket.RemoteEndPoint as IPEndPoint).Address.ToString();
-                socketDic.Add(ipString, clientSocket);
+                socketDic[ipString] = clientSocket;
                 if (this.NetState == Enums.SocketState.Listening)
                 {
                     // A different NetSocket means Start or Accept replaced the listener after this

@@ -175,11 +175,11 @@ namespace Communication.Core.Socket.Client
                 // one.
                 if (NetSocket == null)
                     NetSocket = new System.Net.Sockets.Socket(AddressFamily.InterNetwork, SocketType.Stream, ProtocolType.Tcp);
-                NetSocket.BeginConnect(Address, Port, ConnectCallback, NetSocket);
-                // The running flag is set only after BeginConnect returns. If BeginConnect throws,
+                // The running flag is set before BeginConnect. If BeginConnect throws,
                 // the catch block resets it to false and reports Closed.
                 IsRunning = true;
                 SocketState = SocketState.Connecting;
+                NetSocket.BeginConnect(Address, Port, ConnectCallback, NetSocket);
                 OnStarted(NetSocket);
             }
             catch (Exception ex)
@@ -241,8 +241,7 @@ namespace Communication.Core.Socket.Client
                 // socket.
                 if (NetSocket == null || !NetSocket.Connected) return;
                 var length = NetSocket.EndReceive(ar);
-                // A zero-length read posts no data but still refreshes the session and posts
-                // another receive.
+                // A zero-length read means the remote side closed, so the loop ends there.
                 if (length > 0)
                 {
                     //定义Buffer的缓冲区域
@@ -251,6 +250,12 @@ namespace Communication.Core.Socket.Client
                     // Buffer. For example, a 5-byte read yields a new 5-byte array.
                     Array.Copy(Buffer, data, length);
                     OnReceived(NetSocket, data);
+                }
+                else
+                {
+                    OnDisconnected(NetSocket, DisconnectedReason.RemoteClose);
+                    SocketState = SocketState.Closed;
+                    return;
                 }
                 if (EnableExpireVerify)
                     RefreshSession();
@@ -361,9 +366,16 @@ namespace Communication.Core.Socket.Client
                 OnStoped(NetSocket);
                 if (NetSocket != null)
                 {
-                    NetSocket.Shutdown(SocketShutdown.Both);
-                    // Clearing the reference makes the next Start create a fresh socket.
-                    NetSocket = null;
+                    try
+                    {
+                        NetSocket.Shutdown(SocketShutdown.Both);
+                    }
+                    finally
+                    {
+                        NetSocket.Close();
+                        // Clearing the reference makes the next Start create a fresh socket.
+                        NetSocket = null;
+                    }
                 }
             }
             catch (Exception e)

@@ -67,6 +67,42 @@ namespace Tiger.Tests
         }
 
         [Fact]
+        public void ClientKeepsItsReplyBesideASecondClientAndSeesTheServerClose()
+        {
+            int port = FreePort();
+            var server = new CommunicationServer(IPAddress.Loopback, port, 10);
+            var client = new CommunicationClient(IPAddress.Loopback, port);
+            CommunicationClient second = null;
+            var clientGot = new BlockingCollection<string>();
+            var connected = new ManualResetEventSlim();
+            var disconnected = new ManualResetEventSlim();
+            server.Received += (s, e) => server.SendToClient(e.Socket, Encoding.UTF8.GetBytes("pong"));
+            client.Received += (s, e) => clientGot.Add(Encoding.UTF8.GetString(e.Data));
+            client.Connected += (s, e) => connected.Set();
+            client.Disconnected += (s, e) => disconnected.Set();
+            try
+            {
+                server.Start();
+                client.Start();
+                Assert.True(connected.Wait(10000));
+                // Made while the first client's receive is pending.
+                second = new CommunicationClient(IPAddress.Loopback, port);
+                client.Send(Encoding.UTF8.GetBytes("ping"));
+                Assert.True(clientGot.TryTake(out string atClient, 10000));
+                Assert.Equal("pong", atClient);
+                server.Stop();
+                Assert.True(disconnected.Wait(10000));
+                Assert.Equal(SocketState.Closed, client.SocketState);
+            }
+            finally
+            {
+                server.Stop();
+                client.Stop();
+                second?.Dispose();
+            }
+        }
+
+        [Fact]
         public void ServerSendsHeartbeatThatClientCanDecode()
         {
             int port = FreePort();

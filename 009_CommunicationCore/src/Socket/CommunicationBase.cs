@@ -30,8 +30,8 @@ namespace Communication.Core.Socket
             // derived class uses it.
             Address = address;
             Port = port;
-            // Buffer is static, so each new instance replaces the array that every other instance
-            // shares, and the length comes from BufferSize as it stands at construction time.
+            // Each instance owns its own buffer, and the length comes from BufferSize as it stands
+            // at construction time.
             Buffer = new byte[BufferSize];
         }
 
@@ -230,7 +230,7 @@ namespace Communication.Core.Socket
         /// <summary>
         /// Буфер получения и отправки данных
         /// </summary>
-        protected static byte[] Buffer { get; set; }
+        protected byte[] Buffer { get; set; }
         /// <summary>
         /// Размер буффера (Или передача будет более не стабильна,либо очень медленная)
         /// </summary>

@@ -94,9 +94,9 @@ namespace Communication.Core.Socket.Server
         /// <param name="state"></param>
         private void DoTask(object state)
         {
-            // This lock guards only the expiry sweep; the accept and receive callbacks change the
-            // dictionary without taking it.
-            lock (obj)
+            // The dictionary itself is the lock shared by the expiry sweep and the accept and
+            // receive callbacks.
+            lock (SocketAbsorberDic)
             {
                 try
                 {
@@ -129,7 +129,7 @@ namespace Communication.Core.Socket.Server
         /// <param name="key"></param>
         public void RefreshSession(string key)
         {
-            lock (refObj)
+            lock (SocketAbsorberDic)
             {
                 // A missing key returns early, so refreshing a closed or unknown session does
                 // nothing.
@@ -197,7 +197,11 @@ namespace Communication.Core.Socket.Server
             // NetSocket is null here, so OnStoped always receives null.
             NetSocket = null;
 
-            SocketAbsorberDic.Clear();
+            lock (SocketAbsorberDic)
+            {
+                SocketAbsorberDic.Clear();
+                Interlocked.Exchange(ref _currentClientCount, 0);
+            }
 
             OnStoped(this.NetSocket);
         }
@@ -223,7 +227,17 @@ namespace Communication.Core.Socket.Server
             if (!IsRunning) return;
 
             System.Net.Sockets.Socket s = (System.Net.Sockets.Socket)ar.AsyncState;
-            System.Net.Sockets.Socket clientSocket = s.EndAccept(ar);
+            System.Net.Sockets.Socket clientSocket;
+            try
+            {
+                clientSocket = s.EndAccept(ar);
+            }
+            catch (SocketException ex)
+            {
+                OnErrored(null, ex.ToString());
+                s.BeginAccept(HandleAcceptClientCallback, s);
+                return;
+            }
 
             // Over the limit the connection is accepted and then closed at once, and accepting
             // goes on so later clients can still get in when a slot frees.
@@ -241,12 +255,13 @@ namespace Communication.Core.Socket.Server
 
             // The count is raised before the key is known, so a reconnect from the same address
             // still takes a new slot.
-            _currentClientCount++;
+            Interlocked.Increment(ref _currentClientCount);
 
             string key = GetRemoteAddress(clientSocket.RemoteEndPoint);
 
             // Sessions are keyed by remote address; a second connection from the same address
             // replaces the stored entry without closing the first socket.
+            lock (SocketAbsorberDic)
             if (SocketAbsorberDic.ContainsKey(key))
             {
                 SocketAbsorberDic[key] = socketAbsorberKvp;
@@ -307,8 +322,9 @@ namespace Communication.Core.Socket.Server
 
             OnConnected(clientSocket);
 
-            // All clients share one Buffer; data is copied out before the next receive is posted.
-            clientSocket.BeginReceive(Buffer, 0, BufferSize, SocketFlags.None, HandleDataReceiveCallback, clientSocket);
+            // Each client gets its own receive buffer; data is copied out before the next receive is posted.
+            byte[] receiveBuffer = new byte[BufferSize];
+            clientSocket.BeginReceive(receiveBuffer, 0, BufferSize, SocketFlags.None, HandleDataReceiveCallback, Tuple.Create(clientSocket, receiveBuffer));
 
             s.BeginAccept(HandleAcceptClientCallback, s);
         }
@@ -323,7 +339,8 @@ namespace Communication.Core.Socket.Server
         /// <param name="ar"></param>
         private void HandleDataReceiveCallback(IAsyncResult ar)
         {
-            System.Net.Sockets.Socket clientSocket = ar.AsyncState as System.Net.Sockets.Socket;
+            var receiveState = (Tuple<System.Net.Sockets.Socket, byte[]>)ar.AsyncState;
+            System.Net.Sockets.Socket clientSocket = receiveState.Item1;
 
             try
             {
@@ -335,8 +352,8 @@ namespace Communication.Core.Socket.Server
                 // socket closes so the address key is still readable.
                 if (bytesRead == 0)
                 {
-                    _currentClientCount--;
-                    SocketAbsorberDic.Remove(GetRemoteAddress(clientSocket.RemoteEndPoint));
+                    Interlocked.Decrement(ref _currentClientCount);
+                    lock (SocketAbsorberDic) SocketAbsorberDic.Remove(GetRemoteAddress(clientSocket.RemoteEndPoint));
                     OnDisconnected(clientSocket, 3);
                     DoStop(clientSocket);
                     return;
@@ -344,18 +361,22 @@ namespace Communication.Core.Socket.Server
 
                 byte[] readBytes = new byte[bytesRead];
 
-                System.Array.Copy(Buffer, readBytes, bytesRead);
+                System.Array.Copy(receiveState.Item2, readBytes, bytesRead);
 
                 OnReceived(clientSocket, readBytes);
 
-                clientSocket.BeginReceive(Buffer, 0, BufferSize, SocketFlags.None, HandleDataReceiveCallback, clientSocket);
+                clientSocket.BeginReceive(receiveState.Item2, 0, BufferSize, SocketFlags.None, HandleDataReceiveCallback, receiveState);
             }
             catch (Exception ex)
             {
                 // Any failure, including a socket closed by the expiry sweep or by Stop, lands
                 // here and does the same cleanup as an orderly close.
-                _currentClientCount--;
-                SocketAbsorberDic.Remove(GetRemoteAddress(clientSocket.RemoteEndPoint));
+                Interlocked.Decrement(ref _currentClientCount);
+                lock (SocketAbsorberDic)
+                {
+                    var entry = SocketAbsorberDic.FirstOrDefault(p => p.Value.CurrentSocket == clientSocket);
+                    if (entry.Key != null) SocketAbsorberDic.Remove(entry.Key);
+                }
                 OnDisconnected(clientSocket, 4);
                 OnErrored(clientSocket, ex.ToString());
                 DoStop(clientSocket);
@@ -402,9 +423,17 @@ namespace Communication.Core.Socket.Server
         {
             System.Net.Sockets.Socket clientSocket = ar.AsyncState as System.Net.Sockets.Socket;
 
-            int tBytesSent = clientSocket.EndSend(ar);
+            try
+            {
+                int tBytesSent = clientSocket.EndSend(ar);
 
-            OnSended(clientSocket, SendState.Success);
+                OnSended(clientSocket, SendState.Success);
+            }
+            catch (Exception ex)
+            {
+                OnSended(clientSocket, SendState.Failed);
+                OnErrored(clientSocket, ex.ToString());
+            }
         }
 
         #endregion

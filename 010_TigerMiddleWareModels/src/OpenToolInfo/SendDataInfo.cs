@@ -17,12 +17,12 @@ namespace Tiger.MiddleWare.Models.OpenToolInfo
         /// <summary>
         /// 邮箱发送密码
         /// </summary>
-        public bool EmailPassWord { get; set; }
+        public string EmailPassWord { get; set; }
 
         /// <summary>
         /// 邮箱发送Smtp
         /// </summary>
-        public bool EmailSmtp { get; set; }
+        public string EmailSmtp { get; set; }
 
         /// <summary>
         /// 发送附件类型（二进制、Excel、HTML、Txt|二进制,Excel...）

@@ -249,10 +249,10 @@ namespace Tiger.MiddleWare.Models
         }
     
         /// <summary>
-        /// This property has no DataMember, so approve_id is not serialized over the contract even
-        /// though the data layer still inserts, selects and updates it; a value received from a
-        /// client is always null here.
+        /// approve_id is serialized over the contract, and the data layer inserts, selects and
+        /// updates it.
         /// </summary>
+        [DataMember]
         [AttributeInfo(ColumnsName= "approve_id", DefaultValue = "", IsInsert = true, IsSelect = true, IsUpdate = true)]
         public string approve_id
         {

@@ -181,11 +181,11 @@ namespace Tiger.MiddleWare.Models
         /// <summary>
         /// The column name is a correlated subquery, so this field is only selected and never
         /// inserted or updated. It takes the flow row whose voucher_no starts with "SO", equals
-        /// this sheet_no and item_no, and has real_qty equal to sale_qty. If two such rows match,
-        /// the database raises an error for a scalar subquery.
+        /// this sheet_no and item_no, and has real_qty equal to sale_qty. If several such rows match,
+        /// the highest current_costpx among them is taken.
         /// </summary>
         [DataMember]
-        [Data.AttributeInfo(ColumnsName = "'cost_price'=(select current_costpx from wh_inout_flow where  voucher_no is not null and left(voucher_no,2)='SO' and real_qty=co_salesheet_detail.sale_qty and  wh_inout_flow.voucher_no=co_salesheet_detail.sheet_no and wh_inout_flow.item_no=co_salesheet_detail.item_no) ", DefaultValue = null, IsInsert = false, IsSelect = true, IsUpdate = false)]
+        [Data.AttributeInfo(ColumnsName = "'cost_price'=(select max(current_costpx) from wh_inout_flow where  voucher_no is not null and left(voucher_no,2)='SO' and real_qty=co_salesheet_detail.sale_qty and  wh_inout_flow.voucher_no=co_salesheet_detail.sheet_no and wh_inout_flow.item_no=co_salesheet_detail.item_no) ", DefaultValue = null, IsInsert = false, IsSelect = true, IsUpdate = false)]
         public decimal cost_price
         {
             get { return _cost_price; }

@@ -2,6 +2,7 @@ using System;
 using System.Net;
 using System.Text;
 using System.IO;
+using System.Threading;
 namespace Globals
 {
     public class HttpWebRequestHelper{
@@ -15,6 +16,14 @@ namespace Globals
 
             
         }      
+
+        private static void AbortOnTimeout(IAsyncResult result, WebRequest request, int timeout)
+        {
+            ThreadPool.RegisterWaitForSingleObject(result.AsyncWaitHandle, (s, timedOut) =>
+            {
+                if (timedOut) ((WebRequest)s).Abort();
+            }, request, timeout, true);
+        }
         
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]		
         public static void SendHttpRequestAsync(string url, string input, Action<string, string, Exception, object> callback, object state)
@@ -35,8 +44,8 @@ namespace Globals
             }
             HttpWebRequest req = GetWebRequest(url, "POST");
             
-            // Timeout governs only synchronous calls; the Begin/End pair used here does not
-            // enforce these 4000 milliseconds.
+            // Timeout governs only synchronous calls; for the Begin/End pair used here the same
+            // 4000 milliseconds are enforced by aborting the request.
             req.Timeout = 4000;
 
             var param = new MyCallbackParam
@@ -46,7 +55,7 @@ namespace Globals
                 State = state,
                 Request = req,
             };
-            req.BeginGetRequestStream(AsyncWriteRequestStream, param);
+            AbortOnTimeout(req.BeginGetRequestStream(AsyncWriteRequestStream, param), req, req.Timeout);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]		
@@ -63,7 +72,8 @@ namespace Globals
                     // sent as '?'; the input is expected to be already form-encoded.
                     rsw.Write(Encoding.ASCII.GetBytes((string)param.InputData));
                 }
-                ((WebRequest)param.Request).BeginGetResponse(new AsyncCallback(GetResponseCallback), param);
+                AbortOnTimeout(((WebRequest)param.Request).BeginGetResponse(new AsyncCallback(GetResponseCallback), param),
+                    (WebRequest)param.Request, ((WebRequest)param.Request).Timeout);
             }
             catch (Exception ex)
             {

@@ -35,6 +35,11 @@ namespace ZaldeRix
                 // normally ends with a backslash, so a bare file name lands inside the program
                 // folder.
                 newFile = AppDomain.CurrentDomain.BaseDirectory + newName;
+                if (string.Equals(Path.GetFullPath(fullName), Path.GetFullPath(newFile), StringComparison.OrdinalIgnoreCase))
+                {
+                    message = "";
+                    return true;
+                }
                 if (File.Exists(newFile))
                 {
                     // The old file is deleted first because the copy below opens the target with
@@ -187,10 +192,7 @@ namespace ZaldeRix
             {
                 FileInfo f = new FileInfo(fullName);
                 newFile = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, newName);
-                // The paths are compared as plain strings, so the same file written with different
-                // casing or separators is not caught. It would then be deleted at the next step
-                // before it is read.
-                if (fullName == newFile)
+                if (string.Equals(Path.GetFullPath(fullName), Path.GetFullPath(newFile), StringComparison.OrdinalIgnoreCase))
                 {
                     message = "";
                     return true;

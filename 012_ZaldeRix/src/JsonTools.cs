@@ -314,7 +314,7 @@ namespace ZaldeRix
                 }
                 else
                 {
-                    sqlParameters.Add(new System.Data.SqlClient.SqlParameter(@"@" + pInfo.Name.Trim(), proValue == null ? "" : proValue));
+                    sqlParameters.Add(new System.Data.SqlClient.SqlParameter(@"@" + pInfo.Name.Trim(), proValue == null ? (Nullable.GetUnderlyingType(pInfo.PropertyType) != null ? (object)DBNull.Value : "") : proValue));
 
                 }
             }

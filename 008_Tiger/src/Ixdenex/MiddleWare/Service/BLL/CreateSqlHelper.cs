@@ -151,14 +151,14 @@ namespace Tiger.MiddleWare.Service.BLL
                 if (p1.PropertyType == typeof(System.Boolean))
                 {
                     // Booleans are sent as the strings "1" and "0". The other types go as their
-                    // own values, with null sent as "".
+                    // own values, with null sent as "" (as database null for a nullable type).
                     sqlParameters.Add(new SqlParameter("@" + p1.Name.Trim(), bool.Parse(value.ToString()) ? "1" : "0"));
                 }
                 else
                 {
                     // Parameter names match the column names, so parameters pushed in by the
                     // caller must not reuse them.
-                    sqlParameters.Add(new SqlParameter("@" + p1.Name.Trim(), value == null ? "" : value));
+                    sqlParameters.Add(new SqlParameter("@" + p1.Name.Trim(), value == null ? (Nullable.GetUnderlyingType(p1.PropertyType) != null ? (object)DBNull.Value : "") : value));
                 }
             }
 

@@ -157,9 +157,7 @@ namespace Tiger.Tests
         [Fact]
         public void TwoRefundsOfASheetSendItsWholeNumberAndARequestNumberEach()
         {
-            Tiger.MiddleWare.Business.GlobalHelper global = (Tiger.MiddleWare.Business.GlobalHelper)FormatterServices.GetUninitializedObject(typeof(Tiger.MiddleWare.Business.GlobalHelper));
-            global._MiddleWareArgs = new MiddleWareArgs { Product = new ProductInfo { ProductType = ProductType.Supermarket } };
-            GlobalHelper._Global = global;
+            Part008HelpersTests.UseGlobalWithoutDatabase();
             RsaKeyPairGenerator generator = new RsaKeyPairGenerator();
             generator.Init(new KeyGenerationParameters(new SecureRandom(), 1024));
             string privateKey = Convert.ToBase64String(PrivateKeyInfoFactory.CreatePrivateKeyInfo(generator.GenerateKeyPair().Private).GetDerEncoded());

@@ -230,7 +230,7 @@ namespace Tiger.Tests
         /// arguments loaded, no database connection (settings read as their defaults). The class
         /// runs on its own (see its collection), so no other test swaps this global meanwhile.
         /// </summary>
-        private static void UseGlobalWithoutDatabase()
+        internal static void UseGlobalWithoutDatabase()
         {
             Tiger.MiddleWare.Business.GlobalHelper global = (Tiger.MiddleWare.Business.GlobalHelper)FormatterServices.GetUninitializedObject(typeof(Tiger.MiddleWare.Business.GlobalHelper));
             global._MiddleWareArgs = new MiddleWareArgs { Product = new ProductInfo { ProductType = ProductType.Supermarket } };

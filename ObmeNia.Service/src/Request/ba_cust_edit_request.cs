@@ -36,7 +36,7 @@ namespace ObmeNia.Service.Request
             {
                 TigerResult<string> failResult = new TigerResult<string>(false, str1);
                 failResult.ErrKey = "validate_error";
-                return JsonConvert.SerializeObject((object)failResult);
+                return JsonConvert.SerializeObject(failResult);
             }
             // The search code is built from at most the first 8 characters of the name, e.g. a
             // 12-character name yields a code for its first 8.
@@ -63,7 +63,7 @@ namespace ObmeNia.Service.Request
             string sets = "";
             foreach (PropertyInfo item in properties)
             {
-                object value = item.GetValue(ba_cust, (object[])null);
+                object value = item.GetValue(ba_cust, null);
                 // Null properties are left out of the statement, so an edit only touches fields
                 // the client sent or defaults filled in above.
                 if (value == null)
@@ -98,7 +98,7 @@ namespace ObmeNia.Service.Request
             TigerResult<DataSet> retDs = Utility.DataService.ExecuteDataSet(this.dbHelper, sql, dbParameterList.ToArray());
             if (!retDs.Result)
             {
-                return JsonConvert.SerializeObject((object)retDs);
+                return JsonConvert.SerializeObject(retDs);
             }
             // When the statement's result holds a row with ret_flag and ret_msg, ret_flag "0" is
             // reported as a failure carrying ret_msg.
@@ -106,9 +106,9 @@ namespace ObmeNia.Service.Request
             {
                 DataRow retRow = retDs.Data.Tables[0].Rows[0];
                 if (retRow["ret_flag"].ToString() == "0")
-                    return JsonConvert.SerializeObject((object)new TigerResult<string>(false, retRow["ret_msg"].ToString()));
+                    return JsonConvert.SerializeObject(new TigerResult<string>(false, retRow["ret_msg"].ToString()));
             }
-            return JsonConvert.SerializeObject((object)new TigerResult<string>(string.Format("客户信息{0}成功", this.action == "add" ? (object)"新增" : (object)"修改")));
+            return JsonConvert.SerializeObject(new TigerResult<string>(string.Format("客户信息{0}成功", this.action == "add" ? "新增" : "修改")));
         }
 
         /// <summary>

@@ -48,7 +48,7 @@ namespace ObmeNia.Service.Request
                                     " where a.pos_plu_no=@pos_plu_no");
                     SqlParameter[] dbParameter =
                             {
-                                (SqlParameter)Utility.Utility.CreateDbParameter("@pos_plu_no", filterCurPlu)
+                                Utility.Utility.CreateDbParameter("@pos_plu_no", filterCurPlu)
                             };
                     // The PLU lookup must succeed before the label is decoded; if no row matches,
                     // the barcode stays as scanned and is searched as a plain barcode with a

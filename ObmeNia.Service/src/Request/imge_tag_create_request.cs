@@ -189,7 +189,7 @@ namespace ObmeNia.Service.Request
                     Bitmap bitmap = PriceTag.ToImage();
                     bool noCompress = true;
                     //尺寸修正
-                    bitmap = Utility.Utility.ZoomImage(bitmap, (int)size.Height, (int)size.Width, noCompress);
+                    bitmap = Utility.Utility.ZoomImage(bitmap, size.Height, size.Width, noCompress);
 
 
                     //填充数据

@@ -251,9 +251,9 @@ namespace ObmeNia.Service.Request
         {
             string sql = "select dateadd(day, sh.fk, @oper_date) from shcusup sh where sh.supcust_flag=@supcust_flag and sh.supcust_no=@sup_no";
             List<SqlParameter> objList = new List<SqlParameter>();
-            objList.Add((SqlParameter)CreateDbParameter("supcust_flag", "S"));
-            objList.Add((SqlParameter)CreateDbParameter("sup_no", sup_no));
-            objList.Add((SqlParameter)CreateDbParameter("oper_date", DateTime.Now));
+            objList.Add(CreateDbParameter("supcust_flag", "S"));
+            objList.Add(CreateDbParameter("sup_no", sup_no));
+            objList.Add(CreateDbParameter("oper_date", DateTime.Now));
             TigerResult<DateTime> result = ObmeNia.Service.Utility.DataService.ExecuteScalar<DateTime>(dbHelper,sql, objList.ToArray());
             if (result.Result)
                 return result.Data;

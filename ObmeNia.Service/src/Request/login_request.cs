@@ -61,7 +61,7 @@ namespace ObmeNia.Service.Request
                 result.ErrKey = "0005";
                 return JsonConvert.SerializeObject(result);
             }
-            var p = (string)Utility.Utility.EncyptPass(password, false);
+            var p = Utility.Utility.EncyptPass(password, false);
             try
             {
                 var cmdText = string.Format(COMMAND_TEXT.SELECT_USER, SqlValue(oper_id), SqlValue(p));

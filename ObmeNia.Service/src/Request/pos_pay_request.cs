@@ -413,7 +413,7 @@ namespace ObmeNia.Service.Request
                 paramList.Add(Utility.Utility.CreateDbParameter("@serial_no", serial_no));
                 paramList.Add(Utility.Utility.CreateDbParameter("@trade_no", res.trade_no));
                 paramList.Add(Utility.Utility.CreateDbParameter("@flow_no", res.flow_no));
-                paramList.Add(Utility.Utility.CreateDbParameter("@pay_state", (object)res.pay_state));
+                paramList.Add(Utility.Utility.CreateDbParameter("@pay_state", res.pay_state));
                 paramList.Add(Utility.Utility.CreateDbParameter("@pay_way", res.pay_way.ToString()));
                 paramList.Add(Utility.Utility.CreateDbParameter("@pay_time", res.pay_time));
                 paramList.Add(Utility.Utility.CreateDbParameter("@amount", res.amount));

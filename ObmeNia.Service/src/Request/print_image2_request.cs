@@ -57,7 +57,7 @@ namespace ObmeNia.Service.Request
                 img_req.key = "print";
                 img_req.printer_mode = this.printer_mode;
                 img_req.uuid = this.uuid;
-                img = (Bitmap)img_req.GetImg();
+                img = img_req.GetImg();
             }
 
             print_image_request paf = new print_image_request();
@@ -69,7 +69,7 @@ namespace ObmeNia.Service.Request
             // with it before this line; on an early return above there is no image to dispose.
             img.Dispose();
             // The cast assumes PrintPic returned an image_command.
-            return JsonConvert.SerializeObject(new TigerResult<print_image_request.image_command>((print_image_request.image_command)bb));
+            return JsonConvert.SerializeObject(new TigerResult<print_image_request.image_command>(bb));
         }
 
         public string RequestName()

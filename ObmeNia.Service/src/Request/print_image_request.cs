@@ -144,9 +144,9 @@ namespace ObmeNia.Service.Request
             // width in dots, low byte first. For a width of 300 that gives 44 and 1, since 44 +
             // 256 = 300.
             byte[] bt = { 0X1B, 0X2A, 0X00, 0X00, 0X00 };
-            bt[2] = (byte)(0X21);
-            bt[3] = (byte)((int)bmp.Width % 256);
-            bt[4] = (byte)((int)bmp.Width / 256);
+            bt[2] = 0X21;
+            bt[3] = (byte)(bmp.Width % 256);
+            bt[4] = (byte)(bmp.Width / 256);
             for (int j = 0; j < bmp.Height / 24 + 1; j++)
             {
                 // Each band is 24 dots tall. For every column, three bytes hold the dots from top
@@ -224,11 +224,11 @@ namespace ObmeNia.Service.Request
             data[2] = 0;
 
             byte[] bt = new byte[] { 0X1B, 0X2A, 0X00, 0X00, 0X00 };
-            bt[2] = (byte)(0X21);
+            bt[2] = 0X21;
             // Width goes low byte first, then high byte. Widths of 65536 or more wrap, because
             // only two bytes are sent.
-            bt[3] = (byte)((int)bmp.Width % 256);
-            bt[4] = (byte)((int)bmp.Width / 256);
+            bt[3] = (byte)(bmp.Width % 256);
+            bt[4] = (byte)(bmp.Width / 256);
 
             // Height / 24 + 1 bands cover any partial last band. When the height is an exact
             // multiple of 24, there is one extra band that stays all blank.
@@ -301,9 +301,9 @@ namespace ObmeNia.Service.Request
             data[2] = 0;
 
             byte[] command = { 0X1B, 0X2A, 0X00, 0X00, 0X00 };
-            command[2] = (byte)(0X21);
-            command[3] = (byte)((int)bitmap.Width % 256);
-            command[4] = (byte)((int)bitmap.Width / 256);
+            command[2] = 0X21;
+            command[3] = (byte)(bitmap.Width % 256);
+            command[4] = (byte)(bitmap.Width / 256);
             for (int i = 0; i < bitmap.Height / 24 + 1; i++)
             {
                 list.AddRange(command);

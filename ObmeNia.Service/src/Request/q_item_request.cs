@@ -224,7 +224,7 @@ namespace ObmeNia.Service.Request
             {
                 PosPluFreshInfo objReturn = new PosPluFreshInfo();
 
-                var dtSet = DataService.GetDataForSql<DataTable>((object)this.dbHelper, @"select*from srv_posplu_fresh");
+                var dtSet = DataService.GetDataForSql<DataTable>(dbHelper, @"select*from srv_posplu_fresh");
                 if (dtSet.Result)
                 {
                     foreach (DataRow dr in dtSet.Data.Rows)

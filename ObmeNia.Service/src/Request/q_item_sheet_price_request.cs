@@ -34,17 +34,17 @@ namespace ObmeNia.Service.Request
 
                 string sql = string.Empty;
                 List<SqlParameter> spl = new List<SqlParameter>();
-                spl.Add((SqlParameter)Utility.Utility.CreateDbParameter(Q_item_SheetSQL.PARM_qty, qty));
-                spl.Add((SqlParameter)Utility.Utility.CreateDbParameter(Q_item_SheetSQL.PARM_item_no, item_no));
-                spl.Add((SqlParameter)Utility.Utility.CreateDbParameter(Q_item_SheetSQL.PARM_supcust, supcust));
-                spl.Add((SqlParameter)Utility.Utility.CreateDbParameter(Q_item_SheetSQL.PARM_branch_no, branch_no));
-                spl.Add((SqlParameter)Utility.Utility.CreateDbParameter(Q_item_SheetSQL.PARM_branch_no_in, branch_no_in));
+                spl.Add(Utility.Utility.CreateDbParameter(Q_item_SheetSQL.PARM_qty, qty));
+                spl.Add(Utility.Utility.CreateDbParameter(Q_item_SheetSQL.PARM_item_no, item_no));
+                spl.Add(Utility.Utility.CreateDbParameter(Q_item_SheetSQL.PARM_supcust, supcust));
+                spl.Add(Utility.Utility.CreateDbParameter(Q_item_SheetSQL.PARM_branch_no, branch_no));
+                spl.Add(Utility.Utility.CreateDbParameter(Q_item_SheetSQL.PARM_branch_no_in, branch_no_in));
                 int i = 0;
                 string[] arr = types.Split(',');
                 foreach (var item in arr)
                 {
                     i++;
-                    spl.Add((SqlParameter)Utility.Utility.CreateDbParameter(string.Format(Q_item_SheetSQL.PARM_types, i), item));
+                    spl.Add(Utility.Utility.CreateDbParameter(string.Format(Q_item_SheetSQL.PARM_types, i), item));
                     int no = new Random(Guid.NewGuid().GetHashCode()).Next(10, 1000);
                     sql += string.Format(Q_item_SheetSQL.Select_TopPrice, i, item.Replace("'", "''"), no);
                 }

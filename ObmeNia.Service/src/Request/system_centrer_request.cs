@@ -52,7 +52,7 @@ namespace ObmeNia.Service.Request
                 else
                 {
                     // Query failures pass the data layer's message and ErrKey through unchanged.
-                    return JsonConvert.SerializeObject(new TigerResult<string>(false, (string)result.ErrMessage) { ErrKey = result.ErrKey });
+                    return JsonConvert.SerializeObject(new TigerResult<string>(false, result.ErrMessage) { ErrKey = result.ErrKey });
                 }
             }
             else

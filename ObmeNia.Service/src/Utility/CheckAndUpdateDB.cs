@@ -189,8 +189,8 @@ delete {0}.dbo.app_func_cls where func_cls_id in (select func_cls_id from app_fu
                 {
                     // GenarateFuncCls is called again to get the full objects for the missing ids.
                     // The cast requires that call to return a List<app_func_cls>.
-                    var newItems = ((List<app_func_cls>)ObmeNia.Service.Request.system.SystemFuncService.GenarateFuncCls()
-                        .Where(t => add_func_cls.Contains(t.func_cls_id)).ToList());
+                    var newItems = ObmeNia.Service.Request.system.SystemFuncService.GenarateFuncCls()
+                        .Where(t => add_func_cls.Contains(t.func_cls_id)).ToList();
                     var sql = GenarageInsertApp_func_cls(newItems.ToArray());
                     DataService.ExecuteNonQuery(dbchannel.Channel, sql);
                 }
@@ -214,8 +214,8 @@ delete {0}.dbo.app_func_cls where func_cls_id in (select func_cls_id from app_fu
                 if (add_func.Length > 0)
                 {
                     // The cast requires GenarateFunc to return a List<app_func_list>.
-                    var newItems = ((List<app_func_list>)ObmeNia.Service.Request.system.SystemFuncService.GenarateFunc()
-                        .Where(t => add_func.Contains(t.func_id)).ToList());
+                    var newItems = ObmeNia.Service.Request.system.SystemFuncService.GenarateFunc()
+                        .Where(t => add_func.Contains(t.func_id)).ToList();
                     var sql = GenarageInsertApp_func(newItems.ToArray());
                     DataService.ExecuteNonQuery(dbchannel.Channel, sql);
                 }

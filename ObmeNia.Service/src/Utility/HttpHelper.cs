@@ -291,7 +291,7 @@ namespace ObmeNia.Service.Utility
                 // The reply is decoded with the same encoding used for the request body, so both
                 // sides must agree on it.
                 StreamReader sr = new StreamReader(res.GetResponseStream(), dataEncode);
-                result=(string)sr.ReadToEnd();
+                result= sr.ReadToEnd();
                 sr.Close();                
                 webReq.Abort();
                 res.Close();                
@@ -434,7 +434,7 @@ namespace ObmeNia.Service.Utility
                 newStream.Close();
                 HttpWebResponse res = (HttpWebResponse)webReq.GetResponse();
                 StreamReader sr = new StreamReader(res.GetResponseStream(), dataEncode);
-                result = (string)sr.ReadToEnd();
+                result = sr.ReadToEnd();
                 sr.Close();
                 newStream.Close();                
                 res.Close();                
@@ -471,7 +471,7 @@ namespace ObmeNia.Service.Utility
                 newStream.Close();
                 HttpWebResponse res = (HttpWebResponse)webReq.GetResponse();
                 StreamReader sr = new StreamReader(res.GetResponseStream(), dataEncode);
-                result = (string)sr.ReadToEnd();
+                result = sr.ReadToEnd();
                 sr.Close();
                 newStream.Close();
                 res.Close();
@@ -510,7 +510,7 @@ namespace ObmeNia.Service.Utility
                 newStream.Close();
                 HttpWebResponse res = (HttpWebResponse)webReq.GetResponse();
                 StreamReader sr = new StreamReader(res.GetResponseStream(), dataEncode);
-                result = (string)sr.ReadToEnd();
+                result = sr.ReadToEnd();
                 sr.Close();
                 newStream.Close();
                 res.Close();
@@ -570,7 +570,7 @@ namespace ObmeNia.Service.Utility
                 newStream.Close();
                 HttpWebResponse res = (HttpWebResponse)webReq.GetResponse();
                 StreamReader sr = new StreamReader(res.GetResponseStream(), dataEncode);
-                result =(string)sr.ReadToEnd();
+                result = sr.ReadToEnd();
                 sr.Close();
                 newStream.Close();
                 res.Close();                
@@ -634,7 +634,7 @@ namespace ObmeNia.Service.Utility
                 newStream.Close();
                 HttpWebResponse res = (HttpWebResponse)webReq.GetResponse();
                 StreamReader sr = new StreamReader(res.GetResponseStream(), dataEncode);
-                result = (string)sr.ReadToEnd();
+                result = sr.ReadToEnd();
                 sr.Close();
                 newStream.Close();
                 res.Close();

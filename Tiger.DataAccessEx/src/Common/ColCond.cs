@@ -138,7 +138,7 @@ namespace Tiger.DataAccessEx.Common
         [MethodImpl(MethodImplOptions.NoInlining)]
         private static string GetString(int id)
         {
-            return (string)zNiI4E5BCtDIeX2ZOu.JvcPLNnlO0s99rHu6y.HoWxXgoKb(id);
+            return zNiI4E5BCtDIeX2ZOu.JvcPLNnlO0s99rHu6y.HoWxXgoKb(id);
         }
     }
 }

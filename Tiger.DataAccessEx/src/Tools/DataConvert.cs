@@ -262,22 +262,22 @@ namespace Tiger.DataAccessEx.Tools
                     dc.DataType = ((DbDataReader) reader).GetFieldType(i);
                     // Duplicate column names in the result set keep only the first column; the
                     // later ones are dropped.
-                    if (!((DataTable) dt).Columns.Contains(dc.ColumnName))
-                        ((DataTable) dt).Columns.Add(dc);
+                    if (!dt.Columns.Contains(dc.ColumnName))
+                        dt.Columns.Add(dc);
                 }
                 while (((DbDataReader) reader).Read())
                 {
-                    DataRow dr = ((DataTable) dt).NewRow();
-                    for (int i = 0; i <= ((DataTable) dt).Columns.Count - 1; i++)
-                        dr[((DataTable) dt).Columns[i].ColumnName] = ((DbDataReader) reader)[((DataTable) dt).Columns[i].ColumnName];
-                    ((DataTable)dt).Rows.Add(dr);
+                    DataRow dr = dt.NewRow();
+                    for (int i = 0; i <= dt.Columns.Count - 1; i++)
+                        dr[dt.Columns[i].ColumnName] = ((DbDataReader) reader)[dt.Columns[i].ColumnName];
+                    dt.Rows.Add(dr);
                 }
                 // An empty table name falls back to "Table1".
                 if ((string) TableName == "")
-                    ((DataTable) dt).TableName = "Table1";
+                    dt.TableName = "Table1";
                 else
-                    ((DataTable) dt).TableName = (String) TableName;
-                ((DataTable) dt).AcceptChanges();
+                    dt.TableName = (String) TableName;
+                dt.AcceptChanges();
             }
             catch
             {

@@ -40,7 +40,7 @@ namespace Tiger.DataAccessEx.Tools
                             // Image columns get an explicit SqlDbType.Image parameter with size 0,
                             // nullable, and the parameter name as source column; other types let
                             // SqlParameter infer the type from the value.
-                            return new System.Data.SqlClient.SqlParameter(name, SqlDbType.Image, 0, ParameterDirection.Input, true, (byte)0, (byte)0, name, DataRowVersion.Current, val);
+                            return new System.Data.SqlClient.SqlParameter(name, SqlDbType.Image, 0, ParameterDirection.Input, true, 0, 0, name, DataRowVersion.Current, val);
                         }
                     case DatabaseType.SQLITE:
                         return new System.Data.SQLite.SQLiteParameter(name, val);

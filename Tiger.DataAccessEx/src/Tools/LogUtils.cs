@@ -81,7 +81,7 @@ namespace Tiger.DataAccessEx.Tools
             {
                 if (path == "")
                 {
-                    appPath = (string)System.Reflection.Assembly.GetExecutingAssembly().Location;
+                    appPath = System.Reflection.Assembly.GetExecutingAssembly().Location;
 
                     // Under ASP.NET the site root takes priority over the assembly location.
                     if (System.Web.HttpContext.Current != null)
@@ -137,7 +137,7 @@ namespace Tiger.DataAccessEx.Tools
         [MethodImpl(MethodImplOptions.NoInlining)]
         private static string GetString(int id)
         {
-            return (string)zNiI4E5BCtDIeX2ZOu.JvcPLNnlO0s99rHu6y.HoWxXgoKb(id);
+            return zNiI4E5BCtDIeX2ZOu.JvcPLNnlO0s99rHu6y.HoWxXgoKb(id);
         }
     }
 }

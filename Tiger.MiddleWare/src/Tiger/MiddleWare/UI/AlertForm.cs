@@ -133,7 +133,7 @@ namespace Tiger.MiddleWare.UI
                                 {
                                     // The float casts avoid integer division; with sleepOpenNumber
                                     // 10 and i 3 the opacity is 0.3 rather than 0.
-                                    changeOpcation = (float)i / (float)sleepOpenNumber;
+                                    changeOpcation = i / (float)sleepOpenNumber;
                                     if (changeOpcation >= 1.0)
                                     {
                                         changeOpcation = 1.0;
@@ -196,7 +196,7 @@ namespace Tiger.MiddleWare.UI
                                         // Counts down from 1.0 to 0.0 in the same steps as the
                                         // fade-in, and disposes the form on the final step at i ==
                                         // 0.
-                                        changeOpcation = (float)i / (float)sleepCloseNumber;
+                                        changeOpcation = i / (float)sleepCloseNumber;
                                         if (changeOpcation <= 0.0)
                                         {
                                             changeOpcation = 0.0;

@@ -103,7 +103,7 @@ namespace Tiger.MiddleWare.UI
                         // Only the first line is used as the lookup key for suggested fixes.
                         message = message.Substring(0, message.IndexOf("\r\n"));
                     }
-                    List<string> list = ((TigerDataHelper)GlobalHelper._Global.TigerDataHelper).GetSoftWareExceptionSolution(message);
+                    List<string> list = GlobalHelper._Global.TigerDataHelper.GetSoftWareExceptionSolution(message);
                     // An empty result shows nothing at all, with no message.
                     if (list.Count > 0)
                     {

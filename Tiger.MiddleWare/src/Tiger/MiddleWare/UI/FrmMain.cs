@@ -989,7 +989,7 @@ namespace Tiger.MiddleWare.UI
                                 AlertForm alertForm = new AlertForm();
                                 // show_keep_time is in seconds and is converted to milliseconds
                                 // here.
-                                alertForm.Show(announce.title, announce.describe, announce.auto_close, (int)announce._show_type,
+                                alertForm.Show(announce.title, announce.describe, announce.auto_close, announce._show_type,
                                     600, 400, 2000, announce.show_keep_time * 1000, 2000);
                             }));
 
@@ -1179,7 +1179,7 @@ namespace Tiger.MiddleWare.UI
             this.btn_errorMsg.FlatAppearance.BorderSize = 0;
             this.btn_errorMsg.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
             this.btn_errorMsg.Font = new System.Drawing.Font("微软雅黑", 11F, System.Drawing.FontStyle.Bold);
-            this.btn_errorMsg.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(255)))), ((int)(((byte)(128)))), ((int)(((byte)(0)))));
+            this.btn_errorMsg.ForeColor = System.Drawing.Color.FromArgb(((byte)(255)), ((byte)(128)), ((byte)(0)));
             this.btn_errorMsg.Location = new System.Drawing.Point(360, 201);
             this.btn_errorMsg.Name = "btn_errorMsg";
             this.btn_errorMsg.Size = new System.Drawing.Size(240, 109);
@@ -1191,7 +1191,7 @@ namespace Tiger.MiddleWare.UI
             // 
             // toolStrip1
             // 
-            this.toolStrip1.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(43)))), ((int)(((byte)(174)))), ((int)(((byte)(242)))));
+            this.toolStrip1.BackColor = System.Drawing.Color.FromArgb(((byte)(43)), ((byte)(174)), ((byte)(242)));
             this.toolStrip1.ImageScalingSize = new System.Drawing.Size(50, 50);
             this.toolStrip1.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
             this.tsb_start,

@@ -118,12 +118,12 @@ namespace Tiger.MiddleWare.UI
                         // With no online payment configuration stored, its module button is
                         // disabled. The check only runs when the database connection succeeded,
                         // since otherwise the global config isn't consulted at all.
-                        if (string.IsNullOrEmpty((string)GlobalHelper._Global.GetGlobalConfigValue("YunPayConfig", "")))
+                        if (string.IsNullOrEmpty(GlobalHelper._Global.GetGlobalConfigValue("YunPayConfig", "")))
                         {
                             ubtn_yunpay.SetButtonEnabled(false);
                         }
-                        string middlewareaddress = (string)GlobalHelper._Global.GetGlobalConfigValue("LocalAddress", "");
-                        string internetaddress = (string)GlobalHelper._Global.GetGlobalConfigValue("InternetAddress", "");
+                        string middlewareaddress = GlobalHelper._Global.GetGlobalConfigValue("LocalAddress", "");
+                        string internetaddress = GlobalHelper._Global.GetGlobalConfigValue("InternetAddress", "");
                         // Missing addresses only warn and jump to the base tab. Loading carries
                         // on, and any address that won't parse leaves its fields untouched.
                         if (string.IsNullOrEmpty(middlewareaddress) || string.IsNullOrEmpty(internetaddress))

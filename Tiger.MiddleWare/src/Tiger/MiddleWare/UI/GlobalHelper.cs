@@ -29,7 +29,7 @@ namespace Tiger.MiddleWare.UI
                 {
                     if (_Global._MiddleWareArgs != null)
                     {
-                        lockCode = ((MiddleWareArgs)_Global._MiddleWareArgs).LockCode;
+                        lockCode = _Global._MiddleWareArgs.LockCode;
                         if (!string.IsNullOrEmpty(lockCode))
                         {
                             lockPass = MD5Helper.DecryptDES(lockCode, "TRISKELE");

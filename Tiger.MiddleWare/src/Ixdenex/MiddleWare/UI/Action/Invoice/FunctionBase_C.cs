@@ -79,7 +79,7 @@ namespace Tiger.MiddleWare.UI.Action.Invoice
         {
             try
             {
-                config = (string)GlobalHelper._Global.GetMiddleSysOptionValue("V2000_TAX_RATE_LIST", "");
+                config = GlobalHelper._Global.GetMiddleSysOptionValue("V2000_TAX_RATE_LIST", "");
                 // The message is set even on success, prompting the user to review the loaded
                 // list.
                 message = "请检查税率列表配置";
@@ -87,7 +87,7 @@ namespace Tiger.MiddleWare.UI.Action.Invoice
             }
             catch (Exception E)
             {
-                message = (string)GlobalHelper._Global.WriterErrorLogToDataBase("获取税率列表信息发生异常", "异常详细信息：" + E.ToString());
+                message = GlobalHelper._Global.WriterErrorLogToDataBase("获取税率列表信息发生异常", "异常详细信息：" + E.ToString());
                 return false;
             }
         }
@@ -111,7 +111,7 @@ namespace Tiger.MiddleWare.UI.Action.Invoice
             }
             catch (Exception E)
             {
-                message = (string)GlobalHelper._Global.WriterErrorLogToDataBase("保存数据库连接配置信息发生异常", "详细信息：" + E.ToString());
+                message = GlobalHelper._Global.WriterErrorLogToDataBase("保存数据库连接配置信息发生异常", "详细信息：" + E.ToString());
                 return false;
             }
         }

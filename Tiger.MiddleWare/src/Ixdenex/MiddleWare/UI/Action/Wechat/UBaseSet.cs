@@ -277,7 +277,7 @@ namespace Tiger.MiddleWare.UI.Action.Wechat
             {
                 if (this.dg_mchs.SelectedCells.Count > 0)
                 {
-                    DataGridViewRow row = (DataGridViewRow)this.dg_mchs.Rows[this.dg_mchs.SelectedCells[0].RowIndex];
+                    DataGridViewRow row = this.dg_mchs.Rows[this.dg_mchs.SelectedCells[0].RowIndex];
                     // Copies the clicked row back into the inputs so that pressing add afterwards
                     // updates that branch instead of creating a new row.
                     this.cmb_branch_type.SelectedValue = row.Cells[0].Value.ToString();

@@ -545,8 +545,8 @@ namespace Tiger.MiddleWare.UI.Action.YunPay
             // The "YunPay" option is used as the middleware address and "MiddleWareUrl" as the
             // branch address. An empty "YunPay" option blocks saving even when branch setup is
             // off.
-            string middleWareUrl = (string)GlobalHelper._Global.GetSysOptionValue("YunPay", "");
-            string branchMiddleWareUrl = (string)GlobalHelper._Global.GetSysOptionValue("MiddleWareUrl", "");
+            string middleWareUrl = GlobalHelper._Global.GetSysOptionValue("YunPay", "");
+            string branchMiddleWareUrl = GlobalHelper._Global.GetSysOptionValue("MiddleWareUrl", "");
             if (string.IsNullOrEmpty(middleWareUrl))
             {
                 MessageBox.Show("请先设置中间件地址");

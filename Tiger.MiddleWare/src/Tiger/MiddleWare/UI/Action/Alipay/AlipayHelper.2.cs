@@ -48,7 +48,7 @@ namespace Tiger.MiddleWare.UI.Action.Alipay
                 // key appears twice the last row read wins.
                 foreach (DataRow dr in GlobalHelper._Global.ExecuteDataTable(string.Format(@"select column_name, dvalue from set_table_nameinfo where state =1 and table_name = '{0}'", ConvertHelper.ToString(table).Replace("'", "''")), null).Rows)
                 {
-                    string column_name = (string)dr["column_name"].ToString();
+                    string column_name = dr["column_name"].ToString();
                     // Keys are matched case-insensitively, so "ALIPAY_URL" and "alipay_url" set
                     // the same property.
                     switch (column_name.ToLower())

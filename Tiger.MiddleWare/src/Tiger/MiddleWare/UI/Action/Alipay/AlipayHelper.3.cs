@@ -12,7 +12,7 @@ namespace Tiger.MiddleWare.UI.Action.Alipay
     [MethodImpl(MethodImplOptions.NoInlining)]
     public bool SaveAlipaySetting(ref string message)
     {
-      IDbTransaction trans = (IDbTransaction) null;
+      IDbTransaction trans = null;
       try
       {
         System.Text.StringBuilder stringBuilder = new System.Text.StringBuilder();
@@ -264,7 +264,7 @@ End");
           return false;
         // The whole script is sent as one command inside one transaction. Commit is reached only
         // if ExecuteNonQuery throws nothing.
-        trans = (IDbTransaction) GlobalHelper._Global._MiddleWareDb.BeginTransaction();
+        trans = GlobalHelper._Global._MiddleWareDb.BeginTransaction();
         GlobalHelper._Global._MiddleWareDb.ExecuteNonQuery(trans, stringBuilder.ToString(), null);
         trans.Commit();
         return true;

@@ -250,7 +250,7 @@ namespace Tiger.MiddleWare.UI.Action.Alipay
                 // {1}/{0} order in the format string.
                 insSql.Append(string.Format("Values('{1}','{0}','电商点餐模式','' , '',99,'','') ", safeShopID, safeBranchNo));
 
-                trans = (IDbTransaction)_Global.BeginTransaction();
+                trans = _Global.BeginTransaction();
                 _Global.ExecuteNonQuery(trans, insSql.ToString(), null);
                 trans.Commit();
 

@@ -338,7 +338,7 @@ namespace Tiger.MiddleWare.UI.Action.Alipay
         {
             if (dg_mchs.SelectedCells == null) return;
             if (dg_mchs.SelectedCells.Count <= 0) return;
-            DataGridViewRow row = (DataGridViewRow) dg_mchs.Rows[dg_mchs.SelectedCells[0].RowIndex];
+            DataGridViewRow row = dg_mchs.Rows[dg_mchs.SelectedCells[0].RowIndex];
             tb_PID.Text = row.Cells[1].Value.ToString();
             // Assigning SelectedValue selects the matching account in the combo. If the combo has
             // no matching value, the selection is not changed to this account.

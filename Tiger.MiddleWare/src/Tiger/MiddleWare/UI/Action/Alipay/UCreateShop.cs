@@ -76,7 +76,7 @@ namespace Tiger.MiddleWare.UI.Action.Alipay
                     // second-level parents. The cast fails if the entry is of another type. The
                     // null check only covers an entry stored as null.
                     AlipayBranchItemTypeInfo alipayBranchItemTypeInfo =
-                        (AlipayBranchItemTypeInfo)AlipayHelper.Instance.CategoryIds[AlipayHelper.Instance.AlipayBranchs[
+                        AlipayHelper.Instance.CategoryIds[AlipayHelper.Instance.AlipayBranchs[
                         this.cmb_store_id.SelectedValue.ToString()].category_id];
                     if (alipayBranchItemTypeInfo != null)
                     {

@@ -43,7 +43,7 @@ namespace Tiger.MiddleWare.UI.Action.AlipayScanCodeBuy
             {
                 StringBuilder strSql = new StringBuilder();
                 //调用参数
-                ProductType pt = ((MiddleWareArgs)GlobalHelper._Global._MiddleWareArgs).Product.ProductType;
+                ProductType pt = GlobalHelper._Global._MiddleWareArgs.Product.ProductType;
                 if (pt == ProductType.Tiger)
                 {
                     strSql.Append("UPDATE dbo.SysMenu ");
@@ -89,7 +89,7 @@ namespace Tiger.MiddleWare.UI.Action.AlipayScanCodeBuy
             {
                 //获取设置信息
                 string commadnText = "";
-                if(((MiddleWareArgs)GlobalHelper._Global._MiddleWareArgs).Product.ProductType==ProductType.Tiger)
+                if(GlobalHelper._Global._MiddleWareArgs.Product.ProductType==ProductType.Tiger)
                 {
                     commadnText = "TigerAlipaySettingInfo(select)";
                 }
@@ -150,7 +150,7 @@ namespace Tiger.MiddleWare.UI.Action.AlipayScanCodeBuy
                 //设置参数
                 StringBuilder sqlStr = new StringBuilder();
                 //调用参数
-                ProductType pt = ((MiddleWareArgs)GlobalHelper._Global._MiddleWareArgs).Product.ProductType;
+                ProductType pt = GlobalHelper._Global._MiddleWareArgs.Product.ProductType;
                 if (pt == ProductType.Tiger)
                 {
                     sqlStr.Append("UPDATE dbo.TigerAlipaySetting ");

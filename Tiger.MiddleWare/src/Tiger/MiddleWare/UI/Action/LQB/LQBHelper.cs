@@ -294,7 +294,7 @@ namespace Tiger.MiddleWare.UI.Action.LQB
                 // The branch is opened only after the local commit, so a branch failure returns
                 // false while the local settings stay saved.
                 if (lqb.IsOpenBranch )
-                    if(!BranchOpenLQB(sqls,(string)lqb.BranchMiddleWareUrl,ref message))
+                    if(!BranchOpenLQB(sqls, lqb.BranchMiddleWareUrl, ref message))
                         return false;
                 return true;
             }

@@ -97,8 +97,8 @@ namespace Tiger.MiddleWare.UI.Action.LQB
 			try
 			{
 				string error = "";
-				string text = (string)GlobalHelper._Global.GetSysOptionValue("IsTMFmodel", "");
-				string text2 = (string)GlobalHelper._Global.GetSysOptionValue("IsTMFmodel", "");
+				string text = GlobalHelper._Global.GetSysOptionValue("IsTMFmodel", "");
+				string text2 = GlobalHelper._Global.GetSysOptionValue("IsTMFmodel", "");
 				if (string.IsNullOrEmpty(text))
 				{
 					MessageBox.Show("δΈδΈΏθ¦δΈηθΊ«δ»½θ―ιͺδΈ­εΏζοΌ");

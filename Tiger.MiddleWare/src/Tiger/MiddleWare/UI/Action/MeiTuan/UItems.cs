@@ -173,7 +173,7 @@ where (a.target_item_no ='' or a.target_item_no is null) " + (string.IsNullOrEmp
         {
             if (this.dg_items.SelectedCells != null && this.dg_items.SelectedCells.Count > 0)
             {
-                var row = (DataGridViewRow)this.dg_items.Rows[this.dg_items.SelectedCells[0].RowIndex];
+                var row = this.dg_items.Rows[this.dg_items.SelectedCells[0].RowIndex];
                 // Text before the first ':' is used; a value with no ':' passes through whole. A
                 // changed selection raises SelectedIndexChanged, which reloads all grids.
                 this.cmb_branchs.SelectedValue = row.Cells[0].Value.ToString().Split(':')[0];
@@ -282,7 +282,7 @@ where (a.target_item_no ='' or a.target_item_no is null) " + (string.IsNullOrEmp
         {
             if (this.dg_err_item.SelectedCells != null && this.dg_err_item.SelectedCells.Count > 0)
             {
-                var row = (DataGridViewRow)this.dg_err_item.Rows[this.dg_err_item.SelectedCells[0].RowIndex];
+                var row = this.dg_err_item.Rows[this.dg_err_item.SelectedCells[0].RowIndex];
                 // Same store selection as the matched grid, including the reload on change.
                 this.cmb_branchs.SelectedValue = row.Cells[0].Value.ToString().Split(':')[0];
                 this.tb_terrace_item_no.Text = row.Cells[2].Value.ToString();

@@ -69,8 +69,8 @@ namespace Tiger.MiddleWare.UI.Action.NHS
         {
             try
             {
-                var oldStr = (string)GlobalHelper._Global.GetSysOptionValue("NahuasuanOldSettingInfo", "");
-                var backdatabranchurl = (string)GlobalHelper._Global.GetSysOptionValue("NahuasuanOldBranchSettingInfo", "");
+                var oldStr = GlobalHelper._Global.GetSysOptionValue("NahuasuanOldSettingInfo", "");
+                var backdatabranchurl = GlobalHelper._Global.GetSysOptionValue("NahuasuanOldBranchSettingInfo", "");
                 // Saving stops here when no main middleware address has been stored yet. The user
                 // gets no chance to confirm one instead.
                 if (string.IsNullOrEmpty(oldStr))

@@ -81,14 +81,14 @@ namespace Tiger.MiddleWare.UI.Action.OMC
             {
                 // A missing option comes back as the empty-string default, which still counts as
                 // success.
-                omc_register_no = (String)GlobalHelper._Global.GetSysOptionValue(Global.OMC_KEY,"");
+                omc_register_no = GlobalHelper._Global.GetSysOptionValue(Global.OMC_KEY, "");
                 
                 return true;
             }
             catch (SysException ex)
             {
                 // The message returned here is whatever the database logging call yields.
-                message = (String)GlobalHelper._Global.WriterErrorLogToDataBase("OMCHelper", ("GetDatabaseSettingInfo函数错误： " + ex.ToString()));
+                message = GlobalHelper._Global.WriterErrorLogToDataBase("OMCHelper", ("GetDatabaseSettingInfo函数错误： " + ex.ToString()));
 
                 return false;
             }
@@ -113,7 +113,7 @@ namespace Tiger.MiddleWare.UI.Action.OMC
             }
             catch (SysException ex)
             {
-                message = (String)GlobalHelper._Global.WriterErrorLogToDataBase("OMCHelper", ("SaveSetting函数错误： " + ex.ToString()));
+                message = GlobalHelper._Global.WriterErrorLogToDataBase("OMCHelper", ("SaveSetting函数错误： " + ex.ToString()));
                 return false;
             }
         }

@@ -92,8 +92,8 @@ namespace Tiger.MiddleWare.UI.Action.OkPay
             {
                 // The addresses that get saved come from the system options, not from the text
                 // boxes. The boxes are disabled and are used only to compare against the options.
-                string midderWareUrl_Setting = (string)GlobalHelper._Global.GetSysOptionValue("OkPayMidderWareUrl", "");
-                string branchMiddleWareUrl_Setting = (string)GlobalHelper._Global.GetSysOptionValue("OkPayBranchMiddleWareUrl", "");
+                string midderWareUrl_Setting = GlobalHelper._Global.GetSysOptionValue("OkPayMidderWareUrl", "");
+                string branchMiddleWareUrl_Setting = GlobalHelper._Global.GetSysOptionValue("OkPayBranchMiddleWareUrl", "");
 
                 if (string.IsNullOrEmpty(midderWareUrl_Setting))
                 {

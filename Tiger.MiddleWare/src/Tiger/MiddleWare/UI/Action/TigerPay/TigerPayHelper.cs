@@ -298,7 +298,7 @@ namespace Tiger.MiddleWare.UI.Action.TigerPay
                     webName = "SELECT [Name],[OptionValue],Remark,MinVer  FROM[SysOption] WHERE Name in ('IsOpenBranch','LS_MchId','nouploaditem','LS_mchKey','CIB_MchId','CIB_MchKey' )";
                 }
 
-                IEnumerator ie = (IEnumerator)GlobalHelper._Global.GetDBHelper().ExecuteDataSet(webName, null).Tables[0].Rows.GetEnumerator();
+                IEnumerator ie = GlobalHelper._Global.GetDBHelper().ExecuteDataSet(webName, null).Tables[0].Rows.GetEnumerator();
                 string name = "";
                 while (ie.MoveNext())
                 {

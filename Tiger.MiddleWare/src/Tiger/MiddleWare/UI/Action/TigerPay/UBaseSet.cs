@@ -420,7 +420,7 @@ namespace Tiger.MiddleWare.UI.Action.TigerPay
             {
                 if (this.dg_mchs.SelectedCells.Count > 0)
                 {
-                    var cell = (DataGridViewRow)this.dg_mchs.Rows[this.dg_mchs.SelectedCells[0].RowIndex];
+                    var cell = this.dg_mchs.Rows[this.dg_mchs.SelectedCells[0].RowIndex];
                     // If the stored branch number is not in the combo box list, the selection may
                     // not change. Add would then target whichever branch is still selected.
                     cmb_branch_type.SelectedValue = (cell.Cells[0].Value).ToString();

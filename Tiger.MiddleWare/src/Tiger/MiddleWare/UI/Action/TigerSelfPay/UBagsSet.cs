@@ -18,7 +18,7 @@ namespace Tiger.MiddleWare.UI.Action.TigerSelfPay
 
                 // The helper fills listBagsSource and resultInfo by ref; on false, resultInfo
                 // carries the message shown to staff and the list stays empty.
-                bool flag = ((TigerSelfPayHelper)TigerSelfPayHelper._scbHelper).GetDatabaseTigerSelfPayBagsInfo(ref listBagsSource, ref resultInfo);
+                bool flag = TigerSelfPayHelper._scbHelper.GetDatabaseTigerSelfPayBagsInfo(ref listBagsSource, ref resultInfo);
                 if (flag)
                 {
                     foreach (string item in listBagsSource)
@@ -78,10 +78,10 @@ namespace Tiger.MiddleWare.UI.Action.TigerSelfPay
                 List<string> items = new List<string>();
                 foreach (ListViewItem item in list_Bags.Items)
                 {
-                    items.Add((string)item.Text);
+                    items.Add(item.Text);
                 }
 
-                bool flag = ((TigerSelfPayHelper)TigerSelfPayHelper._scbHelper).SaveTigerSelfPayBags(items, ref resultInfo);
+                bool flag = TigerSelfPayHelper._scbHelper.SaveTigerSelfPayBags(items, ref resultInfo);
 
                 if (flag)
                 {

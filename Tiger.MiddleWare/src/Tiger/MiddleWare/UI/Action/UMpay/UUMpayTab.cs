@@ -37,7 +37,7 @@ namespace Tiger.MiddleWare.UI.Action.UMpay
 
         void CheckControl(string name, Control uControl)
         {
-            string panelName = (string)zNiI4E5BCtDIeX2ZOu.JvcPLNnlO0s99rHu6y.HoWxXgoKb(41658);
+            string panelName = zNiI4E5BCtDIeX2ZOu.JvcPLNnlO0s99rHu6y.HoWxXgoKb(41658);
             // Only the form's direct children are checked here, so a host panel nested inside
             // another container makes every click do nothing.
             if (!FindForm().Controls.ContainsKey(panelName))
@@ -47,7 +47,7 @@ namespace Tiger.MiddleWare.UI.Action.UMpay
             // Controls.Find searches nested children too, so this succeeds even if the panel sits
             // inside a container; First() throws only if the name was a direct child that Find
             // somehow misses.
-            Panel panel = (Panel)((IEnumerable<Control>)FindForm().Controls.Find(panelName, true)).First();
+            Panel panel = (Panel)FindForm().Controls.Find(panelName, true).First();
             if (uControl == null && !panel.Controls.ContainsKey(name))
             {
                 return;
@@ -90,7 +90,7 @@ namespace Tiger.MiddleWare.UI.Action.UMpay
         {
             // Passes a null control, so the description page is only shown if something else
             // already added a control with this name; otherwise the panel is left as it is.
-            CheckControl((string)zNiI4E5BCtDIeX2ZOu.JvcPLNnlO0s99rHu6y.HoWxXgoKb(2424), null);
+            CheckControl(zNiI4E5BCtDIeX2ZOu.JvcPLNnlO0s99rHu6y.HoWxXgoKb(2424), null);
         }
 
         private void UUMpayTab_Load(object sender, EventArgs e)
@@ -123,10 +123,10 @@ namespace Tiger.MiddleWare.UI.Action.UMpay
             // 
             btn_base.ForeColor = SystemColors.WindowText;
             btn_base.Location = new Point(0, 0);
-            btn_base.Name = (string)zNiI4E5BCtDIeX2ZOu.JvcPLNnlO0s99rHu6y.HoWxXgoKb(50424);
+            btn_base.Name = zNiI4E5BCtDIeX2ZOu.JvcPLNnlO0s99rHu6y.HoWxXgoKb(50424);
             btn_base.Size = new Size(174, 34);
             btn_base.TabIndex = 27;
-            btn_base.Text = (string)zNiI4E5BCtDIeX2ZOu.JvcPLNnlO0s99rHu6y.HoWxXgoKb(50444);
+            btn_base.Text = zNiI4E5BCtDIeX2ZOu.JvcPLNnlO0s99rHu6y.HoWxXgoKb(50444);
             btn_base.UseVisualStyleBackColor = true;
             btn_base.Click += btn_base_Click;
             // 
@@ -134,10 +134,10 @@ namespace Tiger.MiddleWare.UI.Action.UMpay
             // 
             btn_desc.ForeColor = SystemColors.WindowText;
             btn_desc.Location = new Point(173, 0);
-            btn_desc.Name = (string)zNiI4E5BCtDIeX2ZOu.JvcPLNnlO0s99rHu6y.HoWxXgoKb(50460);
+            btn_desc.Name = zNiI4E5BCtDIeX2ZOu.JvcPLNnlO0s99rHu6y.HoWxXgoKb(50460);
             btn_desc.Size = new Size(174, 34);
             btn_desc.TabIndex = 26;
-            btn_desc.Text = (string)zNiI4E5BCtDIeX2ZOu.JvcPLNnlO0s99rHu6y.HoWxXgoKb(50480);
+            btn_desc.Text = zNiI4E5BCtDIeX2ZOu.JvcPLNnlO0s99rHu6y.HoWxXgoKb(50480);
             btn_desc.UseVisualStyleBackColor = true;
             btn_desc.Click += btn_desc_Click;
             // 
@@ -148,7 +148,7 @@ namespace Tiger.MiddleWare.UI.Action.UMpay
             BackColor = Color.White;
             Controls.Add(btn_base);
             Controls.Add(btn_desc);
-            Name = (string)zNiI4E5BCtDIeX2ZOu.JvcPLNnlO0s99rHu6y.HoWxXgoKb(71634);
+            Name = zNiI4E5BCtDIeX2ZOu.JvcPLNnlO0s99rHu6y.HoWxXgoKb(71634);
             Size = new Size(598, 34);
             Load += UUMpayTab_Load;
             ResumeLayout(false);

@@ -23,7 +23,7 @@ namespace Tiger.MiddleWare.UI.Action.WechatScanCodeBuy
         {
             // Scan-to-buy may be enabled only when the WeixinPayAppId option is a non-empty
             // string.
-            string weixinpayappid = (string)GlobalHelper._Global.GetSysOptionValue("WeixinPayAppId", "");
+            string weixinpayappid = GlobalHelper._Global.GetSysOptionValue("WeixinPayAppId", "");
             if (string.IsNullOrEmpty(weixinpayappid))
                 return false;
 

@@ -449,7 +449,7 @@ namespace Tiger.MiddleWare.UI.Action.WechatScanCodeBuy
         {
             // A null value is sent as an empty string, so every parameter named in the SQL has a
             // value.
-            return new SqlParameter(name, (object)(value ?? string.Empty));
+            return new SqlParameter(name, value ?? string.Empty);
         }
     }
 }

@@ -56,7 +56,7 @@ namespace Tiger.MiddleWare.UI.Action.YunPay
                 StringBuilder sql = new StringBuilder();
                 // The cast requires _MiddleWareArgs to be a MiddleWareArgs. Any other type throws
                 // InvalidCastException, which the catch turns into a logged failure.
-                ProductType prodType = ((MiddleWareArgs)GlobalHelper._Global._MiddleWareArgs).Product.ProductType;
+                ProductType prodType = GlobalHelper._Global._MiddleWareArgs.Product.ProductType;
                 switch (prodType)
                 {
                     case ProductType.Store:
@@ -106,7 +106,7 @@ namespace Tiger.MiddleWare.UI.Action.YunPay
             try
             {
                 StringBuilder sql = new StringBuilder();
-                ProductType prodType = ((MiddleWareArgs)GlobalHelper._Global._MiddleWareArgs).Product.ProductType;
+                ProductType prodType = GlobalHelper._Global._MiddleWareArgs.Product.ProductType;
 
                 switch (prodType)
                 {
@@ -165,7 +165,7 @@ namespace Tiger.MiddleWare.UI.Action.YunPay
                 YunPay.BranchMiddleWareUrl = GlobalHelper._Global.GetSysOptionValue("BranchTigerPayUrl", "").Replace("TigerPay", "");
 
                 string _sql = "";
-                ProductType prodType = ((MiddleWareArgs)GlobalHelper._Global._MiddleWareArgs).Product.ProductType;
+                ProductType prodType = GlobalHelper._Global._MiddleWareArgs.Product.ProductType;
                 switch (prodType)
                 {
                     case ProductType.Store:
@@ -263,7 +263,7 @@ namespace Tiger.MiddleWare.UI.Action.YunPay
             try
             {
                 string _sql = "";
-                ProductType prodType = ((MiddleWareArgs)GlobalHelper._Global._MiddleWareArgs).Product.ProductType;
+                ProductType prodType = GlobalHelper._Global._MiddleWareArgs.Product.ProductType;
                 switch (prodType)
                 {
                     case ProductType.Store:
@@ -314,14 +314,14 @@ namespace Tiger.MiddleWare.UI.Action.YunPay
                 // the main save then fails, the branch values stay written and false is returned.
                 if (tigerpay.IsOpenBranch)
                 {
-                    if (!BranchOpenYunPay((string)tigerpay.BranchMiddleWareUrl, ref message))
+                    if (!BranchOpenYunPay(tigerpay.BranchMiddleWareUrl, ref message))
                     {
                         return false;
                     }
                 }
 
                 StringBuilder sql = new StringBuilder();
-                ProductType prodType = ((MiddleWareArgs)GlobalHelper._Global._MiddleWareArgs).Product.ProductType;
+                ProductType prodType = GlobalHelper._Global._MiddleWareArgs.Product.ProductType;
 
                 switch (prodType)
                 {

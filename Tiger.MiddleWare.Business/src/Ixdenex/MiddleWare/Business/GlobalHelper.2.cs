@@ -85,7 +85,7 @@ namespace Tiger.MiddleWare.Business
 
                 for (int i = 0; i < 4; i++)
                 {
-                    if ((char)tempString.ToArray()[i] >= 'A')
+                    if (tempString.ToArray()[i] >= 'A')
                     {
                         valueSeg = valueSeg + Convert.ToInt64((tempString.ToArray()[i] - 'A' + 10) * Math.Pow(100, i + 1));
                     }
@@ -223,7 +223,7 @@ namespace Tiger.MiddleWare.Business
 
                 for (int i = 0; i < 4; i++)
                 {
-                    if ((char)tempString.ToArray()[i] >= 'A')
+                    if (tempString.ToArray()[i] >= 'A')
                     {
                         valueSeg = valueSeg + Convert.ToInt64((tempString.ToArray()[i] - 'A' + 10) * Math.Pow(100, i + 1));
                     }

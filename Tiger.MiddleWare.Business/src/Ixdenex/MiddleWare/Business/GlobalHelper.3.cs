@@ -284,7 +284,7 @@ namespace Tiger.MiddleWare.Business
                 using (SqlConnection connection = new SqlConnection(cnstr))
                 {
                     connection.Open();
-                    SqlTransaction tran = (SqlTransaction)connection.BeginTransaction();
+                    SqlTransaction tran = connection.BeginTransaction();
                     #region 查询
                     System.Collections.Generic.List<System.Data.IDbDataParameter> parameter = new System.Collections.Generic.List<System.Data.IDbDataParameter>();
                     //类初始化

@@ -126,8 +126,8 @@ namespace Tiger.MiddleWare.Business
                 // All update statements run as one batch inside a single transaction, so the
                 // settings are saved together or, if the batch throws, the commit is never
                 // reached. With an empty dictionary the batch text is empty.
-                IDbTransaction trans = ((DbExecutor)GetDBHelper()).GetTransaction();
-                ((DbExecutor)GetDBHelper()).ExecuteNonQuery(trans, b.ToString(), parameters.ToArray());
+                IDbTransaction trans = GetDBHelper().GetTransaction();
+                GetDBHelper().ExecuteNonQuery(trans, b.ToString(), parameters.ToArray());
                 trans.Commit();
                 return new W82RetMsg
                 {
@@ -171,7 +171,7 @@ namespace Tiger.MiddleWare.Business
                         break;
                 }
                
-                dr=(IDataReader)GetDBHelper().ExecuteReader(sql.ToString(), null);
+                dr= GetDBHelper().ExecuteReader(sql.ToString(), null);
                 // The caller's dictionary is cleared before it is filled, so on success it holds
                 // only database rows. Add throws on a duplicate trimmed code, and the catch then
                 // returns State=false with a partly filled dictionary.
@@ -218,7 +218,7 @@ namespace Tiger.MiddleWare.Business
                
                 // Both parameters are always supplied, even when the SQL does not refer to them.
                 // An empty time is sent as an empty string.
-                DataSet ds = (DataSet)GetDBHelper().ExecuteDataSet(sql, new IDbDataParameter[]{
+                DataSet ds = GetDBHelper().ExecuteDataSet(sql, new IDbDataParameter[]{
                     new System.Data.SqlClient.SqlParameter("@type",type),
                     new System.Data.SqlClient.SqlParameter("@time",string.IsNullOrEmpty(time)?"": time)
                 });
@@ -276,7 +276,7 @@ namespace Tiger.MiddleWare.Business
                 // later than time if one is given.
                 sql += "order by posttime desc";
 
-                DataSet ds = (DataSet)GetDBHelper().ExecuteDataSet(sql, new IDbDataParameter[]{
+                DataSet ds = GetDBHelper().ExecuteDataSet(sql, new IDbDataParameter[]{
                     new System.Data.SqlClient.SqlParameter("@type",type),
                     new System.Data.SqlClient.SqlParameter("@time",string.IsNullOrEmpty(time)?"": time)
                 });
@@ -325,7 +325,7 @@ namespace Tiger.MiddleWare.Business
             try
             {
                 string sql = @"select content from W82Package where guid=@Guid";
-                DataSet ds = (DataSet)GetDBHelper().ExecuteDataSet(sql, new IDbDataParameter[]{
+                DataSet ds = GetDBHelper().ExecuteDataSet(sql, new IDbDataParameter[]{
                     new System.Data.SqlClient.SqlParameter("@Guid",guid)
                 });
                 // Returns null when there is no such guid. Any exception also returns null, so

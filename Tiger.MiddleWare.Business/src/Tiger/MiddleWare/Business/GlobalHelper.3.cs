@@ -38,7 +38,7 @@ namespace Tiger.MiddleWare.Business
                     // Skips the folder and file work entirely when nothing qualifies on this pass.
                     if (ls_pay_logs.Count() > 0)
                     {
-                        string data_path = System.AppDomain.CurrentDomain.BaseDirectory + (string)GetStringById(10006);
+                        string data_path = System.AppDomain.CurrentDomain.BaseDirectory + GetStringById(10006);
 
                         if (!Directory.Exists(data_path))
                         {
@@ -55,12 +55,12 @@ namespace Tiger.MiddleWare.Business
                             // its end. The name carries the current time in the format from id
                             // 260, so every pass within one formatted period lands in the same
                             // file.
-                            using (StreamWriter sw = File.AppendText(data_path + (string)GetStringById(10024) + DateTime.Now.ToString((string)GetStringById(260)) + (string)GetStringById(284)))
+                            using (StreamWriter sw = File.AppendText(data_path + GetStringById(10024) + DateTime.Now.ToString(GetStringById(260)) + GetStringById(284)))
                             {
                                 foreach (var log in ls_pay_logs)
                                 {
                                     //index0:日志时间   index1:连接符   index2:日志标题   index3:连接符    index4:日志内容
-                                    sw.WriteLine(log.date.ToString((string)GetStringById(296)) + (string)GetStringById(10036) + log.title + (string)GetStringById(10052) + log.content);
+                                    sw.WriteLine(log.date.ToString(GetStringById(296)) + GetStringById(10036) + log.title + GetStringById(10052) + log.content);
                                 }
 
                                 // Flushing before removal means entries are on disk before they
@@ -84,7 +84,7 @@ namespace Tiger.MiddleWare.Business
                 catch (Exception e)
                 {
                     //出错的时候把保存到数据库中
-                    WriterErrorLogToDataBase((string)GetStringById(10064), (string)GetExceptionMessage(e));
+                    WriterErrorLogToDataBase(GetStringById(10064), (string)GetExceptionMessage(e));
                 }
                 finally
                 {
@@ -112,7 +112,7 @@ namespace Tiger.MiddleWare.Business
 
                     if (ls_meituan_logs.Count() > 0)
                     {
-                        string data_path = System.AppDomain.CurrentDomain.BaseDirectory + (string)GetStringById(10086);
+                        string data_path = System.AppDomain.CurrentDomain.BaseDirectory + GetStringById(10086);
 
                         if (!Directory.Exists(data_path))
                         {
@@ -123,12 +123,12 @@ namespace Tiger.MiddleWare.Business
                         lock (locker)
                         {
                             // One file per formatted time period, appended to across passes.
-                            using (StreamWriter sw = File.AppendText(data_path + (string)GetStringById(10098) + DateTime.Now.ToString((string)GetStringById(260)) + (string)GetStringById(284)))
+                            using (StreamWriter sw = File.AppendText(data_path + GetStringById(10098) + DateTime.Now.ToString(GetStringById(260)) + GetStringById(284)))
                             {
                                 foreach (var log in ls_meituan_logs)
                                 {
                                     //index0:日志时间   index1:连接符   index2:日志标题   index3:连接符    index4:日志内容
-                                    sw.WriteLine(log.date.ToString((string)GetStringById(296)) + (string)GetStringById(10036) + log.title + (string)GetStringById(10052) + log.content);
+                                    sw.WriteLine(log.date.ToString(GetStringById(296)) + GetStringById(10036) + log.title + GetStringById(10052) + log.content);
                                 }
                                 
                                 // Entries must be written before they are removed below.
@@ -147,7 +147,7 @@ namespace Tiger.MiddleWare.Business
                 catch (Exception e)
                 {
                     //出错的时候把保存到数据库中
-                    WriterErrorLogToDataBase((string)GetStringById(10118), (string)GetExceptionMessage(e));
+                    WriterErrorLogToDataBase(GetStringById(10118), (string)GetExceptionMessage(e));
                 }
                 finally
                 {

@@ -153,7 +153,7 @@ namespace Tiger.MiddleWare.Business
             if (String.IsNullOrEmpty(uid))
             {
                 uid = "sa";
-                pwd = (string)GetStringById(1350);
+                pwd = GetStringById(1350);
             }
 
             // The timeout is appended as text after the last fragment. The format placeholders are
@@ -189,7 +189,7 @@ namespace Tiger.MiddleWare.Business
             // into the SQL text. A null name adds nothing between the two fragments.
             sb.Append(GetStringById(2762) + (databaseName == null ? null : databaseName.Replace("'", "''")) + GetStringById(2824));
 
-            DataSet ds = (DataSet)Tiger.MiddleWare.Business.DBAccessHelper.MSSQLHandler.GetDbExecutor().ExecuteDataset(sb.ToString());
+            DataSet ds = Tiger.MiddleWare.Business.DBAccessHelper.MSSQLHandler.GetDbExecutor().ExecuteDataset(sb.ToString());
             // Zero rows, or a first cell of 0, counts as passing the check. Any other count
             // rejects the database and the transaction is never started. The first cell must parse
             // as an integer, or Convert throws.
@@ -367,7 +367,7 @@ namespace Tiger.MiddleWare.Business
                 // This procedure is the same whatever the product type. Only the first cell of the
                 // first row is read.
                 string sqlString = "sp_common_GetMiddleSystemOptionValueGet";
-                DataSet ds = (DataSet)GetDBHelper().ExecuteDataset(sqlString,
+                DataSet ds = GetDBHelper().ExecuteDataset(sqlString,
                     GetDBHelper().MakeInParam("@SystemID", SqlDbType.VarChar, 40, systemID));
                 // An empty result set gives defaultValue. A DBNull cell is returned through
                 // ToString().

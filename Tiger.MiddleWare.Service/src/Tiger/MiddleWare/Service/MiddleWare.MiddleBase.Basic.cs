@@ -278,7 +278,7 @@ namespace Tiger.MiddleWare.Service
         /// <returns>商品信息</returns>
         public virtual W82BranchStock[] GetBranchStocks()
         {
-            return (W82BranchStock[])HLXSPortHelper.GetBranchStocks();
+            return HLXSPortHelper.GetBranchStocks();
         }
 
         #endregion
@@ -484,7 +484,7 @@ namespace Tiger.MiddleWare.Service
         /// <returns>取得结果</returns>
         public virtual W82SaleFlow[] GetBranchSaleFlows(decimal comNo)
         {
-            return (W82SaleFlow[])HLXSPortHelper.GetBranchSaleFlows(comNo);
+            return HLXSPortHelper.GetBranchSaleFlows(comNo);
         }
 
 
@@ -495,7 +495,7 @@ namespace Tiger.MiddleWare.Service
         /// <returns>取得结果</returns>
         public virtual W82PayFlow[] GetBranchPayFlows(decimal comNo)
         {
-            return (W82PayFlow[])HLXSPortHelper.GetBranchPayFlows(comNo);
+            return HLXSPortHelper.GetBranchPayFlows(comNo);
         }
 
         #endregion
@@ -509,7 +509,7 @@ namespace Tiger.MiddleWare.Service
         /// <returns>采购单</returns>
         public virtual W82InOrderInfo[] GetInStockOrders(DateTime startDate, DateTime endDate)
         {
-            return (W82InOrderInfo[])HLXSPortHelper.GetInStockOrders(startDate, endDate);
+            return HLXSPortHelper.GetInStockOrders(startDate, endDate);
         }
 
         /// <summary>
@@ -520,7 +520,7 @@ namespace Tiger.MiddleWare.Service
         /// <returns>采购退货单</returns>
         public virtual W82ReturnOrderInfo[] GetReturnOrders(DateTime startDate, DateTime endDate)
         {
-            return (W82ReturnOrderInfo[])HLXSPortHelper.GetReturnOrders(startDate, endDate);
+            return HLXSPortHelper.GetReturnOrders(startDate, endDate);
         }
         #endregion
 

@@ -96,7 +96,7 @@ namespace Tiger.MiddleWare.Service
         {
             // Every int converts to decimal exactly, so no rounding can occur here; for example, 7
             // becomes 7m.
-            return (decimal)value;
+            return value;
         }
 
         /// <summary>

@@ -121,7 +121,7 @@ namespace Tiger.MiddleWare.Service
             try
             {
                 if (GlobalHelper.MustUpGrade) return new byte[] { };
-                return (byte[])GlobalHelper._Global.GenerateCsvBySql(sql, key, cacheMinutes);
+                return GlobalHelper._Global.GenerateCsvBySql(sql, key, cacheMinutes);
             }
             catch (Exception ex)
             {

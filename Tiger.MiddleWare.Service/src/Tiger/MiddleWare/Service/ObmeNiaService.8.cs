@@ -65,7 +65,7 @@ namespace Tiger.MiddleWare.Service
                 });
                 using (dr) while (dr.Read())
                 {
-                    result = (string)(new JsonFormatHelper().To(new
+                    result = new JsonFormatHelper().To(new
                     {
                         ISState = true,
                         Message = "获取用户数据成功！",
@@ -74,25 +74,25 @@ namespace Tiger.MiddleWare.Service
                             UserId = dr["UserId"].ToString().Trim(),
                             UserAccount = dr["UserAccount"].ToString().Trim()
                         }
-                    }));
+                    });
                 }
                 if (string.IsNullOrEmpty(result))
                 {
-                    result = (string)(new JsonFormatHelper().To(new
+                    result = new JsonFormatHelper().To(new
                     {
                         ISState = false,
                         Message = "获取用户数据失败！"
-                    }));
+                    });
                 }
             }
             catch (Exception ex)
             {
                 GlobalHelper._Global.WriteErrorLog("ObmeNiaGetLoginUser", "获取登录用户(仅用于测试):" + ex.ToString());
-                result = (string)(new JsonFormatHelper().To(new
+                result = new JsonFormatHelper().To(new
                 {
                     ISState = false,
                     Message = "与服务器通信失败！"
-                }));
+                });
             }
             return Convert.ToBase64String(Encoding.UTF8.GetBytes(result));
         }
@@ -129,20 +129,20 @@ namespace Tiger.MiddleWare.Service
                 {
                     resultDataList.Add("Color" + Convert.ToBase64String(rd["Value"] as byte[]));
                 }
-                result = (string)(new JsonFormatHelper().To(new
+                result = new JsonFormatHelper().To(new
                 {
                     Interval = Convert.ToInt32(GlobalHelper._Global.Get_SysConfig("APP_BANNER_SPEED", "2")) * 1000,
                     Data = resultDataList
-                }));
+                });
             }
             catch (Exception ex)
             {
                 GlobalHelper._Global.WriteErrorLog("GetCoordinate", ex.ToString());
-                result = (string)(new JsonFormatHelper().To(new
+                result = new JsonFormatHelper().To(new
                 {
                     ISState = false,
                     Message = "与服务器通信失败！"
-                }));
+                });
             }
             return Convert.ToBase64String(Encoding.UTF8.GetBytes(result));
         }
@@ -166,29 +166,29 @@ namespace Tiger.MiddleWare.Service
 
                 if (!string.IsNullOrEmpty(GlobalHelper._Global.Get_SysConfig("APP_CHECK_ITEM", "")))
                 {
-                    result = (string)(new JsonFormatHelper().To(new
+                    result = new JsonFormatHelper().To(new
                     {
                         ISState = true,
                         Message = "1"
-                    }));
+                    });
                 }
                 else
                 {
-                    result = (string)(new JsonFormatHelper().To(new
+                    result = new JsonFormatHelper().To(new
                     {
                         ISState = true,
                         Message = "0"
-                    }));
+                    });
                 }
             }
             catch (Exception ex)
             {
                 GlobalHelper._Global.WriteErrorLog("AppGetIsCheckItem", ex.ToString());
-                result = (string)(new JsonFormatHelper().To(new
+                result = new JsonFormatHelper().To(new
                 {
                     ISState = false,
                     Message = "与服务器通信失败！"
-                }));
+                });
             }
             return Convert.ToBase64String(Encoding.UTF8.GetBytes(result));
         }
@@ -218,26 +218,26 @@ namespace Tiger.MiddleWare.Service
                 if (GlobalHelper._Global.GetPackageInfo(packageGuid, DateTime.Now.ToString("HH:mm"), ref packageInfo).State
                     && !string.IsNullOrEmpty(packageInfo.PackageName))
                 {
-                    result = (string)(new JsonFormatHelper().To(new
+                    result = new JsonFormatHelper().To(new
                     {
                         PackageGuid = packageInfo.PackageGuid,
                         Version = packageInfo.LocalDBClientVer,
                         Method = "DeviceRegister"
-                    }));
+                    });
                 }
                 else
                 {
-                    result = (string)(new JsonFormatHelper().To(new { }));
+                    result = new JsonFormatHelper().To(new { });
                 }
             }
             catch (Exception ex)
             {
                 GlobalHelper._Global.WriteErrorLog("GetNewPackageInfo", ex.ToString());
-                result = (string)(new JsonFormatHelper().To(new
+                result = new JsonFormatHelper().To(new
                 {
                     ISState = false,
                     Message = "与服务器通信失败！"
-                }));
+                });
             }
             return Convert.ToBase64String(Encoding.UTF8.GetBytes(result));
         }
@@ -254,7 +254,7 @@ namespace Tiger.MiddleWare.Service
             {
                 GlobalHelper._Global.InitAll();
                 GlobalHelper._Global.WriteLog("获取数据包", packageGuid);
-                return new MemoryStream((byte[])(GlobalHelper._Global.LoadPackageContent(packageGuid)));
+                return new MemoryStream(GlobalHelper._Global.LoadPackageContent(packageGuid));
             }
             catch (Exception ex)
             {
@@ -341,16 +341,16 @@ namespace Tiger.MiddleWare.Service
 
                 GlobalHelper._Global.InitAll();
                 new JSONArray(sheetData);
-                approvedResult = (string)(new JsonFormatHelper().To(AppSheetEdit(patientName, doctorName, surveyID, recordID, verifierType, remake, patientType, sendClient, sheetData)));
+                approvedResult = new JsonFormatHelper().To(AppSheetEdit(patientName, doctorName, surveyID, recordID, verifierType, remake, patientType, sendClient, sheetData));
             }
             catch (Exception ex)
             {
                 GlobalHelper._Global.WriteErrorLog("AppSheetEdit", ex.ToString());
-                approvedResult = (string)(new JsonFormatHelper().To(new
+                approvedResult = new JsonFormatHelper().To(new
                 {
                     ISState = false,
                     Message = "数据通知失败！"
-                }));
+                });
             }
             return Convert.ToBase64String(Encoding.UTF8.GetBytes(approvedResult));
         }
@@ -389,16 +389,16 @@ namespace Tiger.MiddleWare.Service
                 recordID = query["RecordID"];
 
                 GlobalHelper._Global.InitAll();
-                approvedResult = (string)(new JsonFormatHelper().To(AppSheetApprove(doctorName, surveyID, sendClient, recordID)));
+                approvedResult = new JsonFormatHelper().To(AppSheetApprove(doctorName, surveyID, sendClient, recordID));
             }
             catch (Exception ex)
             {
                 GlobalHelper._Global.WriteErrorLog("AppSheetApprove", ex.ToString());
-                approvedResult = (string)(new JsonFormatHelper().To(new
+                approvedResult = new JsonFormatHelper().To(new
                 {
                     ISState = false,
                     Message = "数据通知失败！"
-                }));
+                });
             }
             return Convert.ToBase64String(Encoding.UTF8.GetBytes(approvedResult));
         }

@@ -114,16 +114,16 @@ namespace Tiger.MiddleWare.Service
                         {
                             Start = now2.AddDays(-6)
                         };
-                        range.End = now2.AddSeconds((double)0x15180);
+                        range.End = now2.AddSeconds(0x15180);
                         break;
                     case "last_month":
                         now = DateTime.Now;
-                        now2 = now.AddDays((double)-now.Day).Date;
+                        now2 = now.AddDays(-now.Day).Date;
                         range = new DateRange()
                         {
                             Start = DateTime.Parse(now2.ToString("yyyy-MM-01"))
                         };
-                        range.End=now2.AddSeconds((double)0x15180);
+                        range.End=now2.AddSeconds(0x15180);
                         break;
                 }
             }

@@ -158,7 +158,7 @@ namespace Tiger.MiddleWare.Service.BLL
                 {
                     // Parameter names match the column names, so parameters pushed in by the
                     // caller must not reuse them.
-                    sqlParameters.Add(new SqlParameter("@" + p1.Name.Trim(), value == null ? (Nullable.GetUnderlyingType(p1.PropertyType) != null ? (object)DBNull.Value : "") : value));
+                    sqlParameters.Add(new SqlParameter("@" + p1.Name.Trim(), value == null ? (Nullable.GetUnderlyingType(p1.PropertyType) != null ? DBNull.Value : "") : value));
                 }
             }
 
@@ -200,7 +200,7 @@ namespace Tiger.MiddleWare.Service.BLL
             String filds2 = "(";//参数集合
             Type type = objValue.GetType();
 
-            Object[] attribute = (Object[])type.GetCustomAttributes(typeof(AttributeInfo), false);
+            Object[] attribute = type.GetCustomAttributes(typeof(AttributeInfo), false);
             for (int i = 0; i < attribute.Length; i++)
             {
                 // If several AttributeInfo attributes sit on the type, the last one read wins.
@@ -220,7 +220,7 @@ namespace Tiger.MiddleWare.Service.BLL
             for (int i = 0; i < memebers.Length; i++)
             {
                 member = memebers[i];
-                attribute = (Object[])member.GetCustomAttributes(typeof(AttributeInfo), false);
+                attribute = member.GetCustomAttributes(typeof(AttributeInfo), false);
                 for (int z = 0; z < attribute.Length; z++)
                 {
                     attributeInfo = (AttributeInfo)attribute[z];

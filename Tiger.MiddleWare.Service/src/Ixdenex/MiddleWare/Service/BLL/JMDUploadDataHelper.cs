@@ -31,7 +31,7 @@ namespace Tiger.MiddleWare.Service.BLL
 
             // A null or zero-length list is rejected before any database work, so an empty upload
             // never opens a transaction.
-            if (request.ItemClasses == null || (request.ItemClasses as AffiliateClass[]).Length == 0)
+            if (request.ItemClasses == null || request.ItemClasses.Length == 0)
                 return GetResult(Models.DCResultCode.DataFormatError); 
 
             string errMsg = "";
@@ -55,7 +55,7 @@ namespace Tiger.MiddleWare.Service.BLL
                 using (var trs = GlobalHelper._Global.GetDBHelper().GetTransaction())
                 using (trs.Connection)
                 {
-                    foreach (AffiliateClass ifm in (AffiliateClass[])request.ItemClasses)
+                    foreach (AffiliateClass ifm in request.ItemClasses)
                     {
                         // A null class_no or class_name is written as an empty string, not NULL. Item
                         // uploads send NULL instead.
@@ -90,7 +90,7 @@ namespace Tiger.MiddleWare.Service.BLL
 
             // As with categories, a null or empty supplier list returns DataFormatError before
             // registration is checked.
-            if (request.Suppliers == null || (request.Suppliers as AffiliateSupplier[]).Length == 0)
+            if (request.Suppliers == null || request.Suppliers.Length == 0)
                 return GetResult(Models.DCResultCode.DataFormatError);
 
             string errMsg = "";
@@ -110,7 +110,7 @@ namespace Tiger.MiddleWare.Service.BLL
                 using (var trs = GlobalHelper._Global.GetDBHelper().GetTransaction())
                 using (trs.Connection)
                 {
-                    foreach (AffiliateSupplier ifm in (AffiliateSupplier[])request.Suppliers)
+                    foreach (AffiliateSupplier ifm in request.Suppliers)
                     {
                         // A null sup_no or sup_name is written as an empty string.
                         GlobalHelper._Global.GetDBHelper().ExecuteNonQuery(trs, sql, new IDbDataParameter[]{
@@ -141,7 +141,7 @@ namespace Tiger.MiddleWare.Service.BLL
             if (code != Models.DCResultCode.Success)
                 return GetResult(code);
 
-            if (request.Items == null || (request.Items as AffiliateItem[]).Length == 0)
+            if (request.Items == null || request.Items.Length == 0)
                 return GetResult(Models.DCResultCode.DataFormatError);
 
             string errMsg = "";
@@ -159,18 +159,18 @@ namespace Tiger.MiddleWare.Service.BLL
                 using (var trs = GlobalHelper._Global.GetDBHelper().GetTransaction())
                 using (trs.Connection)
                 {
-                    foreach (AffiliateItem ifm in (AffiliateItem[])request.Items)
+                    foreach (AffiliateItem ifm in request.Items)
                     {
                         // Optional text fields are sent as database NULL when absent. item_no and the
                         // three prices are passed through unchanged.
                         GlobalHelper._Global.GetDBHelper().ExecuteNonQuery(trs, sql, new IDbDataParameter[]{
                             new SqlParameter("@affno", request.Auth.AffiliateNo),
                             new SqlParameter("@item_no", ifm.item_no),
-                            new SqlParameter("@barcode_no", ifm.barcode_no==null?(object)DBNull.Value:ifm.barcode_no),
-                            new SqlParameter("@unit_no", ifm.unit_no==null?(object)DBNull.Value:ifm.unit_no),
-                            new SqlParameter("@item_name", ifm.item_name==null?(object)DBNull.Value:ifm.item_name),
-                            new SqlParameter("@class_no", ifm.class_no==null?(object)DBNull.Value:ifm.class_no),
-                            new SqlParameter("@sup_no", ifm.sup_no==null?(object)DBNull.Value:ifm.sup_no),
+                            new SqlParameter("@barcode_no", ifm.barcode_no==null?DBNull.Value:ifm.barcode_no),
+                            new SqlParameter("@unit_no", ifm.unit_no==null?DBNull.Value:ifm.unit_no),
+                            new SqlParameter("@item_name", ifm.item_name==null?DBNull.Value:ifm.item_name),
+                            new SqlParameter("@class_no", ifm.class_no==null?DBNull.Value:ifm.class_no),
+                            new SqlParameter("@sup_no", ifm.sup_no==null?DBNull.Value:ifm.sup_no),
                             new SqlParameter("@in_price", ifm.in_price),
                             new SqlParameter("@sale_price", ifm.sale_price),
                             new SqlParameter("@vip_price", ifm.vip_price)});
@@ -198,7 +198,7 @@ namespace Tiger.MiddleWare.Service.BLL
             if (code != Models.DCResultCode.Success)
                 return GetResult(code);
 
-            if (request.JxcFlows == null || (request.JxcFlows as JxcFlow[]).Length == 0)
+            if (request.JxcFlows == null || request.JxcFlows.Length == 0)
                 return GetResult(Models.DCResultCode.DataFormatError); 
 
             string errMsg = "";
@@ -218,7 +218,7 @@ namespace Tiger.MiddleWare.Service.BLL
                 using (var trs = GlobalHelper._Global.GetDBHelper().GetTransaction())
                 using (trs.Connection)
                 {
-                    foreach (JxcFlow ifm in (JxcFlow[])request.JxcFlows)
+                    foreach (JxcFlow ifm in request.JxcFlows)
                     {
                         // supcust_no is the only flow field mapped to NULL when absent. The others are
                         // sent as given.
@@ -228,7 +228,7 @@ namespace Tiger.MiddleWare.Service.BLL
                             new SqlParameter("@item_no", ifm.item_no),
                             new SqlParameter("@trans_date", ifm.trans_date),
                             new SqlParameter("@trans_type", ifm.trans_type),
-                            new SqlParameter("@supcust_no", ifm.supcust_no==null?(object)DBNull.Value:ifm.supcust_no),
+                            new SqlParameter("@supcust_no", ifm.supcust_no==null?DBNull.Value:ifm.supcust_no),
                             new SqlParameter("@trans_qty", ifm.trans_qty),
                             new SqlParameter("@trans_price", ifm.trans_price),
                             new SqlParameter("@trans_amt", ifm.trans_amt),
@@ -261,7 +261,7 @@ namespace Tiger.MiddleWare.Service.BLL
             if (code != Models.DCResultCode.Success)
                 return GetResult(code);
 
-            if (request.UnapprovedJxcFlows == null || (request.UnapprovedJxcFlows as UnapprovedJxcFlow[]).Length == 0)
+            if (request.UnapprovedJxcFlows == null || request.UnapprovedJxcFlows.Length == 0)
                 return GetResult(Models.DCResultCode.DataFormatError); 
 
             string errMsg = "";
@@ -281,7 +281,7 @@ namespace Tiger.MiddleWare.Service.BLL
                 using (var trs = GlobalHelper._Global.GetDBHelper().GetTransaction())
                 using (trs.Connection)
                 {
-                    foreach (UnapprovedJxcFlow ifm in (UnapprovedJxcFlow[])request.UnapprovedJxcFlows)
+                    foreach (UnapprovedJxcFlow ifm in request.UnapprovedJxcFlows)
                     {
                         GlobalHelper._Global.GetDBHelper().ExecuteNonQuery(trs, sql, new IDbDataParameter[]{
                             new SqlParameter("@affno", request.Auth.AffiliateNo),
@@ -289,7 +289,7 @@ namespace Tiger.MiddleWare.Service.BLL
                             new SqlParameter("@item_no", ifm.item_no),
                             new SqlParameter("@trans_date", ifm.trans_date),
                             new SqlParameter("@trans_type", ifm.trans_type),
-                            new SqlParameter("@supcust_no", ifm.supcust_no==null?(object)DBNull.Value:ifm.supcust_no),
+                            new SqlParameter("@supcust_no", ifm.supcust_no==null?DBNull.Value:ifm.supcust_no),
                             new SqlParameter("@trans_qty", ifm.trans_qty),
                             new SqlParameter("@trans_price", ifm.trans_price),
                             new SqlParameter("@trans_amt", ifm.trans_amt),
@@ -322,7 +322,7 @@ namespace Tiger.MiddleWare.Service.BLL
             if (code != Models.DCResultCode.Success)
                 return GetResult(code);
 
-            if (request.Stocks == null || (request.Stocks as pt_affiliate_stock[]).Length == 0)
+            if (request.Stocks == null || request.Stocks.Length == 0)
                 return GetResult(Models.DCResultCode.DataFormatError);
 
             string errMsg = "";
@@ -340,7 +340,7 @@ namespace Tiger.MiddleWare.Service.BLL
                 using (var trs = GlobalHelper._Global.GetDBHelper().GetTransaction())
                 using (trs.Connection)
                 {
-                    foreach (pt_affiliate_stock ifm in (pt_affiliate_stock[])request.Stocks)
+                    foreach (pt_affiliate_stock ifm in request.Stocks)
                     {
                         // stock_qty overwrites the stored quantity; it is not added to it.
                         GlobalHelper._Global.GetDBHelper().ExecuteNonQuery(trs, sql, new IDbDataParameter[]{

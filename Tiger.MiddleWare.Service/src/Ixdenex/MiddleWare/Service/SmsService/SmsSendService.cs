@@ -18,7 +18,7 @@ namespace Tiger.MiddleWare.Service.SmsService
             var smsSenderServiceBase = SendSmsHelper.smsSender.SmsTerrace;
             if (smsSenderServiceBase == SmsTerrace.KLT)
             {
-                return KLTService.SendSms((object)branchNo, (object)terminalNo, (object)mobileNo, (object)sms);
+                return KLTService.SendSms(branchNo, terminalNo, mobileNo, sms);
             }
             if (smsSenderServiceBase == SmsTerrace.QF2)
             {
@@ -26,9 +26,9 @@ namespace Tiger.MiddleWare.Service.SmsService
                 // same content; KLT ignores this flag.
                 if (SendSmsHelper.smsSender.IsSendVoiceMessage)
                 {
-                    return QF2Service.SendVoiceSms((object)branchNo, (object)terminalNo, (object)mobileNo, (object)sms);
+                    return QF2Service.SendVoiceSms(branchNo, terminalNo, mobileNo, sms);
                 }
-                return QF2Service.SendSms((object)branchNo, (object)terminalNo, (object)mobileNo, (object)sms);
+                return QF2Service.SendSms(branchNo, terminalNo, mobileNo, sms);
             }
             // Reached when the terrace is neither KLT nor QF2; no registration check or send
             // happens on this path.
@@ -46,11 +46,11 @@ namespace Tiger.MiddleWare.Service.SmsService
             {
                 // Scheduled sends have no voice variant, so IsSendVoiceMessage is not consulted
                 // here.
-                return KLTService.SendSmsOfDate((object)branchNo, (object)terminalNo, (object)mobileNo, (object)date, (object)time, (object)sms);
+                return KLTService.SendSmsOfDate(branchNo, terminalNo, mobileNo, date, time, sms);
             }
             if (smsSenderServiceBase == SmsTerrace.QF2)
             {
-                return QF2Service.SendSmsOfDate((object)branchNo, (object)terminalNo, (object)mobileNo, (object)date, (object)time, (object)sms);
+                return QF2Service.SendSmsOfDate(branchNo, terminalNo, mobileNo, date, time, sms);
             }
             var w82RetMsg = new W82RetMsg();
             w82RetMsg.State = false;

@@ -28,7 +28,7 @@ namespace Tiger.MiddleWare.Business.SystemSetting
                     YunPaySettingInfo info = new YunPaySettingInfo();
                     try
                     {
-                        string sql = ((MiddleWareArgs)Tiger.MiddleWare.Service.GlobalHelper._Global._MiddleWareArgs).Product.ProductType == ProductType.Store
+                        string sql = Service.GlobalHelper._Global._MiddleWareArgs.Product.ProductType == ProductType.Store
                             ? "select CtrlCode,CtrlValue from T_Client_CtrlDict where GroupCode = @Group"
                             : "select CtrlCode,CtrlValue from Sys_BusiConfig where CtrlClass = @Group";
                         DataSet ds = Tiger.MiddleWare.Service.GlobalHelper._Global.GetDBHelper().ExecuteDataSet(sql, Tiger.MiddleWare.Service.GlobalHelper._Global.GetDBHelper().MakeInParam("@Group", SqlDbType.VarChar, 40, "YunPay"));

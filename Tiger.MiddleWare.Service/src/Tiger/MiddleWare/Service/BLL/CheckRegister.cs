@@ -78,7 +78,7 @@ namespace Tiger.MiddleWare.Service.BLL
             try
             {
                 string rights = DefaultRights;
-                string openRights = ((string)GlobalHelper._Global.GetSysOptionValue("4007EB34D92A4845B47ED0CD694E71C9", "")).ToLower();
+                string openRights = GlobalHelper._Global.GetSysOptionValue("4007EB34D92A4845B47ED0CD694E71C9", "").ToLower();
                 if (!string.IsNullOrEmpty(openRights))
                 {
                     openRights = openRights.PadLeft(16, '0');
@@ -107,17 +107,17 @@ namespace Tiger.MiddleWare.Service.BLL
                 OpenRights.Alipay = true;
                 OpenRights.NewWechatPay = true;
 
-                _MainSerialNo = (string)Tiger.Utility.Product.ProductUtility.GetProductSerialNo(GlobalHelper._Global.GetDBHelper(), GlobalHelper._Global._MiddleWareArgs.Product.ProductType);
-                string _registerNo = (string)Tiger.Utility.Product.ProductUtility.GetProductRegisterNo(GlobalHelper._Global.GetDBHelper(), GlobalHelper._Global._MiddleWareArgs.Product.ProductType);
+                _MainSerialNo = Tiger.Utility.Product.ProductUtility.GetProductSerialNo(GlobalHelper._Global.GetDBHelper(), GlobalHelper._Global._MiddleWareArgs.Product.ProductType);
+                string _registerNo = Tiger.Utility.Product.ProductUtility.GetProductRegisterNo(GlobalHelper._Global.GetDBHelper(), GlobalHelper._Global._MiddleWareArgs.Product.ProductType);
 
                 CheckRegistionResult1 result;
                 if (!string.IsNullOrEmpty(_MainSerialNo) && !string.IsNullOrEmpty(_registerNo))
                 {
-                    _serialNo = (string)Tiger.Utility.Product.ProductUtility.ValueAddSoftGetSerialNo(GlobalHelper._Global.GetDBHelper(), GlobalHelper._Global._MiddleWareArgs.Product.ProductType, ValueAddSoftCode);
-                    string valueAddRegisterNo = (string)Tiger.Utility.Product.ProductUtility.ValueAddSoftGetRegisterNo(GlobalHelper._Global.GetDBHelper(), GlobalHelper._Global._MiddleWareArgs.Product.ProductType, ValueAddSoftCode);
+                    _serialNo = Tiger.Utility.Product.ProductUtility.ValueAddSoftGetSerialNo(GlobalHelper._Global.GetDBHelper(), GlobalHelper._Global._MiddleWareArgs.Product.ProductType, ValueAddSoftCode);
+                    string valueAddRegisterNo = Tiger.Utility.Product.ProductUtility.ValueAddSoftGetRegisterNo(GlobalHelper._Global.GetDBHelper(), GlobalHelper._Global._MiddleWareArgs.Product.ProductType, ValueAddSoftCode);
                     result = Tiger.Utility.Product.ProductUtility.ValueAddSoftCheckRegistion1(_serialNo, valueAddRegisterNo);
 
-                    string DateStr = (string)GlobalHelper._Global.GetSysOptionValue("484EDA1137D14EB58B0292F827484869", DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"));
+                    string DateStr = GlobalHelper._Global.GetSysOptionValue("484EDA1137D14EB58B0292F827484869", DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"));
                     if (result.IsRegistion)
                     {
                         // A registration is only kept if the stored check date is present and no
@@ -133,7 +133,7 @@ namespace Tiger.MiddleWare.Service.BLL
                         }
                         else
                         {
-                            rights = ((string)GlobalHelper._Global.GetSysOptionValue("4007EB34D92A4845B47ED0CD694E71C9", "")).ToLower();
+                            rights = GlobalHelper._Global.GetSysOptionValue("4007EB34D92A4845B47ED0CD694E71C9", "").ToLower();
                         }
                     }
                     else if (!string.IsNullOrEmpty(_serialNo) && !string.IsNullOrEmpty(valueAddRegisterNo))
@@ -196,7 +196,7 @@ namespace Tiger.MiddleWare.Service.BLL
                     // This is the last fallback, for an install that is neither registered nor in
                     // trial. A valid time-limited licence grants its count and is treated as
                     // trial, so refused logins show the expiry message.
-                    SoftDelayInfo softDelayInfo = CheckSoftDelayInfo((string)Tiger.Utility.Product.ProductUtility.ValueAddSoftGetExpireData(GlobalHelper._Global.GetDBHelper(), ValueAddSoftCode));
+                    SoftDelayInfo softDelayInfo = CheckSoftDelayInfo(Tiger.Utility.Product.ProductUtility.ValueAddSoftGetExpireData(GlobalHelper._Global.GetDBHelper(), ValueAddSoftCode));
                     if (softDelayInfo != null)
                     {
                         licenseCount = softDelayInfo.LicenseCount;
@@ -220,7 +220,7 @@ namespace Tiger.MiddleWare.Service.BLL
             }
             catch (Exception ex)
             {
-                string err = (string)GlobalHelper._Global.WriterErrorLogToDataBase("CheckRegister.cs-Error",
+                string err = GlobalHelper._Global.WriterErrorLogToDataBase("CheckRegister.cs-Error",
                     "CheckRegister.CheckRegister:" + ex.ToString());
             }
         }
@@ -398,7 +398,7 @@ namespace Tiger.MiddleWare.Service.BLL
                 }
                 catch (Exception e)
                 {
-                    errMsg = (string)GlobalHelper._Global.WriterErrorLogToDataBase("CheckRegister.cs-Error",
+                    errMsg = GlobalHelper._Global.WriterErrorLogToDataBase("CheckRegister.cs-Error",
                    "CheckRegister.ApplyUsersMiddleWare:" + e.ToString());
                     return false;
                 }

@@ -139,8 +139,8 @@ namespace Tiger.MiddleWare.Service.BLL
         {
             try
             {
-                string s = (string)ProductUtility.GetProductSerialNo(GlobalHelper._Global.GetDBHelper(), GlobalHelper._Global._MiddleWareArgs.Product.ProductType);
-                string s1 = (string)ProductUtility.GetProductRegisterNo(GlobalHelper._Global.GetDBHelper(), GlobalHelper._Global._MiddleWareArgs.Product.ProductType);
+                string s = ProductUtility.GetProductSerialNo(GlobalHelper._Global.GetDBHelper(), GlobalHelper._Global._MiddleWareArgs.Product.ProductType);
+                string s1 = ProductUtility.GetProductRegisterNo(GlobalHelper._Global.GetDBHelper(), GlobalHelper._Global._MiddleWareArgs.Product.ProductType);
                 if (string.IsNullOrEmpty(s) || string.IsNullOrEmpty(s1) || s == "5A5A5A5A5A5A5A5A")
                 {
                     SelfPosRegiditNumber.Clear();

@@ -58,11 +58,11 @@ namespace Tiger.MiddleWare.Service.BLL
                 // before deserializing whenever isCompress was true.
                 if (isCompress)
                 {
-                    data = (byte[])SysHelper.Compress(DataHelper.SerializeObject(list), CompressionMode.Compress);
+                    data = SysHelper.Compress(DataHelper.SerializeObject(list), CompressionMode.Compress);
                 }
                 else
                 {
-                    data = (Byte[])DataHelper.SerializeObject(list);
+                    data = DataHelper.SerializeObject(list);
                 }
 
                 result.State = true;
@@ -239,11 +239,11 @@ namespace Tiger.MiddleWare.Service.BLL
 
                 if (isCompress)
                 {
-                    data = (byte[])SysHelper.Compress(DataHelper.SerializeObject(list), CompressionMode.Compress);
+                    data = SysHelper.Compress(DataHelper.SerializeObject(list), CompressionMode.Compress);
                 }
                 else
                 {
-                    data = (Byte[])DataHelper.SerializeObject(list);
+                    data = DataHelper.SerializeObject(list);
                 }
 
                 result.State = true;

@@ -25,7 +25,7 @@ namespace Tiger.MiddleWare.Service.BLL
             var list = new List<W82TYSpecPriceInfo>();
             try
             {
-                using (var tran = (IDbConnection)GlobalHelper._Global._lz.GetDbConnection())
+                using (var tran = GlobalHelper._Global._lz.GetDbConnection())
                 {
                     tran.Open();
                     var sql = @"
@@ -34,8 +34,8 @@ select SpecInfo.ItemSpecKey,Salecost from
 and (''=@EndDate or [Date]<DATEADD(day,1,@EndDate))
 group by ItemSpecKey) SpecInfo
 inner join SetTYItemSpec on SetTYItemSpec.ItemSpecKey=SpecInfo.ItemSpecKey";
-                    var p = new SqlParameter("@EndDate", Convert.IsDBNull(endDate) ? (object)string.Empty : endDate);
-                    var rddd = (IDataReader)GlobalHelper._Global._lz.ExecuteReader(tran, sql, p);
+                    var p = new SqlParameter("@EndDate", Convert.IsDBNull(endDate) ? string.Empty : endDate);
+                    var rddd = GlobalHelper._Global._lz.ExecuteReader(tran, sql, p);
                     using (rddd)
                     {
                         while (rddd.Read())
@@ -76,7 +76,7 @@ inner join SetTYItemSpec on SetTYItemSpec.ItemSpecKey=SpecInfo.ItemSpecKey";
             var list = new List<W82BranchStock>();
             try
             {
-                using (var tran = (IDbConnection)GlobalHelper._Global._lz.GetDbConnection())
+                using (var tran = GlobalHelper._Global._lz.GetDbConnection())
                 {
                     tran.Open();
                     const string sql = @"
@@ -88,8 +88,8 @@ from VIEW_TYLastOrderStock
 where [Date]<DATEADD(day,1,@EndDate)
 and TYBranchKey in(select DefaultValue from LangSetting_Sale where Name in('仓库','主英德仓'))) StockGroup
 group by ItemSpecKey,TYBranchKey) [Total]) [Stock]";
-                    var rddd = (IDataReader)GlobalHelper._Global._lz.ExecuteReader(tran, sql,
-                        new SqlParameter("@EndDate", Convert.IsDBNull(endDate) ? (object)"9999-1-1" : endDate));
+                    var rddd = GlobalHelper._Global._lz.ExecuteReader(tran, sql,
+                        new SqlParameter("@EndDate", Convert.IsDBNull(endDate) ? "9999-1-1" : endDate));
                     using (rddd)
                     {
                         while (rddd.Read())
@@ -177,11 +177,11 @@ group by ItemSpecKey,TYBranchKey) [Total]) [Stock]";
             sql += " and CardNumber = @CardNumber";
             try
             {
-                using (var tran = (IDbConnection)GlobalHelper._Global._lz.GetDbConnection())
+                using (var tran = GlobalHelper._Global._lz.GetDbConnection())
                 {
                     tran.Open();
                     IDataReader dr = null;
-                    using (var temp = dr ?? (IDataReader)GlobalHelper._Global._lz.ExecuteReader(tran, sql,
+                    using (var temp = dr ?? GlobalHelper._Global._lz.ExecuteReader(tran, sql,
                         new SqlParameter("@CardNumber", cardID)))
                     {
                         var w8 = new W82PublicVipInfo();
@@ -272,12 +272,12 @@ group by ItemSpecKey,TYBranchKey) [Total]) [Stock]";
             var list = new List<W82PublicVipInfo>();
             try
             {
-                using (var tran = (IDbConnection)GlobalHelper._Global._lz.GetDbConnection())
+                using (var tran = GlobalHelper._Global._lz.GetDbConnection())
                 {
                     tran.Open();
                     var rddd = p != null
-                        ? (IDataReader)GlobalHelper._Global._lz.ExecuteReader(tran, sql, p)
-                        : (IDataReader)GlobalHelper._Global._lz.ExecuteReader(tran, sql, null);
+                        ? GlobalHelper._Global._lz.ExecuteReader(tran, sql, p)
+                        : GlobalHelper._Global._lz.ExecuteReader(tran, sql, null);
                     using (rddd)
                     {
                         while (rddd.Read())

@@ -140,7 +140,7 @@ namespace Tiger.MiddleWare.Service.BLL
 
                 // Master and detail queries share one connection, which the using block disposes
                 // after serialization.
-                using (IDbConnection connection = (IDbConnection)GlobalHelper.GetConnect(GlobalHelper._Global.Connect))
+                using (IDbConnection connection = GlobalHelper.GetConnect(GlobalHelper._Global.Connect))
                 {
                     GlobalHelper.Open(connection);
 
@@ -281,7 +281,7 @@ namespace Tiger.MiddleWare.Service.BLL
                 // Details are limited by the same date clause so they match the selected masters.
                 detailSql = string.Format(detailSql + " where sheet_no in (select sheet_no from co_sale_sheet {0})", timeSql);
 
-                using (IDbConnection connection = (IDbConnection)GlobalHelper.GetConnect(GlobalHelper._Global.Connect))
+                using (IDbConnection connection = GlobalHelper.GetConnect(GlobalHelper._Global.Connect))
                 {
                     GlobalHelper.Open(connection);
 

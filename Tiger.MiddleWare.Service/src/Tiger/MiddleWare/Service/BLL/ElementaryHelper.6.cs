@@ -67,9 +67,9 @@ namespace Tiger.MiddleWare.Service.BLL
                 {
 
                     JxSql.ConOpen(con);
-                    DataSet masterDataSet = (DataSet)JxSql.ExecuteDataset(GlobalHelper._Global, con, strSql,
+                    DataSet masterDataSet = JxSql.ExecuteDataset(GlobalHelper._Global, con, strSql,
                         new IDbDataParameter[] { new SqlParameter("@sheet_no", sheetNoValue) });  //主档的结果
-                    DataSet detailDataSet = (DataSet)JxSql.ExecuteDataset(GlobalHelper._Global, con, detailSql,
+                    DataSet detailDataSet = JxSql.ExecuteDataset(GlobalHelper._Global, con, detailSql,
                         new IDbDataParameter[] { new SqlParameter("@sheet_no", sheetNoValue) });    //明细档
 
 

@@ -39,14 +39,14 @@ namespace Tiger.MiddleWare.Service.BLL
 
             // These casts give null for non-string values, so such values are rejected here the
             // same way as empty ones.
-            string branchNo = master.branch_no as string;//门店
+            string branchNo = master.branch_no;//门店
             if (string.IsNullOrEmpty(branchNo))
             {
                 result.State = false;
                 result.Msg = "门店账套不能为空";
                 return result;//门店账套不能为空
             }
-            string custNo = master.cust_no as string;//用户账号
+            string custNo = master.cust_no;//用户账号
             if (string.IsNullOrEmpty(custNo))
             {
                 result.State = false;

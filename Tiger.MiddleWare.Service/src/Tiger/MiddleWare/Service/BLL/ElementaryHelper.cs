@@ -34,7 +34,7 @@ namespace Tiger.MiddleWare.Service.BLL
             list = new List<W82TYClassInfo>();
             try
             {
-                using (IDbConnection dbConnection = (IDbConnection)GlobalHelper._Global._DataBase.GetConnection())
+                using (IDbConnection dbConnection = GlobalHelper._Global._DataBase.GetConnection())
                 {
                     dbConnection.Open();
                     cmdText = "SELECT [ClassNO],[ClassName],[StopDate],[FactoryID] FROM t_Class";
@@ -80,7 +80,7 @@ namespace Tiger.MiddleWare.Service.BLL
                 // handed back in data, so the caller has to know which form it asked for.
                 if (isCompress)
                 {
-                    data = (byte[])global::Tiger.NewHandler.ContentCompress.Compress(Encoding.UTF8.GetBytes(JsonConvert.SerializeObject(list)), CompressionMode.Compress);
+                    data = global::Tiger.NewHandler.ContentCompress.Compress(Encoding.UTF8.GetBytes(JsonConvert.SerializeObject(list)), CompressionMode.Compress);
                 }
                 else
                 {
@@ -263,7 +263,7 @@ namespace Tiger.MiddleWare.Service.BLL
             list = new List<W82TYUnitInfo>();
             try
             {
-                using (IDbConnection dbConnection = (IDbConnection)GlobalHelper._Global._DataBase.GetConnection())
+                using (IDbConnection dbConnection = GlobalHelper._Global._DataBase.GetConnection())
                 {
                     dbConnection.Open();
                     cmdText = "SELECT [UnitNO],[ClassID],[Name],[DeleteFlag],[StopDate] FROM t_Unit";
@@ -299,7 +299,7 @@ namespace Tiger.MiddleWare.Service.BLL
                 }
                 if (isCompress)
                 {
-                    data = (byte[])global::Tiger.NewHandler.ContentCompress.Compress(Encoding.UTF8.GetBytes(JsonConvert.SerializeObject(list)), CompressionMode.Compress);
+                    data = global::Tiger.NewHandler.ContentCompress.Compress(Encoding.UTF8.GetBytes(JsonConvert.SerializeObject(list)), CompressionMode.Compress);
                 }
                 else
                 {

@@ -75,7 +75,7 @@ namespace Tiger.MiddleWare.Service.BLL
                                             item.remark = (string)datareader.GetValue(i);
                                             break;
                                         case "create_date":
-                                            item.create_date = (DateTime)datareader.GetDateTime(i);
+                                            item.create_date = datareader.GetDateTime(i);
                                             break;
                                         case "enable_salt":
                                             // Flag columns count as true only when the value

@@ -62,7 +62,7 @@ namespace Tiger.MiddleWare.Service.BLL
             }
             catch (Exception e)
             {
-                GlobalHelper._Global.mmLog("UpdateGoodsDataError",((string)"错误"+e.ToString ()));
+                GlobalHelper._Global.mmLog("UpdateGoodsDataError",("错误" + e.ToString ()));
                 
             }
 
@@ -237,7 +237,7 @@ namespace Tiger.MiddleWare.Service.BLL
 
                 // Reached only after the reader loop ends, so the array holds every row that was
                 // read.
-                saleflows = (W82ItemSaleFlow[])saleflowlist.ToArray();
+                saleflows = saleflowlist.ToArray();
 
 
                 result.State = true;
@@ -277,8 +277,8 @@ namespace Tiger.MiddleWare.Service.BLL
                 // defaults to 0.3.
                 decimal itemNewWet = Convert.ToDecimal(GlobalHelper._Global.GetSysParamString("ERRRATEALLOW","0.3"));
                 weightNew = weight;
-                command = ((string)("select dbo.getavgweight(@item_no) avg_weight"));
-                object getAvgWeight = SqlHelperBase.ExecuteScalar(GlobalHelper._Global, command, new SqlParameter("@item_no", itemNo), new SqlParameter("@weight_flag", ((string)("query"))));
+                command = "select dbo.getavgweight(@item_no) avg_weight";
+                object getAvgWeight = SqlHelperBase.ExecuteScalar(GlobalHelper._Global, command, new SqlParameter("@item_no", itemNo), new SqlParameter("@weight_flag", "query"));
 
                 // When the scalar is null or DBNull, weightNew stays equal to weight, so the
                 // deviation is 0 and the check passes.
@@ -292,14 +292,14 @@ namespace Tiger.MiddleWare.Service.BLL
                 {
                     W82RetMsg errorResult = new W82RetMsg();
                     errorResult.State = false;
-                    errorResult.Msg = ((string)("重量偏离太大!"));
+                    errorResult.Msg = "重量偏离太大!";
                     return errorResult;
                 }
 
-                command = ((string)("insert into dbo.w82_weight_flow(item_no,counter_no,net_wet,flow_sign,modi_date,branch_no,modi_time,"
-                            + ("memo) select @item_no ,'00','0.001',@flow_sign,convert(char(8),getdate(),112),'00',convert(char(8),getdate(),108),'a9' ")));
+                command = "insert into dbo.w82_weight_flow(item_no,counter_no,net_wet,flow_sign,modi_date,branch_no,modi_time,"
+                            + ("memo) select @item_no ,'00','0.001',@flow_sign,convert(char(8),getdate(),112),'00',convert(char(8),getdate(),108),'a9' ");
                 SqlHelperBase.ExecuteNonQuery(GlobalHelper._Global, tran, command, new SqlParameter("@item_no", itemNo), new SqlParameter("@net_wet", weight));
-                command = ((string)("SELECT dbo.w82_weight_flow.old_net_wet FROM dbo.w82_weight_flow WHERE dbo.w82_weight_flow.item_no = @item_no  "));
+                command = "SELECT dbo.w82_weight_flow.old_net_wet FROM dbo.w82_weight_flow WHERE dbo.w82_weight_flow.item_no = @item_no  ";
                 DataSet resultWeight = SqlHelperBase.ExecuteDataset(GlobalHelper._Global, tran, command, new SqlParameter("@item_no", itemNo));
                 decimal sumWeight = 0;
                 int loopCoun = 0;
@@ -312,14 +312,14 @@ namespace Tiger.MiddleWare.Service.BLL
                 // item, read inside the same transaction. The incoming weight is used when there
                 // are no rows.
                 weightNew = (loopCoun == 0) ? weight : sumWeight / loopCoun;
-                command = ((string)("update dbo.base_item_master set dbo.base_item_master.item_new_wet=@net_wet where dbo.base_item_master.item_no = @item_no"));
-                SqlHelperBase.ExecuteNonQuery(GlobalHelper._Global, tran, command, new SqlParameter("@item_no", itemNo), new SqlParameter("@weight_flag", ((string)("query"))), new SqlParameter("@net_wet", weightNew.ToString()));
+                command = "update dbo.base_item_master set dbo.base_item_master.item_new_wet=@net_wet where dbo.base_item_master.item_no = @item_no";
+                SqlHelperBase.ExecuteNonQuery(GlobalHelper._Global, tran, command, new SqlParameter("@item_no", itemNo), new SqlParameter("@weight_flag", "query"), new SqlParameter("@net_wet", weightNew.ToString()));
                 // The flow insert and the item_new_wet update become visible together only here.
                 tran.Commit();
                 W82RetMsg reslut = new W82RetMsg()
                 {
                     State = true,
-                    Msg = ((string)("称重成功."))
+                    Msg = "称重成功."
                 };
                 return reslut;
             }
@@ -330,7 +330,7 @@ namespace Tiger.MiddleWare.Service.BLL
                 // Nothing is committed.
                 W82RetMsg reslut = new W82RetMsg()
                 {
-                    Msg = ((string)("错误" + e.ToString()))
+                    Msg = "错误" + e.ToString()
                 };
                 return reslut;
             }

@@ -36,7 +36,7 @@ namespace Tiger.MiddleWare.Service.BLL
                 {
                     return null;
                 }
-                return token is JValue ? (object)token.ToString() : token.ToString(Newtonsoft.Json.Formatting.None);
+                return token is JValue ? token.ToString() : token.ToString(Newtonsoft.Json.Formatting.None);
             }
         }
     }

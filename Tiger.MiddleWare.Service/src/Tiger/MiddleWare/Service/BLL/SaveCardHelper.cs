@@ -17,7 +17,7 @@ namespace Tiger.MiddleWare.Service.BLL
 
             // The configured product type is cast to the enum here. It alone decides whether the
             // card table or the membership account lookup runs.
-            var productType = (Utility.Product.ProductType)GlobalHelper._Global._MiddleWareArgs.ProductType;
+            var productType = GlobalHelper._Global._MiddleWareArgs.ProductType;
 
             switch (productType)
             {

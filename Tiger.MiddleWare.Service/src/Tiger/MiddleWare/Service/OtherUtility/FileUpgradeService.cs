@@ -98,7 +98,7 @@ namespace Tiger.MiddleWare.Service.OtherUtility
                 // Time holds ticks, and it is turned back into a DateTime to ask the provider for
                 // that exact version. A null result leaves the cache uninitialized, so callers get
                 // ServerError.
-                byte[] buffer = (byte[])provider.GetFile(fDesc.Name, DateTime.FromBinary(Time));
+                byte[] buffer = provider.GetFile(fDesc.Name, DateTime.FromBinary(Time));
                 if (buffer == null)
                     return;
                 var fileName = service.GetFileName(fDesc);

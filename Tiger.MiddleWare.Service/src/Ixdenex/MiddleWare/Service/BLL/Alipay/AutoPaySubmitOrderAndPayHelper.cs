@@ -72,7 +72,7 @@ namespace Tiger.MiddleWare.Service.BLL.Alipay
             {
                 StringBuilder biz_content = new StringBuilder();
                 biz_content.Append(@"{""out_trade_no"":" + JsonString(sheetNo) + "}");
-                AlipayTradeCancelResponse response = (AlipayTradeCancelResponse)Cancel(biz_content.ToString());
+                AlipayTradeCancelResponse response = Cancel(biz_content.ToString());
                 // A null response is reported as State -1 with Code -1, separate from an
                 // exception, which gets State -1 with no code.
                 if (response == null)
@@ -173,7 +173,7 @@ namespace Tiger.MiddleWare.Service.BLL.Alipay
             if (!string.IsNullOrEmpty(AutoPayConfig._Token))
             {
                 string token = AutoPayConfig._Token;
-                response = ((IAopClient)client).Execute<AlipayTradePrecreateResponse>(request, null, (string)token);
+                response = ((IAopClient)client).Execute<AlipayTradePrecreateResponse>(request, null, token);
             }
             else
                 response = ((IAopClient)client).Execute<AlipayTradePrecreateResponse>(request);
@@ -193,7 +193,7 @@ namespace Tiger.MiddleWare.Service.BLL.Alipay
                 if (!string.IsNullOrEmpty(AutoPayConfig._Token))
                 {
                     string token = AutoPayConfig._Token;
-                    response = ((IAopClient)client).Execute<AlipayTradePayResponse>(alipayrequest, null, (string)token);
+                    response = ((IAopClient)client).Execute<AlipayTradePayResponse>(alipayrequest, null, token);
                 }
                 else
                     response = ((IAopClient)client).Execute<AlipayTradePayResponse>(alipayrequest);
@@ -220,7 +220,7 @@ namespace Tiger.MiddleWare.Service.BLL.Alipay
                 if (!string.IsNullOrEmpty(AutoPayConfig._Token))
                 {
                     string token = AutoPayConfig._Token;
-                    response = ((IAopClient)client).Execute<AlipayTradeCancelResponse>(request, null, (string)token);
+                    response = ((IAopClient)client).Execute<AlipayTradeCancelResponse>(request, null, token);
                 }
                 else
                     response = ((IAopClient)client).Execute<AlipayTradeCancelResponse>(request);
@@ -254,7 +254,7 @@ namespace Tiger.MiddleWare.Service.BLL.Alipay
                 if (!string.IsNullOrEmpty(AutoPayConfig._Token))
                 {
                     string token = AutoPayConfig._Token;
-                    cancelResponse = ((IAopClient)client).Execute<AlipayTradeCancelResponse>(alipayTradeCancelRequest, null, (string)token);
+                    cancelResponse = ((IAopClient)client).Execute<AlipayTradeCancelResponse>(alipayTradeCancelRequest, null, token);
                 }
                 else
                     cancelResponse = ((IAopClient)client).Execute<AlipayTradeCancelResponse>(alipayTradeCancelRequest);
@@ -365,7 +365,7 @@ namespace Tiger.MiddleWare.Service.BLL.Alipay
                 if (!string.IsNullOrEmpty(AutoPayConfig._Token))
                 {
                     string token = AutoPayConfig._Token;
-                    queryResponse = ((IAopClient)client).Execute<AlipayTradeQueryResponse>(queryRequest, null, (string)token);
+                    queryResponse = ((IAopClient)client).Execute<AlipayTradeQueryResponse>(queryRequest, null, token);
                 }
                 else
                     queryResponse = ((IAopClient)client).Execute<AlipayTradeQueryResponse>(queryRequest);
@@ -391,7 +391,7 @@ namespace Tiger.MiddleWare.Service.BLL.Alipay
                 string str = ((string)tradeNo).Trim();
                 StringBuilder biz_content = new StringBuilder();
                 biz_content.Append(@"{""out_trade_no"":" + JsonString(str) + "}");
-                AlipayTradeQueryResponse response = (AlipayTradeQueryResponse)Query(biz_content.ToString());
+                AlipayTradeQueryResponse response = Query(biz_content.ToString());
                 if (response == null)
                 {
                     W82QueryResult emptyResult = new W82QueryResult();
@@ -517,7 +517,7 @@ namespace Tiger.MiddleWare.Service.BLL.Alipay
                 biz_content.Append(@"{""out_request_no"":" + JsonString(str2) + ",");
                 biz_content.Append(@"""trade_no"":" + JsonString(str) + ",");
                 biz_content.Append(@"""refund_amount"":""" + s + @"""}");
-                AlipayTradeRefundResponse response = (AlipayTradeRefundResponse)Refund(biz_content.ToString());
+                AlipayTradeRefundResponse response = Refund(biz_content.ToString());
                 if (response == null)
                 {
                     W82RefundResult emptyResult = new W82RefundResult();
@@ -648,7 +648,7 @@ namespace Tiger.MiddleWare.Service.BLL.Alipay
                 // identify a refund.
                 biz_content.Append(@"""out_request_no"":" + JsonString(((string)ixdenexRefundSheetNo).Trim()) + ",");
                 biz_content.Append(@"""refund_amount"":""" + amount.ToString() + @"""}");
-                AlipayTradeRefundResponse response = (AlipayTradeRefundResponse)Refund(biz_content.ToString());
+                AlipayTradeRefundResponse response = Refund(biz_content.ToString());
                 if (response == null)
                 {
                     W82RefundResult emptyResult = new W82RefundResult();
@@ -769,7 +769,7 @@ namespace Tiger.MiddleWare.Service.BLL.Alipay
                 // off before the braces and query_options are added. At least one pair is always
                 // present, because one of out_trade_no or trade_no is always appended, so the
                 // Substring length never goes below zero.
-                AlipayTradeFastpayRefundQueryResponse queryResponse = (AlipayTradeFastpayRefundQueryResponse)QueryRefund("{" + biz_content.ToString().Substring(0, biz_content.Length - 1) + @",""query_options"":[""refund_detail_item_list""]}");
+                AlipayTradeFastpayRefundQueryResponse queryResponse = QueryRefund("{" + biz_content.ToString().Substring(0, biz_content.Length - 1) + @",""query_options"":[""refund_detail_item_list""]}");
                 if (queryResponse == null)
                 {
                     W82QueryResult emptyResult = new W82QueryResult();
@@ -832,7 +832,7 @@ namespace Tiger.MiddleWare.Service.BLL.Alipay
                 if (!string.IsNullOrEmpty(AutoPayConfig._Token))
                 {
                     string token = AutoPayConfig._Token;
-                    queryResponse = ((IAopClient)client).Execute<AlipayTradeRefundResponse>(refundRequest, null, (string)token);
+                    queryResponse = ((IAopClient)client).Execute<AlipayTradeRefundResponse>(refundRequest, null, token);
                 }
                 else
                     queryResponse = ((IAopClient)client).Execute<AlipayTradeRefundResponse>(refundRequest);
@@ -859,7 +859,7 @@ namespace Tiger.MiddleWare.Service.BLL.Alipay
                 if (!string.IsNullOrEmpty(AutoPayConfig._Token))
                 {
                     string token = AutoPayConfig._Token;
-                    query = ((IAopClient)client).Execute<AlipayTradeFastpayRefundQueryResponse>(refundQueryRequest, null, (string)token);
+                    query = ((IAopClient)client).Execute<AlipayTradeFastpayRefundQueryResponse>(refundQueryRequest, null, token);
                 }
                 else
                     query = ((IAopClient)client).Execute<AlipayTradeFastpayRefundQueryResponse>(refundQueryRequest);
@@ -974,7 +974,7 @@ namespace Tiger.MiddleWare.Service.BLL.Alipay
                 now = now.AddMinutes(15.0);
                 string timeExpire = now.ToString("yyyy-MM-dd HH:mm:ss");
                 biz_content.Append(@"""time_expire"":""" + timeExpire + @"""}");
-                AlipayTradePayResponse response = (AlipayTradePayResponse)Pay(biz_content.ToString());
+                AlipayTradePayResponse response = Pay(biz_content.ToString());
                 if (response == null)
                 {
                     W82OrderResult emptyResult = new W82OrderResult();

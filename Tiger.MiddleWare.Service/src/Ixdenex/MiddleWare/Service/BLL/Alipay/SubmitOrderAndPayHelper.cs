@@ -66,7 +66,7 @@ namespace Tiger.MiddleWare.Service.BLL.Alipay
                     RefundOrderID = ixdenexRefundSheetNo.ToString().Substring(0, 2);
                 }
 
-                AlipayTradeRefundResponse RtnMsg = (AlipayTradeRefundResponse)Refund(Sbody.ToString(), RefundOrderID);
+                AlipayTradeRefundResponse RtnMsg = Refund(Sbody.ToString(), RefundOrderID);
 
                 // The raw reply is logged before the null check, so a missing reply is also
                 // recorded.

@@ -156,7 +156,7 @@ namespace Tiger.MiddleWare.Service.BLL.UMPay
         {
             try
             {
-                return (string)((XmlNode)node).SelectSingleNode((string)nodeName).InnerXml;
+                return ((XmlNode)node).SelectSingleNode((string)nodeName).InnerXml;
             }
             catch (Exception ex)
             {

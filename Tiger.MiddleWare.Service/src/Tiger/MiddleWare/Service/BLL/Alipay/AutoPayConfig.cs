@@ -34,23 +34,23 @@ namespace Tiger.MiddleWare.Service.BLL.Alipay
         /// </summary>
         static AutoPayConfig()
         {
-            _Charset = (string)"UTF-8";
-            _Sign_type = (string)"RSA2";
+            _Charset = "UTF-8";
+            _Sign_type = "RSA2";
             _AppId = "";
             _Version = "1.0";
             _ServerUrl = "";
             _Token = "";
             try
             {
-                string strVersion = (string)GlobalHelper._Global.GetSysOptionValue("NewVersion", "");
+                string strVersion = GlobalHelper._Global.GetSysOptionValue("NewVersion", "");
                 _Version = "1.0";
-                _Sign_type = (string)"RSA2";
-                _Charset = (string)"UTF-8";
+                _Sign_type = "RSA2";
+                _Charset = "UTF-8";
                 // AppId and Token are set only when the "NewVersion" option is non-empty.
                 // Otherwise both stay as empty strings.
                 if (!string.IsNullOrEmpty(strVersion))
                 {
-                    _AppId = (string)"YOUR_ALIPAY_APP_ID";
+                    _AppId = "YOUR_ALIPAY_APP_ID";
                     // The token holds the raw "NewVersion" option value.
                     _Token = strVersion;
                 }

@@ -26,7 +26,7 @@ namespace Tiger.MiddleWare.Service.BLL.Alipay
                 }
                 StringBuilder sb = new StringBuilder();
                 sb.AppendFormat("订单:{0}, 条码:{1}", sheetNo, userBarcode);
-                AlipayTradePayResponse res = (AlipayTradePayResponse)new AlipayTool().TradePay(sheetNo, subject, amount, userBarcode, cashierNo, branchNo, terminalID, app_auth_token, itemString);
+                AlipayTradePayResponse res = new AlipayTool().TradePay(sheetNo, subject, amount, userBarcode, cashierNo, branchNo, terminalID, app_auth_token, itemString);
                 sb.AppendFormat(",返回:{0}", JsonConvert.SerializeObject(res));
 
 

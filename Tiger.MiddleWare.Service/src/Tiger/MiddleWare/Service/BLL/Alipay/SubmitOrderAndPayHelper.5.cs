@@ -56,7 +56,7 @@ namespace Tiger.MiddleWare.Service.BLL.Alipay
 
                 // Execute may throw; any exception, including a failed cast, falls into the catch
                 // below.
-                var response = (AlipayTradeRefundResponse)((IAopClient)client).Execute(req);
+                var response = ((IAopClient)client).Execute(req);
 
                 // The switch keys on Code; SubCode is only used in the default branch.
                 string state = response.Code;

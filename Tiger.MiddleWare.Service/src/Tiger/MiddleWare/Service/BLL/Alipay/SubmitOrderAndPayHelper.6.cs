@@ -35,7 +35,7 @@ namespace Tiger.MiddleWare.Service.BLL.Alipay
                 // separator sent to Alipay.
                 para.Add("refund_amount", amount.ToString());
 
-                result = (AlipayTradeRefundResponse)Refund(para.ToJson(), branch_no);
+                result = Refund(para.ToJson(), branch_no);
                 GlobalHelper._Global.WriteLog("Refund " + sheet_no + " response: ", result.ToJson());
 
                 // A null reply is the only path that returns State -1, with Code "-1".

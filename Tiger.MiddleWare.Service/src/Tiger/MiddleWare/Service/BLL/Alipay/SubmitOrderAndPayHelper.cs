@@ -112,10 +112,10 @@ namespace Tiger.MiddleWare.Service.BLL.Alipay {
 
                 #region 支付宝创建订单
                 Aop.Api.Response.AlipayTradePrecreateResponse response =
-                (Aop.Api.Response.AlipayTradePrecreateResponse)(Prepay(sb.ToString(), (string)branchNo));
+                Prepay(sb.ToString(), (string)branchNo);
                 // The raw reply body is stored under "hbfqPaySheetNo_outResult_" plus the sheet
                 // number before any check on the reply, so each sheet keeps its latest reply text.
-                GlobalHelper._Global.SetSession((string)ZaldeRix.Common.Add("hbfqPaySheetNo_outResult_", sheetNo), response.Body);
+                GlobalHelper._Global.SetSession(ZaldeRix.Common.Add("hbfqPaySheetNo_outResult_", sheetNo), response.Body);
 
                 if (response == null) {
                     return o_order_result;
@@ -149,15 +149,15 @@ namespace Tiger.MiddleWare.Service.BLL.Alipay {
                 #endregion
             } catch (Exception e) {
                 o_order_result = new Tiger.Alipay.Trade.W82PartialOrderResult() {
-                    Desc = (string)ZaldeRix.Common.Add("调用支付宝支付出现异常", e.Message),
+                    Desc = ZaldeRix.Common.Add("调用支付宝支付出现异常", e.Message),
                     State = 0
                 };
                 // Errors whose text contains "转汇" get the payment type appended to the logged
                 // message, and the message result becomes the description.
                 if (ZaldeRix.Common.Find(e.ToString(), "转汇")) {
-                    o_order_result.Desc = (string)GlobalHelper._Global.Message("499401", (string)ZaldeRix.Common.Add("调用支付宝支付出现异常:", e.ToString(), "&支付类型=直连转汇"));
+                    o_order_result.Desc = GlobalHelper._Global.Message("499401", ZaldeRix.Common.Add("调用支付宝支付出现异常:", e.ToString(), "&支付类型=直连转汇"));
                 } else {
-                    GlobalHelper._Global.Message("499401", (string)ZaldeRix.Common.Add("调用支付宝支付出现异常:", e.ToString()));
+                    GlobalHelper._Global.Message("499401", ZaldeRix.Common.Add("调用支付宝支付出现异常:", e.ToString()));
                 }
             }
 
@@ -176,19 +176,19 @@ namespace Tiger.MiddleWare.Service.BLL.Alipay {
                 boo_req.BizContent = (string)content;
                 boo_response =
                 ((Aop.Api.IAopClient)client).Execute<Aop.Api.Response.ZolozAuthenticationCustomerSmilepayInitializeResponse>(boo_req, null, Convert.ToString(GetAlipaySmilConfig(branch_no)));
-                wcode = (string)boo_response.Code;
+                wcode = boo_response.Code;
                 // On success Data carries the initialization body; on failure Msg joins the
                 // sub-code and the sub-message.
                 if (wcode == "10000") {
-                    result = new { IsSuccess = true, Msg = (string)("init刷脸初始化成功"), Data = (string)(boo_response.ZolozAuthenticationBody) };
+                    result = new { IsSuccess = true, Msg = "init刷脸初始化成功", Data = boo_response.ZolozAuthenticationBody };
                 }else {
-                    result = new { IsSuccess = false, Msg = (string)((boo_response.SubCode) + (boo_response.SubMsg)) };
+                    result = new { IsSuccess = false, Msg = (boo_response.SubCode) + (boo_response.SubMsg) };
                 }
             }catch (Exception e){
                 // Exceptions are logged with full detail, while the caller receives only a fixed
                 // failure message.
-                GlobalHelper._Global.Message("B7D0", (string)("BooFaceAllServerBiz调用支付宝小程序刷脸支付出现异常:"+ e));
-                result = new { IsSuccess = false, Msg = (string)("BooFaceAllServerBiz智橙钵调用支付宝小程序刷脸支付出现异常") };
+                GlobalHelper._Global.Message("B7D0", "BooFaceAllServerBiz调用支付宝小程序刷脸支付出现异常:" + e);
+                result = new { IsSuccess = false, Msg = "BooFaceAllServerBiz智橙钵调用支付宝小程序刷脸支付出现异常" };
             }
             return result;
         }

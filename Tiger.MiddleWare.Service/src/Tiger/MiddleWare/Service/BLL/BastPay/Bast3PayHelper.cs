@@ -392,12 +392,12 @@ namespace Tiger.MiddleWare.Service.BLL.BastPay
                             }
                             else
                             {
-                                return new W82QueryResult { State = 0, TradeNO = r_info.trade_id, Desc = GetError(r_info.code) as string };
+                                return new W82QueryResult { State = 0, TradeNO = r_info.trade_id, Desc = GetError(r_info.code) };
                             }
                         }
                         else
                         {
-                            return new W82QueryResult { State = 0, TradeNO = r_info.trade_id, Desc = GetError(r_info.code) as string };
+                            return new W82QueryResult { State = 0, TradeNO = r_info.trade_id, Desc = GetError(r_info.code) };
                         }
                     }
                 }

@@ -28,7 +28,7 @@ namespace Tiger.MiddleWare.Service.BLL.BastPay
             BestPayType = "1903";
             try
             {
-                BestPayType = (string)GlobalHelper._Global.GetSysOptionValue("BestPayType", "1903");
+                BestPayType = GlobalHelper._Global.GetSysOptionValue("BestPayType", "1903");
                 // The server is only asked for channel settings when "1908" is already stored and
                 // the serial number is longer than three characters.
                 if (BestPayType == "1908" && !string.IsNullOrEmpty(CheckRegister._MainSerialNo) && CheckRegister._MainSerialNo.Length > 3)
@@ -37,7 +37,7 @@ namespace Tiger.MiddleWare.Service.BLL.BastPay
                     {
                         // The first three characters of the main serial number are dropped and the
                         // rest is sent as the key.
-                        string strJsonResult = (string)GlobalHelper._Global.TigerDataHelper.GetTigerNormalAction(CheckRegister._MainSerialNo.Substring(3, CheckRegister._MainSerialNo.Length - 3), "GetBastPaySetting", GlobalHelper._Global._MiddleWareArgs.HttpsTls, 1);
+                        string strJsonResult = GlobalHelper._Global.TigerDataHelper.GetTigerNormalAction(CheckRegister._MainSerialNo.Substring(3, CheckRegister._MainSerialNo.Length - 3), "GetBastPaySetting", GlobalHelper._Global._MiddleWareArgs.HttpsTls, 1);
                         if (!string.IsNullOrEmpty(strJsonResult))
                         {
                             // An empty reply fails the check above, so BestPayType stays as read

@@ -600,7 +600,7 @@ namespace Tiger.MiddleWare.Service.BLL.Communication
                 sendByte = JsonTools.ObjectToByte(action);
                 if (action.Request == null || action.Request.IsCompression)
                 {
-                    sendByte = (byte[])JsonTools.Compression(sendByte, CompressionMode.Compress);
+                    sendByte = JsonTools.Compression(sendByte, CompressionMode.Compress);
                 }
                 Dictionary<string, string> _request_headers = new Dictionary<string, string>();
                 _request_headers.Add("uAgCpHo_6ezh", action.SerialNo);
@@ -630,7 +630,7 @@ namespace Tiger.MiddleWare.Service.BLL.Communication
                 byte[] sendByte = JsonTools.ObjectToByte(action);
                 if (action.Request == null || action.Request.IsCompression)
                 {
-                    sendByte = (byte[])JsonTools.Compression(sendByte, CompressionMode.Compress);
+                    sendByte = JsonTools.Compression(sendByte, CompressionMode.Compress);
                 }
 
                 request = (HttpWebRequest)WebRequest.Create(_reply_task_request_url);

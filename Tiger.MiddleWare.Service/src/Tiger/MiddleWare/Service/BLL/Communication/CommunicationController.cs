@@ -44,11 +44,11 @@ namespace Tiger.MiddleWare.Service.BLL.Communication
                 // This sets a process-wide static limit, so it affects every HTTP connection in
                 // the process, not only this request.
                 ServicePointManager.DefaultConnectionLimit = 250;
-                HttpWebRequest request = (HttpWebRequest) HttpWebRequestHelper.GetWebRequest(ConnectionRequestUrl, "POST");
+                HttpWebRequest request = HttpWebRequestHelper.GetWebRequest(ConnectionRequestUrl, "POST");
                 request.KeepAlive = false;
                 // The ASCII body has one byte per character, so ContentLength equals the string
                 // length. For example, a 12-character body gives 12 bytes.
-                request.ContentLength = (long) bytes.Length;
+                request.ContentLength = bytes.Length;
                 Stream requestStream = request.GetRequestStream();
                 try
                 {

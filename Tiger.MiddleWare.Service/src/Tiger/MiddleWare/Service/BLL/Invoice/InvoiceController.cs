@@ -30,7 +30,7 @@ namespace Tiger.MiddleWare.Service.BLL.Invoice
         {
             try
             {
-                string config = (string)GlobalHelper._Global.GetMiddleSysOptionValue("invoice_list", "");
+                string config = GlobalHelper._Global.GetMiddleSysOptionValue("invoice_list", "");
                 if (string.IsNullOrEmpty(config))
                     Message = "请先在参数设置中维护开票配置信息后再使用开具发票功能";
                 else
@@ -40,7 +40,7 @@ namespace Tiger.MiddleWare.Service.BLL.Invoice
                     {
                         var iheadInfo = new { head_no = head_no };
 
-                        var iheadInfos = JsonTools.JavaJsonToObject<List<Dictionary<string, object>>>((string)JsonTools.JavaObjectToJson(TigerDataHelper.GetInvoiceRegister(iheadInfo.head_no, 1).Value));
+                        var iheadInfos = JsonTools.JavaJsonToObject<List<Dictionary<string, object>>>(JsonTools.JavaObjectToJson(TigerDataHelper.GetInvoiceRegister(iheadInfo.head_no, 1).Value));
                         foreach (Dictionary<string, object> info in iheadInfos)
                         {
                             string invoice_type = info["invoice_type"].ToString();
@@ -170,8 +170,8 @@ namespace Tiger.MiddleWare.Service.BLL.Invoice
                 // The tool takes the invoice type followed by two Base64 arguments, so spaces and
                 // quotes inside the JSON cannot split or break the command line.
                 process.StartInfo.Arguments = data.invoice_type + " "
-                    + Convert.ToBase64String(Encoding.UTF8.GetBytes((string)JsonTools.JavaObjectToJson(invoice))) + " "
-                    + Convert.ToBase64String(Encoding.UTF8.GetBytes((string)JsonTools.JavaObjectToJson(lst)));
+                    + Convert.ToBase64String(Encoding.UTF8.GetBytes(JsonTools.JavaObjectToJson(invoice))) + " "
+                    + Convert.ToBase64String(Encoding.UTF8.GetBytes(JsonTools.JavaObjectToJson(lst)));
                 process.Start();
                 process.StandardInput.AutoFlush = true;
                 // Only the first line of standard output is read, and the tool's reply must fit on

@@ -24,9 +24,9 @@ namespace Tiger.MiddleWare.Service.BLL.Monitoer
 			try
 			{
 
-				foreach (DataRow dr in ((DataSet)GlobalHelper._Global.GetDBHelper().ExecuteDataSet("omc_option_p_sel", new IDbDataParameter[]{
+				foreach (DataRow dr in GlobalHelper._Global.GetDBHelper().ExecuteDataSet("omc_option_p_sel", new IDbDataParameter[]{
 					new SqlParameter("@option_key",key)
-				})).Tables[0].Rows)
+                }).Tables[0].Rows)
 				{
 					return new MonitoerResult()
 					{
@@ -64,9 +64,9 @@ namespace Tiger.MiddleWare.Service.BLL.Monitoer
 			try
 			{
 
-				foreach (DataRow dr in ((DataSet)GlobalHelper._Global.GetDBHelper().ExecuteDataSet("omc_template_list_p_sel", new IDbDataParameter[]{
+				foreach (DataRow dr in GlobalHelper._Global.GetDBHelper().ExecuteDataSet("omc_template_list_p_sel", new IDbDataParameter[]{
 					new SqlParameter("@com_no",com_no)
-				})).Tables[0].Rows)
+                }).Tables[0].Rows)
 				{
 					return new MonitoerResult()
 					{
@@ -107,9 +107,9 @@ namespace Tiger.MiddleWare.Service.BLL.Monitoer
 			try
 			{
 
-				foreach (DataRow dr in ((DataSet)GlobalHelper._Global.GetDBHelper().ExecuteDataSet("omc_template_p_s_sel", new IDbDataParameter[]{
+				foreach (DataRow dr in GlobalHelper._Global.GetDBHelper().ExecuteDataSet("omc_template_p_s_sel", new IDbDataParameter[]{
 					new SqlParameter("@screen_no",screen_no)
-				})).Tables[0].Rows)
+                }).Tables[0].Rows)
 				{
 					return new MonitoerResult()
 					{
@@ -151,7 +151,7 @@ namespace Tiger.MiddleWare.Service.BLL.Monitoer
 		{
 			try
 			{
-				MSSqlDbExecutor conn = (MSSqlDbExecutor)GlobalHelper._Global.GetDBHelper();
+				MSSqlDbExecutor conn = GlobalHelper._Global.GetDBHelper();
 
 				//清空模板项目
 				conn.ExecuteNonQuery("omc_template_item_p_delete"
@@ -193,7 +193,7 @@ namespace Tiger.MiddleWare.Service.BLL.Monitoer
 		{
 			try
 			{
-				DataSet ds = (DataSet)GlobalHelper._Global.GetDBHelper().ExecuteDataSet("omc_item_class_p_sel");
+				DataSet ds = GlobalHelper._Global.GetDBHelper().ExecuteDataSet("omc_item_class_p_sel");
 				List<ItemClass> items = new List<ItemClass>();
 				ItemClass item;
 				foreach (DataRow dr in ds.Tables[0].Rows)
@@ -224,7 +224,7 @@ namespace Tiger.MiddleWare.Service.BLL.Monitoer
 		{
 			try
 			{
-				DataSet ds = (DataSet)GlobalHelper._Global.GetDBHelper().ExecuteDataSet("omc_template_property_p_sl"
+				DataSet ds = GlobalHelper._Global.GetDBHelper().ExecuteDataSet("omc_template_property_p_sl"
 						, new IDbDataParameter[]{
 							new SqlParameter("@template_no",template_no)
 						});
@@ -265,7 +265,7 @@ namespace Tiger.MiddleWare.Service.BLL.Monitoer
 		{
 			try
 			{
-				DataSet ds = (DataSet)GlobalHelper._Global.GetDBHelper().ExecuteDataSet("omc_screen_property_p_s_sl"
+				DataSet ds = GlobalHelper._Global.GetDBHelper().ExecuteDataSet("omc_screen_property_p_s_sl"
 						, new IDbDataParameter[]{
 							new SqlParameter("@screen_no",screen_no)
 						});
@@ -305,7 +305,7 @@ namespace Tiger.MiddleWare.Service.BLL.Monitoer
 		{
 			try
 			{
-				DataSet ds = (DataSet)GlobalHelper._Global.GetDBHelper().ExecuteDataSet("omc_images_p_sl"
+				DataSet ds = GlobalHelper._Global.GetDBHelper().ExecuteDataSet("omc_images_p_sl"
 						, new IDbDataParameter[]{
 							new SqlParameter("@com_no",image_no)
 						});
@@ -341,7 +341,7 @@ namespace Tiger.MiddleWare.Service.BLL.Monitoer
 		{
 			try
 			{
-				DataSet ds = (DataSet)GlobalHelper._Global.GetDBHelper().ExecuteDataSet("omc_select_items_p_sel"
+				DataSet ds = GlobalHelper._Global.GetDBHelper().ExecuteDataSet("omc_select_items_p_sel"
 						, new IDbDataParameter[]{
 							new SqlParameter("@template_no",template_no)
 						});
@@ -391,7 +391,7 @@ namespace Tiger.MiddleWare.Service.BLL.Monitoer
 					_outTotalCount
 				};
 
-				DataSet ds = (DataSet)GlobalHelper._Global.GetDBHelper().ExecuteDataSet("omc_page_list_p_sel", parameters.ToArray());
+				DataSet ds = GlobalHelper._Global.GetDBHelper().ExecuteDataSet("omc_page_list_p_sel", parameters.ToArray());
 
 				PageResult pageResult = new PageResult();
 				List<omc_template_item> _omcs = new List<omc_template_item>();
@@ -450,7 +450,7 @@ namespace Tiger.MiddleWare.Service.BLL.Monitoer
 					_outTotalCount
 				};
 
-				DataSet ds = (DataSet)GlobalHelper._Global.GetDBHelper().ExecuteDataSet("omc_page_list_0_p_sel", parameters.ToArray());
+				DataSet ds = GlobalHelper._Global.GetDBHelper().ExecuteDataSet("omc_page_list_0_p_sel", parameters.ToArray());
 
 				PageResult pageResult = new PageResult();
 				List<omc_template_item_full> _omcs = new List<omc_template_item_full>();
@@ -495,7 +495,7 @@ namespace Tiger.MiddleWare.Service.BLL.Monitoer
 			{
 
 				List<omc_template> _omcs = new List<omc_template>();
-				foreach (DataRow dr in ((DataSet)GlobalHelper._Global.GetDBHelper().ExecuteDataSet("omc_template_list_sel")).Tables[0].Rows)
+				foreach (DataRow dr in GlobalHelper._Global.GetDBHelper().ExecuteDataSet("omc_template_list_sel").Tables[0].Rows)
 				{
 					omc_template item = new omc_template()
 					{
@@ -680,7 +680,7 @@ namespace Tiger.MiddleWare.Service.BLL.Monitoer
 		{
 			try
 			{
-				DataSet ds = (DataSet)GlobalHelper._Global.GetDBHelper().ExecuteDataSet("branch_info_p_sl", null);
+				DataSet ds = GlobalHelper._Global.GetDBHelper().ExecuteDataSet("branch_info_p_sl", null);
 				List<branch_info> items = new List<branch_info>();
 				foreach (DataRow dr in ds.Tables[0].Rows)
 				{
@@ -713,7 +713,7 @@ namespace Tiger.MiddleWare.Service.BLL.Monitoer
 			MonitoerResult result;
 			try
 			{
-				DataSet ds = (DataSet)GlobalHelper._Global.GetDBHelper().ExecuteDataSet("sp_purchase_order_total_p_sl",
+				DataSet ds = GlobalHelper._Global.GetDBHelper().ExecuteDataSet("sp_purchase_order_total_p_sl",
 					new IDbDataParameter[]{
 						new SqlParameter("@begin_date",begin_date.ToString()),
 						new SqlParameter("@end_date",end_date.ToString()),
@@ -790,7 +790,7 @@ namespace Tiger.MiddleWare.Service.BLL.Monitoer
 			{
 				// 获取整单折扣权限信息
 				decimal discountRate = GetDiscountRate(oper_id, discount);
-				DataSet ds = (DataSet)GlobalHelper._Global.GetDBHelper().ExecuteDataSet("sp_omc_pay_way_t_sel",
+				DataSet ds = GlobalHelper._Global.GetDBHelper().ExecuteDataSet("sp_omc_pay_way_t_sel",
 					new IDbDataParameter[]{
 						new SqlParameter("@begin_date",begin_date),
 						new SqlParameter("@end_date",end_date),
@@ -835,7 +835,7 @@ namespace Tiger.MiddleWare.Service.BLL.Monitoer
 		{
 			try
 			{
-				DataSet ds = (DataSet)GlobalHelper._Global.GetDBHelper().ExecuteDataSet("sp_omc_branch_sale_t_sel",
+				DataSet ds = GlobalHelper._Global.GetDBHelper().ExecuteDataSet("sp_omc_branch_sale_t_sel",
 					new IDbDataParameter[]{
 						new SqlParameter("@begin_date",begin_date.ToString()),
 						new SqlParameter("@end_date",end_date.ToString()),
@@ -880,7 +880,7 @@ namespace Tiger.MiddleWare.Service.BLL.Monitoer
 		{
 			try
 			{
-				DataSet ds = (DataSet)GlobalHelper._Global.GetDBHelper().ExecuteDataSet("sp_omc_guest_total_t_sel",
+				DataSet ds = GlobalHelper._Global.GetDBHelper().ExecuteDataSet("sp_omc_guest_total_t_sel",
 					new IDbDataParameter[]{
 						new SqlParameter("@type",type),
 						new SqlParameter("@begin_date",begin_date.ToString()),
@@ -925,7 +925,7 @@ namespace Tiger.MiddleWare.Service.BLL.Monitoer
 		{
 			try
 			{
-				DataSet ds = (DataSet)GlobalHelper._Global.GetDBHelper().ExecuteDataSet("sp_omc_guest_total_t_sel",
+				DataSet ds = GlobalHelper._Global.GetDBHelper().ExecuteDataSet("sp_omc_guest_total_t_sel",
 					new IDbDataParameter[]{
 						new SqlParameter("@type","hour"),
 						new SqlParameter("@begin_date",begin_date.ToString()),
@@ -972,7 +972,7 @@ namespace Tiger.MiddleWare.Service.BLL.Monitoer
 		{
 			try
 			{
-				DataSet ds = (DataSet)GlobalHelper._Global.GetDBHelper().ExecuteDataSet("sp_omc_guest_vip_compare_total_t_sl",
+				DataSet ds = GlobalHelper._Global.GetDBHelper().ExecuteDataSet("sp_omc_guest_vip_compare_total_t_sl",
 					new IDbDataParameter[]{
 						new SqlParameter("@type",type),
 						new SqlParameter("@flag",flag),
@@ -1021,7 +1021,7 @@ namespace Tiger.MiddleWare.Service.BLL.Monitoer
 			{
 				// 获取整单折扣权限信息
 				decimal discountRate = GetDiscountRate(oper_id, discount);
-				DataSet ds = (DataSet)GlobalHelper._Global.GetDBHelper().ExecuteDataSet("sp_omc_sale_amt_total_t_sl",
+				DataSet ds = GlobalHelper._Global.GetDBHelper().ExecuteDataSet("sp_omc_sale_amt_total_t_sl",
 					new IDbDataParameter[]{
 						new SqlParameter("@type",type),
 						new SqlParameter("@begin_date",begin_date),
@@ -1070,7 +1070,7 @@ namespace Tiger.MiddleWare.Service.BLL.Monitoer
 
 			string sql = "sp_user_discount_t_sl";
 
-			DataSet des = (DataSet)GlobalHelper._Global.GetDBHelper().ExecuteDataSet(sql, new IDbDataParameter[] { new SqlParameter("@oper_id", oper_id) });
+			DataSet des = GlobalHelper._Global.GetDBHelper().ExecuteDataSet(sql, new IDbDataParameter[] { new SqlParameter("@oper_id", oper_id) });
 			if (des != null && des.Tables != null && des.Tables.Count > 0)
 			{
 				foreach (DataRow dr in des.Tables[0].Rows)
@@ -1101,7 +1101,7 @@ namespace Tiger.MiddleWare.Service.BLL.Monitoer
 		{
 			try
 			{
-				DataSet ds = (DataSet)GlobalHelper._Global.GetDBHelper().ExecuteDataSet("sp_omc_yh_total_t_sl",
+				DataSet ds = GlobalHelper._Global.GetDBHelper().ExecuteDataSet("sp_omc_yh_total_t_sl",
 					new IDbDataParameter[]{
 						new SqlParameter("@type",type),
 						new SqlParameter("@begin_date",begin_date.ToString()),
@@ -1146,7 +1146,7 @@ namespace Tiger.MiddleWare.Service.BLL.Monitoer
 		{
 			try
 			{
-				DataSet ds = (DataSet)GlobalHelper._Global.GetDBHelper().ExecuteDataSet("sp_omc_ps_total_t_sl",
+				DataSet ds = GlobalHelper._Global.GetDBHelper().ExecuteDataSet("sp_omc_ps_total_t_sl",
 					new IDbDataParameter[]{
 						new SqlParameter("@type",type),
 						new SqlParameter("@begin_date",begin_date.ToString()),
@@ -1192,7 +1192,7 @@ namespace Tiger.MiddleWare.Service.BLL.Monitoer
 		{
 			try
 			{
-				DataSet ds = (DataSet)GlobalHelper._Global.GetDBHelper().ExecuteDataSet("sp_omc_ps_amount_total_t_sl",
+				DataSet ds = GlobalHelper._Global.GetDBHelper().ExecuteDataSet("sp_omc_ps_amount_total_t_sl",
 					new IDbDataParameter[]{
 						new SqlParameter("@type",type),
 						new SqlParameter("@begin_date",begin_date.ToString()),
@@ -1238,7 +1238,7 @@ namespace Tiger.MiddleWare.Service.BLL.Monitoer
 		{
 			try
 			{
-				DataSet ds = (DataSet)GlobalHelper._Global.GetDBHelper().ExecuteDataSet("omc_new_vip_total_t_sl",
+				DataSet ds = GlobalHelper._Global.GetDBHelper().ExecuteDataSet("omc_new_vip_total_t_sl",
 					new IDbDataParameter[]{
 						new SqlParameter("@type",type),
 						new SqlParameter("@begin_date",begin_date),
@@ -1284,7 +1284,7 @@ namespace Tiger.MiddleWare.Service.BLL.Monitoer
 		{
 			try
 			{
-				DataSet ds = (DataSet)GlobalHelper._Global.GetDBHelper().ExecuteDataSet("sp_omc_sale_item_total_top10_t_sl",
+				DataSet ds = GlobalHelper._Global.GetDBHelper().ExecuteDataSet("sp_omc_sale_item_total_top10_t_sl",
 					new IDbDataParameter[]{
 						new SqlParameter("@type",type),
 						new SqlParameter("@begin_date",begin_date),
@@ -1329,7 +1329,7 @@ namespace Tiger.MiddleWare.Service.BLL.Monitoer
 		{
 			try
 			{
-				DataSet ds = (DataSet)GlobalHelper._Global.GetDBHelper().ExecuteDataSet("sp_omc_sale_cls_total_top10_t_sl",
+				DataSet ds = GlobalHelper._Global.GetDBHelper().ExecuteDataSet("sp_omc_sale_cls_total_top10_t_sl",
 					new IDbDataParameter[]{
 						new SqlParameter("@type",type),
 						new SqlParameter("@begin_date",begin_date),
@@ -1377,7 +1377,7 @@ namespace Tiger.MiddleWare.Service.BLL.Monitoer
 			{
 				SqlParameter _outTotalCount = new SqlParameter("@TotalCount", System.Data.SqlDbType.Int);
 				_outTotalCount.Direction = System.Data.ParameterDirection.Output;
-				DataSet ds = (DataSet)GlobalHelper._Global.GetDBHelper().ExecuteDataSet("sp_omc_price_show_p_sl",
+				DataSet ds = GlobalHelper._Global.GetDBHelper().ExecuteDataSet("sp_omc_price_show_p_sl",
 					new IDbDataParameter[]{
 						new SqlParameter("@template_no",template_no),
 						new SqlParameter("@page",page),
@@ -1422,7 +1422,7 @@ namespace Tiger.MiddleWare.Service.BLL.Monitoer
 		{
 			try
 			{
-				DataSet ds = (DataSet)GlobalHelper._Global.GetDBHelper().ExecuteDataSet("sp_tiger_monitoer_p_sl",
+				DataSet ds = GlobalHelper._Global.GetDBHelper().ExecuteDataSet("sp_tiger_monitoer_p_sl",
 					new IDbDataParameter[]{
 						new SqlParameter("@begin_date",start_time),
 						new SqlParameter("@end_date",end_time),

@@ -106,7 +106,7 @@ namespace Tiger.MiddleWare.Service.BLL.NaHuaSuan
 
                 // When the transport fails, State holds the error text and the call returns State
                 // -1. In contrast, every reply-level problem below returns State 0.
-                if (!HttpHelper.PostWebRequest(_NaHuaSuanSettingInfo.MainUrl + atrectgu_reverse.NaHuaSuan_OrderAndPay_Path_BD_2, Sb.ToString(), (Encoding)_NaHuaSuanSettingInfo.Encoding, ref State, ref Json, GlobalHelper._Global._MiddleWareArgs.HttpsTls))
+                if (!HttpHelper.PostWebRequest(_NaHuaSuanSettingInfo.MainUrl + atrectgu_reverse.NaHuaSuan_OrderAndPay_Path_BD_2, Sb.ToString(), _NaHuaSuanSettingInfo.Encoding, ref State, ref Json, GlobalHelper._Global._MiddleWareArgs.HttpsTls))
                 {
                     Result.State = -1;
                     Result.Desc = State;
@@ -212,7 +212,7 @@ namespace Tiger.MiddleWare.Service.BLL.NaHuaSuan
                 Sb.Append("&sign=" + ShopKey_BD);
                 String State = "";
                 String Json = "";
-                if (!HttpHelper.PostWebRequest(_NaHuaSuanSettingInfo.MainUrl + atrectgu_reverse.NaHuaSuanQuery_Path_BD_2, Sb.ToString(), (Encoding)_NaHuaSuanSettingInfo.Encoding, ref State, ref Json, GlobalHelper._Global._MiddleWareArgs.HttpsTls))
+                if (!HttpHelper.PostWebRequest(_NaHuaSuanSettingInfo.MainUrl + atrectgu_reverse.NaHuaSuanQuery_Path_BD_2, Sb.ToString(), _NaHuaSuanSettingInfo.Encoding, ref State, ref Json, GlobalHelper._Global._MiddleWareArgs.HttpsTls))
                 {
                     Result.State = -1;
                     Result.Desc = State;
@@ -306,7 +306,7 @@ namespace Tiger.MiddleWare.Service.BLL.NaHuaSuan
                 Sb.Append("&sign=" + ShopKey_BD);
                 String State = "";
                 String Json = "";
-                if (!HttpHelper.PostWebRequest(_NaHuaSuanSettingInfo.MainUrl + atrectgu_reverse.NaHuaSuan_Cancel_Path_BD_2, Sb.ToString(), (Encoding)_NaHuaSuanSettingInfo.Encoding, ref State, ref Json, GlobalHelper._Global._MiddleWareArgs.HttpsTls))
+                if (!HttpHelper.PostWebRequest(_NaHuaSuanSettingInfo.MainUrl + atrectgu_reverse.NaHuaSuan_Cancel_Path_BD_2, Sb.ToString(), _NaHuaSuanSettingInfo.Encoding, ref State, ref Json, GlobalHelper._Global._MiddleWareArgs.HttpsTls))
                 {
                     Result.State = -1;
                     Result.Desc = State;
@@ -415,7 +415,7 @@ namespace Tiger.MiddleWare.Service.BLL.NaHuaSuan
                 String State = "";
                 String Json = "";
 
-                if (!HttpHelper.PostWebRequest(_NaHuaSuanSettingInfo.MainUrl + atrectgu_reverse.NaHuaSuan_RefundNo_Path_BD_2, Sb.ToString(), (Encoding)_NaHuaSuanSettingInfo.Encoding, ref State, ref Json, GlobalHelper._Global._MiddleWareArgs.HttpsTls))
+                if (!HttpHelper.PostWebRequest(_NaHuaSuanSettingInfo.MainUrl + atrectgu_reverse.NaHuaSuan_RefundNo_Path_BD_2, Sb.ToString(), _NaHuaSuanSettingInfo.Encoding, ref State, ref Json, GlobalHelper._Global._MiddleWareArgs.HttpsTls))
                 {
                     Result.State = -1;
                     Result.Desc = State;
@@ -507,7 +507,7 @@ namespace Tiger.MiddleWare.Service.BLL.NaHuaSuan
                 // The signature travels in the URL query string and the order fields in the
                 // request body, which is closed with "}". This call uses PostWebRequests, not the
                 // PostWebRequest used by the other requests.
-                if (!HttpHelper.PostWebRequests(_NaHuaSuanSettingInfo.SyncUrl + atrectgu_reverse.NaHuaSuan_SyncOrder_Path_BD_2 + Param, atrectgu_reverse.Param_Code + Sb.ToString() + "}", (Encoding)_NaHuaSuanSettingInfo.Encoding, ref State, ref Json, GlobalHelper._Global._MiddleWareArgs.HttpsTls))
+                if (!HttpHelper.PostWebRequests(_NaHuaSuanSettingInfo.SyncUrl + atrectgu_reverse.NaHuaSuan_SyncOrder_Path_BD_2 + Param, atrectgu_reverse.Param_Code + Sb.ToString() + "}", _NaHuaSuanSettingInfo.Encoding, ref State, ref Json, GlobalHelper._Global._MiddleWareArgs.HttpsTls))
                 {
                     Result.State = -1;
                     Result.Desc = State;

@@ -41,8 +41,8 @@ namespace Tiger.MiddleWare.Service.BLL.UMPay
                 // Published only after every field has been read, so readers never see a
                 // half-filled object.
                 _UMPaySettingInfo = settingInfo;
-                SignUtil.prikeyPath =((UMPaySettingInfo)_UMPaySettingInfo).PrivateKeyPath;
-                SignUtil.pubkeyPath = ((UMPaySettingInfo)_UMPaySettingInfo).PublicKeyPath;
+                SignUtil.prikeyPath = _UMPaySettingInfo.PrivateKeyPath;
+                SignUtil.pubkeyPath = _UMPaySettingInfo.PublicKeyPath;
             }
             catch (Exception e)
             {

@@ -18,7 +18,7 @@ namespace Tiger.MiddleWare.Service.BLL.UMPay
         {
             string privateKeyPath = prikeyPath;
             //获取私钥
-            String privateKey = (String)DecodeDERKey(privateKeyPath);
+            String privateKey = DecodeDERKey(privateKeyPath);
             RSACryptoServiceProvider rsaCsp = new RSACryptoServiceProvider();
             try
             {
@@ -47,7 +47,7 @@ namespace Tiger.MiddleWare.Service.BLL.UMPay
         {
             // pathToXMLKey returns null on any load or parse failure, and FromXmlString then
             // throws, so verify raises instead of returning false.
-            var pubkey = (String)(SignUtil.pathToXMLKey(pubkeyPath));
+            var pubkey = SignUtil.pathToXMLKey(pubkeyPath);
             RSACryptoServiceProvider rsaCsp = new RSACryptoServiceProvider();
             rsaCsp.FromXmlString(pubkey);
 
@@ -71,10 +71,10 @@ namespace Tiger.MiddleWare.Service.BLL.UMPay
                 return "";
             }
             rsa =
-                (RSACryptoServiceProvider)DecodeRSAPrivateKey(key);
+                DecodeRSAPrivateKey(key);
             if (rsa != null)
             {
-                result = (String)rsa.ToXmlString(true);
+                result = rsa.ToXmlString(true);
             }
             return result;
         }
@@ -235,7 +235,7 @@ namespace Tiger.MiddleWare.Service.BLL.UMPay
             {
                 // The first attempt reads a binary DER certificate; PEM text makes it throw and
                 // falls through to the base64 path.
-                cert = (X509Certificate)X509Certificate.CreateFromCertFile((String)pubkeyPath);
+                cert = X509Certificate.CreateFromCertFile((String)pubkeyPath);
             }
             catch (CryptographicException e)
             {

@@ -106,7 +106,7 @@ namespace Tiger.MiddleWare.Service.BLL.WebServer
         {
             if (string.IsNullOrEmpty(webroot))
             {
-                throw new ArgumentNullException((string)"\u53f8\u673a\u4f1a\u8bdd\u76ee\u5f55\u9877\u7684");
+                throw new ArgumentNullException("\u53f8\u673a\u4f1a\u8bdd\u76ee\u5f55\u9877\u7684");
             }
             _webroot = webroot;
             _port = port;
@@ -124,7 +124,7 @@ namespace Tiger.MiddleWare.Service.BLL.WebServer
             {
                 _httpListener.Prefixes.Add(string.Format("http://*:{0}/", _port));
                 _httpListener.Start();
-                LogUtility.WriteSysLog((string)"\u5317\u5bb6\u7231\u7233\u59d2\u7d27\u5a0c");
+                LogUtility.WriteSysLog("\u5317\u5bb6\u7231\u7233\u59d2\u7d27\u5a0c");
                 _httpListener.BeginGetContext(new AsyncCallback(OnWebResponse), _httpListener);
             }
             catch (Exception ex)

@@ -45,7 +45,7 @@ namespace Tiger.MiddleWare.Service.BLL.YunPay
         {
             try
             {
-                var result = (ResultInfo)TigerDataHelper.CheckAlipayOtherISVShopPay(JsonTools.JavaObjectToJson(new System.Collections.Generic.List<string> { Config._YunPaySettingInfo.MerId }), 1);
+                var result = TigerDataHelper.CheckAlipayOtherISVShopPay(JsonTools.JavaObjectToJson(new System.Collections.Generic.List<string> { Config._YunPaySettingInfo.MerId }), 1);
                 if (result.State)
                 {
                     if (result.Result.Contains(Config._YunPaySettingInfo.MerId))

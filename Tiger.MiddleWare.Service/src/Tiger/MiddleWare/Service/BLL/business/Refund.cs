@@ -50,8 +50,8 @@ namespace Tiger.MiddleWare.Service.BLL.business
                 // with refund 800 sends total_fee 800, while total 800 with refund 500 keeps 800.
                 // Amounts are integer minor units as passed in by the caller.
                 var total_fee_tmp= total_fee < refund_fee ? refund_fee : total_fee;
-                data.SetValue("total_fee", (object)(total_fee_tmp));//订单下单总金额
-                data.SetValue("refund_fee", (object)refund_fee);//退款金额
+                data.SetValue("total_fee", total_fee_tmp);//订单下单总金额
+                data.SetValue("refund_fee", refund_fee);//退款金额
                 data.SetValue("op_user_id", WxPayConfig.MCHID);//操作员
 
                 // Taken before the call so the log records both the start time and the time the
@@ -186,8 +186,8 @@ namespace Tiger.MiddleWare.Service.BLL.business
 
                 var total_fee_tmp = total_fee < refund_fee ? refund_fee : total_fee;
 
-                data.SetValue("total_fee", (object)(total_fee_tmp));//订单下单总金额
-                data.SetValue("refund_fee", (object)refund_fee);//退款金额
+                data.SetValue("total_fee", total_fee_tmp);//订单下单总金额
+                data.SetValue("refund_fee", refund_fee);//退款金额
                 // The caller's refund number is sent unchanged, so retrying with the same value
                 // asks the gateway about the same refund rather than starting a new one; the other
                 // overload generates a fresh number on every call.

@@ -88,7 +88,7 @@ namespace Tiger.MiddleWare.Service.Service.BLL
                 using (IDbConnection conn = GlobalHelper._Global.GetDBHelper().GetConnection())
                 {
                     conn.Open();
-                    IDataReader reader = (IDataReader)GlobalHelper._Global.GetDBHelper().ExecuteReader(conn, "[Service_VipCardInfo_ByCardId_Proc]", new IDbDataParameter[]
+                    IDataReader reader = GlobalHelper._Global.GetDBHelper().ExecuteReader(conn, "[Service_VipCardInfo_ByCardId_Proc]", new IDbDataParameter[]
                         {
                             new SqlParameter("@CardNo", cardId.ToString().Trim())
                         }
@@ -141,7 +141,7 @@ namespace Tiger.MiddleWare.Service.Service.BLL
                     // The card id is inserted into the query text with doubled single quotes,
                     // because it is formatted in rather than bound as a parameter. A null id
                     // becomes an empty string.
-                    IDataReader reader = (IDataReader)GlobalHelper._Global.GetDBHelper().ExecuteReader(conn, string.Format(GlobalHelper._Localization.Translate("0119"), Convert.ToString(cardId).Replace("'", "''")), null);
+                    IDataReader reader = GlobalHelper._Global.GetDBHelper().ExecuteReader(conn, string.Format(GlobalHelper._Localization.Translate("0119"), Convert.ToString(cardId).Replace("'", "''")), null);
                     if (reader.Read())
                     {
                         cardInfo.CardNo = reader.GetString(0).Trim();
@@ -640,7 +640,7 @@ namespace Tiger.MiddleWare.Service.Service.BLL
                     conn.Open();
                     // A null card id is replaced with an empty string, and quotes are doubled
                     // because the id is formatted into the query text.
-                    IDataReader reader = (IDataReader)GlobalHelper._Global.GetDBHelper().ExecuteReader(conn, string.Format(GlobalHelper._Localization.Translate("0144"), (cardID ?? string.Empty).Replace("'", "''")), null);
+                    IDataReader reader = GlobalHelper._Global.GetDBHelper().ExecuteReader(conn, string.Format(GlobalHelper._Localization.Translate("0144"), (cardID ?? string.Empty).Replace("'", "''")), null);
                     W82VipCardPayFlow flow;
                     while (reader.Read())
                     {
@@ -775,7 +775,7 @@ namespace Tiger.MiddleWare.Service.Service.BLL
                     conn.Open();
                     // Only the first returned row is used, because the loop returns on its first
                     // pass.
-                    IDataReader reader = (IDataReader)GlobalHelper._Global.GetDBHelper().ExecuteReader(conn, GlobalHelper._Localization.Translate("0153"), new IDbDataParameter[] { new SqlParameter("@CardNo", cardID) });
+                    IDataReader reader = GlobalHelper._Global.GetDBHelper().ExecuteReader(conn, GlobalHelper._Localization.Translate("0153"), new IDbDataParameter[] { new SqlParameter("@CardNo", cardID) });
                     W82RetItemImageMsg retRecord = new W82RetItemImageMsg();
                     while (reader.Read())
                     {

@@ -71,11 +71,11 @@ namespace Tiger.MiddleWare.Service.BLL.BestPay.Best2Sign
 
                 // If no entry holds a private key, alias stays null and this throws; the catch
                 // only logs it, and SignCert stays null.
-                Cert cert = new Cert() { key = (AsymmetricKeyParameter)store.GetKey(alias).Key };
+                Cert cert = new Cert() { key = store.GetKey(alias).Key };
                 X509CertificateEntry[] chain = store.GetCertificateChain(alias);
                 // The first element of the chain is taken as the signing certificate; its serial
                 // number becomes certId.
-                cert.cert = (Org.BouncyCastle.X509.X509Certificate)chain[0].Certificate;
+                cert.cert = chain[0].Certificate;
                 cert.certId = cert.cert.SerialNumber.ToString();
                 SignHelper.SignCert = cert;
             }

@@ -31,11 +31,11 @@ namespace ZaldeRix
             var jsonString = jsonSerializer.Serialize(obj);
             if (isCompress)
             {
-                return (byte[])GZipCompression(System.Text.Encoding.UTF8.GetBytes(jsonString), CompressionMode.Compress);
+                return GZipCompression(System.Text.Encoding.UTF8.GetBytes(jsonString), CompressionMode.Compress);
             }
             else
             {
-                return (byte[])System.Text.Encoding.UTF8.GetBytes(jsonString);
+                return System.Text.Encoding.UTF8.GetBytes(jsonString);
             }
 
 
@@ -114,7 +114,7 @@ namespace ZaldeRix
         public static object JsonToObject(string jsonString, object obj)
         {
             DataContractJsonSerializer ser = new DataContractJsonSerializer(obj.GetType());
-            MemoryStream stream = new MemoryStream((byte[])Encoding.UTF8.GetBytes(jsonString));
+            MemoryStream stream = new MemoryStream(Encoding.UTF8.GetBytes(jsonString));
             return ser.ReadObject(stream);
 
         }
@@ -150,7 +150,7 @@ namespace ZaldeRix
             {
                 formatter.Serialize(stream, ds);
                 stream.Seek(0, SeekOrigin.Begin);
-                return (byte[])stream.ToArray();
+                return stream.ToArray();
             }
             catch (Exception ex)
             {
@@ -228,7 +228,7 @@ namespace ZaldeRix
                 }
 
             }
-            return (byte[])ms.ToArray();
+            return ms.ToArray();
         }
 
         /// <summary>
@@ -268,7 +268,7 @@ namespace ZaldeRix
                 }
 
             }
-            return (byte[])ms.ToArray();
+            return ms.ToArray();
         }
 
         /// <summary>
@@ -314,7 +314,7 @@ namespace ZaldeRix
                 }
                 else
                 {
-                    sqlParameters.Add(new System.Data.SqlClient.SqlParameter(@"@" + pInfo.Name.Trim(), proValue == null ? (Nullable.GetUnderlyingType(pInfo.PropertyType) != null ? (object)DBNull.Value : "") : proValue));
+                    sqlParameters.Add(new System.Data.SqlClient.SqlParameter(@"@" + pInfo.Name.Trim(), proValue == null ? (Nullable.GetUnderlyingType(pInfo.PropertyType) != null ? DBNull.Value : "") : proValue));
 
                 }
             }
@@ -359,7 +359,7 @@ namespace ZaldeRix
             {
                 formatter.Serialize(stream, ds);
                 stream.Seek(0, SeekOrigin.Begin);
-                return Convert.ToBase64String((byte[])stream.ToArray());
+                return Convert.ToBase64String(stream.ToArray());
             }
             catch (Exception ex)
             {
@@ -385,11 +385,11 @@ namespace ZaldeRix
                 stream.Seek(0, SeekOrigin.Begin);
                 if (isCompress)
                 {
-                    return (byte[])GZipCompression(stream.ToArray(), CompressionMode.Compress);
+                    return GZipCompression(stream.ToArray(), CompressionMode.Compress);
                 }
                 else
                 {
-                    return (byte[])stream.ToArray();
+                    return stream.ToArray();
 
                 }
                    

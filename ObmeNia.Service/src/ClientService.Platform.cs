@@ -1,7 +1,7 @@
 namespace ObmeNia.Service
 {
     /// <summary>
-    /// The entry the middleware's app service (008) calls for every other app action.
+    /// The entry the middleware's ObmeNiaService calls for every other app action.
     /// </summary>
     public partial class ClientService
     {

@@ -114,18 +114,18 @@ namespace ObmeNia.Service.Utility
             int count = 0;
             while (count < bytes.Length)
             {
-                int num6 = bytes[count];
-                int num2 = Encoding.ASCII.GetBytes(key.Substring((i - 1) % length, 1))[0] - offset;
-                byte num5;
-                if (num2 - num6 > 0)
+                int valueCode = bytes[count];
+                int keyCode = Encoding.ASCII.GetBytes(key.Substring((i - 1) % length, 1))[0] - offset;
+                byte encoded;
+                if (keyCode - valueCode > 0)
                 {
-                    num5 = (byte)(num2 - num6);
+                    encoded = (byte)(keyCode - valueCode);
                 }
                 else
                 {
-                    num5 = (byte)(wrap + num2 - num6);
+                    encoded = (byte)(wrap + keyCode - valueCode);
                 }
-                text = text + ((char)num5).ToString();
+                text = text + ((char)encoded).ToString();
                 i++;
                 count++;
             }

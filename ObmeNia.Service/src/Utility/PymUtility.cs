@@ -10,9 +10,8 @@ namespace ObmeNia.Service.Utility
     {
         public static string GetPYString(string str) {
             string pYString = "";
-            string str2 = str;
-            for (int i = 0; i < str2.Length; i++) {
-                char ch = str2[i];
+            for (int i = 0; i < str.Length; i++) {
+                char ch = str[i];
                 // Printable ASCII from '!' to '~' is copied as is; space, control characters and
                 // everything above '~' go through the pinyin lookup.
                 if (ch < '!' || ch > '~') {
@@ -33,8 +32,8 @@ namespace ObmeNia.Service.Utility
                 try {
                     // Only the first reading of a character with several is used. Characters
                     // ChineseChar cannot handle throw, and the catch keeps them unchanged.
-                    string str4 = new ChineseChar(c).Pinyins[0].ToString();
-                    pinyin = pinyin + str4.Substring(0, 1);
+                    string reading = new ChineseChar(c).Pinyins[0].ToString();
+                    pinyin = pinyin + reading.Substring(0, 1);
                 }
                 catch {
                     pinyin = pinyin + c.ToString();
@@ -50,9 +49,9 @@ namespace ObmeNia.Service.Utility
             for (int i = 0; i < str2.Length; i++) {
                 char c = str2[i];
                 try {
-                    string str4 = new ChineseChar(c).Pinyins[0].ToString();
+                    string reading = new ChineseChar(c).Pinyins[0].ToString();
                     // Drops the final character, the tone digit, so "ZHONG1" becomes "ZHONG".
-                    pinyin = pinyin + str4.Substring(0, str4.Length - 1);
+                    pinyin = pinyin + reading.Substring(0, reading.Length - 1);
                 }
                 catch {
                     pinyin = pinyin + c.ToString();

@@ -30,11 +30,11 @@ namespace ObmeNia.Service.Request
             if (string.IsNullOrEmpty(ba_cust.other2) || ba_cust.other2 == "null")
                 ba_cust.other2 = "";
 
-            string str1 = "";
+            string msg = "";
 
-            if (!this.validate(ba_cust, out str1))
+            if (!this.validate(ba_cust, out msg))
             {
-                TigerResult<string> failResult = new TigerResult<string>(false, str1);
+                TigerResult<string> failResult = new TigerResult<string>(false, msg);
                 failResult.ErrKey = "validate_error";
                 return JsonConvert.SerializeObject(failResult);
             }

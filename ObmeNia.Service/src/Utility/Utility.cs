@@ -914,7 +914,7 @@ union
                 {
                     var result = proxy.CreateChannel().GetDynamicDataTable(sql, "");
                     DataTable data = new DataTable();
-                    if (result.RespCode == 0)
+                    if (result.RespCode == ocsService.ResponseCode.Success)
                     {
                         data = result.Object;
                         if (data.Rows.Count > 0)

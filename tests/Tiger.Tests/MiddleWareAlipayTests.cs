@@ -24,7 +24,7 @@ namespace Tiger.Tests
     /// 001 Alipay tab: the shop-query page through its own handlers, against a gateway that
     /// answers on 127.0.0.1. Message boxes the page shows are closed by a timer and counted.
     /// </summary>
-    public class Part001AlipayTests
+    public class MiddleWareAlipayTests
     {
         [Fact]
         public void ShopQueryPageSaysSoWhenNoAlipaySettingsAreLoaded()

@@ -23,7 +23,7 @@ namespace Tiger.Tests
     /// count, and the TigerActionBack* dispatch. The service runs with a database that does
     /// not answer (no SQL Server here).
     /// </summary>
-    public class Part008ServiceTests : IDisposable
+    public class ServiceTests : IDisposable
     {
         private readonly string appName = "TigerTest008" + Guid.NewGuid().ToString("N");
 

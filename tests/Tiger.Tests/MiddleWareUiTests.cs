@@ -21,11 +21,11 @@ namespace Tiger.Tests
     /// settings window's round trip, the registration window's refusal, the online window's list.
     /// Message boxes the handlers show are closed by a timer on the same thread.
     /// </summary>
-    public class Part001UiTests : IDisposable
+    public class MiddleWareUiTests : IDisposable
     {
         private readonly string appName = "TigerTest001" + Guid.NewGuid().ToString("N");
 
-        public Part001UiTests()
+        public MiddleWareUiTests()
         {
             // The UI's settings live in the registry under Program.AppName: each test gives the UI a
             // business GlobalHelper of a name of its own, the same name in Program.AppName, so what it

@@ -25,12 +25,12 @@ namespace Tiger.Tests
     /// the UI's check of the service and hand-over of pay settings.
     /// Runs under Xvfb; the message boxes the code shows are closed and their texts kept.
     /// </summary>
-    public class Part001ActionTests : IDisposable
+    public class MiddleWareActionTests : IDisposable
     {
         private readonly string appName = "TigerTest" + Guid.NewGuid().ToString("N");
         private readonly List<string> shown = new List<string>();
 
-        public Part001ActionTests()
+        public MiddleWareActionTests()
         {
             // A business GlobalHelper with nothing saved: no product and no database.
             bool state = true;

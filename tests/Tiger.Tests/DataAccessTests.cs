@@ -36,7 +36,7 @@ namespace Tiger.Tests
     /// 003 Tiger.DataAccessEx: SQLite database and DataAccess (through the System.Data.SQLite facade on
     /// Mono.Data.Sqlite), the SQL built by the condition and ordering classes, and the agent helper.
     /// </summary>
-    public class Part003DataAccessTests : IDisposable
+    public class DataAccessTests : IDisposable
     {
         /// <summary>
         /// The SQLite files a test made, removed when it ends.

@@ -25,7 +25,7 @@ namespace Tiger.Tests
     /// 002 mobile-app data service: ClientService's dispatch by request name, the refusals of
     /// SetDbHelper, the printing jobs that need no database, the base-data zip, and the OCSHost start.
     /// </summary>
-    public class Part002ObmeNiaTests
+    public class ObmeNiaServiceTests
     {
         [Fact]
         public void GrossWeightAddsEveryWeightRowOfTheItem()

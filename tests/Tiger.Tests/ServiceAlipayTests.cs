@@ -30,8 +30,8 @@ namespace Tiger.Tests
     /// 008's Alipay helper as the service's Alipay2SubmitOrderAndPay joins it, against a gateway
     /// on 127.0.0.1.
     /// </summary>
-    [Collection("Part008Helpers")]
-    public class Part008AlipayTests
+    [Collection("ServiceHelpers")]
+    public class ServiceAlipayTests
     {
         /// <summary>
         /// Answers each gateway call by its method until the given number of calls is served;
@@ -157,7 +157,7 @@ namespace Tiger.Tests
         [Fact]
         public void TwoRefundsOfASheetSendItsWholeNumberAndARequestNumberEach()
         {
-            Part008HelpersTests.UseGlobalWithoutDatabase();
+            ServiceHelpersTests.UseGlobalWithoutDatabase();
             RsaKeyPairGenerator generator = new RsaKeyPairGenerator();
             generator.Init(new KeyGenerationParameters(new SecureRandom(), 1024));
             string privateKey = Convert.ToBase64String(PrivateKeyInfoFactory.CreatePrivateKeyInfo(generator.GenerateKeyPair().Private).GetDerEncoded());

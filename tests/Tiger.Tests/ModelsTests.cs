@@ -14,7 +14,7 @@ namespace Tiger.Tests
     /// provider names stored and read back, the table mapping the SQL builder reads, and the
     /// settings values that come from the program's configuration.
     /// </summary>
-    public class Part010ModelsTests
+    public class ModelsTests
     {
         [Fact]
         public void DescriptionConverterConvertsBothWays()

@@ -30,8 +30,8 @@ namespace Tiger.Tests
     /// <summary>
     /// 008's helpers: database update, upgrade services, WeChat Pay, SMS, licence.
     /// </summary>
-    [Collection("Part008Helpers")]
-    public class Part008HelpersTests
+    [Collection("ServiceHelpers")]
+    public class ServiceHelpersTests
     {
         /// <summary>
         /// Stands where the service passes its business GlobalHelper: the product and a database
@@ -461,11 +461,11 @@ namespace Tiger.Tests
     }
 
     /// <summary>
-    /// Part008HelpersTests set the service's static GlobalHelper._Global, so they run after the
+    /// ServiceHelpersTests set the service's static GlobalHelper._Global, so they run after the
     /// parallel test classes, one at a time.
     /// </summary>
-    [CollectionDefinition("Part008Helpers", DisableParallelization = true)]
-    public class Part008HelpersCollection
+    [CollectionDefinition("ServiceHelpers", DisableParallelization = true)]
+    public class ServiceHelpersCollection
     {
     }
 }

@@ -12,7 +12,7 @@ namespace Tiger.Tests
     /// which Mono reports as "mono-sgen" for every managed program, so the test ends the stand-in
     /// itself.)
     /// </summary>
-    public class Part004ServiceTests
+    public class WindowServiceTests
     {
         private static bool WaitFor(Func<bool> condition, int milliseconds)
         {
@@ -49,7 +49,7 @@ namespace Tiger.Tests
             try
             {
                 File.Copy(Path.Combine(bin, "Tiger.MiddleWare.WindowService.exe"), Path.Combine(dir, "Tiger.MiddleWare.WindowService.exe"));
-                Part005UpgradeTests.CompileExe(Path.Combine(dir, "ProxyStart.exe"),
+                UpgradeTests.CompileExe(Path.Combine(dir, "ProxyStart.exe"),
                     "class P { static void Main() { System.IO.File.WriteAllText(System.IO.Path.Combine(System.AppDomain.CurrentDomain.BaseDirectory, \"proxystart.pid\"), " +
                     "System.Diagnostics.Process.GetCurrentProcess().Id.ToString()); System.Threading.Thread.Sleep(60000); } }");
 

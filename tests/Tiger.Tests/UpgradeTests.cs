@@ -13,7 +13,7 @@ namespace Tiger.Tests
     /// 005 upgrader: the program unzips temp/Update.zip beside itself, replaces the files and
     /// folders of the same name and starts Tiger.MiddleWare.exe.
     /// </summary>
-    public class Part005UpgradeTests
+    public class UpgradeTests
     {
         /// <summary>
         /// Compiles a small program; the upgrader starts the one named Tiger.MiddleWare.exe.

@@ -15,7 +15,7 @@ namespace Tiger.Tests
     /// <summary>
     /// 011 Globals: deflate/gzip of bytes, zip of a folder, and the byte payload of TigerResult.
     /// </summary>
-    public class Part011GlobalsTests
+    public class GlobalsTests
     {
         /// <summary>
         /// A row as the data-access layer hands it on.

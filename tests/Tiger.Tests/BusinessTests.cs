@@ -19,7 +19,7 @@ namespace Tiger.Tests
     /// 007 Tiger.MiddleWare.Business: the global configuration (registry settings, database
     /// connection), the licence check and the cloud clients.
     /// </summary>
-    public class Part007BusinessTests : IDisposable
+    public class BusinessTests : IDisposable
     {
         private readonly string appName = "TigerTest" + Guid.NewGuid().ToString("N");
 

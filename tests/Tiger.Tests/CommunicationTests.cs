@@ -17,7 +17,7 @@ namespace Tiger.Tests
     /// <summary>
     /// 009 Communication.Core: a client and a server on 127.0.0.1.
     /// </summary>
-    public class Part009CommunicationTests
+    public class CommunicationTests
     {
         private static int FreePort()
         {

@@ -16,7 +16,7 @@ using Xunit;
 namespace Tiger.Tests
 {
     /// <summary>
-    /// 007 Tiger.MiddleWare.Business: the global configuration (registry settings, database
+    /// Tiger.MiddleWare.Business: the global configuration (registry settings, database
     /// connection), the licence check and the cloud clients.
     /// </summary>
     public class BusinessTests : IDisposable

@@ -15,7 +15,7 @@ using Xunit;
 namespace Tiger.Tests
 {
     /// <summary>
-    /// 009 Communication.Core: a client and a server on 127.0.0.1.
+    /// Communication.Core: a client and a server on 127.0.0.1.
     /// </summary>
     public class CommunicationTests
     {

@@ -33,7 +33,7 @@ using Xunit;
 namespace Tiger.Tests
 {
     /// <summary>
-    /// 003 Tiger.DataAccessEx: SQLite database and DataAccess (through the System.Data.SQLite facade on
+    /// Tiger.DataAccessEx: SQLite database and DataAccess (through the System.Data.SQLite facade on
     /// Mono.Data.Sqlite), the SQL built by the condition and ordering classes, and the agent helper.
     /// </summary>
     public class DataAccessTests : IDisposable
@@ -90,7 +90,7 @@ namespace Tiger.Tests
 
         private static string NewDatabase()
         {
-            string path = Path.Combine(Path.GetTempPath(), "part003_" + Guid.NewGuid().ToString("N") + ".sqlite");
+            string path = Path.Combine(Path.GetTempPath(), "dataaccess_" + Guid.NewGuid().ToString("N") + ".sqlite");
             using (var build = new SQLiteBuildAccess(new SQLiteConnection(SQLiteBuildAccess.GetConnectionString(path))))
             {
                 var schema = new TableSchema("Items");
@@ -348,7 +348,7 @@ namespace Tiger.Tests
 
         private static void AgentServerRunsRequestWithoutTransactionOnSharedExecutorBody()
         {
-            string appName = "TigerTest003" + Guid.NewGuid().ToString("N");
+            string appName = "TigerTestDataAccess" + Guid.NewGuid().ToString("N");
             bool state = true;
             var msg = new Tiger.MiddleWare.Business.Message();
             Tiger.MiddleWare.Business.GlobalHelper before = ServiceGlobal._Global;
@@ -366,7 +366,7 @@ namespace Tiger.Tests
                     db.ExecuteNonQuery(trans, "INSERT INTO Items (Name, Qty) VALUES ('apple', 5)", null);
                     trans.Commit();
 
-                    // A request as the 003 client sends it outside a transaction, handed to the agent server.
+                    // A request as the Tiger.DataAccessEx client sends it outside a transaction, handed to the agent server.
                     var action = new ActionBase { Guid = "g1", SerialNo = "SN-1", Request = new ActionRequestBase { Command = "UPDATE Items SET Qty = 7", ExecutionType = ExecutionType.OperationalNoQuery, DisableTransaction = true } };
                     var task = new TaskTarget { Info = Convert.ToBase64String(Encoding.Default.GetBytes(new JavaScriptSerializer().Serialize(action))) };
                     Task<byte[]> reply = Task.Run(() =>

@@ -13,7 +13,7 @@ using Xunit;
 namespace Tiger.Tests
 {
     /// <summary>
-    /// 011 Globals: deflate/gzip of bytes, zip of a folder, and the byte payload of TigerResult.
+    /// Globals: deflate/gzip of bytes, zip of a folder, and the byte payload of TigerResult.
     /// </summary>
     public class GlobalsTests
     {
@@ -47,7 +47,7 @@ namespace Tiger.Tests
         [Fact]
         public void ZipDirectoryPacksEveryFileOfNestedFolders()
         {
-            string root = Path.Combine(Path.GetTempPath(), "t011_" + Guid.NewGuid().ToString("N"));
+            string root = Path.Combine(Path.GetTempPath(), "globals_" + Guid.NewGuid().ToString("N"));
             string src = Path.Combine(root, "src");
             Directory.CreateDirectory(Path.Combine(src, "sub"));
             File.WriteAllText(Path.Combine(src, "a.txt"), "top");
@@ -80,7 +80,7 @@ namespace Tiger.Tests
         [Fact]
         public void ZipFileWithPasswordNeedsItToReadAndRefusesMissingFile()
         {
-            string root = Path.Combine(Path.GetTempPath(), "t011_" + Guid.NewGuid().ToString("N"));
+            string root = Path.Combine(Path.GetTempPath(), "globals_" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(root);
             string file = Path.Combine(root, "data.txt");
             File.WriteAllText(file, "secret content");

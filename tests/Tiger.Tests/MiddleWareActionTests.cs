@@ -20,7 +20,7 @@ using Business = Tiger.MiddleWare.Business;
 namespace Tiger.Tests
 {
     /// <summary>
-    /// 001 Tiger.MiddleWare, the integration tiles and settings tabs (Action/): the function each
+    /// Tiger.MiddleWare, the integration tiles and settings tabs (Action/): the function each
     /// tile builds, a tab inside the opening dialog, the UMPay test page's call to the service, and
     /// the UI's check of the service and hand-over of pay settings.
     /// Runs under Xvfb; the message boxes the code shows are closed and their texts kept.

@@ -21,7 +21,7 @@ using static Tiger.Tests.UiTest;
 namespace Tiger.Tests
 {
     /// <summary>
-    /// 001 Alipay tab: the shop-query page through its own handlers, against a gateway that
+    /// Tiger.MiddleWare's Alipay tab: the shop-query page through its own handlers, against a gateway that
     /// answers on 127.0.0.1. Message boxes the page shows are closed by a timer and counted.
     /// </summary>
     public class MiddleWareAlipayTests

@@ -17,13 +17,13 @@ using static Tiger.Tests.UiTest;
 namespace Tiger.Tests
 {
     /// <summary>
-    /// 001 management UI: the rules its screens rest on, through the forms' own handlers: the
+    /// Tiger.MiddleWare, the management UI: the rules its screens rest on, through the forms' own handlers: the
     /// settings window's round trip, the registration window's refusal, the online window's list.
     /// Message boxes the handlers show are closed by a timer on the same thread.
     /// </summary>
     public class MiddleWareUiTests : IDisposable
     {
-        private readonly string appName = "TigerTest001" + Guid.NewGuid().ToString("N");
+        private readonly string appName = "TigerTestUi" + Guid.NewGuid().ToString("N");
 
         public MiddleWareUiTests()
         {
@@ -53,15 +53,15 @@ namespace Tiger.Tests
                 Field<TextBox>(first, "tb_DatabaseServer").Text = "127.0.0.1";
                 Field<NumericUpDown>(first, "num_DatabasePort").Value = 1;
                 Field<NumericUpDown>(first, "num_middlewarePort").Value = 18698;
-                Field<TextBox>(first, "tb_database_uid").Text = "part001";
-                Field<TextBox>(first, "tb_database_pwd").Text = "pw001";
+                Field<TextBox>(first, "tb_database_uid").Text = "testuser";
+                Field<TextBox>(first, "tb_database_pwd").Text = "testpw";
                 Closing(() => Call(first, "bt_save_Click"));
 
                 FrmSvrSetting second = Closing(() => new FrmSvrSetting(false));
                 Assert.Equal("127.0.0.1", Field<TextBox>(second, "tb_DatabaseServer").Text);
                 Assert.Equal(1m, Field<NumericUpDown>(second, "num_DatabasePort").Value);
                 Assert.Equal(18698m, Field<NumericUpDown>(second, "num_middlewarePort").Value);
-                Assert.Equal("part001", Field<TextBox>(second, "tb_database_uid").Text);
+                Assert.Equal("testuser", Field<TextBox>(second, "tb_database_uid").Text);
                 Assert.Equal(1, Field<ComboBox>(second, "cbb_database").SelectedIndex);
             });
         }

@@ -10,7 +10,7 @@ using Xunit;
 namespace Tiger.Tests
 {
     /// <summary>
-    /// 010 models: the enum description converter behind the upload service's messages, the SMS
+    /// Tiger.MiddleWare.Models: the enum description converter behind the upload service's messages, the SMS
     /// provider names stored and read back, the table mapping the SQL builder reads, and the
     /// settings values that come from the program's configuration.
     /// </summary>

@@ -22,7 +22,7 @@ using Xunit;
 namespace Tiger.Tests
 {
     /// <summary>
-    /// 002 mobile-app data service: ClientService's dispatch by request name, the refusals of
+    /// ObmeNia.Service, the mobile-app data service: ClientService's dispatch by request name, the refusals of
     /// SetDbHelper, the printing jobs that need no database, the base-data zip, and the OCSHost start.
     /// </summary>
     public class ObmeNiaServiceTests
@@ -30,8 +30,8 @@ namespace Tiger.Tests
         [Fact]
         public void GrossWeightAddsEveryWeightRowOfTheItem()
         {
-            // On a thread of its own, as Part003's SQLite tests run (Mono.Data.Sqlite and an ambient TransactionScope).
-            string path = Path.Combine(Path.GetTempPath(), "part002_" + Guid.NewGuid().ToString("N") + ".sqlite");
+            // On a thread of its own, as DataAccessTests' SQLite tests run (Mono.Data.Sqlite and an ambient TransactionScope).
+            string path = Path.Combine(Path.GetTempPath(), "obmenia_" + Guid.NewGuid().ToString("N") + ".sqlite");
             string reply = null;
             Thread thread = new Thread(() =>
             {
@@ -77,14 +77,14 @@ namespace Tiger.Tests
             ConnectionSetting.IsMiddleWare = false;
             ClientService client = new ClientService();
 
-            JObject noSession = JObject.Parse(client.Get("ba_unit_request", "{\"uuid\":\"t002-unknown\",\"serial_no\":\"S1\"}"));
+            JObject noSession = JObject.Parse(client.Get("ba_unit_request", "{\"uuid\":\"test-unknown\",\"serial_no\":\"S1\"}"));
             Assert.False((bool)noSession["Result"]);
             Assert.Equal("001", (string)noSession["ErrKey"]);
 
             // With a session the request goes on to the online database, which is not there. (This
             // serial number is one the OCS refresh skips, so nothing is asked off this machine.)
-            SessionManager.Instance.AddOrUpdateSession("t002-session", true);
-            JObject noDatabase = JObject.Parse(client.Get("ba_unit_request", "{\"uuid\":\"t002-session\",\"serial_no\":\"602C010A062767\"}"));
+            SessionManager.Instance.AddOrUpdateSession("test-session", true);
+            JObject noDatabase = JObject.Parse(client.Get("ba_unit_request", "{\"uuid\":\"test-session\",\"serial_no\":\"602C010A062767\"}"));
             Assert.False((bool)noDatabase["Result"]);
             Assert.NotEqual("001", (string)noDatabase["ErrKey"]);
         }
@@ -94,7 +94,7 @@ namespace Tiger.Tests
         {
             ConnectionSetting.IsMiddleWare = false;
             ClientService client = new ClientService();
-            string json = "{\"uuid\":\"t002-" + Guid.NewGuid().ToString("N") + "\",\"serial_no\":\"S1\"}";
+            string json = "{\"uuid\":\"test-" + Guid.NewGuid().ToString("N") + "\",\"serial_no\":\"S1\"}";
 
             Assert.Equal("001", (string)JObject.Parse(client.Get("ba_unit_request", json))["ErrKey"]);
             Assert.Equal("002", (string)JObject.Parse(client.Get("ba_unit_request", json))["ErrKey"]);
@@ -153,7 +153,7 @@ namespace Tiger.Tests
         {
             public DownFile Pack(string key, string json, ref string fileName)
             {
-                writekey = "t002down";
+                writekey = "testdown";
                 string written = ObmeNia.Service.Utility.Utility.WriteData(serial_no, writekey, key, json, 1, ref fileName);
                 return zipjson(written.Substring(0, written.LastIndexOf("\\")), fileName, key);
             }
@@ -163,8 +163,8 @@ namespace Tiger.Tests
         public void BaseDataDownloadZipsTheWrittenJson()
         {
             string fileName = "ba_sup20240101";
-            BaseDataDownload download = new BaseDataDownload { serial_no = "T002" + Guid.NewGuid().ToString("N").Substring(0, 8) };
-            string folder = ObmeNia.Service.Utility.Utility.getCurrentPath(download.serial_no, "t002down");
+            BaseDataDownload download = new BaseDataDownload { serial_no = "TEST" + Guid.NewGuid().ToString("N").Substring(0, 8) };
+            string folder = ObmeNia.Service.Utility.Utility.getCurrentPath(download.serial_no, "testdown");
             try
             {
                 DownFile file = download.Pack("ba_sup", "[{\"sup_no\":\"01\"}]", ref fileName);
@@ -237,15 +237,15 @@ namespace Tiger.Tests
         [Fact]
         public void ClearDataRemovesTheWrittenDownloads()
         {
-            string serial = "T002" + Guid.NewGuid().ToString("N").Substring(0, 8);
+            string serial = "TEST" + Guid.NewGuid().ToString("N").Substring(0, 8);
             string fileName = "";
-            string written = ObmeNia.Service.Utility.Utility.WriteData(serial, "t002down", "ba_sup", "[]", 1, ref fileName);
-            string folder = ObmeNia.Service.Utility.Utility.getCurrentPath(serial, "t002down");
+            string written = ObmeNia.Service.Utility.Utility.WriteData(serial, "testdown", "ba_sup", "[]", 1, ref fileName);
+            string folder = ObmeNia.Service.Utility.Utility.getCurrentPath(serial, "testdown");
             try
             {
                 Assert.True(File.Exists(written));
 
-                ObmeNia.Service.Utility.Utility.ClearData(serial, "t002down");
+                ObmeNia.Service.Utility.Utility.ClearData(serial, "testdown");
 
                 Assert.False(Directory.Exists(folder));
             }
@@ -261,7 +261,7 @@ namespace Tiger.Tests
         [Fact]
         public void BinarySerializedDataSetHoldsOnlyItsOwnBytes()
         {
-            DataSet ds = new DataSet("t002");
+            DataSet ds = new DataSet("test");
             ds.Tables.Add("items").Columns.Add("item_no");
             byte[] expected;
             using (MemoryStream stream = new MemoryStream())

@@ -27,7 +27,7 @@ using Xunit;
 namespace Tiger.Tests
 {
     /// <summary>
-    /// 008's Alipay helper as the service's Alipay2SubmitOrderAndPay joins it, against a gateway
+    /// Tiger.MiddleWare.Service's Alipay helper as the service's Alipay2SubmitOrderAndPay joins it, against a gateway
     /// on 127.0.0.1.
     /// </summary>
     [Collection("ServiceHelpers")]

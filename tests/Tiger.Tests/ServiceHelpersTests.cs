@@ -28,7 +28,7 @@ using Xunit;
 namespace Tiger.Tests
 {
     /// <summary>
-    /// 008's helpers: database update, upgrade services, WeChat Pay, SMS, licence.
+    /// Tiger.MiddleWare.Service's helpers: database update, upgrade services, WeChat Pay, SMS, licence.
     /// </summary>
     [Collection("ServiceHelpers")]
     public class ServiceHelpersTests

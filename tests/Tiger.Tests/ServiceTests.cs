@@ -19,13 +19,13 @@ using Xunit;
 namespace Tiger.Tests
 {
     /// <summary>
-    /// 008's service classes: the three hosts as delopyWCF builds them, the terminal licence
+    /// Tiger.MiddleWare.Service's service classes: the three hosts as delopyWCF builds them, the terminal licence
     /// count, and the TigerActionBack* dispatch. The service runs with a database that does
     /// not answer (no SQL Server here).
     /// </summary>
     public class ServiceTests : IDisposable
     {
-        private readonly string appName = "TigerTest008" + Guid.NewGuid().ToString("N");
+        private readonly string appName = "TigerTestService" + Guid.NewGuid().ToString("N");
 
         public void Dispose()
         {

@@ -10,7 +10,7 @@ using Xunit;
 namespace Tiger.Tests
 {
     /// <summary>
-    /// 005 upgrader: the program unzips temp/Update.zip beside itself, replaces the files and
+    /// Tiger.MiddleWare.Upgrade, the upgrader: the program unzips temp/Update.zip beside itself, replaces the files and
     /// folders of the same name and starts Tiger.MiddleWare.exe.
     /// </summary>
     public class UpgradeTests
@@ -29,7 +29,7 @@ namespace Tiger.Tests
         public void UpgradeReplacesFilesFromUpdateZipAndStartsMainProgram()
         {
             string bin = AppDomain.CurrentDomain.BaseDirectory;
-            string root = Path.Combine(Path.GetTempPath(), "t005_" + Guid.NewGuid().ToString("N"));
+            string root = Path.Combine(Path.GetTempPath(), "upgrade_" + Guid.NewGuid().ToString("N"));
             string dir = Path.Combine(root, "app");
             string pkg = Path.Combine(root, "pkg");
             Directory.CreateDirectory(Path.Combine(dir, "temp"));

@@ -7,7 +7,7 @@ using Xunit;
 namespace Tiger.Tests
 {
     /// <summary>
-    /// 004 Windows service under mono-service: starting it starts ProxyStart.exe from the
+    /// Tiger.MiddleWare.WindowService, the Windows service, under mono-service: starting it starts ProxyStart.exe from the
     /// service's folder; SIGTERM stops the service. (Its OnStop finds ProxyStart by process name,
     /// which Mono reports as "mono-sgen" for every managed program, so the test ends the stand-in
     /// itself.)
@@ -40,7 +40,7 @@ namespace Tiger.Tests
         public void ServiceStartsProxyStartBesideItAndStopsOnTerm()
         {
             string bin = AppDomain.CurrentDomain.BaseDirectory;
-            string dir = Path.Combine(Path.GetTempPath(), "t004_" + Guid.NewGuid().ToString("N"));
+            string dir = Path.Combine(Path.GetTempPath(), "winservice_" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(dir);
             string pidFile = Path.Combine(dir, "proxystart.pid");
             string lockFile = Path.Combine(dir, "service.lock");

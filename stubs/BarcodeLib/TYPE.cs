@@ -1,5 +1,5 @@
 // Stand-in for BarcodeLib's TYPE enum (the BarcodeLib package is not served here): the symbologies
-// 002's price-tag code names. The drawing itself is done by ZXing.Net.
+// ObmeNia.Service's price-tag code names. The drawing itself is done by ZXing.Net.
 namespace BarcodeLib
 {
     /// <summary>

@@ -8,7 +8,7 @@ using Tiger.Utility.Product;
 namespace Tiger.MiddleWare.Business
 {
     /// <summary>
-    /// Helpers the other GlobalHelper parts call, in the style of GlobalHelper.3.cs.
+    /// Helpers the other GlobalHelper parts call, in the style of GlobalHelper.LogExportAndAccessors.cs.
     /// </summary>
     public partial class GlobalHelper
     {

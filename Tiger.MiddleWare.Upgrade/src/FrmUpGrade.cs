@@ -259,8 +259,6 @@ namespace Tiger.MiddleWare.Upgrade
         {
             try
             {
-                bool flag = false;
-
                 if (Directory.Exists(updateFile))
                 {
                     string[] oldDirs = Directory.GetDirectories(currentFile);
@@ -319,8 +317,7 @@ namespace Tiger.MiddleWare.Upgrade
                     }
                 }
 
-                flag = true;
-                return flag;
+                return true;
             }
             catch (Exception ex)
             {

@@ -196,10 +196,10 @@ namespace Tiger.MiddleWare.Upgrade
                 };
                 foreach (string procName in procNames)
                 {
-                    Process[] mysqlProc = Process.GetProcessesByName(procName);
-                    for (int i = 0; i < mysqlProc.Length; i++)
+                    Process[] processes = Process.GetProcessesByName(procName);
+                    for (int i = 0; i < processes.Length; i++)
                     {
-                        mysqlProc[i].Kill();
+                        processes[i].Kill();
                     }
                 }
 
@@ -246,7 +246,7 @@ namespace Tiger.MiddleWare.Upgrade
                 Message = "升级失败！" + ex.ToString();
                 //调用代理
                 Invoke(setvalue);
-                Thread thread = new Thread(new ThreadStart(Thread2));
+                Thread thread = new Thread(new ThreadStart(CountdownThenRetry));
                 thread.Start();// 启动线程
             }
         }
@@ -462,7 +462,7 @@ namespace Tiger.MiddleWare.Upgrade
         #endregion
 
         #region 跨线程
-        private void Thread2()
+        private void CountdownThenRetry()
         {
             int i = 15;
             while (i > 0)
@@ -481,13 +481,13 @@ namespace Tiger.MiddleWare.Upgrade
             //倒计时结束后仍然异常，则重新升级
             if (isError)
             {
-                this.Invoke(new MethodInvoker(isServiceIsExisted2));
+                this.Invoke(new MethodInvoker(RetryUpgrade));
             }
         }
         /// <summary>
         /// 重新升级
         /// </summary>
-        private void isServiceIsExisted2()
+        private void RetryUpgrade()
         {
             btn_reUpgrade_Click(null,null);
         }

@@ -9,7 +9,7 @@ namespace Tiger.MiddleWare.Models
         qf = 2,
         qf2 = 3,
         jxt = 4,
-        // The names the callers use: 008's gateway choice (KLT, QF2) and 001's settings form,
+        // The names the callers use: the service's gateway choice (KLT, QF2) and the UI's settings form,
         // which parses LT (蓝天, account and service url) or DA (大汉, with voice, as QF2 sends)
         // or DF (无: no provider).
         KLT = klt,
@@ -17,7 +17,7 @@ namespace Tiger.MiddleWare.Models
         LT = klt,
         DA = qf2,
         DF = 0,
-        // 008's SendSmsHelper names the gateways in Chinese: 通联 is the KLT gateway it sends
+        // The service's SendSmsHelper names the gateways in Chinese: 通联 is the KLT gateway it sends
         // through, 聚信通 the JXT one; 广通 and 捷通 are the QF pair.
         短信通联 = klt,
         聚信通 = jxt,

@@ -12,7 +12,7 @@ using Tiger.Utility.Product;
 namespace Tiger.MiddleWare.Business
 {
     /// <summary>
-    /// Members the management UI (001) and the service (008) call on GlobalHelper._Global. Each
+    /// Members the management UI and the service call on GlobalHelper._Global. Each
     /// hands on to the neighbouring GlobalHelper member that does the work.
     /// </summary>
     public partial class GlobalHelper

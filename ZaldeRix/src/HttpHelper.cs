@@ -1188,14 +1188,14 @@ namespace ZaldeRix
                 // 2500-character body arrives as 1024 + 1024 + 452.
                 char[] szData = new char[1024];
                 string content = string.Empty;
-                int num = sr.Read(szData, 0, 1024);
-                while (num > 0)
+                int charsRead = sr.Read(szData, 0, 1024);
+                while (charsRead > 0)
                 {
-                    content = content + new string(szData, 0, num);
+                    content = content + new string(szData, 0, charsRead);
                     // result is assigned only inside the loop, so an empty response body leaves
                     // the caller's result unchanged while the method still returns true.
                     result = content;
-                    num = sr.Read(szData, 0, 1024);
+                    charsRead = sr.Read(szData, 0, 1024);
                 }
                 httpWebRequest.Abort();
                 blo = true;

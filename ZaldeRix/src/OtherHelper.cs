@@ -107,7 +107,7 @@ namespace ZaldeRix
 		public static string getip()
 		{
 			// Stays the loopback address when the lookup fails or finds no dotted address.
-			string text = "127.0.0.1";
+			string ip = "127.0.0.1";
 			try
 			{
 				var b = Dns.GetHostName();
@@ -118,7 +118,7 @@ namespace ZaldeRix
 					// order wins.
 					if (addressList[i].ToString().Contains("."))
 					{
-						text = addressList[i].ToString();
+						ip = addressList[i].ToString();
 						break;
 					}
 				}
@@ -126,7 +126,7 @@ namespace ZaldeRix
 			catch
 			{
 			}
-			return text;
+			return ip;
 		}
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public static string GetMAC()
@@ -134,7 +134,7 @@ namespace ZaldeRix
 			try
 			{
 				// Returns empty when no adapter has IP enabled.
-				string text = "";
+				string mac = "";
 				ManagementObjectCollection.ManagementObjectEnumerator enumerator = new ManagementClass("Win32_NetworkAdapterConfiguration").GetInstances().GetEnumerator();
 				try
 				{
@@ -144,7 +144,7 @@ namespace ZaldeRix
 						// Takes the MAC of the first IP-enabled adapter in enumeration order.
 						if ((bool)managementObject["IPEnabled"])
 						{
-							text = managementObject["MacAddress"].ToString();
+							mac = managementObject["MacAddress"].ToString();
 							managementObject.Dispose();
 							break;
 						}
@@ -157,7 +157,7 @@ namespace ZaldeRix
 						((IDisposable)enumerator).Dispose();
 					}
 				}
-				return text;
+				return mac;
 			}
 			catch
 			{
@@ -176,10 +176,10 @@ namespace ZaldeRix
 			try
 			{
 				DirectoryInfo directoryInfo = new DirectoryInfo(srcPath);
-				FileSystemInfo[] array = directoryInfo.GetFileSystemInfos();
-				for (int i = 0; i < array.Length; i++)
+				FileSystemInfo[] entries = directoryInfo.GetFileSystemInfos();
+				for (int i = 0; i < entries.Length; i++)
 				{
-					FileSystemInfo fileSystemInfo = array[i];
+					FileSystemInfo fileSystemInfo = entries[i];
 					if (fileSystemInfo is DirectoryInfo)
 					{
 						Directory.Delete(fileSystemInfo.FullName, true);

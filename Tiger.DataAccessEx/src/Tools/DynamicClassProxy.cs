@@ -23,10 +23,10 @@ namespace Tiger.DataAccessEx.Tools
         {
             // The field is found by the name "roleOfClears", as defined on every proxy. If obj is
             // not a proxy there is no such field, and nothing happens.
-            var field2linq = obj.GetType().GetField("roleOfClears");
+            var modifiedSetField = obj.GetType().GetField("roleOfClears");
             // A new empty set replaces the old one, so a set fetched earlier through
             // GetModifiedProperties keeps its old contents.
-            if (field2linq != null) field2linq.SetValue(obj, new HashSet<string>());
+            if (modifiedSetField != null) modifiedSetField.SetValue(obj, new HashSet<string>());
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static Type CreateDynamicClass2<T>()
@@ -40,14 +40,14 @@ namespace Tiger.DataAccessEx.Tools
             var moduleBuilder = assemblyBuilder.DefineDynamicModule("DynamicProxyModule");
             string className = string.Format("{0}Proxy", (type).Name);
             TypeBuilder block2TypeBuilder = moduleBuilder.DefineType(className, TypeAttributes.Public, type);
-            var fieldName = block2TypeBuilder.DefineField("roleOfClears", hashSetType, FieldAttributes.Public);
+            var modifiedSetField = block2TypeBuilder.DefineField("roleOfClears", hashSetType, FieldAttributes.Public);
             // This is the parameterless public constructor that Activator.CreateInstance relies
             // on. It gives every instance its own empty set of modified names.
             var constructor2Builder = block2TypeBuilder.DefineConstructor(MethodAttributes.Public, CallingConventions.Standard, null);
             var constructorIL2 = constructor2Builder.GetILGenerator();
             constructorIL2.Emit(OpCodes.Ldarg_0);
             constructorIL2.Emit(OpCodes.Newobj, hashSetType.GetConstructor(new Type[] { }));
-            constructorIL2.Emit(OpCodes.Stfld, fieldName);
+            constructorIL2.Emit(OpCodes.Stfld, modifiedSetField);
             var baseConstructor = type.GetConstructor(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, Type.EmptyTypes, null);
             if (baseConstructor != null && (baseConstructor.IsPublic || baseConstructor.IsFamily || baseConstructor.IsFamilyOrAssembly))
             {
@@ -125,7 +125,7 @@ namespace Tiger.DataAccessEx.Tools
                     setIL.Emit(OpCodes.Stfld, fieldBuilder);
                     //标记
                     setIL.Emit(OpCodes.Ldarg_0);
-                    setIL.Emit(OpCodes.Ldfld, fieldName);
+                    setIL.Emit(OpCodes.Ldfld, modifiedSetField);
                     // The set always records the property name on T, even when the generated
                     // property was renamed after its column. Readers of GetModifiedProperties must
                     // match on property names, not column names.
@@ -178,12 +178,12 @@ namespace Tiger.DataAccessEx.Tools
             var moduleBuilder = assemblyBuilder.DefineDynamicModule("DynamicProxyModule");
             string className = string.Format("{0}Proxy", (type).Name);
             TypeBuilder block2TypeBuilder = moduleBuilder.DefineType(className, TypeAttributes.Public, type);
-            var fieldName = block2TypeBuilder.DefineField("roleOfClears", hashSetType, FieldAttributes.Public);
+            var modifiedSetField = block2TypeBuilder.DefineField("roleOfClears", hashSetType, FieldAttributes.Public);
             var constructor2Builder = block2TypeBuilder.DefineConstructor(MethodAttributes.Public, CallingConventions.Standard, null);
             var constructorIL2 = constructor2Builder.GetILGenerator();
             constructorIL2.Emit(OpCodes.Ldarg_0);
             constructorIL2.Emit(OpCodes.Newobj, hashSetType.GetConstructor(new Type[] { }));
-            constructorIL2.Emit(OpCodes.Stfld, fieldName);
+            constructorIL2.Emit(OpCodes.Stfld, modifiedSetField);
             var baseConstructor = type.GetConstructor(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, Type.EmptyTypes, null);
             if (baseConstructor != null && (baseConstructor.IsPublic || baseConstructor.IsFamily || baseConstructor.IsFamilyOrAssembly))
             {
@@ -243,7 +243,7 @@ namespace Tiger.DataAccessEx.Tools
                     setIL.Emit(OpCodes.Stfld, fieldBuilder);
                     //标记
                     setIL.Emit(OpCodes.Ldarg_0);
-                    setIL.Emit(OpCodes.Ldfld, fieldName);
+                    setIL.Emit(OpCodes.Ldfld, modifiedSetField);
                     setIL.Emit(OpCodes.Ldstr, prop.Name);
                     Type[] types = new Type[] { typeof(string) };
                     setIL.Emit(OpCodes.Callvirt, hashSetType.GetMethod("Add", types));
@@ -283,13 +283,13 @@ namespace Tiger.DataAccessEx.Tools
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static HashSet<string> GetModifiedProperties(object obj)
         {
-            var field2linq = obj.GetType().GetField("roleOfClears");
+            var modifiedSetField = obj.GetType().GetField("roleOfClears");
             // For an object that is not a proxy, this returns a new empty set each time. Adding to
             // it changes nothing on obj.
-            if (field2linq == null) return new HashSet<string>();
+            if (modifiedSetField == null) return new HashSet<string>();
             // This is the live set held by the proxy, not a copy. Changes made by the caller are
             // seen by later setter calls and reads.
-            return field2linq.GetValue(obj) as HashSet<string>;
+            return modifiedSetField.GetValue(obj) as HashSet<string>;
         }
     }
 }

@@ -104,22 +104,22 @@ namespace Tiger.MiddleWare.Business
             {
                 List<ClientDataInteractionInfo> toSave = new List<ClientDataInteractionInfo>();
 
-                int now = 20;
+                int unitKb = 20;
 
-                // Segments are now * 1024 = 20480 bytes each; for example a 50000-byte payload
+                // Segments are unitKb * 1024 = 20480 bytes each; for example a 50000-byte payload
                 // gives indexes 0 and 1 of 20480 bytes and index 2 of 9040 bytes. An empty array
                 // gives no segments and a count of 0.
-                for (int i = 0; i * now * 1024 < result.Length; i++)
+                for (int i = 0; i * unitKb * 1024 < result.Length; i++)
                 {
-                    if ((i + 1) * now * 1024 < result.Length)
+                    if ((i + 1) * unitKb * 1024 < result.Length)
                     {
 
                         toSave.Add(new ClientDataInteractionInfo()
                         {
                             ActionGuid = guid,
                             CurrentIndex = i,
-                            CurrentData = result.ToList().GetRange(i * now * 1024, now * 1024).ToArray(),
-                            UnitLength = now * 1024,
+                            CurrentData = result.ToList().GetRange(i * unitKb * 1024, unitKb * 1024).ToArray(),
+                            UnitLength = unitKb * 1024,
                             DataTotalCount = result.Length
                         });
                     }
@@ -129,8 +129,8 @@ namespace Tiger.MiddleWare.Business
                         {
                             ActionGuid = guid,
                             CurrentIndex = i,
-                            CurrentData = result.ToList().GetRange(i * now * 1024, result.Length - i * now * 1024).ToArray(),
-                            UnitLength = now * 1024,
+                            CurrentData = result.ToList().GetRange(i * unitKb * 1024, result.Length - i * unitKb * 1024).ToArray(),
+                            UnitLength = unitKb * 1024,
                             DataTotalCount = result.Length
                         });
                     }

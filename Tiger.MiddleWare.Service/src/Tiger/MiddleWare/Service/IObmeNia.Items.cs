@@ -6,7 +6,7 @@ using Tiger.MiddleWare.Models;
 namespace Tiger.MiddleWare.Service
 {
     /// <summary>
-    /// IObmeNia: the operations that ObmeNiaService.6.cs implements.
+    /// IObmeNia: the operations that ObmeNiaService.Items.cs implements.
     /// </summary>
     public partial interface IObmeNia
     {

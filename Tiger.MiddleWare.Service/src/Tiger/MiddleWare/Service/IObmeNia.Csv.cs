@@ -6,11 +6,11 @@ using Tiger.MiddleWare.Models;
 namespace Tiger.MiddleWare.Service
 {
     /// <summary>
-    /// IObmeNia: the operations that ObmeNiaService.2.cs implements.
+    /// IObmeNia: the operations that ObmeNiaService.Csv.cs implements.
     /// </summary>
     public partial interface IObmeNia
     {
         [OperationContract]
-        string ObmeNiaPay(Stream stream);
+        Stream GenerateCsvBySql(Stream stream);
     }
 }

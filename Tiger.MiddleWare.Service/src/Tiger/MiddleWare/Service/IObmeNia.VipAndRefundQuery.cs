@@ -6,7 +6,7 @@ using Tiger.MiddleWare.Models;
 namespace Tiger.MiddleWare.Service
 {
     /// <summary>
-    /// IObmeNia: the operations that ObmeNiaService.5.cs implements.
+    /// IObmeNia: the operations that ObmeNiaService.VipAndRefundQuery.cs implements.
     /// </summary>
     public partial interface IObmeNia
     {

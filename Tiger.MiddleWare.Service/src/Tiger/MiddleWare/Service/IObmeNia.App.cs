@@ -6,7 +6,7 @@ using Tiger.MiddleWare.Models;
 namespace Tiger.MiddleWare.Service
 {
     /// <summary>
-    /// IObmeNia: the operations that ObmeNiaService.8.cs implements.
+    /// IObmeNia: the operations that ObmeNiaService.App.cs implements.
     /// </summary>
     public partial interface IObmeNia
     {

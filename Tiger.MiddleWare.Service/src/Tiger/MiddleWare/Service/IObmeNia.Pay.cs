@@ -6,11 +6,11 @@ using Tiger.MiddleWare.Models;
 namespace Tiger.MiddleWare.Service
 {
     /// <summary>
-    /// IObmeNia: the operations that ObmeNiaService.11.cs implements.
+    /// IObmeNia: the operations that ObmeNiaService.Pay.cs implements.
     /// </summary>
     public partial interface IObmeNia
     {
         [OperationContract]
-        Stream GenerateCsvBySql(Stream stream);
+        string ObmeNiaPay(Stream stream);
     }
 }

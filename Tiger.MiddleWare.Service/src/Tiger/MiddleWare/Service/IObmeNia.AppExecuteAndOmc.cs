@@ -6,7 +6,7 @@ using Tiger.MiddleWare.Models;
 namespace Tiger.MiddleWare.Service
 {
     /// <summary>
-    /// IObmeNia: the operations that ObmeNiaService.9.cs implements.
+    /// IObmeNia: the operations that ObmeNiaService.AppExecuteAndOmc.cs implements.
     /// </summary>
     public partial interface IObmeNia
     {

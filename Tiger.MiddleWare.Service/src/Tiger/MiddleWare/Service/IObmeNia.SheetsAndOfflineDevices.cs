@@ -6,7 +6,7 @@ using Tiger.MiddleWare.Models;
 namespace Tiger.MiddleWare.Service
 {
     /// <summary>
-    /// IObmeNia: the operations that Ixdenex/ObmeNiaService.cs implements.
+    /// IObmeNia: the operations that ObmeNiaService.SheetsAndOfflineDevices.cs implements.
     /// </summary>
     public partial interface IObmeNia
     {

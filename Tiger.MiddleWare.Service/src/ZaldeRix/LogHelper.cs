@@ -2,7 +2,7 @@ namespace ZaldeRix
 {
     /// <summary>
     /// 日志帮助: the service's log calls that name the business GlobalHelper they write through
-    /// (in 008 because ZaldeRix itself does not reach the business layer).
+    /// (here because ZaldeRix itself does not reach the business layer).
     /// </summary>
     public static class LogHelper
     {

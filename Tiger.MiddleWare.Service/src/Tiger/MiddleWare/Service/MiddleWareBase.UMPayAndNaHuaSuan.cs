@@ -65,7 +65,7 @@ namespace Tiger.MiddleWare.Service
             {
                 w82r = new W82QueryResult
                 {
-                    State = -1,
+                    State = OrderState.Error,
                     Desc = ex.ToString()
                 };
             }
@@ -105,7 +105,7 @@ namespace Tiger.MiddleWare.Service
             {
                 w82r = new W82RefundResult
                 {
-                    State = -1,
+                    State = OrderState.Error,
                     Desc = ex.ToString()
                 };
             }
@@ -145,7 +145,7 @@ namespace Tiger.MiddleWare.Service
             {
                 w82r = new W82RefundResult
                 {
-                    State = -1,
+                    State = OrderState.Error,
                     Desc = ex.ToString()
                 };
             }
@@ -185,7 +185,7 @@ namespace Tiger.MiddleWare.Service
             {
                 w82r = new W82RefundResult
                 {
-                    State = -1,
+                    State = OrderState.Error,
                     Desc = ex.ToString()
                 };
             }
@@ -237,7 +237,7 @@ namespace Tiger.MiddleWare.Service
             {
                 w82r = new W82OrderResult()
                 {
-                    State = -1,
+                    State = OrderState.Error,
                     Desc = ex.ToString()
                 };
             }
@@ -273,7 +273,7 @@ namespace Tiger.MiddleWare.Service
             {
                 w82r = new W82QueryResult()
                 {
-                    State = -1,
+                    State = OrderState.Error,
                     Desc = ex.ToString()
                 };
             }
@@ -310,7 +310,7 @@ namespace Tiger.MiddleWare.Service
             {
                 w82r = new W82RefundResult
                 {
-                    State = -1,
+                    State = OrderState.Error,
                     Desc = ex.ToString()
                 };
             }
@@ -347,7 +347,7 @@ namespace Tiger.MiddleWare.Service
             {
                 w82r = new W82CancelResult
                 {
-                    State = -1,
+                    State = OrderState.Error,
                     Desc = ex.ToString()
                 };
             }
@@ -384,7 +384,7 @@ namespace Tiger.MiddleWare.Service
             {
                 w82r = new W82OrderResult()
                 {
-                    State = -1,
+                    State = OrderState.Error,
                     Desc = ex.ToString()
                 };
             }

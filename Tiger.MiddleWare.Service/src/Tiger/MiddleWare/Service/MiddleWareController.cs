@@ -255,7 +255,7 @@ namespace Tiger.MiddleWare.Service
                 // streamed transfer with three-minute timeouts, so large messages are accepted
                 // without limit.
                 wsHttpBind.MaxBufferPoolSize = long.MaxValue;
-                wsHttpBind.MaxReceivedMessageSize = 2147483647;
+                wsHttpBind.MaxReceivedMessageSize = int.MaxValue;
                 wsHttpBind.MaxBufferSize = int.MaxValue;
                 wsHttpBind.ReaderQuotas.MaxArrayLength = int.MaxValue;
                 wsHttpBind.ReaderQuotas.MaxBytesPerRead = int.MaxValue; ;
@@ -274,7 +274,7 @@ namespace Tiger.MiddleWare.Service
 
                 WebHttpBinding apphttpBind = new WebHttpBinding();
                 apphttpBind.MaxBufferPoolSize = long.MaxValue;
-                apphttpBind.MaxReceivedMessageSize = 2147483647;
+                apphttpBind.MaxReceivedMessageSize = int.MaxValue;
                 apphttpBind.MaxBufferSize = int.MaxValue;
                 apphttpBind.ReaderQuotas.MaxArrayLength = int.MaxValue;
                 apphttpBind.ReaderQuotas.MaxBytesPerRead = int.MaxValue; ;
@@ -294,7 +294,7 @@ namespace Tiger.MiddleWare.Service
 
                 WebHttpBinding apphttpsvrBind = new WebHttpBinding();
                 apphttpsvrBind.MaxBufferPoolSize = long.MaxValue;
-                apphttpsvrBind.MaxReceivedMessageSize = 2147483647;
+                apphttpsvrBind.MaxReceivedMessageSize = int.MaxValue;
                 apphttpsvrBind.MaxBufferSize = int.MaxValue;
                 apphttpsvrBind.ReaderQuotas.MaxArrayLength = int.MaxValue;
                 apphttpsvrBind.ReaderQuotas.MaxBytesPerRead = int.MaxValue; ;

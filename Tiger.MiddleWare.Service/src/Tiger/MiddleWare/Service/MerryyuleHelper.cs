@@ -15,7 +15,7 @@ namespace Tiger.MiddleWare.Service
         /// <summary>
         /// 通道代码
         /// </summary>
-        public const string _30_ = "30";
+        public const string ChannelCode = "30";
 
         /// <summary>
         /// 原单号: the payment was made under the sheet number itself.

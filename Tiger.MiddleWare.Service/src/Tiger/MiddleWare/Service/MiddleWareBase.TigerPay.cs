@@ -192,14 +192,14 @@ namespace Tiger.MiddleWare.Service
             {
                 // No length check is made here, so a trade number without '_' throws when the
                 // second section is read.
-                string[] _30sParameters = trandNo.Split('_');
+                string[] tradeNoParts = trandNo.Split('_');
 
-                string eType = _30sParameters[1];
+                string eType = tradeNoParts[1];
 
                 if (eType == TigerData.ServerData.AlipayTradeNo.FKAlipayNo)
                     return BLL.Alipay.SubmitOrderAndPayHelper.QueryOrder(sheetNo);
 
-                if (eType == MerryyuleHelper._30_)
+                if (eType == MerryyuleHelper.ChannelCode)
                     return MerryyuleHelper.Query(sheetNo, MerryyuleHelper.OldBillNo(sheetNo));
 
                 if (eType == TigerPlatTradeNo.TigerAlipayNo)
@@ -210,7 +210,7 @@ namespace Tiger.MiddleWare.Service
 
             string[] tradeNoSection = trandNo.Split('_');
 
-            if (trandNo.Contains(MerryyuleHelper._30_) == true)
+            if (trandNo.Contains(MerryyuleHelper.ChannelCode) == true)
             {
                 if (tradeNoSection.Length < 3)
                 {

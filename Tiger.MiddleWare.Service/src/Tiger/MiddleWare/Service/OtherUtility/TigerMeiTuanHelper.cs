@@ -202,7 +202,7 @@ namespace Tiger.MiddleWare.Service.OtherUtility
         {
             try
             {
-                bool flag = true;
+                bool succeeded = true;
                 // Rows left in status 2 are put back to status 1 before a new pass adds rows.
                 GlobalHelper._Global.GetDBHelper().ExecuteNonQuery("update meituanwm_upload_stockinout set status=1 where status=2");
                 foreach (DataRow dr in GlobalHelper._Global.GetDBHelper().ExecuteDataSet(string.Concat("select * from meituanwm_shop WITH(NOLOCK) ", string.IsNullOrEmpty(branch_no) ? "" : " where branch_no=@branch_no "), new SqlParameter("@branch_no", branch_no ?? "")).Tables[0].Rows)
@@ -223,7 +223,7 @@ namespace Tiger.MiddleWare.Service.OtherUtility
                     {
                         // The first shop that fails stops the loop, so later shops are skipped in
                         // this pass and no progress row is written for the failed shop.
-                        flag = false;
+                        succeeded = false;
                         break;
                     }
 
@@ -235,14 +235,14 @@ namespace Tiger.MiddleWare.Service.OtherUtility
                 }
                 // The retry call passes process as false, so a call recurses at most once and
                 // waits five minutes in total.
-                if (process && flag)
+                if (process && succeeded)
                 {
                     Thread.Sleep(TimeSpan.FromMinutes(5));
                     return UploadStock(branch_no, isAll, false);
                 }
                 // The return type is object. It holds a bool on a normal run and an anonymous
                 // result/msg object when an exception is caught.
-                return flag;
+                return succeeded;
             }
             catch (Exception ex)
             {
@@ -363,22 +363,22 @@ namespace Tiger.MiddleWare.Service.OtherUtility
         {
             try
             {
-                bool flag = true;
+                bool succeeded = true;
                 foreach (DataRow dr in GlobalHelper._Global.GetDBHelper().ExecuteDataSet(string.Concat("select * from meituanwm_shop WITH(NOLOCK) ", string.IsNullOrEmpty(branch_no) ? "" : " where branch_no=@branch_no "), new SqlParameter("@branch_no", branch_no ?? "")).Tables[0].Rows)
                 {
                     // This calls the private overload for each shop. The first shop that returns
                     // false stops the loop.
                     if (!RepareItem(dr["branch_no"].ToString().Trim(), dr["app_poi_code"].ToString().Trim()))
                     {
-                        flag = false;
+                        succeeded = false;
                         break;
                     }
                     else
                     {
-                        flag = true;
+                        succeeded = true;
                     }
                 }
-                return flag;
+                return succeeded;
             }
             catch (Exception ex)
             {

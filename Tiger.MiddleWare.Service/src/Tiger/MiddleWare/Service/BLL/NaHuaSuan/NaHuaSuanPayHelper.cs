@@ -79,7 +79,7 @@ namespace Tiger.MiddleWare.Service.BLL.NaHuaSuan
                 Sb.Append("&method=Alipay.Scan.Consume");
                 // An empty or null itemString is replaced by a fixed placeholder, and that
                 // placeholder is also part of the signed text.
-                Sb.Append("&itemString=" + (String.IsNullOrEmpty(Convert.ToString(itemString)) ? atrectgu_reverse.Empty_Code : itemString));
+                Sb.Append("&itemString=" + (String.IsNullOrEmpty(Convert.ToString(itemString)) ? NaHuaSuanConstants.Empty_Code : itemString));
                 Sb.Append("&merchantId=" + _NaHuaSuanSettingInfo.MerchantId);
                 Sb.Append("&cashierNo=" + cashierNo);
                 Sb.Append("&sheetNo=" + sheetNo);
@@ -106,7 +106,7 @@ namespace Tiger.MiddleWare.Service.BLL.NaHuaSuan
 
                 // When the transport fails, State holds the error text and the call returns State
                 // -1. In contrast, every reply-level problem below returns State 0.
-                if (!HttpHelper.PostWebRequest(_NaHuaSuanSettingInfo.MainUrl + atrectgu_reverse.NaHuaSuan_OrderAndPay_Path_BD_2, Sb.ToString(), _NaHuaSuanSettingInfo.Encoding, ref State, ref Json, GlobalHelper._Global._MiddleWareArgs.HttpsTls))
+                if (!HttpHelper.PostWebRequest(_NaHuaSuanSettingInfo.MainUrl + NaHuaSuanConstants.NaHuaSuan_OrderAndPay_Path_BD_2, Sb.ToString(), _NaHuaSuanSettingInfo.Encoding, ref State, ref Json, GlobalHelper._Global._MiddleWareArgs.HttpsTls))
                 {
                     Result.State = -1;
                     Result.Desc = State;
@@ -212,7 +212,7 @@ namespace Tiger.MiddleWare.Service.BLL.NaHuaSuan
                 Sb.Append("&sign=" + ShopKey_BD);
                 String State = "";
                 String Json = "";
-                if (!HttpHelper.PostWebRequest(_NaHuaSuanSettingInfo.MainUrl + atrectgu_reverse.NaHuaSuanQuery_Path_BD_2, Sb.ToString(), _NaHuaSuanSettingInfo.Encoding, ref State, ref Json, GlobalHelper._Global._MiddleWareArgs.HttpsTls))
+                if (!HttpHelper.PostWebRequest(_NaHuaSuanSettingInfo.MainUrl + NaHuaSuanConstants.NaHuaSuanQuery_Path_BD_2, Sb.ToString(), _NaHuaSuanSettingInfo.Encoding, ref State, ref Json, GlobalHelper._Global._MiddleWareArgs.HttpsTls))
                 {
                     Result.State = -1;
                     Result.Desc = State;
@@ -306,7 +306,7 @@ namespace Tiger.MiddleWare.Service.BLL.NaHuaSuan
                 Sb.Append("&sign=" + ShopKey_BD);
                 String State = "";
                 String Json = "";
-                if (!HttpHelper.PostWebRequest(_NaHuaSuanSettingInfo.MainUrl + atrectgu_reverse.NaHuaSuan_Cancel_Path_BD_2, Sb.ToString(), _NaHuaSuanSettingInfo.Encoding, ref State, ref Json, GlobalHelper._Global._MiddleWareArgs.HttpsTls))
+                if (!HttpHelper.PostWebRequest(_NaHuaSuanSettingInfo.MainUrl + NaHuaSuanConstants.NaHuaSuan_Cancel_Path_BD_2, Sb.ToString(), _NaHuaSuanSettingInfo.Encoding, ref State, ref Json, GlobalHelper._Global._MiddleWareArgs.HttpsTls))
                 {
                     Result.State = -1;
                     Result.Desc = State;
@@ -391,7 +391,7 @@ namespace Tiger.MiddleWare.Service.BLL.NaHuaSuan
                 // Each call makes a new refund number from a fresh Guid. Retrying the same refund
                 // therefore sends a different refundNo every time.
                 Guid refundno = Guid.NewGuid();
-                string _refundno = refundno.ToString().Replace(atrectgu_reverse.Lin_Code, "");
+                string _refundno = refundno.ToString().Replace(NaHuaSuanConstants.Lin_Code, "");
 
                 StringBuilder Sb = new StringBuilder();
                 Sb.Append("merchantId=" + _NaHuaSuanSettingInfo.MerchantId);
@@ -415,7 +415,7 @@ namespace Tiger.MiddleWare.Service.BLL.NaHuaSuan
                 String State = "";
                 String Json = "";
 
-                if (!HttpHelper.PostWebRequest(_NaHuaSuanSettingInfo.MainUrl + atrectgu_reverse.NaHuaSuan_RefundNo_Path_BD_2, Sb.ToString(), _NaHuaSuanSettingInfo.Encoding, ref State, ref Json, GlobalHelper._Global._MiddleWareArgs.HttpsTls))
+                if (!HttpHelper.PostWebRequest(_NaHuaSuanSettingInfo.MainUrl + NaHuaSuanConstants.NaHuaSuan_RefundNo_Path_BD_2, Sb.ToString(), _NaHuaSuanSettingInfo.Encoding, ref State, ref Json, GlobalHelper._Global._MiddleWareArgs.HttpsTls))
                 {
                     Result.State = -1;
                     Result.Desc = State;
@@ -481,18 +481,18 @@ namespace Tiger.MiddleWare.Service.BLL.NaHuaSuan
                 // Each value is followed by one of two suffix constants, and the body is wrapped
                 // by Param_Code and "}". The amount fields take one suffix and the text fields
                 // take the other.
-                Sb.Append("actualAmount=" + nahuasuanAmount + atrectgu_reverse.Element_Code);
-                Sb.Append("&createTime=" + createTime + atrectgu_reverse.Element_Code);
-                Sb.Append("&discountAmount=" + otherAmount + atrectgu_reverse.Element_One_Code);
-                Sb.Append("&payAmount=" + payAmount + atrectgu_reverse.Element_One_Code);
-                Sb.Append("&payTime=" + payTime + atrectgu_reverse.Element_Code);
-                Sb.Append("&itemString=" + (String.IsNullOrEmpty(Convert.ToString(itemString)) ? atrectgu_reverse.Empty_Code : itemString) + atrectgu_reverse.Element_One_Code);
-                Sb.Append("&shopID=" + _NaHuaSuanSettingInfo.ShopID + atrectgu_reverse.Element_Code);
-                Sb.Append("&shopName=" + _NaHuaSuanSettingInfo.ShopName + atrectgu_reverse.Element_Code);
-                Sb.Append("&orderAmount=" + totalAmount + atrectgu_reverse.Element_One_Code);
-                Sb.Append("&sheetNo=" + sheetNo + atrectgu_reverse.Element_Code);
+                Sb.Append("actualAmount=" + nahuasuanAmount + NaHuaSuanConstants.Element_Code);
+                Sb.Append("&createTime=" + createTime + NaHuaSuanConstants.Element_Code);
+                Sb.Append("&discountAmount=" + otherAmount + NaHuaSuanConstants.Element_One_Code);
+                Sb.Append("&payAmount=" + payAmount + NaHuaSuanConstants.Element_One_Code);
+                Sb.Append("&payTime=" + payTime + NaHuaSuanConstants.Element_Code);
+                Sb.Append("&itemString=" + (String.IsNullOrEmpty(Convert.ToString(itemString)) ? NaHuaSuanConstants.Empty_Code : itemString) + NaHuaSuanConstants.Element_One_Code);
+                Sb.Append("&shopID=" + _NaHuaSuanSettingInfo.ShopID + NaHuaSuanConstants.Element_Code);
+                Sb.Append("&shopName=" + _NaHuaSuanSettingInfo.ShopName + NaHuaSuanConstants.Element_Code);
+                Sb.Append("&orderAmount=" + totalAmount + NaHuaSuanConstants.Element_One_Code);
+                Sb.Append("&sheetNo=" + sheetNo + NaHuaSuanConstants.Element_Code);
                 // The vipMobile argument is sent under the field name tableCost.
-                Sb.Append("&tableCost=" + vipMobile + atrectgu_reverse.Element_Code);
+                Sb.Append("&tableCost=" + vipMobile + NaHuaSuanConstants.Element_Code);
 
                 String State = "";
                 String Json = "";
@@ -501,13 +501,13 @@ namespace Tiger.MiddleWare.Service.BLL.NaHuaSuan
                 // timestamp, at minute precision, is hashed with ShopKey rather than Key. For
                 // example, 14:05 on a given day produces a timestamp of the form yyyyMMdd1405. The
                 // order fields in the body are not part of this signature.
-                string ShopKey_BD = MD5Helper.GetMD5HashFromByte(_NaHuaSuanSettingInfo.Encoding.GetBytes("timestamp=" + TimeStamp + atrectgu_reverse.Key_Code + _NaHuaSuanSettingInfo.ShopKey)).ToUpper();
+                string ShopKey_BD = MD5Helper.GetMD5HashFromByte(_NaHuaSuanSettingInfo.Encoding.GetBytes("timestamp=" + TimeStamp + NaHuaSuanConstants.Key_Code + _NaHuaSuanSettingInfo.ShopKey)).ToUpper();
                 string Param = "timestamp=" + TimeStamp + "&sign=" + ShopKey_BD;
 
                 // The signature travels in the URL query string and the order fields in the
                 // request body, which is closed with "}". This call uses PostWebRequests, not the
                 // PostWebRequest used by the other requests.
-                if (!HttpHelper.PostWebRequests(_NaHuaSuanSettingInfo.SyncUrl + atrectgu_reverse.NaHuaSuan_SyncOrder_Path_BD_2 + Param, atrectgu_reverse.Param_Code + Sb.ToString() + "}", _NaHuaSuanSettingInfo.Encoding, ref State, ref Json, GlobalHelper._Global._MiddleWareArgs.HttpsTls))
+                if (!HttpHelper.PostWebRequests(_NaHuaSuanSettingInfo.SyncUrl + NaHuaSuanConstants.NaHuaSuan_SyncOrder_Path_BD_2 + Param, NaHuaSuanConstants.Param_Code + Sb.ToString() + "}", _NaHuaSuanSettingInfo.Encoding, ref State, ref Json, GlobalHelper._Global._MiddleWareArgs.HttpsTls))
                 {
                     Result.State = -1;
                     Result.Desc = State;

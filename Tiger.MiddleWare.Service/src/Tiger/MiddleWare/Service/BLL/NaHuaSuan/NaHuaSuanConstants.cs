@@ -4,7 +4,7 @@ namespace Tiger.MiddleWare.Service.BLL.NaHuaSuan
     /// 汇声帮(纳华算)接口常量: request paths added to the address from settings, and the pieces
     /// the request text is built from.
     /// </summary>
-    public static class atrectgu_reverse
+    public static class NaHuaSuanConstants
     {
         /// <summary>
         /// 下单并支付路径

@@ -52,7 +52,7 @@ namespace Tiger.MiddleWare.Service.BLL.CIB
 						};
 					}
 				}
-				string text = GetPayType(userBarcode);
+				string payType = GetPayType(userBarcode);
 				Dictionary<string, string> dictionary = new Dictionary<string, string>();
 				dictionary.Add("mchId", Config.MchID);
 				dictionary.Add("amount", amount.ToString());
@@ -61,22 +61,22 @@ namespace Tiger.MiddleWare.Service.BLL.CIB
 				dictionary.Add("body", subject);
 				dictionary.Add("storeId", cashierNo);
 				dictionary.Add("sub_appid", "YOUR_SUB_APPID");
-				string text3 = "";
+				string signContent = "";
 				foreach (string key in dictionary.Keys.OrderBy((string o) => o))
 				{
-					if (!string.IsNullOrEmpty(text3))
+					if (!string.IsNullOrEmpty(signContent))
 					{
-						text3 += "&";
+						signContent += "&";
 					}
-					text3 = text3 + key + "=" + dictionary[key];
+					signContent = signContent + key + "=" + dictionary[key];
 				}
-				string text4 = MD5Helper.GetMD5HashFromByte(Encoding.UTF8.GetBytes(text3 + "&key=" + Config.MchKey)).ToUpper();
-				string text5 = "";
-				string text6 = "";
-				dictionary.Add("sign", text4);
-				if (HttpHelper.PostWebRequests(Config.PayUrl + "/micropay", JsonTools.JavaObjectToJson(dictionary), Encoding.UTF8, ref text6, ref text5, GlobalHelper._Global._MiddleWareArgs.HttpsTls))
+				string sign = MD5Helper.GetMD5HashFromByte(Encoding.UTF8.GetBytes(signContent + "&key=" + Config.MchKey)).ToUpper();
+				string response = "";
+				string message = "";
+				dictionary.Add("sign", sign);
+				if (HttpHelper.PostWebRequests(Config.PayUrl + "/micropay", JsonTools.JavaObjectToJson(dictionary), Encoding.UTF8, ref message, ref response, GlobalHelper._Global._MiddleWareArgs.HttpsTls))
 				{
-					CIBPayResult cIBPayResult = JsonTools.JavaJsonToObject<CIBPayResult>(text5);
+					CIBPayResult cIBPayResult = JsonTools.JavaJsonToObject<CIBPayResult>(response);
 					if (cIBPayResult != null)
 					{
 						if (string.IsNullOrEmpty(cIBPayResult.status))
@@ -84,7 +84,7 @@ namespace Tiger.MiddleWare.Service.BLL.CIB
 							return new W82OrderResult
 							{
 								State = 0,
-								TradeNO = "CIB_" + text + "_",
+								TradeNO = "CIB_" + payType + "_",
 								Desc = "返回状态不能为空。"
 							};
 						}
@@ -95,7 +95,7 @@ namespace Tiger.MiddleWare.Service.BLL.CIB
 								return new W82OrderResult
 								{
 									State = 1,
-									TradeNO = "CIB_" + text + "_" + cIBPayResult.upOrderId,
+									TradeNO = "CIB_" + payType + "_" + cIBPayResult.upOrderId,
 									Desc = "交易支付成功"
 								};
 							}
@@ -104,7 +104,7 @@ namespace Tiger.MiddleWare.Service.BLL.CIB
 								return new W82OrderResult
 								{
 									State = 2,
-									TradeNO = "CIB_" + text + "_" + cIBPayResult.upOrderId,
+									TradeNO = "CIB_" + payType + "_" + cIBPayResult.upOrderId,
 									Desc = "等待用户付款"
 								};
 							}
@@ -123,7 +123,7 @@ namespace Tiger.MiddleWare.Service.BLL.CIB
 							return new W82OrderResult
 							{
 								State = 1,
-								TradeNO = "CIB_" + text + "_" + cIBPayResult.upOrderId,
+								TradeNO = "CIB_" + payType + "_" + cIBPayResult.upOrderId,
 								Desc = "交易支付成功"
 							};
 						}
@@ -132,7 +132,7 @@ namespace Tiger.MiddleWare.Service.BLL.CIB
 							return new W82OrderResult
 							{
 								State = 2,
-								TradeNO = "CIB_" + text + "_" + cIBPayResult.upOrderId,
+								TradeNO = "CIB_" + payType + "_" + cIBPayResult.upOrderId,
 								Desc = "等待用户付款"
 							};
 						}
@@ -145,13 +145,13 @@ namespace Tiger.MiddleWare.Service.BLL.CIB
 					return new W82OrderResult
 					{
 						State = 0,
-						Desc = "返回值为null,result:" + text5
+						Desc = "返回值为null,result:" + response
 					};
 				}
 				return new W82OrderResult
 				{
 					State = 0,
-					Desc = "请求兴业通联接口失败：" + text6
+					Desc = "请求兴业通联接口失败：" + message
 				};
 			}
 			catch (Exception ex)
@@ -169,10 +169,10 @@ namespace Tiger.MiddleWare.Service.BLL.CIB
 		{
 			try
 			{
-				string text = "WXPAY";
+				string payType = "WXPAY";
 				if (!string.IsNullOrEmpty(userBarCode))
 				{
-					text = GetPayType(userBarCode);
+					payType = GetPayType(userBarCode);
 				}
 				Dictionary<string, string> dictionary = new Dictionary<string, string>();
 				dictionary.Add("mchId", Config.MchID);
@@ -191,22 +191,22 @@ namespace Tiger.MiddleWare.Service.BLL.CIB
 				{
 					dictionary.Add("out_trade_no", sheetNo);
 				}
-				string text2 = "";
+				string signContent = "";
 				foreach (string key in dictionary.Keys.OrderBy((string o) => o))
 				{
-					if (!string.IsNullOrEmpty(text2))
+					if (!string.IsNullOrEmpty(signContent))
 					{
-						text2 += "&";
+						signContent += "&";
 					}
-					text2 = text2 + key + "=" + dictionary[key];
+					signContent = signContent + key + "=" + dictionary[key];
 				}
-				string text4 = "";
-				string text3 = MD5Helper.GetMD5HashFromByte(Encoding.UTF8.GetBytes(text2 + "&key=" + Config.MchKey)).ToUpper();
-				dictionary.Add("sign", text3);
-				string text5 = "";
-				if (HttpHelper.PostWebRequests(Config.PayUrl + "/query", JsonTools.JavaObjectToJson(dictionary), Encoding.UTF8, ref text4, ref text5, GlobalHelper._Global._MiddleWareArgs.HttpsTls))
+				string message = "";
+				string sign = MD5Helper.GetMD5HashFromByte(Encoding.UTF8.GetBytes(signContent + "&key=" + Config.MchKey)).ToUpper();
+				dictionary.Add("sign", sign);
+				string response = "";
+				if (HttpHelper.PostWebRequests(Config.PayUrl + "/query", JsonTools.JavaObjectToJson(dictionary), Encoding.UTF8, ref message, ref response, GlobalHelper._Global._MiddleWareArgs.HttpsTls))
 				{
-					CIBPayResult cIBPayResult = JsonTools.JavaJsonToObject<CIBPayResult>(text5);
+					CIBPayResult cIBPayResult = JsonTools.JavaJsonToObject<CIBPayResult>(response);
 					if (cIBPayResult != null)
 					{
 						if (string.IsNullOrEmpty(cIBPayResult.status))
@@ -214,7 +214,7 @@ namespace Tiger.MiddleWare.Service.BLL.CIB
 							return new W82QueryResult
 							{
 								State = 0,
-								TradeNO = (string.IsNullOrEmpty(source_trade_no) ? ("CIB_" + text + "_" + cIBPayResult.upOrderId) : source_trade_no),
+								TradeNO = (string.IsNullOrEmpty(source_trade_no) ? ("CIB_" + payType + "_" + cIBPayResult.upOrderId) : source_trade_no),
 								Desc = "返回状态不能为空。"
 							};
 						}
@@ -225,7 +225,7 @@ namespace Tiger.MiddleWare.Service.BLL.CIB
 								return new W82QueryResult
 								{
 									State = 1,
-									TradeNO = (string.IsNullOrEmpty(source_trade_no) ? ("CIB_" + text + "_" + cIBPayResult.upOrderId) : source_trade_no),
+									TradeNO = (string.IsNullOrEmpty(source_trade_no) ? ("CIB_" + payType + "_" + cIBPayResult.upOrderId) : source_trade_no),
 									Desc = "交易支付成功"
 								};
 							}
@@ -234,7 +234,7 @@ namespace Tiger.MiddleWare.Service.BLL.CIB
 								return new W82QueryResult
 								{
 									State = 2,
-									TradeNO = (string.IsNullOrEmpty(source_trade_no) ? ("CIB_" + text + "_" + cIBPayResult.upOrderId) : source_trade_no),
+									TradeNO = (string.IsNullOrEmpty(source_trade_no) ? ("CIB_" + payType + "_" + cIBPayResult.upOrderId) : source_trade_no),
 									Desc = "等待用户付款"
 								};
 							}
@@ -253,7 +253,7 @@ namespace Tiger.MiddleWare.Service.BLL.CIB
 							return new W82QueryResult
 							{
 								State = 1,
-								TradeNO = (string.IsNullOrEmpty(source_trade_no) ? ("CIB_" + text + "_" + cIBPayResult.upOrderId) : source_trade_no),
+								TradeNO = (string.IsNullOrEmpty(source_trade_no) ? ("CIB_" + payType + "_" + cIBPayResult.upOrderId) : source_trade_no),
 								Desc = "交易支付成功"
 							};
 						}
@@ -262,7 +262,7 @@ namespace Tiger.MiddleWare.Service.BLL.CIB
 							return new W82QueryResult
 							{
 								State = 2,
-								TradeNO = (string.IsNullOrEmpty(source_trade_no) ? ("CIB_" + text + "_" + cIBPayResult.upOrderId) : source_trade_no),
+								TradeNO = (string.IsNullOrEmpty(source_trade_no) ? ("CIB_" + payType + "_" + cIBPayResult.upOrderId) : source_trade_no),
 								Desc = "等待用户付款"
 							};
 						}
@@ -276,7 +276,7 @@ namespace Tiger.MiddleWare.Service.BLL.CIB
 				return new W82QueryResult
 				{
 					State = -1,
-					Desc = text4
+					Desc = message
 				};
 			}
 			catch (Exception ex)
@@ -309,22 +309,22 @@ namespace Tiger.MiddleWare.Service.BLL.CIB
 				}
 				dictionary.Add("out_refund_no", refund_sheet_no);
 				dictionary.Add("refund_amount", amount.ToString());
-				string text = "";
+				string signContent = "";
 				foreach (string key in dictionary.Keys.OrderBy((string o) => o))
 				{
-					if (!string.IsNullOrEmpty(text))
+					if (!string.IsNullOrEmpty(signContent))
 					{
-						text += "&";
+						signContent += "&";
 					}
-					text = text + key + "=" + dictionary[key];
+					signContent = signContent + key + "=" + dictionary[key];
 				}
-				string text3 = "";
-				string text2 = MD5Helper.GetMD5HashFromByte(Encoding.UTF8.GetBytes(text + "&key=" + Config.MchKey)).ToUpper();
-				dictionary.Add("sign", text2);
-				string text4 = "";
-				if (HttpHelper.PostWebRequests(Config.PayUrl + "/refund", JsonTools.JavaObjectToJson(dictionary), Encoding.UTF8, ref text3, ref text4, GlobalHelper._Global._MiddleWareArgs.HttpsTls))
+				string message = "";
+				string sign = MD5Helper.GetMD5HashFromByte(Encoding.UTF8.GetBytes(signContent + "&key=" + Config.MchKey)).ToUpper();
+				dictionary.Add("sign", sign);
+				string response = "";
+				if (HttpHelper.PostWebRequests(Config.PayUrl + "/refund", JsonTools.JavaObjectToJson(dictionary), Encoding.UTF8, ref message, ref response, GlobalHelper._Global._MiddleWareArgs.HttpsTls))
 				{
-					CIBPayResult cIBPayResult = JsonTools.JavaJsonToObject<CIBPayResult>(text4);
+					CIBPayResult cIBPayResult = JsonTools.JavaJsonToObject<CIBPayResult>(response);
 					if (cIBPayResult != null)
 					{
 						if (string.IsNullOrEmpty(cIBPayResult.status))
@@ -372,7 +372,7 @@ namespace Tiger.MiddleWare.Service.BLL.CIB
 				return new W82RefundResult
 				{
 					State = -1,
-					Desc = text3
+					Desc = message
 				};
 			}
 			catch (Exception ex)
@@ -393,22 +393,22 @@ namespace Tiger.MiddleWare.Service.BLL.CIB
 				Dictionary<string, string> dictionary = new Dictionary<string, string>();
 				dictionary.Add("mchId", Config.MchID);
 				dictionary.Add("out_refund_no", refund_sheet_no);
-				string text = "";
+				string signContent = "";
 				foreach (string key in dictionary.Keys.OrderBy((string o) => o))
 				{
-					if (!string.IsNullOrEmpty(text))
+					if (!string.IsNullOrEmpty(signContent))
 					{
-						text += "&";
+						signContent += "&";
 					}
-					text = text + key + "=" + dictionary[key];
+					signContent = signContent + key + "=" + dictionary[key];
 				}
-				string text3 = "";
-				string text2 = MD5Helper.GetMD5HashFromByte(Encoding.UTF8.GetBytes(text + "&key=" + Config.MchKey)).ToUpper();
-				dictionary.Add("sign", text2);
-				string text4 = "";
-				if (HttpHelper.PostWebRequests(Config.PayUrl + "/query", JsonTools.JavaObjectToJson(dictionary), Encoding.UTF8, ref text3, ref text4, GlobalHelper._Global._MiddleWareArgs.HttpsTls))
+				string message = "";
+				string sign = MD5Helper.GetMD5HashFromByte(Encoding.UTF8.GetBytes(signContent + "&key=" + Config.MchKey)).ToUpper();
+				dictionary.Add("sign", sign);
+				string response = "";
+				if (HttpHelper.PostWebRequests(Config.PayUrl + "/query", JsonTools.JavaObjectToJson(dictionary), Encoding.UTF8, ref message, ref response, GlobalHelper._Global._MiddleWareArgs.HttpsTls))
 				{
-					CIBPayResult cIBPayResult = JsonTools.JavaJsonToObject<CIBPayResult>(text4);
+					CIBPayResult cIBPayResult = JsonTools.JavaJsonToObject<CIBPayResult>(response);
 					if (cIBPayResult != null)
 					{
 						if (string.IsNullOrEmpty(cIBPayResult.status))
@@ -456,7 +456,7 @@ namespace Tiger.MiddleWare.Service.BLL.CIB
 				return new W82QueryResult
 				{
 					State = -1,
-					Desc = text3
+					Desc = message
 				};
 			}
 			catch (Exception ex)

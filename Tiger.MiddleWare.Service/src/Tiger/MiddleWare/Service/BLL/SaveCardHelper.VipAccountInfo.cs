@@ -17,7 +17,7 @@ namespace Tiger.MiddleWare.Service.BLL
         {
             try
             {
-                decimal num7;
+                decimal residual;
                 // Both the connection and the reader are disposed by their using blocks, even when
                 // a cast throws partway through the row.
                 using (IDbConnection connection = GlobalHelper._Global.ERPConnection())
@@ -73,17 +73,17 @@ namespace Tiger.MiddleWare.Service.BLL
                             {
                                 cardInfo.AccountNo = (string)dataReader.GetValue(10);
                             }
-                            // Reset before TryParse so that a failed parse leaves num7 at zero.
-                            // num7 is only assigned to ResidualAmount on success.
-                            num7 = 0m;
+                            // Reset before TryParse so that a failed parse leaves residual at zero.
+                            // residual is only assigned to ResidualAmount on success.
+                            residual = 0m;
                             // The balance in column 9 is stored as text and parsed here. The
                             // culture is the thread's current one, so "12.50" can fail to parse
                             // where the decimal separator is a comma. A null balance throws on the
                             // cast and ends in the catch block rather than in the parse-failure
                             // branch.
-                            if (decimal.TryParse((string)dataReader.GetValue(9), out num7))
+                            if (decimal.TryParse((string)dataReader.GetValue(9), out residual))
                             {
-                                cardInfo.ResidualAmount = num7;
+                                cardInfo.ResidualAmount = residual;
                                 // The only place State becomes true. Every later column is still
                                 // read after a parse failure, so the record gets filled even when
                                 // State is false.

@@ -40,7 +40,7 @@ namespace Tiger.MiddleWare.Service.BLL.OKpaySDK.lib
             }
         }
 
-        private string wj;
+        private string _clientNo;
         /// <summary>
         /// A null value is left out of the payment data built by ToPayData, so fields that are
         /// never set are never sent.
@@ -50,12 +50,12 @@ namespace Tiger.MiddleWare.Service.BLL.OKpaySDK.lib
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return this.wj;
+                return this._clientNo;
             }
             [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
-                this.wj = value;
+                this._clientNo = value;
             }
         }
 
@@ -68,108 +68,108 @@ namespace Tiger.MiddleWare.Service.BLL.OKpaySDK.lib
             }
         }
 
-        private string wk;
+        private string _clientMac;
         public string clientMac
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return this.wk;
+                return this._clientMac;
             }
             [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
-                this.wk = value;
+                this._clientMac = value;
             }
         }
 
-        private string wl;
+        private string _clientIP;
         public string clientIP
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return this.wl;
+                return this._clientIP;
             }
             [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
-                this.wl = value;
+                this._clientIP = value;
             }
         }
 
-        private string wm;
+        private string _requestId;
         public string requestId
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return this.wm;
+                return this._requestId;
             }
             [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
-                this.wm = value;
+                this._requestId = value;
             }
         }
 
-        private string wn;
+        private string _merchantId;
         public string merchantId
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return this.wn;
+                return this._merchantId;
             }
             [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
-                this.wn = value;
+                this._merchantId = value;
             }
         }
 
-        private string wo;
+        private string _merchantName;
         public string merchantName
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return this.wo;
+                return this._merchantName;
             }
             [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
-                this.wo = value;
+                this._merchantName = value;
             }
         }
 
-        private string wp;
+        private string _cashierNo;
         public string cashierNo
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return this.wp;
+                return this._cashierNo;
             }
             [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
-                this.wp = value;
+                this._cashierNo = value;
             }
         }
 
-        private string wq;
+        private string _mercClientNo;
         public string mercClientNo
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return this.wq;
+                return this._mercClientNo;
             }
             [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
-                this.wq = value;
+                this._mercClientNo = value;
             }
         }
 

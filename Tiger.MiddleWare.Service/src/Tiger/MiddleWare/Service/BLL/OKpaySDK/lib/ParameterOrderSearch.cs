@@ -20,33 +20,33 @@ namespace Tiger.MiddleWare.Service.BLL.OKpaySDK.lib
             }
         }
 
-        private string wr;
+        private string _oldRequestId;
         public string oldRequestId
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return this.wr;
+                return this._oldRequestId;
             }
             [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
-                this.wr = value;
+                this._oldRequestId = value;
             }
         }
 
-        private string ws;
+        private string _barCode;
         public string barCode
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return this.ws;
+                return this._barCode;
             }
             [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
-                this.ws = value;
+                this._barCode = value;
             }
         }
 

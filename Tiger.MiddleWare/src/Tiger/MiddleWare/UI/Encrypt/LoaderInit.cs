@@ -1,13 +1,20 @@
-// Stand-in for the packer's runtime half of LoaderInit: its constructor hook does nothing here.
-namespace Tiger.MiddleWare.UI.Encrypt
+using System.Runtime.CompilerServices;
+namespace
+#nullable disable
+Tiger.MiddleWare.UI.Encrypt;
+
+internal partial class LoaderInit
 {
-    internal partial class LoaderInit
-    {
-        /// <summary>
-        /// Packer constructor hook; does nothing.
-        /// </summary>
-        private static void KwbRjLYFyZfqhqEK7u9C(object a)
-        {
-        }
-    }
+  /// <summary>
+  /// Not read by Initialize as shown, so repeated calls cost nothing.
+  /// </summary>
+  private static bool initialized = false;
+
+  [MethodImpl(MethodImplOptions.NoInlining)]
+  internal static void Initialize()
+  {
+  }
+
+  [MethodImpl(MethodImplOptions.NoInlining)]
+  public LoaderInit() => KwbRjLYFyZfqhqEK7u9C(this);
 }

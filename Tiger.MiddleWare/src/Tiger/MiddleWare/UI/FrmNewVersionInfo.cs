@@ -20,11 +20,9 @@ namespace Tiger.MiddleWare.UI
 
 		protected override void Dispose(bool disposing)
 		{
-			bool flag = !disposing;
-			if (!flag)
+			if (disposing)
 			{
-				bool flag2 = this.components != null;
-				if (flag2)
+				if (this.components != null)
 				{
 					this.components.Dispose();
 				}
@@ -63,12 +61,10 @@ namespace Tiger.MiddleWare.UI
 				TigerData.Client.Model.ClientDataModels.TigerSoftWareInfo ixdenexSoftWareInfo = new TigerData.Client.Model.ClientDataModels.TigerSoftWareInfo();
 				ixdenexSoftWareInfo.SoftWareType = TigerData.Client.Model.ClientDataModels.TigerSoftWareType.LocalCar;
 				ixdenexSoftWareInfo.VersionNo = this.CurrentVersionNoInfo;
-				TigerSoftWareInfo ixdenexSoftWareInfo2 = ixdenexSoftWareInfo;
-				this.NewSoftWare = GlobalHelper._Global.TigerDataHelper.GetTigerSoftUpgradeInfo(ixdenexSoftWareInfo2, GlobalHelper._Global._MiddleWareArgs.HttpsTls, 1);
+				this.NewSoftWare = GlobalHelper._Global.TigerDataHelper.GetTigerSoftUpgradeInfo(ixdenexSoftWareInfo, GlobalHelper._Global._MiddleWareArgs.HttpsTls, 1);
 				// An empty FileMd5 in the reply is taken to mean no newer release; only a
 				// non-empty one enables the upgrade button.
-				bool flag = string.IsNullOrEmpty(this.NewSoftWare.FileMd5);
-				if (flag)
+				if (string.IsNullOrEmpty(this.NewSoftWare.FileMd5))
 				{
 					this.NewVersionResult = "<no-new-version-text>";
 				}

@@ -18,8 +18,7 @@ namespace Tiger.MiddleWare.UI.Action.TigerSelfPay
 
                 // The helper fills listBagsSource and resultInfo by ref; on false, resultInfo
                 // carries the message shown to staff and the list stays empty.
-                bool flag = TigerSelfPayHelper._scbHelper.GetDatabaseTigerSelfPayBagsInfo(ref listBagsSource, ref resultInfo);
-                if (flag)
+                if (TigerSelfPayHelper._scbHelper.GetDatabaseTigerSelfPayBagsInfo(ref listBagsSource, ref resultInfo))
                 {
                     foreach (string item in listBagsSource)
                     {
@@ -81,9 +80,7 @@ namespace Tiger.MiddleWare.UI.Action.TigerSelfPay
                     items.Add(item.Text);
                 }
 
-                bool flag = TigerSelfPayHelper._scbHelper.SaveTigerSelfPayBags(items, ref resultInfo);
-
-                if (flag)
+                if (TigerSelfPayHelper._scbHelper.SaveTigerSelfPayBags(items, ref resultInfo))
                 {
                     // Only on a successful save is the hosting form's result set to OK; the
                     // message is shown either way.

@@ -39,7 +39,7 @@ namespace Tiger.MiddleWare.UI.Action.OkPay
         {
             // A null value becomes an empty string rather than DBNull, so every parameter always
             // carries a string and null settings are written as ''.
-            return new SqlParameter(name, (object)value ?? string.Empty);
+            return new SqlParameter(name, value ?? string.Empty);
         }
         
         #region 属性

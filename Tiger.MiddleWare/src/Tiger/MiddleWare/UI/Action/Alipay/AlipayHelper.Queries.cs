@@ -30,7 +30,7 @@ namespace Tiger.MiddleWare.UI.Action.Alipay
                     "\"page_no\":\"1\"" +
                     "}";
                 var getResponse = ((DefaultAopClient)AlipayClient).Execute(request, null, _AlipayInfo.app_auth_token as string);
-                if (getResponse.Code == "10000")
+                if (getResponse.Code == BaseResponse.Code_Success)
                 {
                     // An empty result also clears the cache, treating it the same as a stale
                     // application.
@@ -104,7 +104,7 @@ namespace Tiger.MiddleWare.UI.Action.Alipay
 
                 var getResponse = ((DefaultAopClient)AlipayClient).Execute(request, null, _AlipayInfo.app_auth_token as string);
                 string code = getResponse.Code;
-                if (code == "10000")
+                if (code == BaseResponse.Code_Success)
                 {
                     // An empty result counts as success with one page and an empty list, so the
                     // caller's paging never sees zero pages.
@@ -187,7 +187,7 @@ namespace Tiger.MiddleWare.UI.Action.Alipay
                 request.BizContent = ("{\"page_no\":\"" + page + "\",\"page_size\":20}");
                 AlipayOfflineMarketShopBatchqueryResponse response = ((DefaultAopClient)AlipayClient).Execute(request, null, _AlipayInfo.app_auth_token as string);
                 string code = response.Code;
-                if (code != "10000")
+                if (code != BaseResponse.Code_Success)
                 {
                     message = "蚂蚁开店获取门店列表失败\t" + response.Code + "\t" + response.SubCode + "\t" + response.SubMsg;
                     return false;

@@ -39,7 +39,7 @@ namespace Tiger.MiddleWare.UI.Action.Alipay
                 code = response?.Code;
                 // "10000" is the only code treated as success. The null-conditional means a null
                 // response also counts as failure rather than failing on the code read.
-                if (!Equals(code, "10000"))
+                if (!Equals(code, BaseResponse.Code_Success))
                 {
                     message = "获取门店详情失败！" + response.Code + ":" + response.Msg + "；请求ID：" + response.RequestId;
                     flag = false;
@@ -137,7 +137,7 @@ namespace Tiger.MiddleWare.UI.Action.Alipay
       "  }";
                 response = ((DefaultAopClient)AlipayClient).Execute(req, null, ((AlipaySettingInfo)_AlipayInfo).AccessToken);
                 code = response?.Code;
-                if (!Equals(code, "10000"))
+                if (!Equals(code, BaseResponse.Code_Success))
                 {
                     message = "获取门店详情失败！" + response.Code + ":" + response.Msg + "；请求ID：" + response.RequestId;
                     flag = false;
@@ -181,7 +181,7 @@ namespace Tiger.MiddleWare.UI.Action.Alipay
               "  }";
                 response = ((DefaultAopClient)AlipayClient).Execute(req, null, token);
                 code = response?.Code;
-                if (Equals(code, "10000"))
+                if (Equals(code, BaseResponse.Code_Success))
                 {
                     // currentPage and sumPage come back as the response's strings, not parsed, so
                     // the caller must convert them before comparing them as numbers.
@@ -225,7 +225,7 @@ namespace Tiger.MiddleWare.UI.Action.Alipay
                 code = response?.Code;
                 // Plain string comparison, with the same meaning as the Equals check in the other
                 // overload. A null code also fails here.
-                if (code != "10000")
+                if (code != BaseResponse.Code_Success)
                 {
                     message = "获取门店详情失败！" + response.Code + ":" + response.Msg + "；请求ID：" + response.RequestId;
                     flag = false;

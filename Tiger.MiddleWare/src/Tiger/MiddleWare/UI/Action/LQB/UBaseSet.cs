@@ -97,30 +97,30 @@ namespace Tiger.MiddleWare.UI.Action.LQB
 			try
 			{
 				string error = "";
-				string text = GlobalHelper._Global.GetSysOptionValue("IsTMFmodel", "");
-				string text2 = GlobalHelper._Global.GetSysOptionValue("IsTMFmodel", "");
-				if (string.IsNullOrEmpty(text))
+				string middleWareUrl = GlobalHelper._Global.GetSysOptionValue("IsTMFmodel", "");
+				string branchMiddleWareUrl = GlobalHelper._Global.GetSysOptionValue("IsTMFmodel", "");
+				if (string.IsNullOrEmpty(middleWareUrl))
 				{
 					MessageBox.Show("δΈδΈΏθ¦δΈηθΊ«δ»½θ―ιͺδΈ­εΏζοΌ");
 					return;
 				}
 				// Contains is a substring test against the stored option value. Answering No
 				// aborts the save, while Yes keeps the stored value, because the info object below
-				// takes text, not the text box.
-				if (!text.Contains(tb_MiddleWareUrl.Text) && MessageBox.Show("\n δΈδΈͺδΈε­ε¨οΌζ―ε¦θ¦δ»₯ " + text + " δ½δΈΊιε·ε¨οΌ", "o(οΌΎβ½ΒΕ οΌΎ)o                                               ", MessageBoxButtons.YesNo) == DialogResult.No)
+				// takes middleWareUrl, not the text box.
+				if (!middleWareUrl.Contains(tb_MiddleWareUrl.Text) && MessageBox.Show("\n δΈδΈͺδΈε­ε¨οΌζ―ε¦θ¦δ»₯ " + middleWareUrl + " δ½δΈΊιε·ε¨οΌ", "o(οΌΎβ½ΒΕ οΌΎ)o                                               ", MessageBoxButtons.YesNo) == DialogResult.No)
 				{
 					return;
 				}
-				// The branch address is only checked when branching is on, but text2 is saved
-				// either way.
+				// The branch address is only checked when branching is on, but branchMiddleWareUrl is
+				// saved either way.
 				if (cb_OpenBranch.Checked)
 				{
-					if (string.IsNullOrEmpty(text2))
+					if (string.IsNullOrEmpty(branchMiddleWareUrl))
 					{
 						MessageBox.Show("δΈδΈΏθ¦δΈηθΊ«δ»½θ―ιͺδΈ­εΏζοΌ");
 						return;
 					}
-					if (!text2.Contains(tb_BranchMidderWareUrl.Text) && MessageBox.Show("\n δΈδΈͺδΈε­ε¨οΌζ―ε¦θ¦δ»₯ " + text2 + " δ½δΈΊιε·ε¨οΌ", "o(οΌΎβ½ΒΕ οΌΎ)o                                               ", MessageBoxButtons.YesNo) == DialogResult.No)
+					if (!branchMiddleWareUrl.Contains(tb_BranchMidderWareUrl.Text) && MessageBox.Show("\n δΈδΈͺδΈε­ε¨οΌζ―ε¦θ¦δ»₯ " + branchMiddleWareUrl + " δ½δΈΊιε·ε¨οΌ", "o(οΌΎβ½ΒΕ οΌΎ)o                                               ", MessageBoxButtons.YesNo) == DialogResult.No)
 					{
 						return;
 					}
@@ -128,8 +128,8 @@ namespace Tiger.MiddleWare.UI.Action.LQB
 				// Both addresses come from the system option rather than the disabled text boxes.
 				LQBSettingInfo info = new LQBSettingInfo
 				{
-					BranchMiddleWareUrl = text2,
-					MiddleWareUrl = text,
+					BranchMiddleWareUrl = branchMiddleWareUrl,
+					MiddleWareUrl = middleWareUrl,
 					IsOpenBranch = cb_OpenBranch.Checked,
 					InitAmount = num_initamount.Value,
 					LessAmount = num_lessamount.Value,

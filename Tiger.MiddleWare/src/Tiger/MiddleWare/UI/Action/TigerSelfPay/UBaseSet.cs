@@ -25,13 +25,13 @@ namespace Tiger.MiddleWare.UI.Action.TigerSelfPay
             this.InitializeComponent();
             try
             {
-                string str = "";
-                string str2 = "";
+                string message = "";
+                string tsp = "";
                 // Failures are reported through the second ref argument; only that message is
                 // shown, the first value is not used here.
-                if (!TigerSelfPayHelper._scbHelper.GetDatabaseTigerSelfPayInfo(ref str2, ref str))
+                if (!TigerSelfPayHelper._scbHelper.GetDatabaseTigerSelfPayInfo(ref tsp, ref message))
                 {
-                    MessageBox.Show(str);
+                    MessageBox.Show(message);
                 }
             }
             catch (Exception exception)

@@ -220,6 +220,11 @@ namespace Tiger.Tests
             Assert.Equal(new[] { "@n", "@q", "@n_sub", "@q_sub" }, ps.Select(p => p.ParameterName));
             Assert.Equal("%ab%", ps[0].Value);
             Assert.Equal("1", ps[1].Value);
+
+            // A column condition puts its operator between the two columns.
+            var cols = new ColCondCollection();
+            cols.AddCond("Name", CondOpr.Like, "Code", CondRel.AND);
+            Assert.Contains("Name like ", cols[0].ToString());
         }
 
         [Fact]
@@ -238,6 +243,10 @@ namespace Tiger.Tests
             List<DbParameter> ps;
             string where = cond.ToString(null, out ps);
             Assert.Equal(2L, helper.ExecuteScalar("SELECT COUNT(*) FROM Items WHERE " + where, ps.ToArray()));
+            // The listed values go in as parameters, text with a quote too.
+            var names = new CondCollection { DatabaseType = DatabaseType.SQLITE };
+            names.AddCond("Name", CondOpr.NotIN, new[] { "apple", "it's" }, CondRel.AND);
+            Assert.Equal(2L, helper.ExecuteScalar("SELECT COUNT(*) FROM Items WHERE " + names.ToString(null, out ps), ps.ToArray()));
             helper.Dispose();
         }
 
@@ -245,7 +254,7 @@ namespace Tiger.Tests
         /// Starts a listener on a free 127.0.0.1 port that answers one request with the given reply;
         /// the task gives the method, path and body it received.
         /// </summary>
-        private static Task<Tuple<string, string, string>> ServeOnce(HttpListener listener, ActionBase reply)
+        internal static Task<Tuple<string, string, string>> ServeOnce(HttpListener listener, ActionBase reply)
         {
             return Task.Run(() =>
             {
@@ -260,7 +269,7 @@ namespace Tiger.Tests
             });
         }
 
-        private static HttpListener Listen(out string prefix)
+        internal static HttpListener Listen(out string prefix)
         {
             var probe = new TcpListener(IPAddress.Loopback, 0);
             probe.Start();

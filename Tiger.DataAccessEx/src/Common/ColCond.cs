@@ -110,8 +110,8 @@ namespace Tiger.DataAccessEx.Common
                 return stringBuilder.ToString();
             }
 
-            // The operator is rendered by its enum name.
-            stringBuilder.Append(m_ConOpr.ToString());
+            // The operator's SQL text, with a space on each side.
+            stringBuilder.Append(" " + m_ConOpr.ToString() + " ");
 
             stringLike = "";
             stringRights = "";

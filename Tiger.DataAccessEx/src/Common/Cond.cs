@@ -126,15 +126,24 @@ namespace Tiger.DataAccessEx.Common
             return sb.ToString();
         }
 
-        internal string ToString2()
+        internal string ToString2(String postfix, List<DbParameter> dbParams)
         {
             StringBuilder sb = new StringBuilder();
             sb.Append(m_colName);
 
             if (this.CondOpr == CondOpr.IN || this.CondOpr == CondOpr.NotIN)
             {
-                string queryValue = String.Join(",", ((System.Collections.IEnumerable)QueryValue).Cast<object>().Select(o => Convert.ToString(o, System.Globalization.CultureInfo.InvariantCulture)).ToArray());
-                sb.Append(" " + this.CondOpr.ToString() + " (" + queryValue + ") ");
+                // Each value goes in as its own parameter, named as in ToString with its position added.
+                String _DbParam = "@" + (String.IsNullOrEmpty(m_DbParamName) ? m_colName.Replace(".", "_") + "_" + DbTools.GetRandomNum(3) : m_DbParamName) + (String.IsNullOrEmpty(postfix) ? "" : "_" + postfix);
+                List<String> names = new List<String>();
+                foreach (Object o in (System.Collections.IEnumerable)QueryValue)
+                {
+                    names.Add(_DbParam + "_" + names.Count);
+                    DbParameter dbParam = DbTools.CreateDbParameter(m_DatabaseType, names[names.Count - 1], "DbType.String", o);
+                    if (dbParam != null)
+                        dbParams.Add(dbParam);
+                }
+                sb.Append(" " + this.CondOpr.ToString() + " (" + String.Join(",", names.ToArray()) + ") ");
             }
             else
             {

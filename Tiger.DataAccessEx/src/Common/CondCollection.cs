@@ -150,11 +150,11 @@ namespace Tiger.DataAccessEx.Common
                     sb.Append(this[i].CondRel.ToString());
                     sb.Append(" ");
                 }
-                // IN and NotIN conditions are rendered with ToString2, which returns no parameter, so
-                // none is added to dbParams for them.
+                // IN and NotIN conditions are rendered with ToString2, which adds a parameter for each
+                // value to dbParams.
                 if (this[i].CondOpr == CondOpr.NotIN || this[i].CondOpr == CondOpr.IN)
                 {
-                    sb.Append(this[i].ToString2());
+                    sb.Append(this[i].ToString2(postfix, dbParams));
                     sb.Append(" ");
                 }
                 else

@@ -57,6 +57,26 @@ namespace Tiger.Tests
         }
 
         [Fact]
+        public void CheckupSendsTheReviewFlagAsAParameter()
+        {
+            string prefix;
+            using (HttpListener listener = DataAccessTests.Listen(out prefix))
+            {
+                var served = DataAccessTests.ServeOnce(listener, new Tiger.MobileReport.ClientModels.ActionBase { Response = new Tiger.MobileReport.ClientModels.ActionResultBase { ResultState = false, Message = "refused" } });
+                wh_inout_checkup_request request = new wh_inout_checkup_request { checkup = "1'", flow_ids = "F1", approve_id = "F1" };
+                typeof(base_request).GetField("_helper", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).SetValue(request, Tiger.DataAccessEx.DbHelper.GetAgentHelper(prefix, "user1", "SN-1"));
+                request.Execute();
+
+                Assert.True(served.Wait(10000));
+                string field = served.Result.Item3.Split('&')[0];
+                string data = field.Substring(field.IndexOf('=') + 1).Replace("-", "+");
+                var sent = new System.Web.Script.Serialization.JavaScriptSerializer().Deserialize<Tiger.MobileReport.ClientModels.ActionBase>(Encoding.Default.GetString(Convert.FromBase64String(data))).Request;
+                Assert.Contains("a.approve_flag = @checkup", sent.Command);
+                Assert.Equal("1'", sent.SqlParameters.Single(p => p.ParameterName == "@checkup").Value);
+            }
+        }
+
+        [Fact]
         public void UnknownRequestNameGivesTaskNotFound()
         {
             string reply = new ClientService().Get("no_such_request", "{}");

@@ -6,9 +6,9 @@ namespace ObmeNia.Service.Request
     public static class MenuCodeConst
     {
         /// <summary>
-        /// Sets the approve flag of sheets ({0}); the caller appends the where clause on alias a.
+        /// Sets the approve flag of sheets to @checkup; the caller appends the where clause on alias a.
         /// </summary>
-        public const string wh_inout_checkup_sql = "update a set a.approve_flag = '{0}' from wh_inout a";
+        public const string wh_inout_checkup_sql = "update a set a.approve_flag = @checkup from wh_inout a";
 
         /// <summary>
         /// The sheets with the flow ids in {0}.

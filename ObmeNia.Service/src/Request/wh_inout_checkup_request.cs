@@ -28,7 +28,7 @@ namespace ObmeNia.Service.Request
             string result=null;
             try
             {
-                string sql = string.Format(MenuCodeConst.wh_inout_checkup_sql, checkup, flow_ids);
+                string sql = MenuCodeConst.wh_inout_checkup_sql;
                 Globals.Result.TigerResult<DataTable> dtRes;
                 Globals.Result.TigerResult<int> intRes;
                 #region 审核反审操作
@@ -36,7 +36,7 @@ namespace ObmeNia.Service.Request
 
                 sql = sql + " and a.flow_id in (" + ToSqlInList(flow_ids) + ") ";
 
-                intRes = Service.Utility.DataService.ExecuteNonQuery(dbHelper, sql);
+                intRes = Service.Utility.DataService.ExecuteNonQuery(dbHelper, sql, new System.Data.SqlClient.SqlParameter("@checkup", checkup ?? ""));
                 #endregion
 
                 if (intRes.Result)

@@ -109,6 +109,9 @@ namespace Tiger.Tests
                     // REST answers JSON, as its operations declare.
                     Assert.Equal("true", client.DownloadString(root + "App/OpenState"));
 
+                    // REST: the cashier pay-way summary asks for the app's session first.
+                    Assert.Contains("账户无权限", client.DownloadString(root + "App/get_omc_pay_way?date_period=7D&top=5&identity="));
+
                     // REST: an option read reports the failed database read.
                     string option = client.DownloadString(root + "App/OMCGetOption?option_key=k");
                     Assert.Contains("获取参数失败", option);

@@ -134,7 +134,7 @@ namespace Tiger.MiddleWare.Service
         [WebGet(UriTemplate = "/get_omc_branch_info?option_key={option_key}", BodyStyle = WebMessageBodyStyle.Bare, ResponseFormat = WebMessageFormat.Json)]
         public string get_omc_branch_info(string option_key)
         {
-            LogTextHelper.Info(HttpContext.Current.Request.QueryString.ToString());
+            LogTextHelper.Info(WebOperationContext.Current.IncomingRequest.UriTemplateMatch.RequestUri.Query);
 
             try
             {
@@ -162,7 +162,7 @@ namespace Tiger.MiddleWare.Service
         [WebGet(UriTemplate = "/get_omc_purchase_order?date_period={date_period}&branch_no={branch_no}&branch_list={branch_list}&identity={identity}", BodyStyle = WebMessageBodyStyle.Bare, ResponseFormat = WebMessageFormat.Json)]
         public string get_omc_purchase_order(string date_period, string branch_no, string branch_list,string identity)
         {
-            LogTextHelper.Info(HttpContext.Current.Request.QueryString.ToString());
+            LogTextHelper.Info(WebOperationContext.Current.IncomingRequest.UriTemplateMatch.RequestUri.Query);
 
             try
             {
@@ -194,10 +194,17 @@ namespace Tiger.MiddleWare.Service
         [WebGet(UriTemplate = "/get_omc_pay_way?date_period={date_period}&top={top}&branch_no={branch_no}&branch_list={branch_list}&identity={identity}&oper_id={oper_id}", BodyStyle = WebMessageBodyStyle.Bare, ResponseFormat = WebMessageFormat.Json)]
         public string get_omc_pay_way(string date_period, int top, string branch_no, string branch_list, string identity, string oper_id)
         {
-            LogTextHelper.Info(HttpContext.Current.Request.QueryString.ToString());
+            LogTextHelper.Info(WebOperationContext.Current.IncomingRequest.UriTemplateMatch.RequestUri.Query);
             try
             {
-                
+                if (!AccountIdentityHelper.DoIdentity(this._userId, identity))
+                {
+                    Tiger.MiddleWare.Models.MonitoerInfo.MonitoerResult error = new MiddleWare.Models.MonitoerInfo.MonitoerResult();
+                    error.Success = false;
+                    error.Count = -1;
+                    error.Message = "账户无权限";
+                    return JsonHelper.JsonSerializerBySpecifiedType(error).ToString();
+                }
                 if (string.IsNullOrEmpty(oper_id))
                 {
                     oper_id = AccountIdentityHelper.GetUserNoCid();
@@ -225,7 +232,7 @@ namespace Tiger.MiddleWare.Service
         [WebGet(UriTemplate = "/get_omc_branch_sale?date_period={date_period}&top={top}&branch_no={branch_no}&branch_list={branch_list}&identity={identity}", BodyStyle = WebMessageBodyStyle.Bare, ResponseFormat = WebMessageFormat.Json)]
         public string get_omc_branch_sale(string date_period, int top, string branch_no, string branch_list,string identity)
         {
-            LogTextHelper.Info(HttpContext.Current.Request.QueryString.ToString());
+            LogTextHelper.Info(WebOperationContext.Current.IncomingRequest.UriTemplateMatch.RequestUri.Query);
 
             try
             {
@@ -259,7 +266,7 @@ namespace Tiger.MiddleWare.Service
         [WebGet(UriTemplate = "/get_omc_guest_total?type={type}&date_period={date_period}&branch_no={branch_no}&branch_list={branch_list}&identity={identity}", BodyStyle = WebMessageBodyStyle.Bare, ResponseFormat = WebMessageFormat.Json)]
         public string get_omc_guest_total(string type, string date_period, string branch_no, string branch_list, string identity)
         {
-            LogTextHelper.Info(HttpContext.Current.Request.QueryString.ToString());
+            LogTextHelper.Info(WebOperationContext.Current.IncomingRequest.UriTemplateMatch.RequestUri.Query);
 
             try
             {
@@ -294,7 +301,7 @@ namespace Tiger.MiddleWare.Service
         [WebGet(UriTemplate = "/get_omc_guest_hour_total?date_period={date_period}&branch_no={branch_no}&branch_list={branch_list}&identity={identity}", BodyStyle = WebMessageBodyStyle.Bare, ResponseFormat = WebMessageFormat.Json)]
         public string get_omc_guest_hour_total(string date_period, string branch_no, string branch_list, string identity)
         {
-            LogTextHelper.Info(HttpContext.Current.Request.QueryString.ToString());
+            LogTextHelper.Info(WebOperationContext.Current.IncomingRequest.UriTemplateMatch.RequestUri.Query);
 
             try
             {
@@ -330,7 +337,7 @@ namespace Tiger.MiddleWare.Service
         [WebGet(UriTemplate = "/get_omc_guest_vip_compare_total?type={type}&flag={flag}&date_period={date_period}&branch_no={branch_no}&branch_list={branch_list}&identity={identity}", BodyStyle = WebMessageBodyStyle.Bare, ResponseFormat = WebMessageFormat.Json)]
         public string get_omc_guest_vip_compare_total(string type, string flag, string date_period, string branch_no, string branch_list, string identity)
         {
-            LogTextHelper.Info(HttpContext.Current.Request.QueryString.ToString());
+            LogTextHelper.Info(WebOperationContext.Current.IncomingRequest.UriTemplateMatch.RequestUri.Query);
 
             try
             {
@@ -363,7 +370,7 @@ namespace Tiger.MiddleWare.Service
         [WebGet(UriTemplate = "/get_omc_yh_total?type={type}&date_period={date_period}&branch_no={branch_no}&branch_list={branch_list}&identity={identity}", BodyStyle = WebMessageBodyStyle.Bare, ResponseFormat = WebMessageFormat.Json)]
         public string get_omc_yh_total(string type, string date_period, string branch_no, string branch_list, string identity)
         {
-            LogTextHelper.Info(HttpContext.Current.Request.QueryString.ToString());
+            LogTextHelper.Info(WebOperationContext.Current.IncomingRequest.UriTemplateMatch.RequestUri.Query);
 
             try
             {
@@ -396,7 +403,7 @@ namespace Tiger.MiddleWare.Service
         [WebGet(UriTemplate = "/get_omc_ps_total?type={type}&date_period={date_period}&branch_no={branch_no}&branch_list={branch_list}&identity={identity}", BodyStyle = WebMessageBodyStyle.Bare, ResponseFormat = WebMessageFormat.Json)]
         public string get_omc_ps_total(string type, string date_period, string branch_no, string branch_list, string identity)
         {
-            LogTextHelper.Info(HttpContext.Current.Request.QueryString.ToString());
+            LogTextHelper.Info(WebOperationContext.Current.IncomingRequest.UriTemplateMatch.RequestUri.Query);
 
             try
             {

@@ -50,8 +50,9 @@ namespace Tiger.MiddleWare.Service
                 sql += " from SysUser U where UserAccount=@UserAccount and UserPassword=@UserPassword ";
                 if (string.IsNullOrEmpty(UserPassword))
                 {
+                    // An empty password signs in only an account that has none.
                     sql = "SELECT U.SysUserId as UserId,U.UserAccount as UserAccount ";
-                    sql += " from SysUser U where UserAccount=@UserAccount ";
+                    sql += " from SysUser U where UserAccount=@UserAccount and isnull(UserPassword,'')='' ";
                 }
                 if (ProductType.ZalmeZoMedical == GlobalHelper._Global._MiddleWareArgs.ProductType)
                 {

@@ -413,6 +413,23 @@ namespace Tiger.Tests
         }
 
         [Fact]
+        public void BestPaySplitsTheChargeIntoWholeCentShares()
+        {
+            UseGlobalWithoutDatabase();
+            string address;
+            Task<string> served = ServeOnce(out address, (request, body) => "{\"success\":false,\"errorCode\":\"E1\",\"errorMsg\":\"refused\"}");
+            typeof(Tiger.MiddleWare.Service.BLL.BastPay.Bast1PayHelper).GetField("_BastPaySettingInfo", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).SetValue(null,
+                new Tiger.MiddleWare.Models.OpenToolInfo.BestPaySettingInfo { MerchantId = "M1", DataKey = "K1", SubmitOrderPayUrl = address, Encoding = Encoding.UTF8, LedgerDetail = "A:30|B:70" });
+
+            W82OrderResult result = Tiger.MiddleWare.Service.BLL.BastPay.Bast1PayHelper.SubmitOrderAndPay("S0005", "goods", 10.01m, 0m, "2812345678", "1001", "01", "T1", "");
+
+            Assert.True(served.Wait(10000));
+            // 30% and 70% of 1001 cents, each in whole cents, adding up to the charge.
+            Assert.Equal("A:300|B:701", HttpUtility.ParseQueryString(served.Result.Split('\n')[1])["ledgerDetail"]);
+            Assert.Equal(0, result.State);
+        }
+
+        [Fact]
         public void KltSmsSenderPostsToItsGatewayAddress()
         {
             UseGlobalWithoutDatabase();

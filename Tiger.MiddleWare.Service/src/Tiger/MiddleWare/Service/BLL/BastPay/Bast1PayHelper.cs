@@ -526,19 +526,26 @@ namespace Tiger.MiddleWare.Service.BLL.BastPay
                     return ledgerDetail;
                 }
                 var tempLedgerDetailList = _BastPaySettingInfo.LedgerDetail.Split('|');
+                // Shares are whole cents: each is its running percent's share rounded down, less what
+                // the entries before it got, so shares of percents adding up to 100 add up to amount.
+                int percent = 0;
+                decimal allotted = 0;
                 foreach (var tempLedgerDateil in tempLedgerDetailList)
                 {
                     var parentList = tempLedgerDateil.Split(':');
+                    // Each entry needs a ':' and an integer percent. An entry without them throws,
+                    // and the whole result becomes an empty string.
+                    percent += int.Parse(parentList[1]);
+                    decimal share = Math.Floor(percent * amount / 100) - allotted;
+                    allotted += share;
                     // A '|' separator goes before every pair except the first.
                     if (builder.Length > 0)
                     {
-                        // Each entry needs a ':' and an integer percent. An entry without them
-                        // throws, and the whole result becomes an empty string.
-                        builder.Append("|" + parentList[0] + ":" + int.Parse(parentList[1]) * amount / 100);
+                        builder.Append("|" + parentList[0] + ":" + share);
                     }
                     else
                     {
-                        builder.Append(parentList[0] + ":" + int.Parse(parentList[1]) * amount / 100);
+                        builder.Append(parentList[0] + ":" + share);
                     }
                 }
                 ledgerDetail = builder.ToString();

@@ -164,6 +164,22 @@ namespace Tiger.Tests
         }
 
         [Fact]
+        public void SmsSettingsSavedAreHandedToTheOpener()
+        {
+            OnUiThread(() =>
+            {
+                FrmSmsTerraceSetting frm = new FrmSmsTerraceSetting();
+                Field<ComboBox>(frm, "cmb_SmsTerrace").Text = "蓝天短信";
+                Field<TextBox>(frm, "tb_account").Text = "acct";
+                Call(frm, "bt_save_Click");
+
+                Assert.Equal(DialogResult.OK, frm.DialogResult);
+                Assert.Equal(Tiger.MiddleWare.Models.SmsTerrace.KLT, frm.Sender.SmsTerrace);
+                Assert.Equal("acct", frm.Sender.SenderAccount);
+            });
+        }
+
+        [Fact]
         public void PackageRowPutsEachValueUnderItsColumn()
         {
             OnUiThread(() =>

@@ -29,6 +29,11 @@ namespace Tiger.MiddleWare.UI
         private GroupBox groupBox2;
         private CheckBox cb_Voice;
 
+        /// <summary>
+        /// The settings filled in when the dialog was saved.
+        /// </summary>
+        public SmsSender Sender { get; private set; }
+
         public FrmSmsTerraceSetting()
         {
             InitializeComponent();
@@ -91,6 +96,9 @@ namespace Tiger.MiddleWare.UI
             smsSender.ExtendCode = tb_extendCode.Text;
 
             smsSender.IsSendVoiceMessage = cb_Voice.Checked;
+            this.Sender = smsSender;
+            this.DialogResult = DialogResult.OK;
+            this.Close();
         }
 
         private void bt_close_Click(object sender, EventArgs e)

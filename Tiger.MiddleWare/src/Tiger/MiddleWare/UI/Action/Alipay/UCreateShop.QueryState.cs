@@ -14,8 +14,8 @@ namespace Tiger.MiddleWare.UI.Action.Alipay
     {
         /// <summary>
         /// Checks the payment settings, then resolves the selected store's pending application to a
-        /// shop number. The pending record is dropped whether or not a shop number came back, so an
-        /// empty result means the store must apply again.
+        /// shop number. The pending record is dropped once the shop number is stored, or when none
+        /// came back, so an empty result means the store must apply again.
         /// </summary>
         private void btn_queryState_Click(object sender, EventArgs e)
         {
@@ -65,16 +65,18 @@ namespace Tiger.MiddleWare.UI.Action.Alipay
                 return;
             }
 
-            // 支付宝创建门店 删除支付宝flow_id
-            AlipayHelper.Instance.DeleteAlipayFlowID(branchAlipayFlow[cmb_store_id.Text.ToString()].ToString(), ref strPerror);
-            // 删除已显示 flow_id list
-            branchAlipayFlow.Remove(cmb_store_id.Text.ToString());
+            // The shop number is stored first, so the pending flow is kept for another query if
+            // that fails.
             ShopID = strState;
             if (!AlipayHelper.Instance.InsertShopID(ShopID, cmb_store_id.Text.ToString(), ref strPerror))
             {
                 ShowMsgTip(strPerror);
                 return;
             }
+            // 支付宝创建门店 删除支付宝flow_id
+            AlipayHelper.Instance.DeleteAlipayFlowID(branchAlipayFlow[cmb_store_id.Text.ToString()].ToString(), ref strPerror);
+            // 删除已显示 flow_id list
+            branchAlipayFlow.Remove(cmb_store_id.Text.ToString());
         }
 
         /// <summary> 

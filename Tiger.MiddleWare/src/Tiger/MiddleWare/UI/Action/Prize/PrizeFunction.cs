@@ -13,9 +13,9 @@ namespace Tiger.MiddleWare.UI.Action.Prize
 
         public override bool CheckFunctionState()
         {
-            // Only the exact lowercase string "true" counts as on; any other value, including
-            // null, reports off.
-            return GlobalHelper._Global.GetSysOptionValue("GlobalOption", "BarCode") == "true";
+            // PrizeHelper writes "False" to Prize.IsOpen when it closes the prize and another value
+            // when it opens it; a missing option reports off.
+            return !string.Equals(GlobalHelper._Global.GetSysOptionValue("Prize.IsOpen", "False"), "False", StringComparison.OrdinalIgnoreCase);
         }
 
         public override bool  CloseFunction(ref string msg)

@@ -335,12 +335,11 @@ namespace Tiger.MiddleWare.UI.Action.TigerSelfPay
 
                 while (reader.Read())
                 {
-                    // Reads columns V_GuId and V_Name by name, matching the RetailSuper query's
-                    // column list.
+                    // Reads the id and the name by position, as each product's query lists them.
                     var list = new ListSource()
                     {
-                        Value = reader["V_GuId"].ToString().Trim(),
-                        Name = reader["V_Name"].ToString()
+                        Value = reader[0].ToString().Trim(),
+                        Name = reader[1].ToString()
                     };
                     vipList.Add(list);
                 }

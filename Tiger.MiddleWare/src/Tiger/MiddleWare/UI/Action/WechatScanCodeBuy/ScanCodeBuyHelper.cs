@@ -112,6 +112,9 @@ namespace Tiger.MiddleWare.UI.Action.WechatScanCodeBuy
                     sql = @"Select ClsKey,TVal as TValue from Set_WSetting where ClsKey in ('Sweeppaypath' ,'SweeppayAppId')";
                 }
 
+                // The second table is the branch list that the save writes; that table keeps no branch
+                // name.
+                sql += ";Select branchno,'' as branchname,PositionLat,PositionLon,ViewArea from T_BranchQRCodeInfo";
                 DataSet dsSf = GlobalHelper._Global.GetDBHelper().ExecuteDataSet(sql);
                 foreach (DataRow dr in dsSf.Tables[0].Rows)
                 {

@@ -107,9 +107,8 @@ namespace Tiger.MobileReport.Console
                 dsfwef.Read(FileSize, 0, int.Parse(dsfwef.Length.ToString()));
                 dsfwef.Close();
                 bytes = FileSize;
+                bytes = Compression(bytes, CompressionMode.Compress);
             }
-
-            bytes = Compression(bytes, CompressionMode.Compress);
 
             return bytes;
         }

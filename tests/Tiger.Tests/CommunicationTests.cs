@@ -76,10 +76,13 @@ namespace Tiger.Tests
             var clientGot = new BlockingCollection<string>();
             var connected = new ManualResetEventSlim();
             var disconnected = new ManualResetEventSlim();
+            var closed = new ManualResetEventSlim();
             server.Received += (s, e) => server.SendToClient(e.Socket, Encoding.UTF8.GetBytes("pong"));
             client.Received += (s, e) => clientGot.Add(Encoding.UTF8.GetString(e.Data));
             client.Connected += (s, e) => connected.Set();
             client.Disconnected += (s, e) => disconnected.Set();
+            // The receive loop raises Disconnected just before it sets the state to Closed.
+            client.ConnectionStateChanged += (s, e) => { if (client.SocketState == SocketState.Closed) closed.Set(); };
             try
             {
                 server.Start();
@@ -92,7 +95,7 @@ namespace Tiger.Tests
                 Assert.Equal("pong", atClient);
                 server.Stop();
                 Assert.True(disconnected.Wait(10000));
-                Assert.Equal(SocketState.Closed, client.SocketState);
+                Assert.True(closed.Wait(10000));
             }
             finally
             {

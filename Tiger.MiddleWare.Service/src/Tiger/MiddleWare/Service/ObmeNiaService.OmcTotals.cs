@@ -284,7 +284,7 @@ namespace Tiger.MiddleWare.Service
         public byte[] IxdenexActionBackByte(Stream stream)
         {
             string action = "";
-            NameValueCollection nameValues = System.Web.HttpContext.Current.Request.Headers;
+            NameValueCollection nameValues = WebOperationContext.Current.IncomingRequest.Headers;
             string Action_Name = "";
             string version = "";
             string token = "";

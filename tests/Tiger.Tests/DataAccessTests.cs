@@ -269,6 +269,16 @@ namespace Tiger.Tests
             });
         }
 
+        /// <summary>
+        /// The action an agent helper posted, from the body the listener received.
+        /// </summary>
+        internal static ActionBase SentAction(string body)
+        {
+            string field = body.Split('&')[0];
+            string data = field.Substring(field.IndexOf('=') + 1).Replace("-", "+");
+            return new JavaScriptSerializer().Deserialize<ActionBase>(Encoding.Default.GetString(Convert.FromBase64String(data)));
+        }
+
         internal static HttpListener Listen(out string prefix)
         {
             var probe = new TcpListener(IPAddress.Loopback, 0);
@@ -297,9 +307,7 @@ namespace Tiger.Tests
                 Tuple<string, string, string> got = await served;
                 Assert.Equal("POST", got.Item1);
                 Assert.Equal("/" + TigerCoding.jni_Url_WebReportAndroidSocketExecSql_Action(), got.Item2);
-                string field = got.Item3.Split('&')[0];
-                string data = field.Substring(field.IndexOf('=') + 1).Replace("-", "+");
-                var action = new JavaScriptSerializer().Deserialize<ActionBase>(Encoding.Default.GetString(Convert.FromBase64String(data)));
+                ActionBase action = SentAction(got.Item3);
                 Assert.Equal("UPDATE Items SET Qty = 0", action.Request.Command);
                 Assert.Equal(ExecutionType.OperationalNoQuery, action.Request.ExecutionType);
                 Assert.Equal("SN-1", action.SerialNo);

@@ -68,9 +68,7 @@ namespace Tiger.Tests
                 request.Execute();
 
                 Assert.True(served.Wait(10000));
-                string field = served.Result.Item3.Split('&')[0];
-                string data = field.Substring(field.IndexOf('=') + 1).Replace("-", "+");
-                var sent = new System.Web.Script.Serialization.JavaScriptSerializer().Deserialize<Tiger.MobileReport.ClientModels.ActionBase>(Encoding.Default.GetString(Convert.FromBase64String(data))).Request;
+                var sent = DataAccessTests.SentAction(served.Result.Item3).Request;
                 Assert.Contains("a.approve_flag = @checkup", sent.Command);
                 Assert.Equal("1'", sent.SqlParameters.Single(p => p.ParameterName == "@checkup").Value);
             }

@@ -138,8 +138,9 @@ namespace Tiger.DataAccessEx.Common
                 List<String> names = new List<String>();
                 foreach (Object o in (System.Collections.IEnumerable)QueryValue)
                 {
-                    names.Add(_DbParam + "_" + names.Count);
-                    DbParameter dbParam = DbTools.CreateDbParameter(m_DatabaseType, names[names.Count - 1], "DbType.String", o);
+                    String name = _DbParam + "_" + names.Count;
+                    names.Add(name);
+                    DbParameter dbParam = DbTools.CreateDbParameter(m_DatabaseType, name, "DbType.String", o);
                     if (dbParam != null)
                         dbParams.Add(dbParam);
                 }

@@ -200,6 +200,14 @@ namespace Tiger.Tests
                 Assert.Equal("Setup_App12.zip", row.Cells["FileName"].Value);
                 Assert.Equal("12", row.Cells["VersionNo"].Value);
                 Assert.Equal("删除", row.Cells["OptionDelete"].Value);
+
+                // No file chosen: "all" ticks every row and "save" adds nothing (neither asks for a file);
+                // "delete selected" asks to delete each ticked row (no server here, so each fails and stays).
+                control.GetType().GetMethod("BindDataGrid", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(control, new object[] { package });
+                Assert.Equal(0, Closing(() => Field<Button>(control, "btn_all").PerformClick()));
+                Assert.All(Field<DataGridView>(control, "dg_object").Rows.Cast<DataGridViewRow>(), r => Assert.Equal(true, r.Cells["checkbox"].Value));
+                Assert.Equal(0, Closing(() => Field<Button>(control, "btn_save").PerformClick()));
+                Assert.Equal(2, Closing(() => Field<Button>(control, "btn_delete").PerformClick()));
             });
         }
     }

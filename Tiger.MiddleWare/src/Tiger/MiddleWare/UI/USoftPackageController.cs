@@ -289,6 +289,41 @@ namespace Tiger.MiddleWare.UI
                 MessageBox.Show(result.Msg);
             }
         }
+
+        /// <summary>
+        /// 点击全部按钮，勾选所有行
+        /// </summary>
+        /// <param name="sender"></param>
+        /// <param name="e"></param>
+        private void btn_all_Click(object sender, EventArgs e)
+        {
+            foreach (DataGridViewRow row in dg_object.Rows)
+            {
+                row.Cells["checkbox"].Value = true;
+            }
+        }
+
+        /// <summary>
+        /// 点击删除选中按钮，删除勾选行中guid相对应的文件
+        /// </summary>
+        /// <param name="sender"></param>
+        /// <param name="e"></param>
+        private void btn_delete_Click(object sender, EventArgs e)
+        {
+            // From the last row up, so removing a row leaves the indexes still to visit unchanged.
+            for (int i = dg_object.Rows.Count - 1; i >= 0; i--)
+            {
+                if (Convert.ToBoolean(dg_object.Rows[i].Cells["checkbox"].Value))
+                {
+                    W82RetMsg result = GlobalHelper._Global.DelPackageInfo(dg_object.Rows[i].Tag.ToString());
+                    if (result.State == true)
+                    {
+                        dg_object.Rows.RemoveAt(i);
+                    }
+                    MessageBox.Show(result.Msg);
+                }
+            }
+        }
         private void cmb_package_type_SelectedIndexChanged(object sender, EventArgs e)
         {
             // Changing the package type clears the chosen file. This stops a file checked against
@@ -478,7 +513,7 @@ namespace Tiger.MiddleWare.UI
             this.btn_all.TabIndex = 6;
             this.btn_all.Text = "全部";
             this.btn_all.UseVisualStyleBackColor = true;
-            this.btn_all.Click += new System.EventHandler(this.btn_enter_Click);
+            this.btn_all.Click += new System.EventHandler(this.btn_all_Click);
             // 
             // btn_save
             // 
@@ -488,7 +523,6 @@ namespace Tiger.MiddleWare.UI
             this.btn_save.TabIndex = 6;
             this.btn_save.Text = "保存";
             this.btn_save.UseVisualStyleBackColor = true;
-            this.btn_save.Click += new System.EventHandler(this.btn_enter_Click);
             // 
             // btn_delete
             // 
@@ -498,7 +532,7 @@ namespace Tiger.MiddleWare.UI
             this.btn_delete.TabIndex = 6;
             this.btn_delete.Text = "删除选中";
             this.btn_delete.UseVisualStyleBackColor = true;
-            this.btn_delete.Click += new System.EventHandler(this.btn_enter_Click);
+            this.btn_delete.Click += new System.EventHandler(this.btn_delete_Click);
             // 
             // USoftPackageController
             // 

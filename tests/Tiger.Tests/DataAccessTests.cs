@@ -348,7 +348,7 @@ namespace Tiger.Tests
         /// <summary>
         /// The service's shared executor on a SQLite file: its connections come from the facade, not SqlClient.
         /// </summary>
-        private class SQLiteExecutor : MSSqlDbExecutor
+        internal class SQLiteExecutor : MSSqlDbExecutor
         {
             public SQLiteExecutor(string path) : base("Data Source=" + path)
             {

@@ -421,11 +421,13 @@ namespace Tiger.Tests
             typeof(Tiger.MiddleWare.Service.BLL.BastPay.Bast1PayHelper).GetField("_BastPaySettingInfo", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).SetValue(null,
                 new Tiger.MiddleWare.Models.OpenToolInfo.BestPaySettingInfo { MerchantId = "M1", DataKey = "K1", SubmitOrderPayUrl = address, Encoding = Encoding.UTF8, LedgerDetail = "A:30|B:70" });
 
-            W82OrderResult result = Tiger.MiddleWare.Service.BLL.BastPay.Bast1PayHelper.SubmitOrderAndPay("S0005", "goods", 10.01m, 0m, "2812345678", "1001", "01", "T1", "");
+            W82OrderResult result = Tiger.MiddleWare.Service.BLL.BastPay.Bast1PayHelper.SubmitOrderAndPay("S0005", "goods", 10.01m, 0m, "2812345678", "1001", "01", "T1", "蛋糕 1+1&奶茶=2");
 
             Assert.True(served.Wait(10000));
+            System.Collections.Specialized.NameValueCollection form = HttpUtility.ParseQueryString(served.Result.Split('\n')[1]);
             // 30% and 70% of 1001 cents, each in whole cents, adding up to the charge.
-            Assert.Equal("A:300|B:701", HttpUtility.ParseQueryString(served.Result.Split('\n')[1])["ledgerDetail"]);
+            Assert.Equal("A:300|B:701", form["ledgerDetail"]);
+            Assert.Equal("蛋糕 1+1&奶茶=2", form["goodsInfo"]);
             Assert.Equal(0, result.State);
         }
 
@@ -446,6 +448,100 @@ namespace Tiger.Tests
             Assert.StartsWith("/SendSmsInterface.do?username=acct&passwd=" + KLTShortMessageHelper.MD5_Encrypt("secret", 32) + "&mobile=13800000000", query);
             // The text goes out URL-encoded as GB2312.
             Assert.Equal("验证码1234", HttpUtility.ParseQueryString(query.Substring(query.IndexOf('?') + 1), Encoding.GetEncoding("gb2312"))["msg"]);
+        }
+
+        [Fact]
+        public void SmsSettingsAreReadFromTheSenderTableColumns()
+        {
+            UseGlobalWithoutDatabase();
+            string path = Path.Combine(Path.GetTempPath(), "h1sms" + Guid.NewGuid().ToString("N") + ".sqlite");
+            System.Reflection.FieldInfo handler = typeof(Tiger.MiddleWare.Business.DBAccessHelper.MSSQLHandler).GetField("_SqlHandler", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static);
+            object before = handler.GetValue(null);
+            try
+            {
+                DataAccessTests.SQLiteExecutor db = new DataAccessTests.SQLiteExecutor(path);
+                handler.SetValue(null, db);
+                db.ExecuteNonQuery("create table t_sms_sender(sms_terrace text, sender_account text, sender_password text, extend_code text)");
+                db.ExecuteNonQuery("insert into t_sms_sender values('短信通联', 'acct', 'secret', '')");
+
+                Assert.True(SendSmsHelper.GetSendSmsTerrace());
+                Assert.Equal(SmsTerrace.短信通联, SendSmsHelper.smsSender.SmsTerrace);
+                Assert.Equal("acct", SendSmsHelper.smsSender.SenderAccount);
+                Assert.Equal("secret", SendSmsHelper.smsSender.SenderPassWord);
+            }
+            finally
+            {
+                handler.SetValue(null, before);
+                File.Delete(path);
+            }
+        }
+
+        [Fact]
+        public void QfVoiceMessageCarriesItsMessageId()
+        {
+            UseGlobalWithoutDatabase();
+            SendSmsHelper.smsSender = new SmsSender { SmsTerrace = SmsTerrace.QF2, SenderAccount = "acct", SenderPassWord = "secret" };
+            string idFile = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "SmsMsgID.txt");
+            File.WriteAllText(idFile, "id=41");
+            // The gateway address is fixed in the code: a loopback proxy takes the request.
+            TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
+            probe.Start();
+            int port = ((IPEndPoint)probe.LocalEndpoint).Port;
+            probe.Stop();
+            HttpListener proxy = new HttpListener();
+            proxy.Prefixes.Add("http://*:" + port + "/");
+            proxy.Start();
+            IWebProxy before = WebRequest.DefaultWebProxy;
+            WebRequest.DefaultWebProxy = new WebProxy("http://127.0.0.1:" + port + "/");
+            try
+            {
+                Task<string> served = Task.Run(() =>
+                {
+                    HttpListenerContext context = proxy.GetContext();
+                    string body = new StreamReader(context.Request.InputStream, Encoding.GetEncoding("GBK")).ReadToEnd();
+                    byte[] answer = Encoding.UTF8.GetBytes("OK");
+                    context.Response.OutputStream.Write(answer, 0, answer.Length);
+                    context.Response.Close();
+                    return body;
+                });
+                object qf = Activator.CreateInstance(typeof(SendSmsHelper).Assembly.GetType("Tiger.MiddleWare.Service.Sms.QF.QFSms2Service"), true);
+                object[] args = { "13800000000", "验证码1234", null };
+
+                Assert.True((bool)qf.GetType().GetMethod("SendVoiceMessage").Invoke(qf, args), (string)args[2]);
+                Assert.True(served.Wait(10000));
+                Assert.Contains("<msg_id>42</msg_id>", served.Result);
+                Assert.DoesNotContain("<send_type>", served.Result);
+            }
+            finally
+            {
+                WebRequest.DefaultWebProxy = before;
+                proxy.Close();
+                File.Delete(idFile);
+            }
+        }
+
+        [Fact]
+        public void SdybSignOutAndOtherFeeUploadPostTheirOwnRequests()
+        {
+            UseGlobalWithoutDatabase();
+            string address;
+            Task<string> served = ServeOnce(out address, (request, body) => "{\"output\":{\"sign_return_code\":\"1\"}}");
+            Tiger.MiddleWare.Service.GlobalHelper._Global._MiddleWareArgs.UrlPath = address + "/";
+
+            Assert.Equal("1", SDYBHelper.SignOut("C1", "S1"));
+            Assert.True(served.Wait(10000));
+            string[] parts = served.Result.Split(new[] { '\n' }, 2);
+            Assert.Equal("/signOut", parts[0]);
+            Assert.Equal("MSG_CUST_ID_SIGN_OUT", (string)JObject.Parse(parts[1])["msgCustId"]);
+
+            served = ServeOnce(out address, (request, body) => "{\"output\":{\"flow_no\":\"F1\",\"rep_code\":\"3004\"}}");
+            Tiger.MiddleWare.Service.GlobalHelper._Global._MiddleWareArgs.UrlPath = address + "/";
+
+            JObject summary = JObject.Parse(SDYBHelper.Remind3161("F1", "01", "370101", "1", "11", "P1", "name", "1", "19800101", "310", "", ""));
+            Assert.True(served.Wait(10000));
+            Assert.Equal("/remind3161", served.Result.Split('\n')[0]);
+            Assert.Equal("F1", (string)summary["baseinfo"]["flow_no"]);
+            Assert.Equal("未匹配到当前登录用户信息", (string)summary["baseinfo"]["rep_code_des"]);
         }
 
         [Fact]

@@ -49,11 +49,11 @@ namespace Tiger.MiddleWare.Service.BLL
                 Dictionary<string, string> input = new Dictionary<string, string>();
                 input.Add("idn_no", idn_no);
                 input.Add("card_no", card_no);
-                pub_pars["input"] = new
+                inputParmDic["input"] = new
                 {
                     input = input
                 };
-                ret_str = HttpHelper.SDYBPostWebRequest(GlobalHelper._Global._MiddleWareArgs.UrlPath + "getCardAmount", JsonTools.JavaObjectToJson(input), Encoding.UTF8, GlobalHelper._Global._MiddleWareArgs.HttpsTls);
+                ret_str = HttpHelper.SDYBPostWebRequest(GlobalHelper._Global._MiddleWareArgs.UrlPath + "getCardAmount", JsonTools.JavaObjectToJson(inputParmDic), Encoding.UTF8, GlobalHelper._Global._MiddleWareArgs.HttpsTls);
                 result_dic = JsonTools.JavaJsonToObject<Dictionary<string, object>>(ret_str);
                 // A response with no "output" object is treated as an unknown platform error. The
                 // raw response text goes into the message so the platform's own error can be read.
@@ -145,11 +145,11 @@ namespace Tiger.MiddleWare.Service.BLL
                 // was read from.
                 input.Add("data_inqu_sign", sign_no);
                 input.Add("cashier_no", cashier_no);
-                pub_pars["input"] = new
+                inputParmDic["input"] = new
                 {
                     input = input
                 };
-                ret_str = HttpHelper.SDYBPostWebRequest(GlobalHelper._Global._MiddleWareArgs.UrlPath + "getCardAmount", JsonTools.JavaObjectToJson(input), Encoding.UTF8, GlobalHelper._Global._MiddleWareArgs.HttpsTls);
+                ret_str = HttpHelper.SDYBPostWebRequest(GlobalHelper._Global._MiddleWareArgs.UrlPath + "signOut", JsonTools.JavaObjectToJson(inputParmDic), Encoding.UTF8, GlobalHelper._Global._MiddleWareArgs.HttpsTls);
                 result_dic = JsonTools.JavaJsonToObject<Dictionary<string, object>>(ret_str);
                 if (result_dic != null && result_dic.ContainsKey("output"))
                 {
@@ -208,11 +208,11 @@ namespace Tiger.MiddleWare.Service.BLL
                 input.Add("phar_name", phar_name);
                 Dictionary<string, object> inputParmDic = new Dictionary<string, object>(pub_pars);
                 inputParmDic["msgCustId"] = "MSG_CUST_ID_3161";
-                pub_pars["input"] = new
+                inputParmDic["input"] = new
                 {
                     data = input
                 };
-                string ret_str = HttpHelper.SDYBPostWebRequest(GlobalHelper._Global._MiddleWareArgs.UrlPath + "getCardAmount", JsonTools.JavaObjectToJson(input), Encoding.UTF8, GlobalHelper._Global._MiddleWareArgs.HttpsTls);
+                string ret_str = HttpHelper.SDYBPostWebRequest(GlobalHelper._Global._MiddleWareArgs.UrlPath + "remind3161", JsonTools.JavaObjectToJson(inputParmDic), Encoding.UTF8, GlobalHelper._Global._MiddleWareArgs.HttpsTls);
                 return GetRemindResult(ret_str);
             }
             catch (Exception ex)
@@ -298,11 +298,11 @@ namespace Tiger.MiddleWare.Service.BLL
                 input.Add("fee_list", list);
                 Dictionary<string, object> inputParmDic = new Dictionary<string, object>(pub_pars);
                 inputParmDic["msgCustId"] = "MSG_CUST_ID_3162";
-                pub_pars["input"] = new
+                inputParmDic["input"] = new
                 {
                     data = input
                 };
-                string ret_str = HttpHelper.SDYBPostWebRequest(GlobalHelper._Global._MiddleWareArgs.UrlPath + "getCardAmount", JsonTools.JavaObjectToJson(input), Encoding.UTF8, GlobalHelper._Global._MiddleWareArgs.HttpsTls);
+                string ret_str = HttpHelper.SDYBPostWebRequest(GlobalHelper._Global._MiddleWareArgs.UrlPath + "remind3162", JsonTools.JavaObjectToJson(inputParmDic), Encoding.UTF8, GlobalHelper._Global._MiddleWareArgs.HttpsTls);
                 return GetRemindResult(ret_str);
             }
             catch (Exception ex)
@@ -312,7 +312,7 @@ namespace Tiger.MiddleWare.Service.BLL
         }
         /// <summary>
         /// Builds a summary of a 3161/3162 reply: "baseinfo" always, and "remind_list" only when
-        /// the reply has reminders. A reply with no "output" gives no summary.
+        /// the reply has reminders. A reply with no "output" gives an empty summary ("{}").
         /// </summary>
         private static string GetRemindResult(object result_str)
         {
@@ -374,7 +374,7 @@ namespace Tiger.MiddleWare.Service.BLL
                     rep_result.Add("remind_list", remind_list);
                 }
             }
-            return "";
+            return JsonTools.JavaObjectToJson(rep_result);
         }
         private static string GetRepCodeDes(Dictionary<string, string> codes, string code)
         {

@@ -55,16 +55,19 @@ namespace Tiger.MiddleWare.Service.BLL
                 result.Msg = "";
                 return result;
             }
-            // For gateways with no code in their case, State stays true from the registration
-            // check.
             switch (smsSender.SmsTerrace)
             {
                 case SmsTerrace.短信广通:
+                default:
+                    // No sender for this gateway here: the send fails rather than report success.
+                    result.State = false;
+                    result.Msg = "";
                     break;
                 case SmsTerrace.短信捷通:
+                    result.State = new Sms.QF.QFSms2Service().SendMessage(mobileNo, sms, "", out result.Msg);
                     break;
                 case SmsTerrace.短信通联:
-                    // Only this gateway sends here, and its result replaces both State and Msg.
+                    // The gateway's result replaces both State and Msg.
                     var smsHelper = new Sms.KLT.KLTShortMessageHelper();
                     result.State = smsHelper.SendMessage(mobileNo, sms, out result.Msg);
                     break;
@@ -75,6 +78,10 @@ namespace Tiger.MiddleWare.Service.BLL
                     {
                         result.State = false;
                         result.Msg = "";
+                    }
+                    else
+                    {
+                        result.State = JXTSmsHelper.SendMessage(mobileNo, sms, ref result.Msg);
                     }
                     break;
             }
@@ -111,44 +118,44 @@ namespace Tiger.MiddleWare.Service.BLL
                 {
                     conn.Open();
                     IDataReader smsReader = GlobalHelper._Global.GetDBHelper().ExecuteReader(conn, sql);
-                    // Each row is one name/value setting. Names not listed are ignored, and a
-                    // repeated name keeps its last value.
+                    // Each column is one setting, named by its column. Names not listed are
+                    // ignored, and a later row overwrites an earlier one.
                     while (smsReader.Read())
+                    for (int i = 0; i < smsReader.FieldCount; i++)
                     {
-                        // Here the setting name is read from column 1 and its value from column 0.
-                        string str = smsReader.GetString(1);
+                        string str = smsReader.GetName(i);
                         if (str == "sms_terrace")
                         {
                             // Enum.Parse throws on a name outside SmsTerrace, which ends the load
                             // through the catch below.
-                            smsSender.SmsTerrace = (SmsTerrace)Enum.Parse(typeof(SmsTerrace), smsReader.GetString(0));
+                            smsSender.SmsTerrace = (SmsTerrace)Enum.Parse(typeof(SmsTerrace), smsReader.GetString(i));
                             continue;
                         }
                         if (str == "sender_account")
                         {
-                            smsSender.SenderAccount = smsReader.GetString(0);
+                            smsSender.SenderAccount = smsReader.GetString(i);
                             continue;
                         }
                         if (str == "sender_password")
                         {
-                            smsSender.SenderPassWord = smsReader.GetString(0);
+                            smsSender.SenderPassWord = smsReader.GetString(i);
                             continue;
                         }
                         if (str == "extend_code")
                         {
-                            smsSender.ExtendCode = smsReader.GetString(0);
+                            smsSender.ExtendCode = smsReader.GetString(i);
                             continue;
                         }
                         if (str == "service_url")
                         {
-                            smsSender.ServiceUrl = smsReader.GetString(0);
+                            smsSender.ServiceUrl = smsReader.GetString(i);
                             continue;
                         }
                         if (str == "is_send_voice_message")
                         {
                             // Only a trimmed value of exactly "1" turns this on. Any other text
                             // turns it off.
-                            smsSender.IsSendVoiceMessage = smsReader.GetString(0).Trim() == "1";
+                            smsSender.IsSendVoiceMessage = smsReader.GetString(i).Trim() == "1";
                         }
                     }
                     smsReader.Close();
@@ -238,38 +245,38 @@ namespace Tiger.MiddleWare.Service.BLL
                     conn.Open();
                     IDataReader smsReader = GlobalHelper._Global.GetDBHelper().ExecuteReader(conn, sql);
                     while (smsReader.Read())
+                    for (int i = 0; i < smsReader.FieldCount; i++)
                     {
-                        // Here the setting name is read from column 0 and its value from column 1.
-                        string str = smsReader.GetString(0);
+                        string str = smsReader.GetName(i);
                         if (str == "sms_terrace")
                         {
-                            sender.SmsTerrace = (SmsTerrace)Enum.Parse(typeof(SmsTerrace), smsReader.GetString(1));
+                            sender.SmsTerrace = (SmsTerrace)Enum.Parse(typeof(SmsTerrace), smsReader.GetString(i));
                             continue;
                         }
                         if (str == "sender_account")
                         {
-                            sender.SenderAccount = smsReader.GetString(1);
+                            sender.SenderAccount = smsReader.GetString(i);
                             continue;
                         }
                         if (str == "sender_password")
                         {
-                            sender.SenderPassWord = smsReader.GetString(1);
+                            sender.SenderPassWord = smsReader.GetString(i);
                             continue;
                         }
                         if (str == "extend_code")
                         {
-                            sender.ExtendCode = smsReader.GetString(1);
+                            sender.ExtendCode = smsReader.GetString(i);
                             continue;
                         }
                         if (str == "service_url")
                         {
-                            sender.ServiceUrl = smsReader.GetString(1);
+                            sender.ServiceUrl = smsReader.GetString(i);
                             continue;
                         }
                         if (str == "is_send_voice_message")
                         {
                             // Only a trimmed value of exactly "1" turns this on.
-                            sender.IsSendVoiceMessage = smsReader.GetString(1).Trim() == "1";
+                            sender.IsSendVoiceMessage = smsReader.GetString(i).Trim() == "1";
                         }
                     }
                     smsReader.Close();

@@ -104,7 +104,7 @@ namespace Tiger.MiddleWare.Service.BLL.BastPay
 
                 signBuilder.Append("&subMerchantId=" + _BastPaySettingInfo.SubMerchantId);
 
-                signBuilder.Append("&paymentOrg=" + userBarcode);
+                signBuilder.Append("&paymentOrg=" + System.Web.HttpUtility.UrlEncode(userBarcode, _BastPaySettingInfo.Encoding));
 
                 signBuilder.Append("&merchantNo=" + sheetNo);
 
@@ -125,9 +125,9 @@ namespace Tiger.MiddleWare.Service.BLL.BastPay
 
                 signBuilder.Append("&attachAmount=" + Convert.ToInt32(attachAmount * 100));
 
-                signBuilder.Append("&goodsInfo=" + itemString);
+                signBuilder.Append("&goodsInfo=" + System.Web.HttpUtility.UrlEncode(itemString, _BastPaySettingInfo.Encoding));
 
-                signBuilder.Append("&storeId=" + branchNo);
+                signBuilder.Append("&storeId=" + System.Web.HttpUtility.UrlEncode(branchNo, _BastPaySettingInfo.Encoding));
 
                 signBuilder.Append("&needLedger=Y");
 

@@ -121,6 +121,7 @@ namespace Tiger.MiddleWare.Service.BLL.CourierDelivery
                     // entry.
                     painkClorList.Add(new { f_art_no = dr["detail_no"].ToString().Trim(), items = new List<object> { new { sku_id = dr["detail_no"].ToString().Trim() } } });
                 }
+                dispatchJson.Add("stocks", JsonTools.JavaObjectToJson(painkClorList));
 
                 string jsondata = "";
                 foreach (string str in dispatchJson.Keys.OrderBy(k => k))

@@ -119,7 +119,7 @@ namespace Tiger.MiddleWare.Service.Sms.QF
                 SendXml.AppendFormat("<text>{0}</text>", System.Security.SecurityElement.Escape(data));
                 SendXml.Append("<submit>xml</submit>");
                 SendXml.AppendFormat("<mobile>{0}</mobile>", System.Security.SecurityElement.Escape(mobile));
-                SendXml.AppendFormat("<send_type>{0}</send_type>", msgId);
+                SendXml.AppendFormat("<msg_id>{0}</msg_id>", msgId);
                 string rData = PostHttp(SendXml.ToString(), "http://sdk.api.smschinese.net/SendSms.ashx");
                 string resp = rData.Trim();
                 if ("OK" == resp)

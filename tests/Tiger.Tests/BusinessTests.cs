@@ -5,6 +5,7 @@ using System.Net.Sockets;
 using System.Reflection;
 using System.ServiceModel;
 using System.Text;
+using System.Threading;
 using System.Threading.Tasks;
 using Microsoft.Win32;
 using Tiger.MiddleWare.Business;
@@ -96,6 +97,36 @@ namespace Tiger.Tests
             Assert.Equal("密钥验证错误，请联系TG客服人员。", msg.ToString());
             // A serial without the expected tail is refused before any arithmetic.
             Assert.False(global.CheckSerailRegister("12345678901234-9999", "98765432109876543210", ref msg));
+        }
+
+        [Fact]
+        public void LogCleanupDeletesOldFilesOfTheLogFolderOnly()
+        {
+            bool state;
+            Message msg;
+            Directory.CreateDirectory(ZaldeRix.Define.LogsPath);
+            string log = Path.Combine(ZaldeRix.Define.LogsPath, appName + ".log"), other = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, appName + ".config");
+            foreach (string f in new[] { log, other })
+            {
+                File.WriteAllText(f, "x");
+                File.SetCreationTime(f, DateTime.Now.AddDays(-41));
+                // Mono on Linux gives the earlier of the change and write times as the creation time.
+                File.SetLastWriteTime(f, DateTime.Now.AddDays(-41));
+            }
+            try
+            {
+                CreateGlobal(out state, out msg).DeleteLogFiles();
+                for (int i = 0; i < 100 && File.Exists(log); i++)
+                {
+                    Thread.Sleep(100);
+                }
+                Assert.False(File.Exists(log));
+                Assert.True(File.Exists(other));
+            }
+            finally
+            {
+                File.Delete(other);
+            }
         }
 
         [Fact]

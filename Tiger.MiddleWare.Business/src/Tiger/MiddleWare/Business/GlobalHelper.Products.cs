@@ -20,9 +20,9 @@ namespace Tiger.MiddleWare.Business
         List<LogEntry> ls_meituan_logs = new List<LogEntry>();
 
         /// <summary>
-        /// Starts one thread that scans every file under the application base directory and its
-        /// subfolders, deleting those created more than 40 days ago, then repeats every five days
-        /// for the life of the process.
+        /// Starts one thread that scans every file under the log folder (Logs in the application
+        /// base directory) and its subfolders, deleting those created more than 40 days ago, then
+        /// repeats every five days for the life of the process.
         /// </summary>
         public void DeleteLogFiles()
         {
@@ -34,7 +34,7 @@ namespace Tiger.MiddleWare.Business
                     {
                         // The cutoff is taken from DateTime.Now when the query is enumerated, so a
                         // file created on day 1 is first deleted on the first pass after day 41.
-                        var files = new DirectoryInfo(AppDomain.CurrentDomain.BaseDirectory).GetFiles("*.*", SearchOption.AllDirectories)
+                        var files = new DirectoryInfo(ZaldeRix.Define.LogsPath).GetFiles("*.*", SearchOption.AllDirectories)
                             .Where(a => a.CreationTime < DateTime.Now.AddDays(-40)).ToList();
                         if (files != null && files.Count() > 0)
                         {

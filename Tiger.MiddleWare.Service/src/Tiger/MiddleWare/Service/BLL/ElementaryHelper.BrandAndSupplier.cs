@@ -27,7 +27,7 @@ namespace Tiger.MiddleWare.Service.BLL
 				using (IDbConnection conn = GlobalHelper._Global.DBase.GetDbConnection())
 				{
 					conn.Open();
-					string sp_name = "sp_W81_TY_PORequireMaster_AllSel";
+					string sp_name = "SELECT * FROM T82_TY_BrandInfo";
 
 					List<SqlParameter> parameters = new List<SqlParameter>();
 
@@ -192,7 +192,7 @@ namespace Tiger.MiddleWare.Service.BLL
 				using (IDbConnection conn = GlobalHelper._Global.DBase.GetDbConnection())
 				{
 					conn.Open();
-					string sp_name = "sp_W81_TY_PORequireMaster_AllSel";
+					string sp_name = "SELECT * FROM T82_TY_SupInfo";
 
 					List<SqlParameter> parameters = new List<SqlParameter>();
 

@@ -158,7 +158,7 @@ group by ItemSpecKey,TYBranchKey) [Total]) [Stock]";
                 case ProductType.BrateBexOnLine:
                 case ProductType.ShouYinEsMartOffLine:
                 case ProductType.ShouYinEsMartOnLine:
-                    sql = @"select i.ItemCode, CS.cardid Id, CT.CardTypeKey Cardtype, CS.CSName Name,CS.CSTelephone Tel,
+                    sql = @"select SSP.ParameterValue ItemCode, CS.cardid Id, CT.CardTypeKey Cardtype, CS.CSName Name,CS.CSTelephone Tel,
                                 sc.Name AddCompany,bc.Name Company,CS.add_operator AddMan,case when CS.ifbilling=1 then '否' else '' end F,CardNumber cb,
                                 CSAppVersion,0 w3,'' w2,'' w1
                             from [EWEI_VIP_WEIXIN] CS with(nolock)
@@ -245,7 +245,7 @@ group by ItemSpecKey,TYBranchKey) [Total]) [Stock]";
                 case ProductType.BrateBexOnLine:
                 case ProductType.ShouYinEsMartOffLine:
                 case ProductType.ShouYinEsMartOnLine:
-                    sql = @"select i.ItemCode, CS.cardid Id, CT.CardTypeKey Cardtype, CS.CSName Name,CS.CSTelephone Tel,
+                    sql = @"select SSP.ParameterValue ItemCode, CS.cardid Id, CT.CardTypeKey Cardtype, CS.CSName Name,CS.CSTelephone Tel,
                                 sc.Name AddCompany,bc.Name Company,CS.add_operator AddMan,case when CS.ifbilling=1 then '否' else '' end F,CardNumber cb,
                                 CSAppVersion,0 w3,'' w2,'' w1
                             from [EWEI_VIP_WEIXIN] CS with(nolock)

@@ -297,8 +297,8 @@ namespace Tiger.MiddleWare.Service.BLL
                 }
 
                 command = "insert into dbo.w82_weight_flow(item_no,counter_no,net_wet,flow_sign,modi_date,branch_no,modi_time,"
-                            + ("memo) select @item_no ,'00','0.001',@flow_sign,convert(char(8),getdate(),112),'00',convert(char(8),getdate(),108),'a9' ");
-                SqlHelperBase.ExecuteNonQuery(GlobalHelper._Global, tran, command, new SqlParameter("@item_no", itemNo), new SqlParameter("@net_wet", weight));
+                            + ("memo) select @item_no ,'00',@net_wet,@flow_sign,convert(char(8),getdate(),112),'00',convert(char(8),getdate(),108),'a9' ");
+                SqlHelperBase.ExecuteNonQuery(GlobalHelper._Global, tran, command, new SqlParameter("@item_no", itemNo), new SqlParameter("@net_wet", weight), new SqlParameter("@flow_sign", DBNull.Value));
                 command = "SELECT dbo.w82_weight_flow.old_net_wet FROM dbo.w82_weight_flow WHERE dbo.w82_weight_flow.item_no = @item_no  ";
                 DataSet resultWeight = SqlHelperBase.ExecuteDataset(GlobalHelper._Global, tran, command, new SqlParameter("@item_no", itemNo));
                 decimal sumWeight = 0;

@@ -152,27 +152,31 @@ namespace Tiger.MiddleWare.Service.BLL.Monitoer
 			try
 			{
 				MSSqlDbExecutor conn = GlobalHelper._Global.GetDBHelper();
-
-				//清空模板项目
-				conn.ExecuteNonQuery("omc_template_item_p_delete"
-						, new IDbDataParameter[]{
-							new SqlParameter("@template_no",template_no)
-						});
-
-				IEnumerable<string> strs = item_nos.Split(',').Distinct();
-				StringBuilder sql = new StringBuilder();
-				List<IDbDataParameter> itemParams = new List<IDbDataParameter>();
-				itemParams.Add(new SqlParameter("@timestamp", DateTime.Now));
-				int index = 0;
-				foreach (string str in strs)
+				using (IDbTransaction tran = conn.GetTransaction())
+				using (tran.Connection)
 				{
-					string paramName = "@item_no" + index++;
-					sql.AppendLine(string.Format("insert into omc_template_item(row_no, template_no, item_no, timestamp, update_time)values(0,{0},{1},@timestamp,getdate());", template_no, paramName));
-					itemParams.Add(new SqlParameter(paramName, str));
+					//清空模板项目
+					conn.ExecuteNonQuery(tran, "omc_template_item_p_delete"
+							, new IDbDataParameter[]{
+								new SqlParameter("@template_no",template_no)
+							});
+
+					IEnumerable<string> strs = item_nos.Split(',').Distinct();
+					StringBuilder sql = new StringBuilder();
+					List<IDbDataParameter> itemParams = new List<IDbDataParameter>();
+					itemParams.Add(new SqlParameter("@timestamp", DateTime.Now));
+					int index = 0;
+					foreach (string str in strs)
+					{
+						string paramName = "@item_no" + index++;
+						sql.AppendLine(string.Format("insert into omc_template_item(row_no, template_no, item_no, timestamp, update_time)values(0,{0},{1},@timestamp,getdate());", template_no, paramName));
+						itemParams.Add(new SqlParameter(paramName, str));
+					}
+
+
+					conn.ExecuteNonQuery(tran, sql.ToString(), itemParams.ToArray());
+					tran.Commit();
 				}
-
-
-				conn.ExecuteNonQuery(sql.ToString(), itemParams.ToArray());
 
 				return new MonitoerResult()
 				{

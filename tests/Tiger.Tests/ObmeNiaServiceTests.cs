@@ -75,6 +75,52 @@ namespace Tiger.Tests
         }
 
         [Fact]
+        public void RealtimeStockBatchFiltersByTheItemList()
+        {
+            string prefix;
+            using (HttpListener listener = DataAccessTests.Listen(out prefix))
+            {
+                var served = DataAccessTests.ServeOnce(listener, new Tiger.MobileReport.ClientModels.ActionBase { Response = new Tiger.MobileReport.ClientModels.ActionResultBase { ResultState = false, Message = "refused" } });
+                q_item_realtime_stock_request request = new q_item_realtime_stock_request { branch_no = "B1", query_type = "BATCH", search = "I1,I2" };
+                typeof(base_request).GetField("_helper", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).SetValue(request, Tiger.DataAccessEx.DbHelper.GetAgentHelper(prefix, "user1", "SN-1"));
+                request.Execute();
+
+                Assert.True(served.Wait(10000));
+                string sent = DataAccessTests.SentAction(served.Result.Item3).Request.Command;
+                Assert.Contains("and i.item_no in ('I1','I2')", sent);
+                Assert.Single(System.Text.RegularExpressions.Regex.Matches(sent, "'I1'"));
+            }
+        }
+
+        [Fact]
+        public void MenuCheckDeletesTheIdsTheGeneratedMenuLacks()
+        {
+            string prefix;
+            using (HttpListener listener = DataAccessTests.Listen(out prefix))
+            {
+                var served = DataAccessTests.ServeOnce(listener, new Tiger.MobileReport.ClientModels.ActionBase { Response = new Tiger.MobileReport.ClientModels.ActionResultBase { ResultState = false, Message = "refused" } });
+                var check = System.Threading.Tasks.Task.Run(() => CheckAndUpdateDB.CheckAndUpdateMenu(new DBChannelContainer(Tiger.DataAccessEx.DbHelper.GetAgentHelper(prefix, "user1", "SN-1"), "SN-1", "agent")));
+
+                Assert.True(served.Wait(10000));
+                var sent = DataAccessTests.SentAction(served.Result.Item3).Request;
+                Assert.Contains("delete dbo.app_func where func_id not in (@func0,", sent.Command);
+                Assert.Equal("main", sent.SqlParameters.Single(p => p.ParameterName == "@func0").Value);
+                listener.Close();
+                Assert.True(check.Wait(60000));
+            }
+        }
+
+        [Fact]
+        public void Md5RequestGivesTwoHexDigitsPerByte()
+        {
+            validate_request request = new validate_request { uid = "u1", serial_no = "S1", ctm = "20240101" };
+            byte[] hash = System.Security.Cryptography.MD5.Create().ComputeHash(Encoding.UTF8.GetBytes("*u1S120240101*"));
+
+            Assert.Contains(hash, b => b < 16);
+            Assert.Equal(BitConverter.ToString(hash).Replace("-", ""), request.Execute());
+        }
+
+        [Fact]
         public void UnknownRequestNameGivesTaskNotFound()
         {
             string reply = new ClientService().Get("no_such_request", "{}");
@@ -137,9 +183,9 @@ namespace Tiger.Tests
 
                 print_image_request.image_command command = new print_image_request().CPCLPrintPic(bitmap);
 
-                // Light dots are 1 bits, left dot first; the dark first dot clears the top bit.
+                // Dark dots are 1 bits, left dot first: the dark first dot sets the top bit.
                 byte[] expected = Encoding.ASCII.GetBytes("CG 2 2 0 0 ")
-                    .Concat(new byte[] { 0x7F, 0xFF, 0xFF, 0xFF, 0x0A })
+                    .Concat(new byte[] { 0x80, 0x00, 0x00, 0x00, 0x0A })
                     .Concat(Encoding.ASCII.GetBytes("FORM\nPRINT\n")).ToArray();
                 Assert.Equal(expected, Convert.FromBase64String(command.base64));
             }

@@ -363,7 +363,8 @@ namespace ObmeNia.Service.Request
 
             internal static byte GetPixel(int x, int y, object image)
             {
-                return BitmapExtensions.Px2Byte(x, y, (System.Drawing.Bitmap)image);
+                // CPCL prints a dot for a 1 bit, so dark pixels give 1.
+                return (byte)rgb2Bin(((System.Drawing.Bitmap)image).GetPixel(x, y).ToArgb());
             }
 
             internal static byte ToByte(int value)

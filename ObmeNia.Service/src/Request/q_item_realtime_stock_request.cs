@@ -101,7 +101,7 @@ SELECT  sum(stock_qty) as stock_qty,branch_no,root_barcode,(branch_qty - safety_
 	) t
   where id = 1
   group by branch_no,root_barcode,branch_qty,safety_stock
- ", filter, EscapeSql(branch_no), EscapeSql(tempItemNo), itemNoList);
+ ", filter, EscapeSql(branch_no), EscapeSql(tempItemNo), "");
 
             try
             {

@@ -32,7 +32,7 @@ namespace ObmeNia.Service.Request
             for (int i = 0; i < md5Data.Length; i++)
             {
                 // 转换成16进制
-                encryptResult.Append(md5Data[i].ToString("X"));
+                encryptResult.Append(md5Data[i].ToString("X2"));
             }
             return encryptResult.ToString();
         }

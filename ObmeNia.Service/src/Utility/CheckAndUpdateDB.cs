@@ -141,8 +141,8 @@ SELECT
 FROM dbo.app_func
 ";
             string deleteMenu = @"
-delete {0}.dbo.app_func where func_id in (select func_id from app_func except select func_id from {1}.dbo.app_func);
-delete {0}.dbo.app_func_cls where func_cls_id in (select func_cls_id from app_func_cls except select func_cls_id from {1}.dbo.app_func_cls);
+delete dbo.app_func where func_id not in ({0});
+delete dbo.app_func_cls where func_cls_id not in ({1});
 ";
             var newFuncCls = ObmeNia.Service.Request.system.SystemFuncService.GenarateFuncCls().Select(t => t.func_cls_id)
                 .ToList();
@@ -161,7 +161,12 @@ delete {0}.dbo.app_func_cls where func_cls_id in (select func_cls_id from app_fu
             existFuncCls = string.Format(existFuncCls, func_cls_str);
             existFunc = string.Format(existFunc, func_str);
 
-            var deleteMenu_result = DataService.ExecuteNonQuery(dbchannel.Channel, deleteMenu);
+            // Rows whose ids the generated lists no longer hold are stale; each id goes in as a parameter.
+            SqlParameter[] deleteParams = newFunc.Select((t, i) => new SqlParameter("@func" + i, t))
+                .Concat(newFuncCls.Select((t, i) => new SqlParameter("@func_cls" + i, t))).ToArray();
+            deleteMenu = string.Format(deleteMenu, string.Join(",", deleteParams.Take(newFunc.Length).Select(p => p.ParameterName)),
+                string.Join(",", deleteParams.Skip(newFunc.Length).Select(p => p.ParameterName)));
+            var deleteMenu_result = DataService.ExecuteNonQuery(dbchannel.Channel, deleteMenu, deleteParams);
 
             try
             {

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Net;
 using System.Net.Sockets;
@@ -8,6 +9,7 @@ using System.ServiceModel.Description;
 using System.ServiceModel.Web;
 using System.Text;
 using Microsoft.Win32;
+using Tiger.Alipay.Trade;
 using Tiger.MiddleWare.Business.DBAccessHelper;
 using Tiger.MiddleWare.Models;
 using Tiger.MiddleWare.Service;
@@ -187,6 +189,37 @@ namespace Tiger.Tests
             Assert.Throws<MissingMethodException>(() => service.TigerActionBackStr("T1", "", "", "OrderRsaHandler", "NoSuchAction", "B1", "P1", "U1", null, null));
             // Only the handler classes are reachable, not the service's other classes.
             Assert.Throws<MissingMethodException>(() => service.TigerActionBackStr("T1", "", "", "GlobalHelper", "ReCreateGlobalHelper", "B1", "P1", "U1", null, null));
+        }
+
+        /// <summary>
+        /// The service with a WeChat order query that answers the given states in turn.
+        /// </summary>
+        private class QueriedService : TigerWebService
+        {
+            public readonly Queue<int> States;
+
+            public QueriedService(params int[] states)
+            {
+                States = new Queue<int>(states);
+            }
+
+            public override W82QueryResult Wechat1QueryOrder(string trandNo, string sheetNo)
+            {
+                return new W82QueryResult { State = States.Dequeue(), Desc = "" };
+            }
+        }
+
+        [Fact]
+        public void NoCashierStoreQueriesWhileTheCustomerPaysAndStopsAtAClosedOrder()
+        {
+            UseGlobalWithoutDatabase();
+            // The WeChat query's states: 5 still paying, 1 paid, 4 closed.
+            QueriedService paying = new QueriedService(5, 1);
+            Assert.True(paying.NoCashierStoreRequest("B1", "P1", new NoCashierStorePayFlowInfo { FlowNo = "F1" }).Wait(10000));
+            Assert.Empty(paying.States);
+            QueriedService closed = new QueriedService(4, 1);
+            Assert.True(closed.NoCashierStoreRequest("B1", "P1", new NoCashierStorePayFlowInfo { FlowNo = "F1" }).Wait(10000));
+            Assert.Single(closed.States);
         }
 
         [Fact]

@@ -286,14 +286,14 @@ namespace Tiger.MiddleWare.Service
                         case -1://报错
                         case 0://初始化
                         case 99://异常
-                        case 3://支付中
+                        case 4://已关闭
                             querying = false;
                             break;
                         case 1://成功
-                        case 5://已关闭
                             BLL.NoCashierStoreHelper.WritePaySaleFlow(payInfo);
                             querying = false;
                             break;
+                        case 5://支付中
                         default:
                             break;
                     }

@@ -45,14 +45,13 @@ namespace Tiger.MiddleWare.Service
 
                 return retValue;
             }
-            // Branch 011002 may send trade numbers with a "019&" prefix. The cut starts one
-            // character past the index of "019&", so only the leading "0" is dropped and "19&"
-            // stays at the front of the value that is split below.
+            // Branch 011002 may send trade numbers with a "019&" prefix. The cut starts past the
+            // whole "019&" marker, so the value split below starts at the first section.
             if (branchNo == "011002")
             {
                 if (tradeNo.Contains("019&") == true)
                 {
-                    tradeNo = tradeNo.Substring(tradeNo.IndexOf("019&") + 1);
+                    tradeNo = tradeNo.Substring(tradeNo.IndexOf("019&") + "019&".Length);
                 }
             }
             // At least three sections are required. The third section is the channel trade number,
@@ -121,9 +120,8 @@ namespace Tiger.MiddleWare.Service
                 return retValue;
             }
 
-            // For branch 011002 the second section is read without the length check that applies
-            // to other branches. A trade number with no '_' throws here unless it contains "019&",
-            // which returns before the section is read.
+            // For branch 011002 only the second section is read, so one '_' is enough there; a
+            // trade number with no '_' and no "019&" finds no payment.
             string[] tradeNoSection = trandNo.Split('_');
 
             if (branchNo == "011002")
@@ -133,6 +131,14 @@ namespace Tiger.MiddleWare.Service
                     // "019&" trade numbers go straight to the Alipay refund and are refunded by sheet
                     // number alone.
                     return BLL.Alipay.SubmitOrderAndPayHelper.ReFundOrder(null, sheetNo, amount);
+                }
+
+                if (tradeNoSection.Length < 2)
+                {
+                    retValue.State = -1;
+                    retValue.Desc = "找不到支付单,票据号:" + sheetNo;
+
+                    return retValue;
                 }
 
                 #region 现役
@@ -190,9 +196,16 @@ namespace Tiger.MiddleWare.Service
 
             if (branchNo == "011002")
             {
-                // No length check is made here, so a trade number without '_' throws when the
-                // second section is read.
+                // Only the second section is read, so a trade number without '_' finds no payment.
                 string[] tradeNoParts = trandNo.Split('_');
+
+                if (tradeNoParts.Length < 2)
+                {
+                    retValue.State = -1;
+                    retValue.Desc = "找不到支付单,票据号:" + sheetNo;
+
+                    return retValue;
+                }
 
                 string eType = tradeNoParts[1];
 

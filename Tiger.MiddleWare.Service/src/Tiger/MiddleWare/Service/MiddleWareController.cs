@@ -320,10 +320,7 @@ namespace Tiger.MiddleWare.Service
 
                     GlobalHelper._Global.WriterErrorLogToDataBase("全局配置", "UpgradedHost为null");
 
-                    // TimeSpan.Milliseconds is only the milliseconds component of the span, not
-                    // its total length, so 180 seconds yields 0 here; TotalMilliseconds would give
-                    // 180000.
-                    GlobalHelper._Global.WaitingServiceDependsRun(TimeSpan.FromSeconds(180).Milliseconds);
+                    GlobalHelper._Global.WaitingServiceDependsRun((long)TimeSpan.FromSeconds(180).TotalMilliseconds);
                 }
                 catch (Exception fax)
                 {

@@ -85,7 +85,7 @@ namespace Tiger.MiddleWare.Service.OtherUtility
                 if (!string.IsNullOrEmpty(userkey) && syncFlag == "1")
                 {
                     result = HttpHelper.PostWebRequest(userkey + "/api/ExecuteSql", "sql=" + HttpUtility.UrlEncode(sql2) + "", Encoding.UTF8, false, "application/x-www-form-urlencoded");
-                    if (!result.Contains(result))
+                    if (!result.Contains("true"))
                     {
                         return JsonTools.JavaObjectToJson(new { success = false, info = "同步失败：" + result });
                     }
@@ -141,7 +141,7 @@ namespace Tiger.MiddleWare.Service.OtherUtility
                 if (!string.IsNullOrEmpty(userkey) && syncFlag == "1")
                 {
                     result = HttpHelper.PostWebRequest(userkey + "/api/ExecuteSql", "sql=" + HttpUtility.UrlEncode(sql2) + "", Encoding.UTF8, false, "application/x-www-form-urlencoded");
-                    if (!result.Contains(result))
+                    if (!result.Contains("true"))
                     {
                         return JsonTools.JavaObjectToJson(new { success = false, info = "同步失败：" + result });
                     }

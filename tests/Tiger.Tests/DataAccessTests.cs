@@ -66,7 +66,7 @@ namespace Tiger.Tests
         /// Runs a SQLite test on a thread of its own: under Mono a thread-pool thread can keep a completed
         /// ambient TransactionScope from an earlier WCF test, which Mono.Data.Sqlite's Open then trips on.
         /// </summary>
-        private static void OnOwnThread(Action body)
+        internal static void OnOwnThread(Action body)
         {
             Exception error = null;
             var thread = new System.Threading.Thread(() =>

@@ -454,17 +454,22 @@ namespace Tiger.Tests
         public void SmsSettingsAreReadFromTheSenderTableColumns()
         {
             UseGlobalWithoutDatabase();
-            string path = Path.Combine(Path.GetTempPath(), "h1sms" + Guid.NewGuid().ToString("N") + ".sqlite");
+            string path = Path.Combine(Path.GetTempPath(), "sms_" + Guid.NewGuid().ToString("N") + ".sqlite");
             System.Reflection.FieldInfo handler = typeof(Tiger.MiddleWare.Business.DBAccessHelper.MSSQLHandler).GetField("_SqlHandler", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static);
             object before = handler.GetValue(null);
             try
             {
                 DataAccessTests.SQLiteExecutor db = new DataAccessTests.SQLiteExecutor(path);
                 handler.SetValue(null, db);
-                db.ExecuteNonQuery("create table t_sms_sender(sms_terrace text, sender_account text, sender_password text, extend_code text)");
-                db.ExecuteNonQuery("insert into t_sms_sender values('短信通联', 'acct', 'secret', '')");
+                bool loaded = false;
+                DataAccessTests.OnOwnThread(() =>
+                {
+                    db.ExecuteNonQuery("create table t_sms_sender(sms_terrace text, sender_account text, sender_password text, extend_code text)");
+                    db.ExecuteNonQuery("insert into t_sms_sender values('短信通联', 'acct', 'secret', '')");
+                    loaded = SendSmsHelper.GetSendSmsTerrace();
+                });
 
-                Assert.True(SendSmsHelper.GetSendSmsTerrace());
+                Assert.True(loaded);
                 Assert.Equal(SmsTerrace.短信通联, SendSmsHelper.smsSender.SmsTerrace);
                 Assert.Equal("acct", SendSmsHelper.smsSender.SenderAccount);
                 Assert.Equal("secret", SendSmsHelper.smsSender.SenderPassWord);

@@ -56,40 +56,37 @@ namespace Tiger.Tests
             }
         }
 
-        [Fact]
-        public void CheckupSendsTheReviewFlagAsAParameter()
+        /// <summary>
+        /// Runs the request on an agent helper whose loopback agent refuses it, and gives back what it sent.
+        /// </summary>
+        private static Tiger.MobileReport.ClientModels.ActionRequestBase SentThroughAgent(base_request request)
         {
             string prefix;
             using (HttpListener listener = DataAccessTests.Listen(out prefix))
             {
                 var served = DataAccessTests.ServeOnce(listener, new Tiger.MobileReport.ClientModels.ActionBase { Response = new Tiger.MobileReport.ClientModels.ActionResultBase { ResultState = false, Message = "refused" } });
-                wh_inout_checkup_request request = new wh_inout_checkup_request { checkup = "1'", flow_ids = "F1", approve_id = "F1" };
                 typeof(base_request).GetField("_helper", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).SetValue(request, Tiger.DataAccessEx.DbHelper.GetAgentHelper(prefix, "user1", "SN-1"));
-                request.Execute();
+                ((ObmeNia.Service.InterFace.IRequest)request).Execute();
 
                 Assert.True(served.Wait(10000));
-                var sent = DataAccessTests.SentAction(served.Result.Item3).Request;
-                Assert.Contains("a.approve_flag = @checkup", sent.Command);
-                Assert.Equal("1'", sent.SqlParameters.Single(p => p.ParameterName == "@checkup").Value);
+                return DataAccessTests.SentAction(served.Result.Item3).Request;
             }
+        }
+
+        [Fact]
+        public void CheckupSendsTheReviewFlagAsAParameter()
+        {
+            var sent = SentThroughAgent(new wh_inout_checkup_request { checkup = "1'", flow_ids = "F1", approve_id = "F1" });
+            Assert.Contains("a.approve_flag = @checkup", sent.Command);
+            Assert.Equal("1'", sent.SqlParameters.Single(p => p.ParameterName == "@checkup").Value);
         }
 
         [Fact]
         public void RealtimeStockBatchFiltersByTheItemList()
         {
-            string prefix;
-            using (HttpListener listener = DataAccessTests.Listen(out prefix))
-            {
-                var served = DataAccessTests.ServeOnce(listener, new Tiger.MobileReport.ClientModels.ActionBase { Response = new Tiger.MobileReport.ClientModels.ActionResultBase { ResultState = false, Message = "refused" } });
-                q_item_realtime_stock_request request = new q_item_realtime_stock_request { branch_no = "B1", query_type = "BATCH", search = "I1,I2" };
-                typeof(base_request).GetField("_helper", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).SetValue(request, Tiger.DataAccessEx.DbHelper.GetAgentHelper(prefix, "user1", "SN-1"));
-                request.Execute();
-
-                Assert.True(served.Wait(10000));
-                string sent = DataAccessTests.SentAction(served.Result.Item3).Request.Command;
-                Assert.Contains("and i.item_no in ('I1','I2')", sent);
-                Assert.Single(System.Text.RegularExpressions.Regex.Matches(sent, "'I1'"));
-            }
+            string sent = SentThroughAgent(new q_item_realtime_stock_request { branch_no = "B1", query_type = "BATCH", search = "I1,I2" }).Command;
+            Assert.Contains("and i.item_no in ('I1','I2')", sent);
+            Assert.Single(System.Text.RegularExpressions.Regex.Matches(sent, "'I1'"));
         }
 
         [Fact]

@@ -182,5 +182,20 @@ namespace Tiger.Tests
             Assert.Equal("0012345", (string)second["out_trade_no"]);
             Assert.NotEqual((string)first["out_request_no"], (string)second["out_request_no"]);
         }
+
+        [Fact]
+        public void CcbRefundTakesItsStateFromTheBanksResult()
+        {
+            ServiceHelpersTests.UseGlobalWithoutDatabase();
+            string address;
+            Task<List<NameValueCollection>> served = ServeGateway(out address, 1, form => "{\"RESULT\":\"1\",\"ORDERID\":\"S0005\",\"ERRCODE\":\"\",\"ERRMSG\":\"\"}");
+            Tiger.MiddleWare.Service.BLL.CCB.Config.PayUrl = address.Substring(0, address.LastIndexOf('/'));
+            Tiger.MiddleWare.Service.BLL.CCB.Config.MchKey = "0123456789abcdef0123456789abcdef";
+
+            W82RefundResult refund = Tiger.MiddleWare.Service.BLL.CCB.SubmitOrderAndPayHelper.RefundOrder("S0005", "9001");
+
+            Assert.True(served.Wait(10000));
+            Assert.True(1 == refund.State, refund.Desc);
+        }
     }
 }

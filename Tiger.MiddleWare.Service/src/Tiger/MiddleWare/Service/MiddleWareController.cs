@@ -657,9 +657,9 @@ namespace Tiger.MiddleWare.Service
             //等待创建数据库的线程终止
             if (this.dbThread != null)
             {
-                // Only a thread in the Running state is aborted; one sleeping in its 30-second
-                // wait is in WaitSleepJoin and is left running.
-                if (this.dbThread.ThreadState == System.Threading.ThreadState.Running)
+                // The thread is aborted while it is alive, also while it sleeps in its 30-second
+                // wait, so it neither retries nor deploys the hosts after shutdown.
+                if (this.dbThread.IsAlive)
                 {
                     this.dbThread.Abort();
                 }

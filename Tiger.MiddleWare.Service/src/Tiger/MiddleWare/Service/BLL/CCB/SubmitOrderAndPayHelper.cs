@@ -284,10 +284,10 @@ namespace Tiger.MiddleWare.Service.BLL.CCB
 
                 var cr = JsonTools.JavaJsonToObject<CCBRefundResult>(responseText);
 
-                // Only the bank's code and message are copied, so State stays at the type's
-                // default whatever RESULT says.
+                // RESULT 1 is refunded (State 1), as it is paid in Pay; any other RESULT is not (0).
                 var result = new W82RefundResult()
                 {
+                    State = cr.RESULT == "1" ? 1 : 0,
                     Code = cr.ERRCODE,
                     Desc = cr.ERRMSG
                 };

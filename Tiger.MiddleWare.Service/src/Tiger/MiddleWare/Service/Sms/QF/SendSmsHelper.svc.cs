@@ -14,6 +14,11 @@ namespace Tiger.MiddleWare.Service.Sms.QF
     /// </summary>
     class QFSms2Service
     {
+        /// <summary>
+        /// 消息ID的读取、发送与写回一次只由一条短信进行，同时发送的短信取到不同的ID
+        /// </summary>
+        private static readonly object msgIdLock = new object();
+
         #region 发短信
 
         /// <summary>
@@ -26,6 +31,7 @@ namespace Tiger.MiddleWare.Service.Sms.QF
         /// <returns>是否发送成功</returns>
         public bool SendMessage(string mobile, string data, string dateTime, out string msg)
         {
+            bool msgIdLocked = false;
             try
             {
                 int msgId = 0;
@@ -36,6 +42,7 @@ namespace Tiger.MiddleWare.Service.Sms.QF
                     msg = "系统发送短信总账户不能为空，请通知系统管理员设置.";
                     return false;
                 }
+                System.Threading.Monitor.Enter(msgIdLock, ref msgIdLocked);
                 ReadMsgID(Tiger.MiddleWare.Service.BLL.SendSmsHelper.smsSender.SenderAccount, ref msgId);
                 SendXml.AppendFormat("<account>{0}</account><password>{1}</password>",
                    Tiger.MiddleWare.Service.BLL.SendSmsHelper.smsSender.SenderAccount, EncryptTomd5(Tiger.MiddleWare.Service.BLL.SendSmsHelper.smsSender.SenderPassWord));
@@ -86,6 +93,13 @@ namespace Tiger.MiddleWare.Service.Sms.QF
                 msg = "发送短信异常." + err.ToString();
                 return false;
             }
+            finally
+            {
+                if (msgIdLocked)
+                {
+                    System.Threading.Monitor.Exit(msgIdLock);
+                }
+            }
         }
 
         /// <summary>
@@ -97,6 +111,7 @@ namespace Tiger.MiddleWare.Service.Sms.QF
         /// <returns>是否发送成功</returns>
         public bool SendVoiceMessage(string mobile, string data, out string msg)
         {
+            bool msgIdLocked = false;
             try
             {
                 int msgId = 0;
@@ -107,6 +122,7 @@ namespace Tiger.MiddleWare.Service.Sms.QF
                     msg = "系统发送短信总账户不能为空，请通知系统管理员设置.";
                     return false;
                 }
+                System.Threading.Monitor.Enter(msgIdLock, ref msgIdLocked);
                 ReadMsgID(Tiger.MiddleWare.Service.BLL.SendSmsHelper.smsSender.SenderAccount, ref msgId);
                 SendXml.AppendFormat("<account>{0}</account><password>{1}</password>", Tiger.MiddleWare.Service.BLL.SendSmsHelper.smsSender.SenderAccount, EncryptTomd5(Tiger.MiddleWare.Service.BLL.SendSmsHelper.smsSender.SenderPassWord));
                 SendXml.Append("<msg_type >0</msg_type>");
@@ -159,6 +175,13 @@ namespace Tiger.MiddleWare.Service.Sms.QF
             {
                 msg = "发送短信异常." + err.ToString();
                 return false;
+            }
+            finally
+            {
+                if (msgIdLocked)
+                {
+                    System.Threading.Monitor.Exit(msgIdLock);
+                }
             }
         }
         #endregion

@@ -68,9 +68,9 @@ namespace Globals
                 // BeginGetResponse or the request is never sent.
                 using (var rsw = new BinaryWriter(((WebRequest)param.Request).EndGetRequestStream((IAsyncResult)ar)))
                 {
-                    // Bytes come from ASCII, so any character outside that range in the input is
-                    // sent as '?'; the input is expected to be already form-encoded.
-                    rsw.Write(Encoding.ASCII.GetBytes((string)param.InputData));
+                    // Bytes come from UTF-8, so form-encoded (ASCII) input goes out unchanged and
+                    // other characters, such as Chinese, are kept.
+                    rsw.Write(Encoding.UTF8.GetBytes((string)param.InputData));
                 }
                 AbortOnTimeout(((WebRequest)param.Request).BeginGetResponse(new AsyncCallback(GetResponseCallback), param),
                     (WebRequest)param.Request, ((WebRequest)param.Request).Timeout);

@@ -451,6 +451,22 @@ namespace Tiger.Tests
         }
 
         [Fact]
+        public void AsyncHttpRequestsSendChineseTextIntact()
+        {
+            UseGlobalWithoutDatabase();
+            string address;
+            Task<string> served = ServeOnce(out address, (request, body) => "ok");
+            Tiger.MiddleWare.Service.BLL.Communication.HttpWebRequestHelper.SendHttpRequestAsync(address, "会员=张三", (input, reply, error, state) => { }, null);
+            Assert.True(served.Wait(10000));
+            Assert.Equal("会员=张三", served.Result.Split('\n')[1]);
+
+            served = ServeOnce(out address, (request, body) => "ok");
+            Globals.HttpWebRequestHelper.SendHttpRequestAsync(address, "会员=张三", (input, reply, error, state) => { }, null);
+            Assert.True(served.Wait(10000));
+            Assert.Equal("会员=张三", served.Result.Split('\n')[1]);
+        }
+
+        [Fact]
         public void SmsSettingsAreReadFromTheSenderTableColumns()
         {
             UseGlobalWithoutDatabase();

@@ -363,7 +363,7 @@ namespace Tiger.MiddleWare.Service.BLL
                     lstPara.Clear();//清除
                 }
                 // The stored procedure runs after all lines exist, within the same transaction.
-                JxSql.ExecuteNonquery(GlobalHelper._Global, transaction, "exec [w82_bill_nos_up] @sheet_type_code = 'XSFHD'",//更新客户的通道库存
+                JxSql.ExecuteNonquery(GlobalHelper._Global, transaction, "exec [w82_bill_nos_up] @sheet_no = @sheet_no, @sheet_type_code = 'XSFHD'",//更新客户的通道库存
                      new SqlParameter("@sheet_no", strNewSheetNo));
 
                 // This only touches the newly inserted sheet, matched by its generated number.

@@ -38,10 +38,9 @@ namespace Tiger.MiddleWare.Service.BLL
                 // request's value.
                 var resultStr = HttpHelper.MINOTOGetHttp("/sendKey",Guid.NewGuid().ToString(), GlobalHelper._Global._MiddleWareArgs.HttpsTls);
                 GlobalHelper._Global.WriterPayLogToDataBase("SendKey", string.IsNullOrEmpty(resultStr) ? "KEY为空" : "KEY已获取");
-                // The key is stored and isSendKey set to true whenever the call returns without
-                // throwing, whatever text came back. Only an exception keeps isSendKey false.
+                // An empty reply is no key: isSendKey stays false, so the next call fetches again.
                 key = resultStr;
-                isSendKey = true;
+                isSendKey = !string.IsNullOrEmpty(resultStr);
             }
             catch (Exception ex)
             {

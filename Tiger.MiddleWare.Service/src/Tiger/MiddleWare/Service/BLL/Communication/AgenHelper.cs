@@ -504,6 +504,8 @@ namespace Tiger.MiddleWare.Service.BLL.Communication
                 return;
             }
 
+            IDbTransaction tran = null;
+            IDbConnection tranConn = null;
             try
             {
                 List<SqlParameter> sql_parameter = new List<SqlParameter>();
@@ -519,10 +521,10 @@ namespace Tiger.MiddleWare.Service.BLL.Communication
                 List<byte> sList = null;
 
                 //处理事务
-                IDbTransaction tran = null;
                 if (action.Request.DisableTransaction == false)
                 {
                     tran = GlobalHelper._Global.GetDBHelper().GetTransaction();
+                    tranConn = tran.Connection;
                 }
 
                 if (action.Request.ExecutionType == ExecutionType.DataSet || action.Request.ExecutionType == ExecutionType.QueryDataSet)
@@ -581,6 +583,12 @@ namespace Tiger.MiddleWare.Service.BLL.Communication
                 action.Response = new ActionResultBase();
                 action.Response.ResultState = false;
                 action.Response.Message = ex.Message;
+            }
+            finally
+            {
+                // Disposing an uncommitted transaction rolls it back; closing its connection frees it.
+                tran?.Dispose();
+                tranConn?.Dispose();
             }
             PutTaskResult(action, "", 1);
         }

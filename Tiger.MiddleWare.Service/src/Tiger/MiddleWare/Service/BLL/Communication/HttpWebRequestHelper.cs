@@ -72,9 +72,9 @@ namespace Tiger.MiddleWare.Service.BLL.Communication
                 // BeginGetResponse or the request body is not complete.
                 using (BinaryWriter writer = new BinaryWriter(((HttpWebRequest)param.Request).EndGetRequestStream((IAsyncResult)ar)))
                 {
-                    // The input is sent as ASCII, so any character outside that range becomes '?'
-                    // on the wire.
-                    writer.Write(Encoding.ASCII.GetBytes(param.InputData.ToString()));
+                    // The input is sent as UTF-8, so ASCII text goes out unchanged and other
+                    // characters, such as Chinese, are kept.
+                    writer.Write(Encoding.UTF8.GetBytes(param.InputData.ToString()));
                 }
                 AbortOnTimeout(((HttpWebRequest)param.Request).BeginGetResponse(GetResponseCallback, param),
                     (HttpWebRequest)param.Request, ((HttpWebRequest)param.Request).Timeout);

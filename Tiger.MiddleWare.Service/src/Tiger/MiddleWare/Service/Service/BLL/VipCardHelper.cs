@@ -408,7 +408,7 @@ namespace Tiger.MiddleWare.Service.Service.BLL
                 case ProductType.YG_Lakala:
                 case ProductType.Three_JALRAVIO_iso8583:
                     {
-                        return VipCardLogin(cardId, passWord, pwdType);
+                        return VipAccountLogin(cardId, passWord, pwdType);
                     }
                 default:
                     {
@@ -448,6 +448,7 @@ namespace Tiger.MiddleWare.Service.Service.BLL
                     {
                         retMsg.State = false;
                         retMsg.Msg = GlobalHelper._Localization.Translate("0133");
+                        return retMsg;
                     }
                     // The selected condition is appended to a shared query prefix. Card number and
                     // password are bound as parameters after trimming.
@@ -511,6 +512,7 @@ namespace Tiger.MiddleWare.Service.Service.BLL
                     {
                         retMsg.State = false;
                         retMsg.Msg = GlobalHelper._Localization.Translate("0133");
+                        return retMsg;
                     }
                     object cardCount = GlobalHelper._Global.GetDBHelper().ExecuteScalar(GlobalHelper._Localization.Translate("0142") + strSql, new SqlParameter[] { new SqlParameter("@CardNo", cardId.ToString().Trim()), new SqlParameter("@PassWord", passWord.ToString().Trim()) });
                     if (cardCount == null)
@@ -520,7 +522,7 @@ namespace Tiger.MiddleWare.Service.Service.BLL
                     }
                     else
                     {
-                        if (!string.IsNullOrEmpty(cardCount.ToString()))
+                        if (string.IsNullOrEmpty(cardCount.ToString()))
                         {
                             retMsg.State = false;
                             retMsg.Msg = GlobalHelper._Localization.Translate("0163");

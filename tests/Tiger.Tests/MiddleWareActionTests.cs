@@ -277,6 +277,60 @@ namespace Tiger.Tests
             }
         }
 
+        /// <summary>
+        /// The shared executor on a SQLite file, keeping every connection it hands out.
+        /// </summary>
+        private class KeptConnections : DataAccessTests.SQLiteExecutor
+        {
+            public readonly List<System.Data.IDbConnection> Given = new List<System.Data.IDbConnection>();
+
+            public KeptConnections(string path) : base(path)
+            {
+            }
+
+            public override System.Data.IDbConnection GetConnection()
+            {
+                System.Data.IDbConnection conn = base.GetConnection();
+                Given.Add(conn);
+                return conn;
+            }
+        }
+
+        [Fact]
+        public void SettingsReadAndFailedSaveLeaveNoConnectionOpen() => DataAccessTests.OnOwnThread(() =>
+        {
+            string path = Path.Combine(Path.GetTempPath(), "actions_" + Guid.NewGuid().ToString("N") + ".sqlite");
+            FieldInfo handler = typeof(Business.DBAccessHelper.MSSQLHandler).GetField("_SqlHandler", BindingFlags.NonPublic | BindingFlags.Static);
+            KeptConnections db = new KeptConnections(path);
+            handler.SetValue(null, db);
+            try
+            {
+                db.ExecuteNonQuery("CREATE TABLE com_compara (cid TEXT, ccode TEXT, cname TEXT); INSERT INTO com_compara VALUES ('00000000052', 'G1', 'Gold');" +
+                    "CREATE TABLE t_vip_region (V_GuId TEXT, V_Name TEXT); INSERT INTO t_vip_region VALUES ('R1', 'North')");
+                Tiger.MiddleWare.UI.GlobalHelper._Global._MiddleWareArgs = new Tiger.MiddleWare.Models.MiddleWareArgs { Product = new Tiger.Utility.Product.ProductInfo { ProductType = Tiger.Utility.Product.ProductType.DMSZhuChang } };
+                Func<string, string, object[], object> call = (type, method, args) =>
+                {
+                    Type t = typeof(FrmMain).Assembly.GetType("Tiger.MiddleWare.UI.Action." + type);
+                    object helper = t.GetProperty(type.EndsWith("LQBHelper") ? "_LqbHelper" : "_scbHelper").GetValue(null);
+                    return t.GetMethod(method).Invoke(helper, args);
+                };
+                // The member lists of the VIP defaults page are read and their readers closed.
+                Assert.Equal("North", ((List<Tiger.MiddleWare.Models.ListSource>)call("TigerSelfPay.TigerSelfPayHelper", "GetVipRegion", new object[0]))[0].Name);
+                Assert.Equal("Gold", ((List<Tiger.MiddleWare.Models.ListSource>)call("WechatScanCodeBuy.ScanCodeBuyHelper", "GetVipType", new object[0]))[0].Name);
+                // The withdrawal-limit scripts fail at the database: the save reports it and gives its transaction back.
+                Assert.False((bool)call("LQB.LQBHelper", "SaveLQBSetting", new object[] { new LQBSettingInfo(), "" }));
+                // So do the bag save and the Alipay instalment save, whose statements fail here too.
+                Assert.False((bool)call("TigerSelfPay.TigerSelfPayHelper", "SaveTigerSelfPayBags", new object[] { new List<string> { "A" }, "" }));
+                Assert.False(Tiger.MiddleWare.UI.GlobalHelper._Global.SaveAlipayFQSetting(new Dictionary<string, string> { { "fq", "1" } }).State);
+                Assert.All(db.Given, c => Assert.Equal(System.Data.ConnectionState.Closed, c.State));
+            }
+            finally
+            {
+                handler.SetValue(null, null);
+                File.Delete(path);
+            }
+        });
+
         [Fact]
         public void BagCapacityAddedTwiceIsListedOnce()
         {

@@ -89,6 +89,7 @@ namespace Tiger.MiddleWare.Business
         /// State=表示操作是否成功  </returns>  
         public W82RetMsg SaveAlipayFQSetting(Dictionary<string, string> paras)
         {
+            IDbTransaction trans = null;
             try
             {
                 StringBuilder b = new StringBuilder();
@@ -124,9 +125,9 @@ namespace Tiger.MiddleWare.Business
                   
                 }
                 // All update statements run as one batch inside a single transaction, so the
-                // settings are saved together or, if the batch throws, the commit is never
-                // reached. With an empty dictionary the batch text is empty.
-                IDbTransaction trans = GetDBHelper().GetTransaction();
+                // settings are saved together or, if the batch throws, the catch rolls them back
+                // and closes the connection. With an empty dictionary the batch text is empty.
+                trans = GetDBHelper().GetTransaction();
                 GetDBHelper().ExecuteNonQuery(trans, b.ToString(), parameters.ToArray());
                 trans.Commit();
                 return new W82RetMsg
@@ -137,6 +138,13 @@ namespace Tiger.MiddleWare.Business
             }
             catch (Exception e)
             {
+                if (trans != null)
+                {
+                    IDbConnection conn = trans.Connection;
+                    try { trans.Rollback(); } catch { }
+                    trans.Dispose();
+                    if (conn != null) conn.Dispose();
+                }
                 return new W82RetMsg()
                 {
                     State = false,
@@ -364,7 +372,7 @@ namespace Tiger.MiddleWare.Business
         {
             try
             {
-                string sql = @"insert into W82Package(GUID,Type,MD5,Description,PostTime,EndTime,Version,Content,ContentLength)  
+                string sql = @"insert into W82Package(GUID,Type,MD5,Description,PostTime,EndTime,Version,Content,content_length)  
                                                 values(@Guid,@type,@MD5,@Description,@PostTime,@EndTime,@Version,@Content,@ContentLength)";
                      GetDBHelper().ExecuteNonQuery(sql, new IDbDataParameter[]{
                     new System.Data.SqlClient.SqlParameter("@Guid",package.PackageGuid),

@@ -198,14 +198,18 @@ End");
 
             #region 删除表
             stringBuilder.AppendLine("/* 删除错误 便于重新导入 */\n");
-            // These tables are dropped once their rows have been copied into the product
-            // databases, so a later import starts from an empty middleware schema.
+            // These tables are dropped only when one of the product databases exists, that is
+            // once the rows have been copied into it, so a later import starts from an empty
+            // middleware schema; without one they are kept.
+            stringBuilder.AppendLine("if Exists ( Select 1 From VAMIDDLEWARE.sys.databases Where Name in ('VAPAYASSISTANT','QUAMEVIK','VALIPAY') )");
+            stringBuilder.AppendLine("Begin");
             stringBuilder.AppendLine("drop table VAMIDDLEWARE.dbo.AlipayBank ");
             stringBuilder.AppendLine("drop table VAMIDDLEWARE.dbo.AlipayInfo ");
             stringBuilder.AppendLine("drop table VAMIDDLEWARE.dbo.AgentEBank ");
             stringBuilder.AppendLine("drop table VAMIDDLEWARE.dbo.ManualCheckConfig ");
             stringBuilder.AppendLine("drop table VAMIDDLEWARE.dbo.VPErrorLog ");
             stringBuilder.AppendLine("drop table VAMIDDLEWARE.dbo.WechatInfo ");
+            stringBuilder.AppendLine("End");
 
             stringBuilder.AppendLine("");
             #endregion

@@ -42,6 +42,7 @@ namespace Tiger.MiddleWare.UI.Action.LQB
         /// </summary>
         public bool BranchOpenLQB(List<string> sqls,string url,ref string message)
         {
+            IDbTransaction tran = null;
             try
             {
                 var productType = GlobalHelper._Global._MiddleWareArgs.Product.ProductType;
@@ -55,8 +56,9 @@ namespace Tiger.MiddleWare.UI.Action.LQB
                 sqls.Add(string.Format("insert into  Sys_GetBackBasicConfig  values('LQB_BranchID','{0}','支局的系统唯一标识')", branchId.Replace("'", "''")));
                 
                 // All scripts share one transaction and the commit comes only after the loop, so a
-                // failure part way leaves nothing committed.
-                IDbTransaction tran = GlobalHelper._Global.GetDBHelper().GetTransaction();
+                // failure part way leaves nothing committed; the catch rolls it back and closes its
+                // connection.
+                tran = GlobalHelper._Global.GetDBHelper().GetTransaction();
                 foreach(string sql in sqls)
                     GlobalHelper._Global.GetDBHelper().ExecuteNonQuery(tran, string.Format(DefSqlConfig._SysAppSettingConfig._SysDataBase + 3 + DefSqlConfig._SysDataBase._CommonSqlSentence, sql.Replace("'","''")));
                 tran.Commit();
@@ -64,6 +66,13 @@ namespace Tiger.MiddleWare.UI.Action.LQB
             }
             catch(Exception er)
             {
+                if (tran != null)
+                {
+                    IDbConnection conn = tran.Connection;
+                    try { tran.Rollback(); } catch { }
+                    tran.Dispose();
+                    if (conn != null) conn.Dispose();
+                }
                 message = "拉取宝开启出现异常，异常位置AgencyFundLoss，Models,异常信息如下：" + er.ToString();
                 return false;
             }
@@ -201,6 +210,7 @@ namespace Tiger.MiddleWare.UI.Action.LQB
         /// </summary>
         public bool SaveLQBSetting(LQBSettingInfo lqb,ref string message)
         {
+            System.Data.IDbTransaction tran = null;
             try
             {
                 List<string> sqls = new List<string>();
@@ -279,9 +289,10 @@ namespace Tiger.MiddleWare.UI.Action.LQB
                         break;
                 }
 
-                System.Data.IDbTransaction tran = GlobalHelper._Global.GetDBHelper().GetTransaction();
+                tran = GlobalHelper._Global.GetDBHelper().GetTransaction();
                 // The batch runs before the individual scripts in the same transaction; a failure
-                // in either throws before the commit.
+                // in either throws before the commit, and the catch rolls the transaction back and
+                // closes its connection.
                 GlobalHelper._Global.GetDBHelper().ExecuteNonQuery(tran, allsqlsb.ToString());
                 foreach (string sql in sqls)
                 {
@@ -300,7 +311,13 @@ namespace Tiger.MiddleWare.UI.Action.LQB
             }
             catch (Exception ex)
             {
-                
+                if (tran != null)
+                {
+                    IDbConnection conn = tran.Connection;
+                    try { tran.Rollback(); } catch { }
+                    tran.Dispose();
+                    if (conn != null) conn.Dispose();
+                }
                 // The logged location text names GetDatabaseLQBInfo, so save errors appear under
                 // that label in the error log.
                 message = GlobalHelper._Global.WriterErrorLogToDataBase("Models[GetDatabaseLQBInfo()]:", string.Concat(" 异常信息：", ex.ToString()));

@@ -202,6 +202,7 @@ namespace Tiger.MiddleWare.UI.Action.TigerSelfPay
         //保存钱柜设置
         public bool SaveTigerSelfPayBags(List<string> bags, ref string message)
         {
+            System.Data.IDbTransaction trans = null;
             try
             {
                 StringBuilder _sb = new StringBuilder();
@@ -212,16 +213,23 @@ namespace Tiger.MiddleWare.UI.Action.TigerSelfPay
                 {
                     _sb.Append(string.Format(@"INSERT INTO T_TigerBox(BoxName) VALUES('{0}');", EscapeSqlValue(s)));//钱柜表
                 }
-                System.Data.IDbTransaction trans = GlobalHelper._Global.GetDBHelper().GetTransaction();
+                trans = GlobalHelper._Global.GetDBHelper().GetTransaction();
                 GlobalHelper._Global.GetDBHelper().ExecuteNonQuery(trans, _sb.ToString(), null);
                 message = "钱柜设置成功";
                 // Commit only happens after the batch ran; if ExecuteNonQuery throws, the catch
-                // returns false without committing.
+                // rolls back, closes the connection and returns false.
                 trans.Commit();
                 return true;
             }
             catch (System.Exception ex)
             {
+                if (trans != null)
+                {
+                    System.Data.IDbConnection conn = trans.Connection;
+                    try { trans.Rollback(); } catch { }
+                    trans.Dispose();
+                    if (conn != null) conn.Dispose();
+                }
                 message = GlobalHelper._Global.WriterErrorLogToDataBase("TigerSelfPayHelper.SaveTigerSelfPayBags", @"保存钱柜设置发生异常" + ex.ToString());
                 return false;
             }
@@ -263,6 +271,13 @@ namespace Tiger.MiddleWare.UI.Action.TigerSelfPay
             }
             catch (System.Exception ex)
             {
+                if (trans != null)
+                {
+                    System.Data.IDbConnection conn = trans.Connection;
+                    try { trans.Rollback(); } catch { }
+                    trans.Dispose();
+                    if (conn != null) conn.Dispose();
+                }
                 message = GlobalHelper._Global.WriterErrorLogToDataBase("TigerSelfPayHelper.SaveTigerSelfPaySetting", @"保存钱柜设置发生异常" + ex.ToString());
                 return false;
             }
@@ -305,6 +320,13 @@ namespace Tiger.MiddleWare.UI.Action.TigerSelfPay
             }
             catch (System.Exception ex)
             {
+                if (trans != null)
+                {
+                    System.Data.IDbConnection conn = trans.Connection;
+                    try { trans.Rollback(); } catch { }
+                    trans.Dispose();
+                    if (conn != null) conn.Dispose();
+                }
                 message = GlobalHelper._Global.WriterErrorLogToDataBase("TigerSelfPayHelper.SaveTigerMobilePaySetting", @"保存移动支付设置发生异常" + ex.ToString());
                 return false;
             }
@@ -331,17 +353,18 @@ namespace Tiger.MiddleWare.UI.Action.TigerSelfPay
                 }
 
                 List<ListSource> vipList = new List<ListSource>();
-                System.Data.IDataReader reader = GlobalHelper._Global.GetDBHelper().ExecuteReader(query, null);
-
-                while (reader.Read())
+                using (System.Data.IDataReader reader = GlobalHelper._Global.GetDBHelper().ExecuteReader(query, null))
                 {
-                    // Reads the id and the name by position, as each product's query lists them.
-                    var list = new ListSource()
+                    while (reader.Read())
                     {
-                        Value = reader[0].ToString().Trim(),
-                        Name = reader[1].ToString()
-                    };
-                    vipList.Add(list);
+                        // Reads the id and the name by position, as each product's query lists them.
+                        var list = new ListSource()
+                        {
+                            Value = reader[0].ToString().Trim(),
+                            Name = reader[1].ToString()
+                        };
+                        vipList.Add(list);
+                    }
                 }
                 return vipList;
             }
@@ -359,15 +382,17 @@ namespace Tiger.MiddleWare.UI.Action.TigerSelfPay
             {
                 string query = "select V_GuId,V_Name from t_vip_region";
                 List<ListSource> vipList = new List<ListSource>();
-                System.Data.IDataReader reader = GlobalHelper._Global.GetDBHelper().ExecuteReader(query, null);
-                while (reader.Read())
+                using (System.Data.IDataReader reader = GlobalHelper._Global.GetDBHelper().ExecuteReader(query, null))
                 {
-                    var list = new ListSource()
+                    while (reader.Read())
                     {
-                        Value = reader["V_GuId"].ToString().Trim(),
-                        Name = reader["V_Name"].ToString()
-                    };
-                    vipList.Add(list);
+                        var list = new ListSource()
+                        {
+                            Value = reader["V_GuId"].ToString().Trim(),
+                            Name = reader["V_Name"].ToString()
+                        };
+                        vipList.Add(list);
+                    }
                 }
                 return vipList;
             }
@@ -386,14 +411,16 @@ namespace Tiger.MiddleWare.UI.Action.TigerSelfPay
             {
                 List<ListSource> user = new List<ListSource>();
                 string query = "Call P_MemberGetUserInfo()";
-                System.Data.IDataReader reader = GlobalHelper._Global.GetDBHelper().ExecuteReader(query, null);
-                while (reader.Read())
+                using (System.Data.IDataReader reader = GlobalHelper._Global.GetDBHelper().ExecuteReader(query, null))
                 {
-                    user.Add(new ListSource()
+                    while (reader.Read())
                     {
-                        Value = reader["v_usercode"].ToString().Trim(),
-                        Name = reader["v_username"].ToString()
-                    });
+                        user.Add(new ListSource()
+                        {
+                            Value = reader["v_usercode"].ToString().Trim(),
+                            Name = reader["v_username"].ToString()
+                        });
+                    }
                 }
                 return user;
             }
@@ -414,14 +441,16 @@ namespace Tiger.MiddleWare.UI.Action.TigerSelfPay
             {
                 Dictionary<string, string> settings = new Dictionary<string, string>();
                 string query = @"select * from t_vip_parameter";
-                System.Data.IDataReader reader = GlobalHelper._Global.GetDBHelper().ExecuteReader(query, null);
-                while (reader.Read())
+                using (System.Data.IDataReader reader = GlobalHelper._Global.GetDBHelper().ExecuteReader(query, null))
                 {
-                    if (keys.Contains(reader["value1"].ToString().Trim()))
+                    while (reader.Read())
                     {
-                        // Dictionary.Add throws if two rows share the same trimmed value1, so
-                        // duplicate parameter rows make this method throw.
-                        settings.Add(reader["value1"].ToString().Trim(), reader["value2"].ToString().Trim());
+                        if (keys.Contains(reader["value1"].ToString().Trim()))
+                        {
+                            // Dictionary.Add throws if two rows share the same trimmed value1, so
+                            // duplicate parameter rows make this method throw.
+                            settings.Add(reader["value1"].ToString().Trim(), reader["value2"].ToString().Trim());
+                        }
                     }
                 }
                 return settings;

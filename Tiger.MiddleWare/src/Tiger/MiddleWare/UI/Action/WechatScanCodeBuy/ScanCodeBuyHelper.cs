@@ -289,15 +289,17 @@ namespace Tiger.MiddleWare.UI.Action.WechatScanCodeBuy
                 List<ListSource> userList = new List<ListSource>();
 
 
-                IDataReader dr = GlobalHelper._Global.GetDBHelper().ExecuteReader(vipSql);
-                while (dr.Read())
+                using (IDataReader dr = GlobalHelper._Global.GetDBHelper().ExecuteReader(vipSql))
                 {
-                    // Codes are trimmed; names are kept exactly as stored.
-                    userList.Add(new ListSource
+                    while (dr.Read())
                     {
-                        Value = dr["ccode"].ToString().Trim(),
-                        Name = dr["cname"].ToString()
-                    });
+                        // Codes are trimmed; names are kept exactly as stored.
+                        userList.Add(new ListSource
+                        {
+                            Value = dr["ccode"].ToString().Trim(),
+                            Name = dr["cname"].ToString()
+                        });
+                    }
                 }
 
                 return userList;
@@ -322,14 +324,16 @@ namespace Tiger.MiddleWare.UI.Action.WechatScanCodeBuy
                 string vipSql = "SELECT CCODE,CNAME FROM dbo.COM_COMPARA WHERE CID='gFlag'";
                 List<ListSource> userList = new List<ListSource>();
 
-                IDataReader dr = GlobalHelper._Global.GetDBHelper().ExecuteReader(vipSql);
-                while (dr.Read())
+                using (IDataReader dr = GlobalHelper._Global.GetDBHelper().ExecuteReader(vipSql))
                 {
-                    userList.Add(new ListSource
+                    while (dr.Read())
                     {
-                        Value = dr["CCODE"].ToString().Trim(),
-                        Name = dr["CNAME"].ToString()
-                    });
+                        userList.Add(new ListSource
+                        {
+                            Value = dr["CCODE"].ToString().Trim(),
+                            Name = dr["CNAME"].ToString()
+                        });
+                    }
                 }
 
                 return userList;
@@ -354,14 +358,16 @@ namespace Tiger.MiddleWare.UI.Action.WechatScanCodeBuy
                 // ordered by code.
                 string vipSql = "SELECT ccode,cname FROM com_it  WHERE cid ='01' and cclscode LIKE '03%' ORDER BY ccode  ";
 
-                IDataReader dr = GlobalHelper._Global.GetDBHelper().ExecuteReader(vipSql);
-                while (dr.Read())
+                using (IDataReader dr = GlobalHelper._Global.GetDBHelper().ExecuteReader(vipSql))
                 {
-                    userList.Add(new ListSource
+                    while (dr.Read())
                     {
-                        Value = dr["CCODE"].ToString().Trim(),
-                        Name = dr["CNAME"].ToString()
-                    });
+                        userList.Add(new ListSource
+                        {
+                            Value = dr["CCODE"].ToString().Trim(),
+                            Name = dr["CNAME"].ToString()
+                        });
+                    }
                 }
 
                 return userList;
@@ -386,14 +392,16 @@ namespace Tiger.MiddleWare.UI.Action.WechatScanCodeBuy
                 // Reads every VIP-class setting; only the keys the caller asks for are kept.
                 string vipSql = "SELECT clskey  ,tval  FROM Set_WSetting  WHERE clsstyle ='VIP'  ";
 
-                IDataReader dr = GlobalHelper._Global.GetDBHelper().ExecuteReader(vipSql);
-                while (dr.Read())
+                using (IDataReader dr = GlobalHelper._Global.GetDBHelper().ExecuteReader(vipSql))
                 {
-                    // Keys are matched after trimming. Two rows that trim to the same key make
-                    // Dictionary.Add throw.
-                    if (keys.Contains(dr["clskey"].ToString().Trim()))
+                    while (dr.Read())
                     {
-                        vals.Add(dr["clskey"].ToString().Trim(), dr["tval"].ToString().Trim());
+                        // Keys are matched after trimming. Two rows that trim to the same key make
+                        // Dictionary.Add throw.
+                        if (keys.Contains(dr["clskey"].ToString().Trim()))
+                        {
+                            vals.Add(dr["clskey"].ToString().Trim(), dr["tval"].ToString().Trim());
+                        }
                     }
                 }
                 return vals;

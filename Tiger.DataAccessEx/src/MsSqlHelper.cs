@@ -8,8 +8,9 @@ namespace Tiger.DataAccessEx
     /// <summary>
     /// This is the SQL Server implementation of DbHelper. Every public call opens its own
     /// connection from ConnString and closes it before returning, except that a returned reader
-    /// closes its connection when the reader is closed. A transaction started with
-    /// BeginTransaction is attached to each command while m_Trans is set.
+    /// closes its connection when the reader is closed. While a transaction started with
+    /// BeginTransaction is pending, every call runs on the transaction's own connection, which
+    /// stays open until CommitTransaction or RollbackTransaction.
     /// </summary>
     internal class MsSqlHelper : DbHelper, IDisposable
     {
@@ -151,9 +152,9 @@ namespace Tiger.DataAccessEx
         /// <summary>
         /// Retrieves the set of SqlParameters appropriate for the stored procedure
         /// </summary>
-        private static SqlParameter[] DiscoverSpParameterSet(SqlConnection cn, string spName, bool includeReturnValueParameter, params object[] parameterValues)
+        private static SqlParameter[] DiscoverSpParameterSet(SqlConnection cn, SqlTransaction transaction, string spName, bool includeReturnValueParameter, params object[] parameterValues)
         {
-            SqlCommand cmd = new SqlCommand(spName, cn);
+            SqlCommand cmd = new SqlCommand(spName, cn, transaction);
             if (cn.State != ConnectionState.Open)
             {
                 cn.Open();
@@ -200,12 +201,12 @@ namespace Tiger.DataAccessEx
         }
         #endregion
         #region GetSpParameterSet 从缓存中获取参数
-        private static SqlParameter[] GetSpParameterSet(SqlConnection cn, string spName)
+        private static SqlParameter[] GetSpParameterSet(SqlConnection cn, SqlTransaction transaction, string spName)
         {
             // The default leaves out RETURN_VALUE, so the list lines up with user-supplied values.
-            return GetSpParameterSet(cn, spName, false);
+            return GetSpParameterSet(cn, transaction, spName, false);
         }
-        private static SqlParameter[] GetSpParameterSet(SqlConnection cn, string spName, bool includeReturnValueParameter)
+        private static SqlParameter[] GetSpParameterSet(SqlConnection cn, SqlTransaction transaction, string spName, bool includeReturnValueParameter)
         {
             SqlParameter[] fromCache;
             string key;
@@ -220,7 +221,7 @@ namespace Tiger.DataAccessEx
             {
                 // Two threads can both miss and both discover. The last write wins, and both lists
                 // describe the same procedure, so either result is usable.
-                paramCache[key] = DiscoverSpParameterSet(cn, spName, includeReturnValueParameter, new object[0] { });
+                paramCache[key] = DiscoverSpParameterSet(cn, transaction, spName, includeReturnValueParameter, new object[0] { });
                 fromCache = (SqlParameter[])paramCache[key];
             }
 
@@ -236,7 +237,11 @@ namespace Tiger.DataAccessEx
             // Only one transaction is held at a time; a second call while one is pending does
             // nothing.
             if (m_Trans == null)
+            {
+                t_cn = GetConnection();
+                ((SqlConnection)t_cn).Open();
                 m_Trans = ((SqlConnection)t_cn).BeginTransaction();
+            }
         }
 
         public override void CommitTransaction()
@@ -245,6 +250,7 @@ namespace Tiger.DataAccessEx
             {
                 ((SqlTransaction)m_Trans).Commit();
                 m_Trans = null;
+                ConnectionClose((SqlConnection)t_cn);
             }
         }
 
@@ -263,7 +269,8 @@ namespace Tiger.DataAccessEx
             SqlConnection cn = (SqlConnection)GetConnection();
             try
             {
-                cn.Open();
+                if (cn.State != ConnectionState.Open)
+                    cn.Open();
                 using (SqlCommand cmd = new SqlCommand(sqlText, cn))
                 {
 
@@ -288,7 +295,7 @@ namespace Tiger.DataAccessEx
             finally
             {
                 // The connection is closed and disposed whether or not the fill succeeded, so no
-                // connection outlives the call.
+                // connection but a pending transaction's outlives the call.
                 ConnectionClose(cn);
             }
 
@@ -390,7 +397,7 @@ namespace Tiger.DataAccessEx
                         {
                             // Discovery reuses the connection already opened for this call, so the
                             // procedure is looked up on the same database it runs against.
-                            commandParameters = GetSpParameterSet(cn, storedProcedureName);
+                            commandParameters = GetSpParameterSet(cn, (SqlTransaction)m_Trans, storedProcedureName);
                             AssignParameterValues(commandParameters, parameterValues);
                             base.AttachParameters(cmd, commandParameters);
                         }
@@ -433,7 +440,7 @@ namespace Tiger.DataAccessEx
                         cmd.Transaction = (SqlTransaction)m_Trans;
                     }
                     base.AttachParameters(cmd, sqlParams);
-                    DbDataReader reader = cmd.ExecuteReader(CommandBehavior.CloseConnection);
+                    DbDataReader reader = cmd.ExecuteReader(m_Trans != null ? CommandBehavior.Default : CommandBehavior.CloseConnection);
                     readerReturned = true;
                     return reader;
                 }
@@ -471,7 +478,7 @@ namespace Tiger.DataAccessEx
                     // takes place.
                     cmd.CommandType = CommandType.StoredProcedure;
 
-                    DbDataReader reader = cmd.ExecuteReader(CommandBehavior.CloseConnection);
+                    DbDataReader reader = cmd.ExecuteReader(m_Trans != null ? CommandBehavior.Default : CommandBehavior.CloseConnection);
                     readerReturned = true;
                     return reader;
                 }
@@ -541,7 +548,7 @@ namespace Tiger.DataAccessEx
                     {
                         if (parameterValues.Length != 0)
                         {
-                            commandParameters = GetSpParameterSet(cn, storedProcedureName);
+                            commandParameters = GetSpParameterSet(cn, (SqlTransaction)m_Trans, storedProcedureName);
                             AssignParameterValues(commandParameters, parameterValues);
                             base.AttachParameters(cmd, commandParameters);
                         }
@@ -574,6 +581,7 @@ namespace Tiger.DataAccessEx
             {
                 ((SqlTransaction)m_Trans).Rollback();
                 m_Trans = null;
+                ConnectionClose((SqlConnection)t_cn);
             }
         }
 
@@ -584,13 +592,17 @@ namespace Tiger.DataAccessEx
 
         public override DbConnection GetConnection()
         {
-            // Each call creates a new connection. ConnString must hold a string, or this cast
-            // throws.
+            // While a transaction is pending its connection is returned, so each call runs inside
+            // it. Otherwise each call creates a new connection. ConnString must hold a string, or
+            // this cast throws.
+            if (m_Trans != null) return (DbConnection)t_cn;
             DbConnection cn = new SqlConnection((string)ConnString);
             return cn;
         }
         private void ConnectionClose(SqlConnection cn)
         {
+            // The transaction's connection stays open until the transaction ends.
+            if (m_Trans != null && cn == t_cn) return;
             cn.Close();
             cn.Dispose();
         }

@@ -189,7 +189,8 @@ namespace ZaldeRix
             {
                 FastZip fz = new FastZip();
                 fz.CreateEmptyDirectories = true;
-                fz.CreateZip(zipFileName, rootTempDir, true, "");
+                // Only the one file is packed, not the rest of its folder.
+                fz.CreateZip(zipFileName, rootTempDir, false, @"[\\/]" + System.Text.RegularExpressions.Regex.Escape(Path.GetFileName(tempFileFullName)) + "$");
 
                 File.Delete(tempFileFullName);
 

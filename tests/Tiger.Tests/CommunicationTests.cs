@@ -106,6 +106,56 @@ namespace Tiger.Tests
         }
 
         [Fact]
+        public void ClientWithExpireVerifyReconnectsAfterThreeSilentMinutes()
+        {
+            int port = FreePort();
+            var server = new CommunicationServer(IPAddress.Loopback, port, 10);
+            var client = new CommunicationClient(IPAddress.Loopback, port) { EnableExpireVerify = true };
+            var connected = new SemaphoreSlim(0);
+            client.Connected += (s, e) => connected.Release();
+            try
+            {
+                client.RefreshSession();
+                server.Start();
+                client.Start();
+                Assert.True(connected.Wait(10000));
+                client.AutomaticReconnect = true;
+                // Nothing heard for four minutes.
+                typeof(CommunicationClient).GetProperty("LastRefreshDateTime", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).SetValue(client, DateTime.Now.AddMinutes(-4));
+                Assert.True(connected.Wait(10000));
+            }
+            finally
+            {
+                client.AutomaticReconnect = false;
+                server.Stop();
+                client.Stop();
+            }
+        }
+
+        [Fact]
+        public void ServerWithExpireVerifyClosesASessionNotRefreshedInTime()
+        {
+            int port = FreePort();
+            var server = new CommunicationServer(IPAddress.Loopback, port, 10) { EnableExpireVerify = true };
+            // One second, checked every second, in place of three minutes.
+            typeof(CommunicationServer).GetField("_BEATTIM", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).SetValue(server, 1000);
+            var client = new CommunicationClient(IPAddress.Loopback, port);
+            var disconnected = new ManualResetEventSlim();
+            client.Disconnected += (s, e) => disconnected.Set();
+            try
+            {
+                server.Start();
+                client.Start();
+                Assert.True(disconnected.Wait(10000));
+            }
+            finally
+            {
+                server.Stop();
+                client.Stop();
+            }
+        }
+
+        [Fact]
         public void ServerSendsHeartbeatThatClientCanDecode()
         {
             int port = FreePort();

@@ -107,6 +107,31 @@ namespace Tiger.Tests
             }
         }
 
+        [Fact]
+        public void CompressionFilePacksOnlyTheFileNotItsFolder()
+        {
+            string root = Path.Combine(Path.GetTempPath(), "globals_" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(root);
+            string file = Path.Combine(root, "TempData");
+            File.WriteAllText(file, "rows");
+            File.WriteAllText(Path.Combine(root, "other.txt"), "other");
+            string zipPath = root + ".zip";
+            try
+            {
+                Assert.True(ZaldeRix.JsonTools.CompressionFile(file, zipPath) > 0);
+                using (var zip = new ICSharpCode.SharpZipLib.Zip.ZipFile(zipPath))
+                {
+                    Assert.Equal(1L, zip.Count);
+                    Assert.NotNull(zip.GetEntry("TempData"));
+                }
+            }
+            finally
+            {
+                Directory.Delete(root, true);
+                File.Delete(zipPath);
+            }
+        }
+
         private static DataTable TwoRows()
         {
             var dt = new DataTable("Table1");

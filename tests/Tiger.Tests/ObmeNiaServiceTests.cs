@@ -320,6 +320,28 @@ namespace Tiger.Tests
         }
 
         [Fact]
+        public void TemplateSyncReportsAFailedQueryOrWrite() => DataAccessTests.OnOwnThread(TemplateSyncReportsAFailedQueryOrWriteBody);
+
+        private static void TemplateSyncReportsAFailedQueryOrWriteBody()
+        {
+            // The file that ConnectionSetting.ReportSqlitebDB opens; the server is one Mono refuses at once.
+            string file = "Data Source=TigerDB.sqlite;Version=3";
+            print_asynch_request request = new print_asynch_request { dbServer = "np:none", dbName = "none" };
+            try
+            {
+                Assert.False((bool)JObject.Parse(request.Execute())["Result"]);
+                using (Tiger.DataAccessEx.DbHelper report = ConnectionSetting.ReportSqlitebDB) report.ExecuteNonQuery("create table reporttemplate (RId INTEGER, TemplateName TEXT, DataJson TEXT, SourceXML TEXT, state INTEGER, sync INTEGER, Time TEXT)");
+                Assert.True((bool)JObject.Parse(request.Execute())["Result"]);
+                using (Tiger.DataAccessEx.DbHelper report = ConnectionSetting.ReportSqlitebDB) report.ExecuteNonQuery("insert into reporttemplate values (1, 't', '', '', 1, 2, '9')");
+                Assert.False((bool)JObject.Parse(request.Execute())["Result"]);
+            }
+            finally
+            {
+                File.Delete(file);
+            }
+        }
+
+        [Fact]
         public void BinarySerializedDataSetHoldsOnlyItsOwnBytes()
         {
             DataSet ds = new DataSet("test");

@@ -29,25 +29,27 @@ namespace ObmeNia.Service.Request
             // Only templates with a Time later than the server's latest Time are read, so rows at
             // or before that time are not sent again.
             var result = DataService.GetDataForSql<List<ReportTemplate>>(ConnectionSetting.ReportSqlitebDB, string.Format("select * from reporttemplate where state = 1 and sync = 2 and [Time] > '{0}'", SqlEscape(maxtime)));
-            if(result.Result)
+            bool saved = true;
+            // No newer template leaves Data null: there is nothing to write.
+            if(result.Result && result.Data != null)
             {
                 foreach(ReportTemplate temp in result.Data)
                 {
-                    // The update or insert result is ignored; the request reports success whatever
-                    // happens to each row.
+                    // A template that is not written fails the request; the others are still written.
                     if (ExistsServer(_helper, temp.RId))
                     {
-                        TemplateUpdate(_helper, temp);
+                        saved &= TemplateUpdate(_helper, temp);
                         continue;
                     }
                     else
                     {
-                        TemplateAdd(_helper, temp);
+                        saved &= TemplateAdd(_helper, temp);
                     }
                 }
             }
 
-            // The result is the same whether or not the template query succeeded.
+            if (!result.Result) return JsonConvert.SerializeObject(new Globals.Result.TigerResult<string>(false, result.ErrMessage) { ErrKey = result.ErrKey });
+            if (!saved) return JsonConvert.SerializeObject(new Globals.Result.TigerResult<string>(false, "模板同步失败"));
             return JsonConvert.SerializeObject(new Globals.Result.TigerResult<string>("success"));
         }
 

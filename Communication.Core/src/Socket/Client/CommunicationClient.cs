@@ -125,7 +125,7 @@ namespace Communication.Core.Socket.Client
             // has passed.
             if (!IsConnected) isReconnect = true;
             if (EnableExpireVerify)
-                if ((DateTime.Now - LastRefreshDateTime).TotalSeconds > 180000)
+                if ((DateTime.Now - LastRefreshDateTime).TotalMilliseconds > 180000)
                     isReconnect = true;
             if (isReconnect) ReStart();
             // Reconnected is raised on every tick that gets this far, whether or not ReStart ran.

@@ -108,7 +108,7 @@ namespace Communication.Core.Socket.Server
                         var alientsocket = SocketAbsorberDic.Values.ToList()[i];
 
                             if (alientsocket != null)
-                                if ((DateTime.Now - alientsocket.LastRefreshDateTime).TotalSeconds > _BEATTIM)
+                                if ((DateTime.Now - alientsocket.LastRefreshDateTime).TotalMilliseconds > _BEATTIM)
                                 {
                                     // Only the socket is closed here; the pending receive then
                                     // completes with an error or zero bytes, and that callback

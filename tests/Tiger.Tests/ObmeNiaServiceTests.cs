@@ -324,12 +324,13 @@ namespace Tiger.Tests
 
         private static void TemplateSyncReportsAFailedQueryOrWriteBody()
         {
-            // The file that ConnectionSetting.ReportSqlitebDB opens; the server is one Mono refuses at once.
-            string file = "Data Source=TigerDB.sqlite;Version=3";
+            // The file that ConnectionSetting.ReportSqlitebDB opens in the current folder; the server is one Mono refuses at once.
+            string file = "TigerDB.sqlite";
             print_asynch_request request = new print_asynch_request { dbServer = "np:none", dbName = "none" };
             try
             {
                 Assert.False((bool)JObject.Parse(request.Execute())["Result"]);
+                Assert.True(File.Exists(file));
                 using (Tiger.DataAccessEx.DbHelper report = ConnectionSetting.ReportSqlitebDB) report.ExecuteNonQuery("create table reporttemplate (RId INTEGER, TemplateName TEXT, DataJson TEXT, SourceXML TEXT, state INTEGER, sync INTEGER, Time TEXT)");
                 Assert.True((bool)JObject.Parse(request.Execute())["Result"]);
                 using (Tiger.DataAccessEx.DbHelper report = ConnectionSetting.ReportSqlitebDB) report.ExecuteNonQuery("insert into reporttemplate values (1, 't', '', '', 1, 2, '9')");

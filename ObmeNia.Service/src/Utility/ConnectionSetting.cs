@@ -186,7 +186,7 @@ namespace ObmeNia.Service.Utility
                 
                 // Not cached: each read creates a new helper on the relative file TigerDB.sqlite,
                 // which resolves against the process's current directory.
-                DbHelper helper = DbHelper.GetSqliteHelper("Data Source=TigerDB.sqlite;Version=3");
+                DbHelper helper = DbHelper.GetSqliteHelper("TigerDB.sqlite");
                 helper.CreateModelDynamic = false;
 
                 return helper;

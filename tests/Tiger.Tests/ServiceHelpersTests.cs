@@ -498,13 +498,14 @@ namespace Tiger.Tests
         }
 
         [Fact]
-        public void QfVoiceMessageCarriesItsMessageId()
+        public void QfMessagesTakeNewMessageIdsAndTheVoiceMessageCarriesIts()
         {
             UseGlobalWithoutDatabase();
             SendSmsHelper.smsSender = new SmsSender { SmsTerrace = SmsTerrace.QF2, SenderAccount = "acct", SenderPassWord = "secret" };
             string idFile = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "SmsMsgID.txt");
             File.WriteAllText(idFile, "id=41");
-            // The gateway address is fixed in the code: a loopback proxy takes the request.
+            // The gateway address is fixed in the code: a loopback proxy takes the requests and
+            // answers each a second after it comes.
             TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
             probe.Start();
             int port = ((IPEndPoint)probe.LocalEndpoint).Port;
@@ -516,22 +517,35 @@ namespace Tiger.Tests
             WebRequest.DefaultWebProxy = new WebProxy("http://127.0.0.1:" + port + "/");
             try
             {
-                Task<string> served = Task.Run(() =>
+                Task<List<string>> served = Task.Run(() =>
                 {
-                    HttpListenerContext context = proxy.GetContext();
-                    string body = new StreamReader(context.Request.InputStream, Encoding.GetEncoding("GBK")).ReadToEnd();
-                    byte[] answer = Encoding.UTF8.GetBytes("OK");
-                    context.Response.OutputStream.Write(answer, 0, answer.Length);
-                    context.Response.Close();
-                    return body;
+                    List<string> bodies = new List<string>();
+                    for (int i = 0; i < 3; i++)
+                    {
+                        HttpListenerContext context = proxy.GetContext();
+                        bodies.Add(new StreamReader(context.Request.InputStream, Encoding.GetEncoding("GBK")).ReadToEnd());
+                        System.Threading.Thread.Sleep(i < 2 ? 1000 : 0);
+                        byte[] answer = Encoding.UTF8.GetBytes("OK");
+                        context.Response.OutputStream.Write(answer, 0, answer.Length);
+                        context.Response.Close();
+                    }
+                    return bodies;
                 });
-                object qf = Activator.CreateInstance(typeof(SendSmsHelper).Assembly.GetType("Tiger.MiddleWare.Service.Sms.QF.QFSms2Service"), true);
+                Type qf = typeof(SendSmsHelper).Assembly.GetType("Tiger.MiddleWare.Service.Sms.QF.QFSms2Service");
+                // Two messages sent together take an id each.
+                Task[] sends = Enumerable.Range(0, 2).Select(i => Task.Run(() =>
+                {
+                    object[] sendArgs = { "13800000000", "hello", "", null };
+                    Assert.True((bool)qf.GetMethod("SendMessage").Invoke(Activator.CreateInstance(qf, true), sendArgs), (string)sendArgs[3]);
+                })).ToArray();
+                Assert.True(Task.WaitAll(sends, 20000));
                 object[] args = { "13800000000", "验证码1234", null };
 
-                Assert.True((bool)qf.GetType().GetMethod("SendVoiceMessage").Invoke(qf, args), (string)args[2]);
+                Assert.True((bool)qf.GetMethod("SendVoiceMessage").Invoke(Activator.CreateInstance(qf, true), args), (string)args[2]);
                 Assert.True(served.Wait(10000));
-                Assert.Contains("<msg_id>42</msg_id>", served.Result);
-                Assert.DoesNotContain("<send_type>", served.Result);
+                Assert.Equal(new[] { "42", "43" }, served.Result.Take(2).Select(body => System.Text.RegularExpressions.Regex.Match(body, "<msg_id>(\\d+)</msg_id>").Groups[1].Value).OrderBy(id => id));
+                Assert.Contains("<msg_id>44</msg_id>", served.Result[2]);
+                Assert.DoesNotContain("<send_type>", served.Result[2]);
             }
             finally
             {

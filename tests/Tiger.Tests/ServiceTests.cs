@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
-using System.Linq;
 using System.Net;
 using System.Net.Sockets;
 using System.Reflection;
@@ -9,9 +8,7 @@ using System.ServiceModel;
 using System.ServiceModel.Description;
 using System.ServiceModel.Web;
 using System.Text;
-using System.Text.RegularExpressions;
 using System.Threading;
-using System.Threading.Tasks;
 using Microsoft.Win32;
 using Tiger.Alipay.Trade;
 using Tiger.MiddleWare.Business.DBAccessHelper;
@@ -188,56 +185,6 @@ namespace Tiger.Tests
             finally
             {
                 MiddleWareController.AppName = name;
-            }
-        }
-
-        [Fact]
-        public void TwoQfMessagesSentTogetherTakeTwoMessageIds()
-        {
-            UseGlobalWithoutDatabase();
-            SendSmsHelper.smsSender = new SmsSender { SmsTerrace = SmsTerrace.QF2, SenderAccount = "acct", SenderPassWord = "secret" };
-            string idFile = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "SmsMsgID.txt");
-            File.WriteAllText(idFile, "id=41");
-            // The gateway address is fixed in the code: a loopback proxy takes the requests and
-            // answers each a second after it comes.
-            int port = FreePort();
-            HttpListener proxy = new HttpListener();
-            proxy.Prefixes.Add("http://*:" + port + "/");
-            proxy.Start();
-            IWebProxy before = WebRequest.DefaultWebProxy;
-            WebRequest.DefaultWebProxy = new WebProxy("http://127.0.0.1:" + port + "/");
-            try
-            {
-                Task<List<string>> served = Task.Run(() =>
-                {
-                    List<string> ids = new List<string>();
-                    for (int i = 0; i < 2; i++)
-                    {
-                        HttpListenerContext context = proxy.GetContext();
-                        ids.Add(Regex.Match(new StreamReader(context.Request.InputStream).ReadToEnd(), "<msg_id>(\\d+)</msg_id>").Groups[1].Value);
-                        Thread.Sleep(1000);
-                        byte[] answer = Encoding.UTF8.GetBytes("OK");
-                        context.Response.OutputStream.Write(answer, 0, answer.Length);
-                        context.Response.Close();
-                    }
-                    return ids;
-                });
-                Type qf = typeof(SendSmsHelper).Assembly.GetType("Tiger.MiddleWare.Service.Sms.QF.QFSms2Service");
-                Task[] sends = Enumerable.Range(0, 2).Select(i => Task.Run(() =>
-                {
-                    object[] args = { "13800000000", "hello", "", null };
-                    Assert.True((bool)qf.GetMethod("SendMessage").Invoke(Activator.CreateInstance(qf, true), args), (string)args[3]);
-                })).ToArray();
-
-                Assert.True(Task.WaitAll(sends, 20000));
-                Assert.True(served.Wait(10000));
-                Assert.Equal(new[] { "42", "43" }, served.Result.OrderBy(id => id));
-            }
-            finally
-            {
-                WebRequest.DefaultWebProxy = before;
-                proxy.Close();
-                File.Delete(idFile);
             }
         }
 

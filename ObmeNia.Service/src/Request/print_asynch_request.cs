@@ -48,8 +48,14 @@ namespace ObmeNia.Service.Request
                 }
             }
 
-            if (!result.Result) return JsonConvert.SerializeObject(new Globals.Result.TigerResult<string>(false, result.ErrMessage) { ErrKey = result.ErrKey });
-            if (!saved) return JsonConvert.SerializeObject(new Globals.Result.TigerResult<string>(false, "模板同步失败"));
+            if (!result.Result)
+            {
+                return JsonConvert.SerializeObject(new Globals.Result.TigerResult<string>(false, result.ErrMessage) { ErrKey = result.ErrKey });
+            }
+            if (!saved)
+            {
+                return JsonConvert.SerializeObject(new Globals.Result.TigerResult<string>(false, "模板同步失败"));
+            }
             return JsonConvert.SerializeObject(new Globals.Result.TigerResult<string>("success"));
         }
 

@@ -353,19 +353,19 @@ namespace Tiger.MiddleWare.UI.Action.TigerSelfPay
                 }
 
                 List<ListSource> vipList = new List<ListSource>();
-                using (System.Data.IDataReader reader = GlobalHelper._Global.GetDBHelper().ExecuteReader(query, null))
+                System.Data.IDataReader reader = GlobalHelper._Global.GetDBHelper().ExecuteReader(query, null);
+
+                while (reader.Read())
                 {
-                    while (reader.Read())
+                    // Reads the id and the name by position, as each product's query lists them.
+                    var list = new ListSource()
                     {
-                        // Reads the id and the name by position, as each product's query lists them.
-                        var list = new ListSource()
-                        {
-                            Value = reader[0].ToString().Trim(),
-                            Name = reader[1].ToString()
-                        };
-                        vipList.Add(list);
-                    }
+                        Value = reader[0].ToString().Trim(),
+                        Name = reader[1].ToString()
+                    };
+                    vipList.Add(list);
                 }
+                reader.Close();
                 return vipList;
             }
             catch (Exception ex)
@@ -382,18 +382,17 @@ namespace Tiger.MiddleWare.UI.Action.TigerSelfPay
             {
                 string query = "select V_GuId,V_Name from t_vip_region";
                 List<ListSource> vipList = new List<ListSource>();
-                using (System.Data.IDataReader reader = GlobalHelper._Global.GetDBHelper().ExecuteReader(query, null))
+                System.Data.IDataReader reader = GlobalHelper._Global.GetDBHelper().ExecuteReader(query, null);
+                while (reader.Read())
                 {
-                    while (reader.Read())
+                    var list = new ListSource()
                     {
-                        var list = new ListSource()
-                        {
-                            Value = reader["V_GuId"].ToString().Trim(),
-                            Name = reader["V_Name"].ToString()
-                        };
-                        vipList.Add(list);
-                    }
+                        Value = reader["V_GuId"].ToString().Trim(),
+                        Name = reader["V_Name"].ToString()
+                    };
+                    vipList.Add(list);
                 }
+                reader.Close();
                 return vipList;
             }
             catch (Exception ex)
@@ -411,17 +410,16 @@ namespace Tiger.MiddleWare.UI.Action.TigerSelfPay
             {
                 List<ListSource> user = new List<ListSource>();
                 string query = "Call P_MemberGetUserInfo()";
-                using (System.Data.IDataReader reader = GlobalHelper._Global.GetDBHelper().ExecuteReader(query, null))
+                System.Data.IDataReader reader = GlobalHelper._Global.GetDBHelper().ExecuteReader(query, null);
+                while (reader.Read())
                 {
-                    while (reader.Read())
+                    user.Add(new ListSource()
                     {
-                        user.Add(new ListSource()
-                        {
-                            Value = reader["v_usercode"].ToString().Trim(),
-                            Name = reader["v_username"].ToString()
-                        });
-                    }
+                        Value = reader["v_usercode"].ToString().Trim(),
+                        Name = reader["v_username"].ToString()
+                    });
                 }
+                reader.Close();
                 return user;
             }
             catch (Exception ex)
@@ -441,18 +439,17 @@ namespace Tiger.MiddleWare.UI.Action.TigerSelfPay
             {
                 Dictionary<string, string> settings = new Dictionary<string, string>();
                 string query = @"select * from t_vip_parameter";
-                using (System.Data.IDataReader reader = GlobalHelper._Global.GetDBHelper().ExecuteReader(query, null))
+                System.Data.IDataReader reader = GlobalHelper._Global.GetDBHelper().ExecuteReader(query, null);
+                while (reader.Read())
                 {
-                    while (reader.Read())
+                    if (keys.Contains(reader["value1"].ToString().Trim()))
                     {
-                        if (keys.Contains(reader["value1"].ToString().Trim()))
-                        {
-                            // Dictionary.Add throws if two rows share the same trimmed value1, so
-                            // duplicate parameter rows make this method throw.
-                            settings.Add(reader["value1"].ToString().Trim(), reader["value2"].ToString().Trim());
-                        }
+                        // Dictionary.Add throws if two rows share the same trimmed value1, so
+                        // duplicate parameter rows make this method throw.
+                        settings.Add(reader["value1"].ToString().Trim(), reader["value2"].ToString().Trim());
                     }
                 }
+                reader.Close();
                 return settings;
             }
             catch (Exception ex)

@@ -289,18 +289,17 @@ namespace Tiger.MiddleWare.UI.Action.WechatScanCodeBuy
                 List<ListSource> userList = new List<ListSource>();
 
 
-                using (IDataReader dr = GlobalHelper._Global.GetDBHelper().ExecuteReader(vipSql))
+                IDataReader dr = GlobalHelper._Global.GetDBHelper().ExecuteReader(vipSql);
+                while (dr.Read())
                 {
-                    while (dr.Read())
+                    // Codes are trimmed; names are kept exactly as stored.
+                    userList.Add(new ListSource
                     {
-                        // Codes are trimmed; names are kept exactly as stored.
-                        userList.Add(new ListSource
-                        {
-                            Value = dr["ccode"].ToString().Trim(),
-                            Name = dr["cname"].ToString()
-                        });
-                    }
+                        Value = dr["ccode"].ToString().Trim(),
+                        Name = dr["cname"].ToString()
+                    });
                 }
+                dr.Close();
 
                 return userList;
             }
@@ -324,17 +323,16 @@ namespace Tiger.MiddleWare.UI.Action.WechatScanCodeBuy
                 string vipSql = "SELECT CCODE,CNAME FROM dbo.COM_COMPARA WHERE CID='gFlag'";
                 List<ListSource> userList = new List<ListSource>();
 
-                using (IDataReader dr = GlobalHelper._Global.GetDBHelper().ExecuteReader(vipSql))
+                IDataReader dr = GlobalHelper._Global.GetDBHelper().ExecuteReader(vipSql);
+                while (dr.Read())
                 {
-                    while (dr.Read())
+                    userList.Add(new ListSource
                     {
-                        userList.Add(new ListSource
-                        {
-                            Value = dr["CCODE"].ToString().Trim(),
-                            Name = dr["CNAME"].ToString()
-                        });
-                    }
+                        Value = dr["CCODE"].ToString().Trim(),
+                        Name = dr["CNAME"].ToString()
+                    });
                 }
+                dr.Close();
 
                 return userList;
             }
@@ -358,17 +356,16 @@ namespace Tiger.MiddleWare.UI.Action.WechatScanCodeBuy
                 // ordered by code.
                 string vipSql = "SELECT ccode,cname FROM com_it  WHERE cid ='01' and cclscode LIKE '03%' ORDER BY ccode  ";
 
-                using (IDataReader dr = GlobalHelper._Global.GetDBHelper().ExecuteReader(vipSql))
+                IDataReader dr = GlobalHelper._Global.GetDBHelper().ExecuteReader(vipSql);
+                while (dr.Read())
                 {
-                    while (dr.Read())
+                    userList.Add(new ListSource
                     {
-                        userList.Add(new ListSource
-                        {
-                            Value = dr["CCODE"].ToString().Trim(),
-                            Name = dr["CNAME"].ToString()
-                        });
-                    }
+                        Value = dr["CCODE"].ToString().Trim(),
+                        Name = dr["CNAME"].ToString()
+                    });
                 }
+                dr.Close();
 
                 return userList;
             }
@@ -392,18 +389,17 @@ namespace Tiger.MiddleWare.UI.Action.WechatScanCodeBuy
                 // Reads every VIP-class setting; only the keys the caller asks for are kept.
                 string vipSql = "SELECT clskey  ,tval  FROM Set_WSetting  WHERE clsstyle ='VIP'  ";
 
-                using (IDataReader dr = GlobalHelper._Global.GetDBHelper().ExecuteReader(vipSql))
+                IDataReader dr = GlobalHelper._Global.GetDBHelper().ExecuteReader(vipSql);
+                while (dr.Read())
                 {
-                    while (dr.Read())
+                    // Keys are matched after trimming. Two rows that trim to the same key make
+                    // Dictionary.Add throw.
+                    if (keys.Contains(dr["clskey"].ToString().Trim()))
                     {
-                        // Keys are matched after trimming. Two rows that trim to the same key make
-                        // Dictionary.Add throw.
-                        if (keys.Contains(dr["clskey"].ToString().Trim()))
-                        {
-                            vals.Add(dr["clskey"].ToString().Trim(), dr["tval"].ToString().Trim());
-                        }
+                        vals.Add(dr["clskey"].ToString().Trim(), dr["tval"].ToString().Trim());
                     }
                 }
+                dr.Close();
                 return vals;
             }
             catch (Exception ex)

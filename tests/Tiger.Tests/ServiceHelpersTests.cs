@@ -568,6 +568,7 @@ namespace Tiger.Tests
             string[] parts = served.Result.Split(new[] { '\n' }, 2);
             Assert.Equal("/signOut", parts[0]);
             Assert.Equal("MSG_CUST_ID_SIGN_OUT", (string)JObject.Parse(parts[1])["msgCustId"]);
+            string signOutMsgId = (string)JObject.Parse(parts[1])["msgId"];
 
             served = ServeOnce(out address, (request, body) => "{\"output\":{\"flow_no\":\"F1\",\"rep_code\":\"3004\"}}");
             Tiger.MiddleWare.Service.GlobalHelper._Global._MiddleWareArgs.UrlPath = address + "/";
@@ -575,6 +576,8 @@ namespace Tiger.Tests
             JObject summary = JObject.Parse(SDYBHelper.Remind3161("F1", "01", "370101", "1", "11", "P1", "name", "1", "19800101", "310", "", ""));
             Assert.True(served.Wait(10000));
             Assert.Equal("/remind3161", served.Result.Split('\n')[0]);
+            // Each request carries a message id of its own.
+            Assert.NotEqual(signOutMsgId, (string)JObject.Parse(served.Result.Split(new[] { '\n' }, 2)[1])["msgId"]);
             Assert.Equal("F1", (string)summary["baseinfo"]["flow_no"]);
             Assert.Equal("未匹配到当前登录用户信息", (string)summary["baseinfo"]["rep_code_des"]);
         }

@@ -633,16 +633,18 @@ namespace Tiger.MiddleWare.Service
         /// </summary>
         private void SnycDateTime()
         {
-            try
+            while (true)
             {
-                SyncTime.UpdateTime(Tiger.NewHandler.Tools.TigerDataHelper.GetTigerServiceDateTime(1));
-            }
-            catch (Exception)
-            {
-                // A failed time fetch is retried every 5 minutes by recursion, adding one stack
-                // frame per failure for as long as it keeps failing.
-                Thread.Sleep(300000);
-                SnycDateTime();
+                try
+                {
+                    SyncTime.UpdateTime(Tiger.NewHandler.Tools.TigerDataHelper.GetTigerServiceDateTime(1));
+                    return;
+                }
+                catch (Exception)
+                {
+                    // A failed time fetch is retried every 5 minutes until it succeeds.
+                    Thread.Sleep(300000);
+                }
             }
         }
  #endregion

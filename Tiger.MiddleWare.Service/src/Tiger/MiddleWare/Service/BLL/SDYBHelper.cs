@@ -13,11 +13,11 @@ namespace Tiger.MiddleWare.Service.BLL
         static SDYBHelper()
         {
             // Shared header fields for every request. Values are read once, when the class is
-            // first used, so msgId and opter carry the institution and machine IDs from the
-            // middleware arguments at that moment and keep them for the life of the process.
+            // first used, so opter carries the machine ID from the middleware arguments at that
+            // moment and keeps it for the life of the process. Each request takes a new msgId.
             pub_pars = new Dictionary<string, object>{
                 {"msgCustId","" },
-                {"msgId",GlobalHelper._Global._MiddleWareArgs.JgID+DateTime.Now.ToString("yyyyMMddhhmmssfff")+GlobalHelper._Global._MiddleWareArgs.MacId},
+                {"msgId",NewMsgId()},
                 {"infver","V1.0"},
                 {"opter_type","1"},
                 {"opter",GlobalHelper._Global._MiddleWareArgs.MacId},
@@ -28,6 +28,14 @@ namespace Tiger.MiddleWare.Service.BLL
                 {"sign_no",""},
                 {"input",""}//大字段
             };
+        }
+
+        /// <summary>
+        /// 报文ID：机构编号+时间+机器编号
+        /// </summary>
+        private static string NewMsgId()
+        {
+            return GlobalHelper._Global._MiddleWareArgs.JgID + DateTime.Now.ToString("yyyyMMddhhmmssfff") + GlobalHelper._Global._MiddleWareArgs.MacId;
         }
         /// <summary>
         /// 出院结算卡余额查询
@@ -43,6 +51,7 @@ namespace Tiger.MiddleWare.Service.BLL
             // This is a shallow copy of the shared header, so replacing a key in the copy leaves
             // pub_pars as it was for other calls.
             Dictionary<string, object> inputParmDic = new Dictionary<string, object>(pub_pars);
+            inputParmDic["msgId"] = NewMsgId();
             try
             {
                 inputParmDic["msgCustId"] = "MSG_CUST_ID_CARD_AMOUNT";
@@ -90,6 +99,7 @@ namespace Tiger.MiddleWare.Service.BLL
             Dictionary<string, object> result_dic = null;
             Dictionary<string, string> result_detail = null;
             Dictionary<string, object> inputParmDic = new Dictionary<string, object>(pub_pars);
+            inputParmDic["msgId"] = NewMsgId();
             try
             {
                 inputParmDic["msgCustId"] = "MSG_CUST_ID_SIGN";
@@ -137,6 +147,7 @@ namespace Tiger.MiddleWare.Service.BLL
             Dictionary<string, object> result_dic = null;
             Dictionary<string, string> result_detail = null;
             Dictionary<string, object> inputParmDic = new Dictionary<string, object>(pub_pars);
+            inputParmDic["msgId"] = NewMsgId();
             try
             {
                 inputParmDic["msgCustId"] = "MSG_CUST_ID_SIGN_OUT";
@@ -207,6 +218,7 @@ namespace Tiger.MiddleWare.Service.BLL
                 input.Add("phar_certno", phar_certno);
                 input.Add("phar_name", phar_name);
                 Dictionary<string, object> inputParmDic = new Dictionary<string, object>(pub_pars);
+                inputParmDic["msgId"] = NewMsgId();
                 inputParmDic["msgCustId"] = "MSG_CUST_ID_3161";
                 inputParmDic["input"] = new
                 {
@@ -297,6 +309,7 @@ namespace Tiger.MiddleWare.Service.BLL
                 }
                 input.Add("fee_list", list);
                 Dictionary<string, object> inputParmDic = new Dictionary<string, object>(pub_pars);
+                inputParmDic["msgId"] = NewMsgId();
                 inputParmDic["msgCustId"] = "MSG_CUST_ID_3162";
                 inputParmDic["input"] = new
                 {

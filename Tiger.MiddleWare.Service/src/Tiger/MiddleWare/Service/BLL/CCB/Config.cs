@@ -31,7 +31,7 @@ namespace Tiger.MiddleWare.Service.BLL.CCB
 
                 BranchNo = "";
 
-                MchID = GlobalHelper._Global.GetSysOptionValue("CIB_MerchantId", "");
+                MchID = GlobalHelper._Global.GetSysOptionValue("CCB_MchId", "");
 
                 // If a lookup returns null, ToLower throws and the catch leaves ConfigState false.
                 MchID = MchID.ToLower();
@@ -40,7 +40,7 @@ namespace Tiger.MiddleWare.Service.BLL.CCB
 
                 PosID = PosID.ToLower();
 
-                BranchNo = GlobalHelper._Global.GetSysOptionValue("CCB_BranchID", "");
+                BranchNo = GlobalHelper._Global.GetSysOptionValue("CCB_BranchNo", "");
 
                 BranchNo = BranchNo.ToLower();
 

@@ -506,10 +506,7 @@ namespace Tiger.Tests
             File.WriteAllText(idFile, "id=41");
             // The gateway address is fixed in the code: a loopback proxy takes the requests and
             // answers each a second after it comes.
-            TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
-            probe.Start();
-            int port = ((IPEndPoint)probe.LocalEndpoint).Port;
-            probe.Stop();
+            int port = UiTest.FreePort();
             HttpListener proxy = new HttpListener();
             proxy.Prefixes.Add("http://*:" + port + "/");
             proxy.Start();
